@@ -1,0 +1,10 @@
+namespace NorviVio.Platform.Enumerations
+{
+    /// <summary>
+    /// Row kinds for SBC option lists.
+    /// </summary>
+    public enum SBCOptionsRowType
+    {
+        Option
+    }
+}

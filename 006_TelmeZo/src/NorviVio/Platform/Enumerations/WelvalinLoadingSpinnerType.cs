@@ -1,0 +1,12 @@
+namespace NorviVio.Platform.Enumerations
+{
+    /// <summary>
+    /// Colour variants for the loading spinner.
+    /// </summary>
+    public enum WelvalinLoadingSpinnerType
+    {
+        Default,
+        White,
+        Grey
+    }
+}

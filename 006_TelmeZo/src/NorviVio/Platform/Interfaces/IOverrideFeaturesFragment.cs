@@ -1,0 +1,14 @@
+using TotalPlatformCommon.Shared.Models;
+
+namespace NorviVio.Platform.Interfaces
+{
+    /// <summary>
+    /// Debug tab that queues and reports feature overrides.
+    /// </summary>
+    public interface IOverrideFeaturesFragment : IDebugFragment
+    {
+        void TogglePendingFeatureOverride(Feature pendingFeature);
+        bool IsPendingOverride(Feature feature);
+        bool IsOverridden(Feature feature);
+    }
+}

@@ -1,0 +1,11 @@
+namespace TelmeZo.Enumerations
+{
+    /// <summary>
+    /// Collection layout.
+    /// </summary>
+    public enum CollectionIndicatorViewPresentationType
+    {
+        Grid,
+        List
+    }
+}

@@ -1,0 +1,13 @@
+namespace TelmeZo.Enumerations
+{
+    /// <summary>
+    /// Size cell display states.
+    /// </summary>
+    public enum CustomSizeCellState
+    {
+        Default,
+        Selected,
+        Unavailable,
+        NotifyMe
+    }
+}

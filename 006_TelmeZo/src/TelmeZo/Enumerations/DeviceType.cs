@@ -1,0 +1,11 @@
+namespace TelmeZo.Enumerations
+{
+    public enum DeviceType
+    {
+        /// <summary>
+        /// Form factor.
+        /// </summary>
+        Mobile,
+        Tablet
+    }
+}

@@ -1,0 +1,13 @@
+namespace TelmeZo.Enumerations
+{
+    public enum ItemType
+    {
+        /// <summary>
+        /// The default value of ItemType is Storefront, not Blank.
+        /// </summary>
+        Storefront,
+        Divider,
+        Blank,
+        EndDepartment
+    }
+}

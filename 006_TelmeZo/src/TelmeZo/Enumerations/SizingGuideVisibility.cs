@@ -1,0 +1,13 @@
+namespace TelmeZo.Enumerations
+{
+    /// <summary>
+    /// Which sizing guide design, if any, to show.
+    /// </summary>
+    public enum SizingGuideVisibility
+    {
+        ShowLegacy,
+        ShowNewDesign,
+        ShowBoth,
+        ShowNone
+    }
+}

@@ -1,0 +1,11 @@
+namespace TelmeZo.Infrastructure
+{
+    public enum AppMode
+    {
+        /// <summary>
+        /// The default value of AppMode is Phone.
+        /// </summary>
+        Phone,
+        Tablet
+    };
+}

@@ -1,0 +1,11 @@
+namespace TelmeZo.Messages
+{
+    /// <summary>
+    /// Whether the My Account screen should open or close.
+    /// </summary>
+    public enum MyAccountMessageInstruction
+    {
+        Open,
+        Close
+    }
+}

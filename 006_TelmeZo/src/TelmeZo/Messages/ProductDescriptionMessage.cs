@@ -1,0 +1,24 @@
+using TelmeZo.Models;
+using TinyMessenger;
+
+namespace TelmeZo.Messages
+{
+    public class ProductDescriptionMessage : ITinyMessage
+    {
+        public object Sender { get; private set; }
+
+        public Style ActiveStyle { get; set; }
+        public SubStyle ActiveSubStyle { get; set; }
+        public CustomColor ActiveCustomColour{ get; set; }
+
+        /// <summary>
+        /// Sub-style and colour are optional and stay null when only a style is given.
+        /// </summary>
+        public ProductDescriptionMessage(Style style, SubStyle substyle = null, CustomColor colour = null)
+        {
+            ActiveStyle = style;
+            ActiveSubStyle = substyle;
+            ActiveCustomColour = colour;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace TelmeZo.Models
+{
+    public class PlatformVersion
+    {        
+        public PlatformVersion()
+        {
+        }
+
+        public string PlatformName { get; set; }
+
+        public string VersionNumber { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace TelmeZo.Models
+{
+    public class SearchResponseContent
+    {
+        public StoreFront StoreFront { get; set; }
+    }  
+}

@@ -1,0 +1,7 @@
+namespace TelmeZo.Models
+{
+    public class StoreSummaryMeta
+    {
+        public StoreSummaryMetaPages Pages { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace TelmeZo.Services
+{
+    public interface IHttpClientFactory
+    {
+        /// <summary>
+        /// Each call returns an IHttpClientWrapper.
+        /// </summary>
+        IHttpClientWrapper CreateHttpClient();
+    }
+}

@@ -1,0 +1,10 @@
+namespace TelmeZo.Services.Interfaces
+{
+    /// <summary>
+    /// Records that a request has failed.
+    /// </summary>
+    public interface IRequestErrorTracker
+    {
+        void SetFailedRequest();
+    }
+}

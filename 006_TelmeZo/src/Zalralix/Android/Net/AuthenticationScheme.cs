@@ -1,0 +1,13 @@
+namespace Zalralix.Android.Net
+{
+    /// <summary>
+    /// Schemes recognised by the auth modules.
+    /// </summary>
+    public enum AuthenticationScheme
+    {
+        None,
+        Unsupported,
+        Basic,
+        Digest
+    }
+}
