@@ -21,12 +21,14 @@ using System.Linq;
 using System.Text;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Models;
-using TotalPlatformCommon.Shared.Models.ShoppingList;
+using TelmeZo.Models.ShoppingList;
 using TotalPlatformCommon.Shared.Providers;
 using TotalPlatformCommon.Shared.Providers.Interfaces;
 using TotalPlatformCommon.Shared.ViewModels.Interfaces;
 using static BranchXamarinSDK.BranchEvent;
 using static Firebase.Analytics.FirebaseAnalytics;
+using FirebaseAnalytics = Firebase.Analytics.FirebaseAnalytics;
+using Product = Android.Gms.Analytics.Ecommerce.Product;
 
 namespace NorviVio
 {

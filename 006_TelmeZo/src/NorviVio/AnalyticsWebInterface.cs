@@ -68,7 +68,7 @@ namespace NorviVio {
 		[JavascriptInterface]
 		[Export("updateFirebasePushNotificationIdentifier")]
 		public void UpdateFirebasePushNotificationIdentifier(string pushNotificationIdentifier) {
-			Shared.Analytics.AddCustomerReference(pushNotificationIdentifier);
+			TelmeZo.Analytics.AddCustomerReference(pushNotificationIdentifier);
 		}
 	} 
 }

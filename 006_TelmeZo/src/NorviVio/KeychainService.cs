@@ -21,7 +21,7 @@ using TelmeZo.Models.Braritra;
 using TelmeZo.Services;
 using TelmeZo.Services.Interfaces;
 using TotalPlatformCommon.Shared;
-using TotalPlatformCommon.Shared.Models.International;
+using TelmeZo.Models.International;
 using TotalPlatformCommon.Shared.Providers;
 using TotalPlatformCommon.Shared.Providers.SupportProviders;
 using TotalPlatformCommon.Shared.Providers.SupportProviders.Interfaces;
@@ -148,7 +148,7 @@ namespace NorviVio {
 
 		public Boolean SaveToKeychain(string username, string password) {
 			if(string.IsNullOrEmpty(username) || string.IsNullOrEmpty(password)) {
-				_appCenterLoggingProvider.TrackEvent("KeychainService", $"Username: {username}. Password exists: {(!string.IsNullOrEmpty(password)).ToString()}.", sender: "SaveToKeychain(string username, string password)");
+				_appCenterLoggingProvider.TrackEvent("KeychainService", $"Username: {username}. Password exists: {(!string.IsNullOrEmpty(password)).ToString()}.", methodName: "SaveToKeychain(string username, string password)");
 				return false;
 			}
 
@@ -179,7 +179,7 @@ namespace NorviVio {
         /// <param name="password"></param>
         public Boolean SaveToKeychain(string pinId, string username, string password) {
 			if(string.IsNullOrEmpty(pinId) || string.IsNullOrEmpty(username) || string.IsNullOrEmpty(password)) {
-				_appCenterLoggingProvider.TrackEvent("KeychainService", $"Username: {username}. Password exists: {(!string.IsNullOrEmpty(password)).ToString()}. Pin exists: {(!string.IsNullOrEmpty(pinId)).ToString()}.", sender: "SaveToKeychain(string pinId, string username, string password)");
+				_appCenterLoggingProvider.TrackEvent("KeychainService", $"Username: {username}. Password exists: {(!string.IsNullOrEmpty(password)).ToString()}. Pin exists: {(!string.IsNullOrEmpty(pinId)).ToString()}.", methodName: "SaveToKeychain(string pinId, string username, string password)");
 				return false;
 			}
 
@@ -336,11 +336,11 @@ namespace NorviVio {
 				} else {
 					// Logs only which parts were present, never the values.
 					string message = $"Could Not SaveAsync: Account = {(!string.IsNullOrEmpty(account?.Username) ? "ok" : "null or empty")}, alias = {(!string.IsNullOrEmpty(alias) ? "ok" : "null or empty")}, secretKey = {(secretKey != null ? "ok" : "null")}, entry = {(entry != null ? "ok" : "null")}, prot = {(prot != null ? "ok" : "null")}, Context = {(context != null ? "ok" : "Create wasn't called")}";
-					_appCenterLoggingProvider.TrackEvent("KeychainService", message, sender: "SaveAsync(Account account)");
+					_appCenterLoggingProvider.TrackEvent("KeychainService", message, methodName: "SaveAsync(Account account)");
 				}
 			} else {
 				string message = $"Could Not SaveAsync: Account = {(account != null ? "ok" : "null")}, Name = {(!string.IsNullOrEmpty(account?.Username) ? "ok" : "null or empty")}, Context = {(context != null ? "ok" : "Create wasn't called")}";
-				_appCenterLoggingProvider.TrackEvent("KeychainService", message, sender: "SaveAsync(Account account)");
+				_appCenterLoggingProvider.TrackEvent("KeychainService", message, methodName: "SaveAsync(Account account)");
 			}
 			return Task.FromResult(false);
 		}

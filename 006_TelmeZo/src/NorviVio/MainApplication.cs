@@ -148,7 +148,7 @@ namespace NorviVio
 
             // Runs after Forms.Init because this registration depends on the platform already
             // being set up; it repeats for every created activity.
-            Shared.Infrastructure.Bootstrapper.PostPlatformBootstrapperRegistration(IoCContainer.Current);
+            TelmeZo.Infrastructure.Bootstrapper.PostPlatformBootstrapperRegistration(IoCContainer.Current);
             
             // The catalogue service is reset each time any activity is created.
             IoCContainer.Current.Resolve<ICatalogueService>().ResetService();

@@ -22,6 +22,7 @@ using TotalPlatformCommon.Shared.Enumerations;
 using TotalPlatformCommon.Shared.Models;
 using TotalPlatformCommon.Shared.Providers.Interfaces;
 using TotalPlatformCommon.Shared.Providers.SupportProviders;
+using TelmeZo.Enumerations;
 using View = Android.Views.View;
 using Color = Android.Graphics.Color;
 using Point = System.Drawing.Point;

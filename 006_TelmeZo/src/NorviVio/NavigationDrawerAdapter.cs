@@ -10,6 +10,7 @@ using TotalPlatformCommon.Android.Providers.SupportProviders;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Enumerations;
 using TotalPlatformCommon.Shared.Providers.SupportProviders;
+using TelmeZo.Enumerations;
 using View = Android.Views.View;
 using RecyclerView = AndroidX.RecyclerView.Widget.RecyclerView;
 

@@ -18,7 +18,7 @@ namespace NorviVio
 			}
 		}
 		
-		public class Integer
+		public partial class Integer
 		{
 			
 			// aapt resource value: 0x7F0B0005
@@ -160,7 +160,7 @@ namespace NorviVio
 			}
 		}
 		
-		public class Interpolator
+		public partial class Interpolator
 		{
 			
 			// aapt resource value: 0x7F0C0000
@@ -206,7 +206,7 @@ namespace NorviVio
 			}
 		}
 		
-		public class Layout
+		public partial class Layout
 		{
 			
 			// aapt resource value: 0x7F0D0000
@@ -1170,7 +1170,7 @@ namespace NorviVio
 			}
 		}
 		
-		public class Raw
+		public partial class Raw
 		{
 			
 			// aapt resource value: 0x7F0F0000
@@ -1243,7 +1243,7 @@ namespace NorviVio
 			}
 		}
 		
-		public class Plurals
+		public partial class Plurals
 		{
 			
 			// aapt resource value: 0x7F0E0000

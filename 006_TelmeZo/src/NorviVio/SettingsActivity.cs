@@ -12,8 +12,9 @@ using TelmeZo.Models;
 using TelmeZo.Services;
 using TelmeZo.Services.Interfaces;
 using TotalPlatformCommon.Shared;
-using TotalPlatformCommon.Shared.Models.DebuggingTools;
+using TelmeZo.Models.DebuggingTools;
 using TotalPlatformCommon.Shared.Providers.SupportProviders.Interfaces;
+using TelmeZo.Infrastructure;
 
 using Application = Android.App.Application;
 using TrackingService = TelmeZo.Services.TrackingService;

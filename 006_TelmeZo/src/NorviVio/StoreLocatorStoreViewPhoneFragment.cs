@@ -48,7 +48,7 @@ namespace NorviVio
         protected override int LayoutResource => Resource.Layout.fragment_store_view_phone;
         protected override bool ShouldRetainInstance => false;
 
-        public StoreLocatorStoreViewPhoneFragment(Action<bool> viewCloseListner, Shared.Position currentLocation, string branchId) : base(currentLocation, branchId)
+        public StoreLocatorStoreViewPhoneFragment(Action<bool> viewCloseListner, TelmeZo.Position currentLocation, string branchId) : base(currentLocation, branchId)
         {
             this.viewCloseListner = viewCloseListner;
         }

@@ -4,7 +4,6 @@ using TotalPlatformCommon.Shared;
 using System.Collections.Generic;
 using TotalPlatformCommon.Shared.Providers;
 using TelmeZo.Services;
-using TelmeZo.WelvalinPresentationLayer.Common.Enums;
 using TotalPlatformCommon.Shared.Providers.Interfaces;
 using TelmeZo.Services.Interfaces;
 using System.Threading.Tasks;
@@ -61,7 +60,7 @@ namespace TelmeZo
             IoCContainer.Current.Resolve<IAnalyticsService>().Complete(category, Name, attributes, orderValue);
         }
 
-        public static void TrackEvent(string category, string action, string label)
+        public static void TrackEvent(string category, string action, string label = null)
         {
             IoCContainer.Current.Resolve<IAnalyticsService>().TrackEvent(category, action, label);
         }

@@ -1,5 +1,6 @@
 using TelmeZo.Models;
 using System.Collections.Generic;
+using TotalPlatformCommon.Shared.Models;
 
 namespace TelmeZo
 {

@@ -17,7 +17,7 @@ namespace TelmeZo
             // the container.
             await Task.Run(() =>
             {
-                TinyIoCContainer.Current.Resolve<ILocation>().GetLocation(foundLocationAction);
+                TinyIoCContainer.Current.Resolve<ILocation>().TryGetLocationAsync(foundLocationAction);
             });
         }
     }

@@ -132,7 +132,7 @@ namespace TelmeZo
                     break;
                 case PixelTrackType.Product:
                     trackSpecificDataURL = PixelSearchTrackHelper.BuildProductPageURL(pixelTrackData);
-                    dfURL = PixelSearchTrackHelper.BuildProductPageURL(pixelTrackData, isDFCalc: true);
+                    dfURL = PixelSearchTrackHelper.BuildProductPageURL(pixelTrackData, isDF: true);
                     break;
                 case PixelTrackType.Category:
                     trackSpecificDataURL = PixelSearchTrackHelper.BuildCategoryPageURL(pixelTrackData);
@@ -150,7 +150,7 @@ namespace TelmeZo
                     }
 
                     defferedTrack = false;
-                    dfURL = PixelSearchTrackHelper.BuildSearchPageURL(pixelTrackData, isDFCalc: true);
+                    dfURL = PixelSearchTrackHelper.BuildSearchPageURL(pixelTrackData, isDF: true);
                     break;
                 case PixelTrackType.Conversion:
                     trackSpecificDataURL = PixelSearchTrackHelper.BuildConversionPageURL(pixelTrackData);
@@ -164,12 +164,12 @@ namespace TelmeZo
                 case PixelTrackType.SearchEvent:
                     trackSpecificDataURL = PixelSearchTrackHelper.BuildSearchEventURL(pixelTrackData, refTrackedDataURL);
                     defferedTrack = true;
-                    dfURL = PixelSearchTrackHelper.BuildSearchEventURL(pixelTrackData, refDFURL, isDFCalc: true);
+                    dfURL = PixelSearchTrackHelper.BuildSearchEventURL(pixelTrackData, refDFURL, isDF: true);
                     break;
                 case PixelTrackType.SuggestEvent:
                     trackSpecificDataURL = PixelSearchTrackHelper.BuildSuggestEventURL(pixelTrackData, refTrackedDataURL);
                     defferedTrack = true;
-                    dfURL = PixelSearchTrackHelper.BuildSuggestEventURL(pixelTrackData, refDFURL, isDFCalc: true);
+                    dfURL = PixelSearchTrackHelper.BuildSuggestEventURL(pixelTrackData, refDFURL, isDF: true);
                     break;
             }
 

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using TotalPlatformCommon.Shared.Models;
 using TelmeZo.ViewModels;
-using TotalPlatformCommon.Shared.ViewModels.ShoppingListViewModels;
 using TelmeZo.Infrastructure;
 using TelmeZo.Helpers;
 using TotalPlatformCommon.Shared.Services;

@@ -13,6 +13,18 @@ namespace TelmeZo
         iPhoneZoom = 5,
         AltItemThumb = 6,
         AltItemShot = 7,
-        AltItemZoom = 8
+        AltItemZoom = 8,
+        Custom,
+        Custom2,
+        Image,
+        ImageProductPage,
+        Large,
+        Main,
+        Small,
+        Thumb,
+        ThumbNail,
+        XL,
+        XXL,
+        Zoom
     }
 }

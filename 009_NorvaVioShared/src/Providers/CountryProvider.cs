@@ -1,6 +1,6 @@
 using System.Collections.Generic;
-using TotalPlatformCommon.Shared.Models.International;
-using TotalPlatformCommon.Shared.Models.SocialMedia;
+using TelmeZo.Models.International;
+using TelmeZo.Models.SocialMedia;
 using TotalPlatformCommon.Shared.Providers;
 
 namespace NorvaVio.Shared.Providers

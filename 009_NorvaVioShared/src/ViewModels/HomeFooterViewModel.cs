@@ -4,6 +4,7 @@ using Xamarin.Forms;
 using TotalPlatformCommon.Shared.Providers;
 using TotalPlatformCommon.Shared.Providers.Interfaces;
 using TotalPlatformCommon.Shared.ViewModels;
+using TelmeZo.ViewModels;
 using TotalPlatformCommon.Shared.ViewModels.Interfaces;
 
 namespace NorvaVio.Shared.ViewModels

@@ -5,7 +5,8 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using TotalPlatformCommon.Shared.Enumerations;
-using Orientation = TotalPlatformCommon.Shared.Enumerations.Orientation;
+using NorviVio.Platform.Controls;
+using Orientation = TelmeZo.Enumerations.Orientation;
 
 namespace TotalPlatformCommon.Android.Controls
 {

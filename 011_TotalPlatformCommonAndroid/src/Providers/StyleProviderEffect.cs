@@ -4,7 +4,6 @@ using System.ComponentModel;
 using Xamarin.Forms.Platform.Android;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Android.Providers.SupportProviders;
-using TotalPlatformCommon.Shared.Effects;
 
 namespace TotalPlatformCommon.Android.Providers
 {

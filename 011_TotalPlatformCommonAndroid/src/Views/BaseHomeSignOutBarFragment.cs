@@ -12,6 +12,7 @@ using TotalPlatformCommon.Shared.Models.Styles;
 using TotalPlatformCommon.Shared.Providers;
 using TotalPlatformCommon.Shared.Providers.SupportProviders;
 using TotalPlatformCommon.Shared.ViewModels.Interfaces;
+using TelmeZo.Enumerations;
 using System;
 
 

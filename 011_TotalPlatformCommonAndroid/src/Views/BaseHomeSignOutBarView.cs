@@ -11,6 +11,7 @@ using Android.Views;
 using TotalPlatformCommon.Shared.Providers;
 using TotalPlatformCommon.Shared.Providers.SupportProviders;
 using TotalPlatformCommon.Shared.Models.Styles;
+using TelmeZo.Enumerations;
 using Xamarin.Essentials;
 
 namespace TotalPlatformCommon.Android.Views

@@ -12,6 +12,7 @@ using TotalPlatformCommon.Shared.Models;
 using TotalPlatformCommon.Shared.Providers;
 using TotalPlatformCommon.Shared.Providers.Interfaces;
 using TotalPlatformCommon.Shared.ViewModels;
+using TelmeZo.ViewModels;
 using Xamarin.Forms.Platform.Android;
 using ColourProvider = TotalPlatformCommon.Shared.Providers.ColourProvider;
 using View = Android.Views.View;

@@ -33,12 +33,11 @@ using TelmeZo.ViewModels.International;
 using TotalPlatformCommon.Android.Providers.SupportProviders;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Enumerations;
-using TotalPlatformCommon.Shared.Extensions;
-using TotalPlatformCommon.Shared.Managers.Interfaces;
-using TotalPlatformCommon.Shared.Models.International;
+using TelmeZo.Models.International;
 using TotalPlatformCommon.Shared.Providers;
 using TotalPlatformCommon.Shared.Providers.Interfaces;
 using TotalPlatformCommon.Shared.Providers.SupportProviders;
+using TelmeZo.Enumerations;
 using AlertDialog = AndroidX.AppCompat.App.AlertDialog;
 using View = Android.Views.View;
 

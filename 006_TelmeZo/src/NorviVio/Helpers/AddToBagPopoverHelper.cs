@@ -24,6 +24,7 @@ using TotalPlatformCommon.Shared.Messages;
 using TotalPlatformCommon.Shared.Providers.Interfaces;
 using TotalPlatformCommon.Shared.ViewModels;
 using TotalPlatformCommon.Shared.ViewModels.Interfaces;
+using TelmeZo.Helpers;
 using Android.Graphics.Drawables.Shapes;
 
 namespace NorviVio.Helpers

@@ -12,6 +12,7 @@ using TotalPlatformCommon.Android.Providers.SupportProviders.Interfaces;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Providers;
 using TotalPlatformCommon.Shared.ViewModels;
+using TelmeZo.ViewModels;
 using Xamarin.Essentials;
 using Fragment = AndroidX.Fragment.App.Fragment;
 

@@ -13,6 +13,7 @@ using TotalPlatformCommon.Shared.Providers.Interfaces;
 using TotalPlatformCommon.Shared.Providers.SupportProviders.Interfaces;
 using TotalPlatformCommon.Shared.ViewModels;
 using TotalPlatformCommon.Shared.ViewModels.Interfaces;
+using TelmeZo.ViewModels;
 
 namespace NorviVio.Providers
 {

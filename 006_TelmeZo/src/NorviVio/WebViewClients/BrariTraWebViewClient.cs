@@ -33,6 +33,7 @@ using TinyMessenger;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Enumerations;
 using TotalPlatformCommon.Shared.Providers.SupportProviders.Interfaces;
+using TelmeZo.Enumerations;
 using static Android.Net.Http.SslError;
 using Console = System.Console;
 
@@ -134,7 +135,7 @@ namespace NorviVio.WebViewClients
 
                     if (qs.ContainsKey("a"))
                     {
-                        Shared.Analytics.AddCustomerReference(qs["a"]);
+                        TelmeZo.Analytics.AddCustomerReference(qs["a"]);
                     }
 
                     if (qs.ContainsKey("or") && qs.ContainsKey("os"))

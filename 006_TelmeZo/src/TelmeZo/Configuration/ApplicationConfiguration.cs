@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Linq;
 using System.Threading;
 using TelmeZo.Models.OnScreenAdvertising;
-using TelmeZo.Services.Session;
 using TinyIoC;
 
 namespace TelmeZo.Configuration
@@ -109,6 +108,13 @@ namespace TelmeZo.Configuration
         public string IntelRecInstance { get; set; }
 
         public string StaticTranslationFileEndpoint { get; set; }
+
+        /// <summary>
+        /// Where the CMS web pages are: the path, the page suffix (with {0} for the page id) and the page id.
+        /// </summary>
+        public string CmsUrlRelativePath { get; set; }
+        public string CmsHtmlUrlRelativePathSuffix { get; set; }
+        public string CmsPageId { get; set; }
 
         public string CmsEnvironmentBaseUrl { get; set; }
 

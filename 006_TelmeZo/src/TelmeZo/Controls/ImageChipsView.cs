@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Xamarin.Forms;
 using Xamarin.Forms.Shapes;
+using Rectangle = Xamarin.Forms.Rectangle;
 
 namespace TelmeZo.Controls
 {

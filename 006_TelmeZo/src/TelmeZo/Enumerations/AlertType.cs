@@ -9,6 +9,10 @@ namespace TelmeZo.Enumerations
     {
         SignInRegister,
         FavouritesFull,
-        Error
+        Error,
+        ExceededFavourites,
+        FavouritesExceeded,
+        ProcessDeletingSelectedItems,
+        SignIn
     }
 }

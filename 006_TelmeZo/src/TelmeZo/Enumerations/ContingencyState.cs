@@ -7,6 +7,16 @@ namespace TelmeZo.Enumerations
     {
         NoInternet = 0,
         Redirection = 1,
-        FullOutage = 2
+        FullOutage = 2,
+        ApiConfiguredAsContingency,
+        ApiUnavailable,
+        Contingency,
+        MoreTime,
+        NetworkUnavailable,
+        Normal,
+        ServerError,
+        Unavailable,
+        UnexpectedError,
+        Upgrade
     }
 }

@@ -7,6 +7,9 @@ namespace TelmeZo.Enumerations
     {
         None = 0,     // not customised
         Live = 1,     // is an editable customised product
-        NonLive = 2   // was customised, but no longer editable as customisation hasn't happened recently
+        NonLive = 2,  // was customised, but no longer editable as customisation hasn't happened recently
+        Fitting,
+        Measurement,
+        Unspecified
     }
 }

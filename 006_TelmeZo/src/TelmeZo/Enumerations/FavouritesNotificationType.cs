@@ -10,6 +10,9 @@ namespace TelmeZo.Enumerations
         RemoveItemNotification,
         ExceededNotification,
         SignInNotification,
-        FavouritesContent
+        FavouritesContent,
+        BottomtNotificationMessage,
+        TopNotificationMessage,
+        VIPTitle
     }
 }

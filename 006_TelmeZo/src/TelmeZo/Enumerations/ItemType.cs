@@ -8,6 +8,8 @@ namespace TelmeZo.Enumerations
         Storefront,
         Divider,
         Blank,
-        EndDepartment
+        EndDepartment,
+        Article,
+        Spread
     }
 }

@@ -7,6 +7,7 @@ namespace TelmeZo.Enumerations
         /// </summary>
         Link,
         Divider,
-        Header
+        Header,
+        Item
     }
 }

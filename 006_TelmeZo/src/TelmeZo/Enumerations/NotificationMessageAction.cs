@@ -11,6 +11,13 @@ namespace TelmeZo.Enumerations
         AddedToBag,
         RemovedFromSaveForLater,
         AddToSaveForLater,
-        Error
+        Error,
+        Added,
+        MoveToBag,
+        Remove,
+        Removed,
+        RemovedFromSavedForLater,
+        SaveForLater,
+        SavedForLater
     }
 }

@@ -9,6 +9,12 @@ namespace TelmeZo.Enumerations
         WithInvalidEmailError,
         WithSelectSizeError,
         ShownEmail,
-        Submitted
+        Submitted,
+        AlreadyNotifiedSomeone,
+        ButtonSelected,
+        Error,
+        ErrorEmailDidntPassValidation,
+        NoActionNeeded,
+        SizeRequiredBeforeNotify
     }
 }

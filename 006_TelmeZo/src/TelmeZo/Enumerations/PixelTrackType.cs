@@ -13,6 +13,7 @@ namespace TelmeZo.Enumerations
         Conversion,
         Other,
         AddToCartEvent,
-        SuggestEvent
+        SuggestEvent,
+        FirstOrderConfirmation
     }
 }

@@ -8,6 +8,10 @@ namespace TelmeZo.Enumerations
         ShowLegacy,
         ShowNewDesign,
         ShowBoth,
-        ShowNone
+        ShowNone,
+        Gone,
+        Legacy,
+        New,
+        NewFallbackToLegacy
     }
 }

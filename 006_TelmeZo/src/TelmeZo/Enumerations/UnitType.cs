@@ -7,6 +7,13 @@ namespace TelmeZo.Enumerations
     {
         Pixel,
         Dip,
-        Point
+        Point,
+        Pixels,
+        Dp,
+        Device,
+        DeviceIndependent,
+        Density,
+        ABSOLUTE,
+        Default
     }
 }

@@ -9,7 +9,7 @@ namespace TelmeZo.Extensions
         /// Maps a personalised item to its edit type. A null item or an unknown fulfiller gives
         /// None.
         /// </summary>
-        public static CustomisedItemEditType CustomItemEditType(PersonalisedItem personalisedItem) 
+        public static CustomisedItemEditType CustomItemEditType(this PersonalisedItem personalisedItem) 
         {
             CustomisedItemEditType customisedItemEditType;
 

@@ -14,6 +14,7 @@ using TotalPlatformCommon.Shared.Messages.Favourites;
 using TotalPlatformCommon.Shared.Providers;
 using TotalPlatformCommon.Shared.Providers.Interfaces;
 using TotalPlatformCommon.Shared.Providers.SupportProviders.Interfaces;
+using TelmeZo.Enumerations;
 
 namespace TelmeZo.Helpers
 {

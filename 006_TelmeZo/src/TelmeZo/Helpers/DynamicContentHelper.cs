@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Models;
 using TotalPlatformCommon.Shared.Providers;
+using TelmeZo.Models;
 
 namespace TelmeZo.Helpers
 {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using TotalPlatformCommon.Shared.Models;
+using TelmeZo.Models;
 
 namespace TelmeZo.Helpers
 {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using TotalPlatformCommon.Shared.Models;
+using TelmeZo.Models;
 
 namespace TelmeZo.Helpers
 {

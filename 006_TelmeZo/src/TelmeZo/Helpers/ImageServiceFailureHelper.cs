@@ -1,6 +1,7 @@
 using System.Net.Http;
 using System.Threading.Tasks;
 using TelmeZo.Infrastructure;
+using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Models;
 using TotalPlatformCommon.Shared.Providers;
 using TotalPlatformCommon.Shared.Providers.Interfaces;

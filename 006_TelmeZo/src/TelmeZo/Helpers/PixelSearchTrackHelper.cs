@@ -4,11 +4,9 @@ using System.Linq;
 using System.Text;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Enumerations;
-using TotalPlatformCommon.Shared.Extensions;
 using TotalPlatformCommon.Shared.Models;
 using TotalPlatformCommon.Shared.Providers;
 using TotalPlatformCommon.Shared.Services.Interfaces;
-using TotalPlatformCommon.Shared.Services.Interfaces.ApiService;
 
 namespace TelmeZo.Helpers
 {

@@ -1,11 +1,8 @@
 using TelmeZo.Models;
-using TelmeZo.Models.Collection;
-using TelmeZo.Models.Response;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using TotalPlatformCommon.Shared;
-using TotalPlatformCommon.Shared.Enums;
 using TotalPlatformCommon.Shared.Helpers;
 using TotalPlatformCommon.Shared.Models;
 using TotalPlatformCommon.Shared.Providers;

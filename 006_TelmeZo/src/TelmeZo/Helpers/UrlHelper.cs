@@ -4,6 +4,7 @@ using TelmeZo.Models;
 using TelmeZo.Models.ShoppingList;
 using System;
 using System.Linq;
+using TotalPlatformCommon.Shared.Models;
 
 namespace TelmeZo.Helpers
 {

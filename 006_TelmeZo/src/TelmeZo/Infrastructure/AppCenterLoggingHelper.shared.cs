@@ -49,7 +49,7 @@ namespace TelmeZo.Infrastructure
         {
             if (isAppCenterEnabled)
             {
-                if (await Analytics.IsEnabledAsync())
+                if (await Microsoft.AppCenter.Analytics.Analytics.IsEnabledAsync())
                 {
                     TrackEventLocal(screenName, errorMessage, itemNumber, methodName);
                 }
@@ -60,7 +60,7 @@ namespace TelmeZo.Infrastructure
             if (isAppCenterEnabled)
             {
                 // This blocks the calling thread until App Center returns its enabled state.
-                var enabled = Analytics.IsEnabledAsync();
+                var enabled = Microsoft.AppCenter.Analytics.Analytics.IsEnabledAsync();
                 if (enabled.GetAwaiter().GetResult())
                 {
                     TrackEventLocal(screenName, errorMessage, itemNumber, methodName, key, value);
@@ -75,7 +75,7 @@ namespace TelmeZo.Infrastructure
             // given. customKey must differ from every fixed label here, because a duplicate key
             // makes the dictionary initializer throw. The dpi casts need
             // DeviceDetail.Current.Device.Screen to be set, because a null there throws.
-            Analytics.TrackEvent(methodName, new Dictionary<string, string> {
+            Microsoft.AppCenter.Analytics.Analytics.TrackEvent(methodName, new Dictionary<string, string> {
                                 { "Screen Name : " , screenName ?? string.Empty },
                                 { "Country Code : ", clientSession.Country?.CountryCode  },
                                  { "Selected Language Code: ", clientSession.Country?.SelectedLanguage?.LanguageCode  },
@@ -121,7 +121,7 @@ namespace TelmeZo.Infrastructure
         {
             if (isAppCenterEnabled) 
             {
-                Analytics.IsEnabledAsync().ContinueWith(task => {
+                Microsoft.AppCenter.Analytics.Analytics.IsEnabledAsync().ContinueWith(task => {
                     if (task.Result)
                     {
                         TrackEventAsync("Product Page", itemNumber, null, "ContentIssue").ConfigureAwait(false);
@@ -138,7 +138,7 @@ namespace TelmeZo.Infrastructure
         {
             if (isAppCenterEnabled)
             {
-                Analytics.IsEnabledAsync().ContinueWith(task => {
+                Microsoft.AppCenter.Analytics.Analytics.IsEnabledAsync().ContinueWith(task => {
                     if (task.Result)
                     {
                         TrackEventAsync("ImageLoadingService", v, "", methodName).ConfigureAwait(false);

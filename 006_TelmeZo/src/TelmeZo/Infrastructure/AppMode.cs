@@ -6,6 +6,8 @@ namespace TelmeZo.Infrastructure
         /// The default value of AppMode is Phone.
         /// </summary>
         Phone,
-        Tablet
+        Tablet,
+        Homepage,
+        NORMAL
     };
 }

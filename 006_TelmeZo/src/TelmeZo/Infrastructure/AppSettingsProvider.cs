@@ -2,7 +2,7 @@ using Android.App;
 using Android.OS;
 using Android.Preferences;
 using TotalPlatformCommon.Shared;
-using TotalPlatformCommon.Shared.Models.International;
+using TelmeZo.Models.International;
 using System.Linq;
 using TotalPlatformCommon.Shared.Providers.Interfaces;
 

@@ -3,8 +3,6 @@ using System;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Providers;
 using TotalPlatformCommon.Shared.Services;
-using TotalPlatformCommon.Shared.Infrastructure;
-using TelmeZo.Services.Catalogue;
 using TelmeZo.Infrastructure.Interfaces;
 
 namespace TelmeZo.Infrastructure

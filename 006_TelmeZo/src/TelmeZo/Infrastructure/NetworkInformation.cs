@@ -1,4 +1,3 @@
-using TotalPlatformCommon.Shared.Infrastructure;
 using Android.Net;
 using Android.Content;
 using System.Net;

@@ -1,6 +1,7 @@
 using TinyMessenger;
 using TotalPlatformCommon.Shared.Models;
 using TotalPlatformCommon.Shared.Enumerations;
+using TelmeZo.Enumerations;
 
 namespace TelmeZo.Messages
 {

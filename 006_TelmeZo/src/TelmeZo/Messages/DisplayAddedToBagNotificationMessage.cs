@@ -1,5 +1,6 @@
 using TinyMessenger;
 using TotalPlatformCommon.Shared.ViewModels;
+using TelmeZo.ViewModels;
 
 namespace TelmeZo.Messages
 {

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using TinyMessenger;
 using TotalPlatformCommon.Shared.Enumerations;
 using TotalPlatformCommon.Shared.Models;
+using TelmeZo.Models;
+using TelmeZo.Enumerations;
 
 namespace TelmeZo.Messages
 {

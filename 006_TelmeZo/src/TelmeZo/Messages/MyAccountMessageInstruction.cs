@@ -6,6 +6,12 @@ namespace TelmeZo.Messages
     public enum MyAccountMessageInstruction
     {
         Open,
-        Close
+        Close,
+        CloseNavigationAndShowPage,
+        Default,
+        MyAccount,
+        MyDetailsHome,
+        None,
+        ShowMyAccount
     }
 }

@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using TelmeZo.Enumerations;
 using TelmeZo.Extensions;
-using NorvaVio.Abstractions.CookiesManager;
 using TinyMessenger;
 using TotalPlatformCommon.Shared.Enumerations;
 

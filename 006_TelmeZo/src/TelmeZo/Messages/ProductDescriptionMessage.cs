@@ -1,5 +1,6 @@
 using TelmeZo.Models;
 using TinyMessenger;
+using TotalPlatformCommon.Shared.Models;
 
 namespace TelmeZo.Messages
 {

@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using TotalPlatformCommon.Shared.Providers;
+using TotalPlatformCommon.Shared.Models;
 
 namespace TelmeZo.Models
 {
@@ -24,12 +26,16 @@ namespace TelmeZo.Models
         public string OptionCode { get; set; }
         public string Price { get; set; }
         public string SizeDescription { get; set; }
+        /// <summary>
+        /// Set for an item on offer (a branded markdown event item).
+        /// </summary>
+        public bool IsDiscount { get; set; }
 
         /// <summary>
         /// Copies a bag item into a saved item. Chain falls back to "A" and ItemCategory to an
         /// empty string, because callers fail when these are null.
         /// </summary>
-        public AppSavedItem(MobileShoppingBagItem bagitem)
+        public AppSavedItem(MobileShoppingBagItem bagitem, IClientSession clientSession = null)
         {
             Chain = bagitem.Chain ?? "A"; //If chain is not returned, shoppingbag / B2M will error out,
             ItemCategory = bagitem.ItemCategory ?? ""; //If itemCategory does not exist, This Looks Like App will error out                      
@@ -40,7 +46,7 @@ namespace TelmeZo.Models
             DateUpdated = new DateTime();
             // The price is prefixed with the session currency symbol, so a price of "12.00" under
             // "£" becomes "£12.00".
-            FormattedPrice = ClientSession.Current.ContentConfig.Currency.Symbol + bagitem.Price;
+            FormattedPrice = (clientSession ?? ClientSession.Current).ContentConfig.Currency.Symbol + bagitem.Price;
             ImageUrl = bagitem.Image;
             // The alternative description takes precedence when present; otherwise the plain
             // description is used.

@@ -4,6 +4,7 @@ using TelmeZo.Enumerations;
 using TelmeZo.Extensions;
 using TotalPlatformCommon.Shared.Models;
 using TotalPlatformCommon.Shared.ViewModels;
+using TelmeZo.ViewModels;
 
 namespace TelmeZo.Models
 {

@@ -1,5 +1,4 @@
 using TelmeZo.Extensions;
-using TelmeZo.Infrastructure.CMS;
 using TelmeZo.Services.CMS;
 using TelmeZo.Services.Interfaces;
 using System.Linq;

@@ -1,4 +1,5 @@
 using TelmeZo.Enumerations;
+using TotalPlatformCommon.Shared.Models;
 
 namespace TelmeZo.Models
 {

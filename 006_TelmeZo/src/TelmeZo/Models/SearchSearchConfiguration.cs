@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using TotalPlatformCommon.Shared.Enumerations;
+using TelmeZo.Enumerations;
 
 namespace TelmeZo.Models
 {

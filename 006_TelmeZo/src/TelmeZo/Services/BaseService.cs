@@ -1,3 +1,7 @@
+using System;
+using System.Net.Http;
+using System.Threading.Tasks;
+using Newtonsoft.Json.Linq;
 using TelmeZo.Services.Interfaces;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Providers.Interfaces;
@@ -73,6 +77,24 @@ namespace TelmeZo.Services
                 fallbackServiceBaseUrl = serviceBaseUrl?.Replace(LanguageCode, "en-gb");
             }
             apiRequestHandler.Initialize(serviceBaseUrl, apiKey, fallbackServiceBaseUrl);
+        }
+
+        /// <summary>
+        /// The address this service's request paths are resolved against (IBaseService).
+        /// </summary>
+        public Uri GetBaseApiUrl()
+        {
+            return apiRequestHandler.BaseAddress;
+        }
+
+        public Task<HttpResponseMessage> SendRequestAsync(ApiRequestHandler.RequestType requestType, string requestUri, string jsonRequest = null, bool followRedirect = false, byte[] byteArray = null, bool lorvetecInclude = false, bool noCache = false)
+        {
+            return apiRequestHandler.SendRequestAsync(requestType, requestUri, jsonRequest, followRedirect, byteArray, lorvetecInclude, noCache);
+        }
+
+        public T Deserialize<T>(string json, Func<JToken, JToken> filter)
+        {
+            return apiRequestHandler.Deserialize<T>(json, filter);
         }
     }
 }

@@ -10,36 +10,15 @@ using TelmeZo.Configuration;
 using TelmeZo.Infrastructure;
 using TelmeZo.Models;
 using TelmeZo.Models.AZBrands;
-using TelmeZo.Models.ChatBot;
-using TelmeZo.Models.Favourites;
-using TelmeZo.Models.HelpAndSupport;
-using TelmeZo.Models.Lookbook;
-using TelmeZo.Models.MyStore;
 using TelmeZo.Models.SBChairs;
-using TelmeZo.Models.ServicesAndSchemes;
-using TelmeZo.Models.Styling;
-using TelmeZo.Models.User;
-using TelmeZo.Models.Sort;
 using TelmeZo.Services.Interfaces;
 using TelmeZo.Configuration;
 using TotalPlatformCommon.Shared;
-using TotalPlatformCommon.Shared.Collections;
 using TotalPlatformCommon.Shared.Configuration;
-using TotalPlatformCommon.Shared.Configuration.Interfaces;
-using TotalPlatformCommon.Shared.Directory;
-using TotalPlatformCommon.Shared.Location;
 using TotalPlatformCommon.Shared.Models;
-using TotalPlatformCommon.Shared.Models.AddressManagement;
-using TotalPlatformCommon.Shared.Models.MyAccount;
-using TotalPlatformCommon.Shared.Models.Voucher;
 using TotalPlatformCommon.Shared.Providers.Interfaces;
 using TelmeZo.Models.SizeGuide;
-using TelmeZo.Models.SimplyBe;
-using TelmeZo.Models.LocationFinder.UpdateDirections;
 using Newtonsoft.Json;
-using ServicesAndSchemes = TelmeZo.Models.ServicesAndSchemes.ServicesAndSchemes;
-using TelmeZo.Models.Background;
-using TelmeZo.Models.Directory;
 
 namespace TelmeZo.Services
 {
@@ -329,6 +308,13 @@ namespace TelmeZo.Services
 
             return GetAsync<Content>(
                 apiUrl,
+                filter => filter["Content"]);
+        }
+
+        public Task<Content> GetSpreadPageAsync(string url)
+        {
+            return GetAsync<Content>(
+                url,
                 filter => filter["Content"]);
         }
 

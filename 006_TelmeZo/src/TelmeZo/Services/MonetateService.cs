@@ -21,14 +21,11 @@ using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Configuration;
 using TotalPlatformCommon.Shared.Enumerations;
 using TotalPlatformCommon.Shared.Messages;
-using TotalPlatformCommon.Shared.Messages.Navigation;
 using TotalPlatformCommon.Shared.Models;
 using TotalPlatformCommon.Shared.Providers;
 using MonetateAction = TelmeZo.Models.Monetate.MonetateAction;
-using TotalShared.ws.ANCService;
 using Newtonsoft.Json;
 using System.Reactive.Linq;
-using Helpers.NullSafeHelpers;
 
 namespace TelmeZo.Services
 {

@@ -14,10 +14,8 @@ using TelmeZo.Models;
 using TelmeZo.Services.Interfaces;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Models;
-using TotalPlatformCommon.Shared.Models.Personalisation;
-using TelmeZo.Helpers.Interfaces.Analytics;
+using TelmeZo.Models.Personalisation;
 using TelmeZo.Models.Braritra;
-using TelmeZo.Services.Interfaces.Config;
 using TelmeZo.Infrastructure;
 
 namespace TelmeZo.Services

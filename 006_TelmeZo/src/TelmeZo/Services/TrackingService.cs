@@ -7,10 +7,11 @@ using TelmeZo.Services.Interfaces;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Enumerations;
 using TotalPlatformCommon.Shared.Models;
-using TotalPlatformCommon.Shared.Models.ShoppingList;
-using TotalPlatformCommon.Shared.Models.ShoppingLists;
+using TelmeZo.Models.ShoppingList;
+using TelmeZo.Models.ShoppingLists;
 using TotalPlatformCommon.Shared.Providers;
 using TotalPlatformCommon.Shared.Providers.SupportProviders.Interfaces;
+using TelmeZo.Enumerations;
 
 namespace TelmeZo.Services;
 

@@ -8,6 +8,7 @@ using TotalPlatformCommon.Shared.Helpers;
 using TotalPlatformCommon.Shared.Messages;
 using TotalPlatformCommon.Shared.Models;
 using TotalPlatformCommon.Shared.Providers;
+using TelmeZo.Helpers;
 
 namespace TelmeZo.ViewModels
 {

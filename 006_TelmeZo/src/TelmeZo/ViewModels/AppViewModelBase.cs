@@ -7,9 +7,10 @@ using System.Threading.Tasks;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Enumerations;
 using TotalPlatformCommon.Shared.Helpers;
-using TotalPlatformCommon.Shared.Interfaces;
 using TotalPlatformCommon.Shared.Providers;
 using TotalPlatformCommon.Shared.Providers.SupportProviders;
+using TelmeZo.Enumerations;
+using TelmeZo.Helpers;
 
 namespace TelmeZo.ViewModels
 {

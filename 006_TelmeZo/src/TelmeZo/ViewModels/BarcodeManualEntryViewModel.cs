@@ -3,6 +3,7 @@ using NGraphics;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Enumerations;
 using TotalPlatformCommon.Shared.Providers.SupportProviders;
+using TelmeZo.Enumerations;
 
 namespace TelmeZo.ViewModels
 {

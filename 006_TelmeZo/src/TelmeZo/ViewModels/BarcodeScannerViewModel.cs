@@ -8,6 +8,7 @@ using TotalPlatformCommon.Shared.Enumerations;
 using TelmeZo.Extensions;
 using TelmeZo.Infrastructure;
 using TotalPlatformCommon.Shared.Providers.SupportProviders;
+using TelmeZo.Enumerations;
 using System.Collections.Generic;
 using Akavache;
 using System.Reactive.Linq;

@@ -8,7 +8,7 @@ using System.Linq.Expressions;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Akavache;
-using Welvalin.CrossCutting.Serialization;
+using Newtonsoft.Json;
 using TelmeZo.Models;
 using System.Runtime.CompilerServices;
 using TotalPlatformCommon.Shared;
@@ -219,6 +219,36 @@ namespace TelmeZo.ViewModels
         public virtual void Init(IDictionary<string, string> navData)
         {
             
+        }
+
+        /// <summary>
+        /// Navigation data travels as text: a string is stored as it is and any other value as
+        /// JSON under its key; null values are left out.
+        /// </summary>
+        protected static IDictionary<string, string> PrepareNavData(IDictionary<string, object> data)
+        {
+            return data
+                .Where(kvp => kvp.Value != null)
+                .ToDictionary(kvp => kvp.Key, kvp => kvp.Value as string ?? JsonConvert.SerializeObject(kvp.Value));
+        }
+
+        /// <summary>
+        /// The value stored by PrepareNavData under the key. A missing value gives default(T), or
+        /// throws when it is required.
+        /// </summary>
+        protected static T GetNavValue<T>(IDictionary<string, string> navData, string key, bool required = true)
+        {
+            if (navData != null && navData.TryGetValue(key, out var json) && json != null)
+            {
+                return typeof(T) == typeof(string) ? (T)(object)json : JsonConvert.DeserializeObject<T>(json);
+            }
+
+            if (required)
+            {
+                throw new ArgumentException($"Navigation data has no value for {key}.", nameof(navData));
+            }
+
+            return default(T);
         }
 
         public void OnPropertyChanged([CallerMemberName] string propertyName = "")

@@ -5,6 +5,7 @@ using System.Linq;
 using TelmeZo.Enumerations;
 using TelmeZo.Helpers;
 using TelmeZo.Models;
+using TotalPlatformCommon.Shared.Models;
 
 using NGraphics;
 

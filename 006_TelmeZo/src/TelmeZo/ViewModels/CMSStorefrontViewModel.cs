@@ -11,6 +11,7 @@ using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Enumerations;
 using TotalPlatformCommon.Shared.Providers;
 using TotalPlatformCommon.Shared.Providers.Interfaces;
+using TelmeZo.Enumerations;
 using Xamarin.Essentials;
 
 namespace TelmeZo.ViewModels

@@ -1,7 +1,7 @@
-using TelmeZo.DataServices.Content;
 using TelmeZo.Services;
 using TelmeZo.Services.Interfaces;
 using TotalPlatformCommon.Shared.Enumerations;
+using TelmeZo.Enumerations;
 
 namespace TelmeZo.ViewModels
 {

@@ -6,6 +6,7 @@ using TelmeZo.Infrastructure;
 using TelmeZo.Messages;
 using TotalPlatformCommon.Shared.Enumerations;
 using TotalPlatformCommon.Shared.Models;
+using TelmeZo.Models;
 using Xamarin.Essentials;
 
 namespace TelmeZo.ViewModels

@@ -1,8 +1,5 @@
 using TelmeZo.Infrastructure;
-using TelmeZo.Interfaces;
 using TelmeZo.Models;
-using TelmeZo.Models.Navigation;
-using TelmeZo.Utils;
 using TelmeZo.ViewModels;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Models;

@@ -17,7 +17,9 @@ using Newtonsoft.Json;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Messages;
 using TotalPlatformCommon.Shared.Models;
+using TelmeZo.Models;
 using TotalPlatformCommon.Shared.Providers.SupportProviders;
+using TelmeZo.Messages;
 
 using Akavache;
 

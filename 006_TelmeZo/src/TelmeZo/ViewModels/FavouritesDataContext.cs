@@ -11,6 +11,9 @@ using TelmeZo.Models;
 using TelmeZo.Models.ShoppingList;
 using TinyIoC;
 using TinyMessenger;
+using TotalPlatformCommon.Shared.Models;
+using TotalPlatformCommon.Shared.Messages;
+using TotalPlatformCommon.Shared.Messages.Favourites;
 
 namespace TelmeZo.ViewModels
 {
@@ -170,7 +173,7 @@ namespace TelmeZo.ViewModels
             return favourites?.ShoppingListItems?.Count.ToString();
         }
 
-        public async Task RemoveFavourite(string itemNumber, string optionCode, SourceContextType sourceContextType, Action revertRemoveAction)
+        public async Task RemoveFavourite(string itemNumber, string optionCode, SourceContextType sourceContextType = SourceContextType.FavouritesPage, Action revertRemoveAction = null)
         {
             CheckSignInRegisterAlert(sourceContextType);
 

@@ -8,6 +8,7 @@ using System;
 using TotalPlatformCommon.Shared.Providers.SupportProviders;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Enumerations;
+using TelmeZo.Enumerations;
 
 namespace TelmeZo.ViewModels
 {

@@ -6,7 +6,7 @@ namespace TelmeZo.ViewModels
     /// <summary>
     /// Gives translated titles for the home category bar.
     /// </summary>
-    public class HomeCategoryBarViewModel : TotalPlatformCommon.Shared.ViewModels.BaseViewModel
+    public class HomeCategoryBarViewModel : TelmeZo.ViewModels.BaseViewModel
     {
         /// <summary>
         /// Translations are looked up once here, so later language changes are not picked up.

@@ -1,7 +1,4 @@
-using NorviVio.Client;
 using TelmeZo.Models;
-using TelmeZo.Models.Common;
-using TelmeZo.Models.Converters;
 using TelmeZo.Models.Monetate;
 using TelmeZo.Services;
 using TelmeZo.Services.CMS;
@@ -18,12 +15,11 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Enumerations;
-using TotalPlatformCommon.Shared.Extensions;
 using TotalPlatformCommon.Shared.Models;
-using TotalPlatformCommon.Shared.Models.Enumerations;
 using TotalPlatformCommon.Shared.Providers;
 using TotalPlatformCommon.Shared.Providers.SupportProviders;
 using TotalPlatformCommon.Shared.Services;
+using TelmeZo.Enumerations;
 using Device = Xamarin.Forms.Device;
 
 namespace TelmeZo.ViewModels

@@ -1,4 +1,3 @@
-using TelmeZo.Converters;
 using TelmeZo.Messages;
 using TinyMessenger;
 

@@ -9,7 +9,6 @@ using Akavache;
 using Newtonsoft.Json;
 using TelmeZo.Extensions;
 using TelmeZo.Helpers;
-using TelmeZo.Responses;
 using TelmeZo.Services.Interfaces;
 using NGraphics;
 using TotalPlatformCommon.Shared;

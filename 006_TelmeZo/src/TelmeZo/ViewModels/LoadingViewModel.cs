@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 
 using TelmeZo;
 using TelmeZo.Infrastructure;
-using TelmeZo.Infrastructure.Navigation;
 
 namespace TelmeZo.ViewModels {
 	public class LoadingViewModel : BaseViewModel {

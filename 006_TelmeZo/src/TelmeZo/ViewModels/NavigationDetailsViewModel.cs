@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using TelmeZo.Messages;
 using TelmeZo.Models;
 using TelmeZo.Services.CmsUrl;
-using TelmeZo.Services.FastTrackAnalytics;
 using TelmeZo.Services.Interfaces;
 using TelmeZo.Services.MessageHubPublisher;
 using TelmeZo.Services.NavigationUrlParser;
@@ -18,6 +17,7 @@ using TotalPlatformCommon.Shared.Messages;
 using TotalPlatformCommon.Shared.Models;
 using TotalPlatformCommon.Shared.Providers;
 using TotalPlatformCommon.Shared.Providers.Interfaces;
+using TelmeZo.Enumerations;
 using TelmeZo.Infrastructure;
 
 namespace TelmeZo.ViewModels

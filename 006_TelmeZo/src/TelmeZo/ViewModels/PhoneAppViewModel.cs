@@ -4,18 +4,14 @@ using TelmeZo.Models;
 using TelmeZo.ViewModels;
 using System.Threading.Tasks;
 using TotalPlatformCommon.Shared;
-using TotalPlatformCommon.Shared.Events.ConfigurationEvents;
-using TotalPlatformCommon.Shared.Interfaces;
 using TotalPlatformCommon.Shared.Models;
 using TotalPlatformCommon.Shared.Providers;
 using TotalPlatformCommon.Shared.Providers.SupportProviders;
 using TotalPlatformCommon.Shared.Providers.SupportProviders.Interfaces;
-using TotalPlatformCommon.Shared.ViewModels.ShoppingListViewModels;
 using NGraphics;
 using TotalPlatformCommon.Shared.Enumerations;
 using System.Net.Http;
 using System;
-using TotalPlatformCommon.Shared.Web;
 using static System.Net.Mime.MediaTypeNames;
 
 namespace TelmeZo.ViewModels

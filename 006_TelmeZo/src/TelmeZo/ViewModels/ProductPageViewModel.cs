@@ -21,6 +21,7 @@ using TotalPlatformCommon.Shared.Providers.Interfaces;
 using TotalPlatformCommon.Shared.Providers.SupportProviders;
 using TotalPlatformCommon.Shared.Providers.SupportProviders.Interfaces;
 using TotalPlatformCommon.Shared.Services.Interfaces;
+using TelmeZo.Helpers;
 
 namespace TelmeZo.ViewModels
 {

@@ -38,6 +38,32 @@ namespace TelmeZo.ViewModels
         public int PageNumber { get; set; }
 
 
+        public const string ProductIdNavKey = "ProductId";
+        public const string ProductDescNavKey = "ProductDescription";
+        public const string ReviewResponseNavKey = "ReviewResponse";
+
+        /// <summary>
+        /// The navigation data of the reviews page: the product, its description (the page
+        /// title) and the reviews already loaded.
+        /// </summary>
+        public static IDictionary<string, string> GetNavData(ReviewResponse reviewResponse, string productId, string productDescription)
+        {
+            return PrepareNavData(new Dictionary<string, object>
+            {
+                [ProductIdNavKey] = productId,
+                [ProductDescNavKey] = productDescription ?? string.Empty,
+                [ReviewResponseNavKey] = reviewResponse
+            });
+        }
+
+        public override void Init(IDictionary<string, string> navData)
+        {
+            base.Init(navData);
+
+            ProductId = GetNavValue<string>(navData, ProductIdNavKey, false);
+            RevResponse = GetNavValue<ReviewResponse>(navData, ReviewResponseNavKey, false);
+        }
+
         public ProductReviewViewModel()
         {
             ScreenName = "Reviews";

@@ -14,12 +14,14 @@ using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Enumerations;
 using TotalPlatformCommon.Shared.Helpers;
 using TotalPlatformCommon.Shared.Messages;
+using TelmeZo.Messages;
 using TotalPlatformCommon.Shared.Models;
-using TotalPlatformCommon.Shared.Models.ShoppingList;
+using TelmeZo.Models.ShoppingList;
 using TotalPlatformCommon.Shared.Providers;
 using TotalPlatformCommon.Shared.Providers.SupportProviders.Interfaces;
-using TotalPlatformCommon.Shared.ViewModels.ShoppingListViewModels;
-using ItemOptionsLoader = TotalPlatformCommon.Shared.Helpers.ItemOptionsLoader;
+using TelmeZo.Enumerations;
+using TelmeZo.Models.ShoppingLists;
+using ItemOptionsLoader = TelmeZo.Helpers.ItemOptionsLoader;
 
 namespace TelmeZo.ViewModels
 {
@@ -327,7 +329,7 @@ namespace TelmeZo.ViewModels
 
                 if (ItemOptionsLoader == null)
                 {
-                    ItemOptionsLoader = IoCContainer.Current.Construct<TotalPlatformCommon.Shared.Helpers.ItemOptionsLoader>();
+                    ItemOptionsLoader = IoCContainer.Current.Construct<TelmeZo.Helpers.ItemOptionsLoader>();
                     
                     SizeOptionLoaders.Add(SelectedItem.ItemNumber, ItemOptionsLoader);
                     

@@ -9,7 +9,6 @@ using TelmeZo.Messages;
 using TelmeZo.Messages.Quickshop;
 using TelmeZo.Models;
 using TelmeZo.Services.Interfaces;
-using TelmeZo.Utilities;
 using System.Collections.Concurrent;
 using System.Collections.ObjectModel;
 using TinyMessenger;
@@ -20,7 +19,7 @@ using TotalPlatformCommon.Shared.Models;
 using TotalPlatformCommon.Shared.Providers;
 using TotalPlatformCommon.Shared.Providers.Interfaces;
 using TotalPlatformCommon.Shared.Providers.SupportProviders;
-using TotalPlatformCommon.Shared.Resources;
+using TelmeZo.Enumerations;
 
 namespace TelmeZo.ViewModels
 {

@@ -1,7 +1,5 @@
-using TelmeZo.App.Session;
 using TelmeZo.Messages;
 using TelmeZo.Models.SBChairs;
-using TelmeZo.Utils;
 using TinyMessenger;
 using TotalPlatformCommon.Shared.Messages;
 

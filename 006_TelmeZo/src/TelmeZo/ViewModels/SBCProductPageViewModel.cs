@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using TelmeZo.DataContext;
 using TelmeZo.Enumerations;
 using TelmeZo.Models;
 using TelmeZo.Models.PixelSearch;
 using TelmeZo.Models.SBChairs;
-using TelmeZo.Utils;
 using TinyMessenger;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Enumerations;

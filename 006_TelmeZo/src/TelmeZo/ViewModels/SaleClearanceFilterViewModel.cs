@@ -10,7 +10,7 @@ using TelmeZo.Services;
 using TelmeZo.Services.Interfaces;
 using TelmeZo.Infrastructure;
 using TelmeZo.Models;
-using TotalPlatformCommon.Shared.Infrastructure;
+using TelmeZo.Enumerations;
 using System.Web;
 
 

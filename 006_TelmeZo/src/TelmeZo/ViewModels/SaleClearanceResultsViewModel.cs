@@ -16,7 +16,6 @@ using TotalPlatformCommon.Shared.Configuration;
 using TotalPlatformCommon.Shared.Providers;
 using TotalPlatformCommon.Shared.Providers.SupportProviders;
 using TotalPlatformCommon.Shared.Providers.SupportProviders.Interfaces;
-using TotalPlatformCommon.Shared.ViewModels.ShoppingListViewModels;
 
 namespace TelmeZo.ViewModels
 {

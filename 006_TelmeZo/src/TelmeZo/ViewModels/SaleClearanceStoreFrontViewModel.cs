@@ -2,7 +2,8 @@ using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Enumerations;
 using TotalPlatformCommon.Shared.Providers;
 using TotalPlatformCommon.Shared.Providers.Interfaces;
-using Constants = TotalPlatformCommon.Shared.Constants;
+using TelmeZo.Enumerations;
+using Constants = TelmeZo.Constants;
 
 namespace TelmeZo.ViewModels
 {

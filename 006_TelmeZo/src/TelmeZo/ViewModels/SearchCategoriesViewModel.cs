@@ -4,10 +4,8 @@ using System;
 using TelmeZo.Services.Interfaces;
 using TelmeZo.Infrastructure;
 using TotalPlatformCommon.Shared;
-using TotalPlatformCommon.Shared.Extensions;
 using TotalPlatformCommon.Shared.Models;
 using TotalPlatformCommon.Shared.Providers;
-using TotalPlatformCommon.Shared.Interfaces;
 
 namespace TelmeZo.ViewModels
 {

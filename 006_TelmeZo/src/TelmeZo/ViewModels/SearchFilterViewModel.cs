@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using TotalPlatformCommon.Shared.Enumerations;
-using TotalPlatformCommon.Shared.Infrastructure;
 using TotalPlatformCommon.Shared.Models;
 using TotalPlatformCommon.Shared.Providers;
 using TelmeZo.Extensions;
@@ -12,9 +11,9 @@ using TelmeZo.Infrastructure;
 using TelmeZo.Models;
 using TelmeZo.Services.Interfaces;
 using TotalPlatformCommon.Shared.Services;
-using TotalPlatformCommon.Shared.Services.Cms;
 using TotalPlatformCommon.Shared.Providers.Interfaces;
 using TotalPlatformCommon.Shared;
+using TelmeZo.Enumerations;
 using Xamarin.Essentials;
 
 namespace TelmeZo.ViewModels

@@ -8,14 +8,11 @@ using TelmeZo.Infrastructure;
 using TelmeZo.Models;
 using TelmeZo.Models.PixelSearch;
 using TelmeZo.Enumerations;
-using TelmeZo.Interfaces;
 using TelmeZo.Messages;
-using TelmeZo.Providers.Support.Interfaces;
 using TelmeZo.Services.Interfaces;
 using Newtonsoft.Json.Linq;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Enumerations;
-using TotalPlatformCommon.Shared.Extensions;
 using TotalPlatformCommon.Shared.Messages;
 using TotalPlatformCommon.Shared.Models;
 using TotalPlatformCommon.Shared.Providers;
@@ -24,10 +21,9 @@ using TotalPlatformCommon.Shared.Providers.SupportProviders.Interfaces;
 using TotalPlatformCommon.Shared.Services.Interfaces;
 using TotalPlatformCommon.Shared.ViewModels;
 using TotalPlatformCommon.Shared.ViewModels.ProductList;
-using TotalPlatformCommon.Shared.ViewModels.ShoppingListViewModels;
 using ProductSelectedMessage = TotalPlatformCommon.Shared.Messages.ProductSelectedMessage;
 using SearchFilter = TotalPlatformCommon.Shared.Models.SearchFilter;
-using ShoppingListItem = TotalPlatformCommon.Shared.Models.ShoppingList.ShoppingListItem;
+using ShoppingListItem = TelmeZo.Models.ShoppingList.ShoppingListItem;
 using MonetatePageType = TelmeZo.Models.Monetate.MonetatePageType;
 
 namespace TelmeZo.ViewModels

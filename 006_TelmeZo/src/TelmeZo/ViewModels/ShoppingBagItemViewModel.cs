@@ -5,6 +5,10 @@ using TelmeZo.Models;
 using TinyIoC;
 using System.Collections.Generic;
 using TelmeZo.Extensions;
+using TotalPlatformCommon.Shared.Models;
+using TotalPlatformCommon.Shared;
+using TotalPlatformCommon.Shared.Services.Interfaces;
+using TotalPlatformCommon.Shared.ViewModels.Interfaces;
 
 namespace TelmeZo.ViewModels
 {
@@ -12,7 +16,7 @@ namespace TelmeZo.ViewModels
     /// Holds one bag line plus the quantity and option choices the user can edit, and loads the
     /// options available for that item.
     /// </summary>
-    public class ShoppingBagItemViewModel: BaseViewModel
+    public class ShoppingBagItemViewModel: BaseViewModel, IShoppingBagItemViewModel
     {
         private bool _availableOptionsLoading = false;
         public bool AvailableOptionsLoading
@@ -22,6 +26,7 @@ namespace TelmeZo.ViewModels
         }
 
         public MobileShoppingBagItem BagItem { get; set; }
+        public bool IsSpecialEventItem => BagItem?.IsDiscount == true && !IoCContainer.Current.Resolve<IInternationalService>().IsInternational;
         public bool Editing { get; set; }
 
         // These are editable attributes

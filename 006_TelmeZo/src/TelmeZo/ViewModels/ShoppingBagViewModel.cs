@@ -18,7 +18,7 @@ using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Enumerations;
 using TotalPlatformCommon.Shared.Messages;
 using TotalPlatformCommon.Shared.Models;
-using TotalPlatformCommon.Shared.Models.Personalisation;
+using TelmeZo.Models.Personalisation;
 using TotalPlatformCommon.Shared.Providers;
 using TotalPlatformCommon.Shared.Providers.Interfaces;
 using TotalPlatformCommon.Shared.Providers.SupportProviders.Interfaces;

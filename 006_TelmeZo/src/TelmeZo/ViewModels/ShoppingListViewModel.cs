@@ -12,6 +12,9 @@ using TelmeZo.Models.ShoppingLists;
 using TelmeZo.Services.Interfaces;
 using TinyIoC;
 using TinyMessenger;
+using TotalPlatformCommon.Shared.Messages;
+using TotalPlatformCommon.Shared.Models;
+using TotalPlatformCommon.Shared.Messages.Favourites;
 
 namespace TelmeZo.ViewModels
 {

@@ -13,7 +13,6 @@ using TotalPlatformCommon.Shared.Enumerations;
 using TotalPlatformCommon.Shared.Providers;
 using TotalPlatformCommon.Shared.Providers.SupportProviders.Interfaces;
 using TotalPlatformCommon.Shared.Services.Interfaces;
-using IApplicationSettingsProvider = TelmeZo.Models.IApplicationSettingsProvider;
 using Application = Xamarin.Forms.Application;
 using Microsoft.AppCenter.Crashes;
 

@@ -7,6 +7,7 @@ using TelmeZo.Extensions;
 using TelmeZo.Helpers;
 using TelmeZo.Infrastructure;
 using TelmeZo.Models;
+using TotalPlatformCommon.Shared.Models;
 using TinyIoC;
 using ZXing.Mobile;
 using MobileBarcodeScanningOptions = ZXing.Mobile.MobileBarcodeScanningOptions;

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using TelmeZo.Helpers;
 using TelmeZo.Models;
+using TotalPlatformCommon.Shared.Models;
 using NGraphics;
 
 namespace TelmeZo.ViewModels

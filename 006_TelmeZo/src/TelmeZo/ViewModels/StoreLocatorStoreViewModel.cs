@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using TelmeZo.Extensions;
 using TelmeZo.Models;
-using TelmeZo.Responses;
 using TelmeZo.Services;
 using TelmeZo.Services.Interfaces;
 using TotalPlatformCommon.Shared;

@@ -4,6 +4,7 @@ using Newtonsoft.Json;
 using TinyMessenger;
 using TelmeZo;
 using TelmeZo.Messages;
+using TotalPlatformCommon.Shared.Messages;
 using TelmeZo.Models;
 using TelmeZo.Infrastructure;
 using NGraphics;

@@ -1,11 +1,7 @@
 using System;
-using TelmeZo.DataAccessLayer;
 using TelmeZo.Models;
-using TelmeZo.FileRepositories;
+using TotalPlatformCommon.Shared.Models;
 using System.Linq;
-using TelmeZo.Session;
-using TelmeZo.Sorting;
-using TelmeZo.Http;
 using System.Threading.Tasks;
 using System.Collections.Generic;
 using Microsoft.AppCenter.Crashes;

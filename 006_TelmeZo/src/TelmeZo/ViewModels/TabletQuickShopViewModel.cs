@@ -9,7 +9,7 @@ using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Enumerations;
 using TotalPlatformCommon.Shared.Messages;
 using TotalPlatformCommon.Shared.Models;
-using Busy = TelmeZo.Infrastructure.Busy;
+using Busy = TelmeZo.ViewModels.Busy;
 
 namespace TelmeZo.ViewModels
 {

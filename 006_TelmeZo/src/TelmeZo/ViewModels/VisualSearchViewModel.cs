@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 
 using TelmeZo.Enumerations;
 using TelmeZo.Infrastructure;
-using TelmeZo.Infrastructure.Navigation;
 using TelmeZo.Models;
 using TelmeZo.Models.ImageSearch;
 using TelmeZo.Services;

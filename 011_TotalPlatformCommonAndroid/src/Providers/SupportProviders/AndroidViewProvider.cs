@@ -9,7 +9,6 @@ using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Providers.SupportProviders;
 using TotalPlatformCommon.Shared.Providers.SupportProviders.Interfaces;
 using TotalPlatformCommon.Shared.ViewModels.Interfaces;
-using TotalPlatformCommon.Shared.Views;
 
 namespace TotalPlatformCommon.Android.Providers.SupportProviders
 {

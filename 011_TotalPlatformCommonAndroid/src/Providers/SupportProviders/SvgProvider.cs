@@ -3,6 +3,7 @@ using System.Reflection;
 using NGraphics;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Enumerations;
+using TelmeZo.Enumerations;
 using FormsCanvasCanvas = NGraphics.ICanvas;
 using Point = Android.Graphics.Point;
 

@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using TotalPlatformCommon.Shared.ViewModels;
+using TelmeZo.ViewModels;
 
 namespace TotalPlatformCommon.Android.Views.Interfaces
 {

@@ -137,7 +137,7 @@ namespace Com.Lorvetec.Mpulse.Android.Network {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 				// A null throwable is sent as a null JNI reference. What Java does with it is
 				// decided on the Java side.
-				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
+				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Throwable) p0).Handle);
 				var __rm = _members.StaticMethods.InvokeObjectMethod ("findErrorTypeOnStack.(Ljava/lang/Throwable;)Lcom/lorvetec/mpulse/android/network/MPNetworkErrorType;", __args);
 				// A null Java result comes back as null. Callers must check before using it.
 				return global::Java.Lang.Object.GetObject<global::Com.Lorvetec.Mpulse.Android.Network.MPNetworkErrorType> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
@@ -156,7 +156,7 @@ namespace Com.Lorvetec.Mpulse.Android.Network {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 				// Same null handling as FindErrorTypeOnStack. The result is a Throwable from the
 				// chain, or null.
-				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
+				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Throwable) p0).Handle);
 				var __rm = _members.StaticMethods.InvokeObjectMethod ("findThrowableWithIdentifiableErrorMessage.(Ljava/lang/Throwable;)Ljava/lang/Throwable;", __args);
 				return global::Java.Lang.Object.GetObject<global::Java.Lang.Throwable> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 			} finally {
@@ -173,7 +173,7 @@ namespace Com.Lorvetec.Mpulse.Android.Network {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 				// A null exception is passed through as a null reference rather than rejected
 				// here.
-				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
+				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Throwable) p0).Handle);
 				var __rm = _members.StaticMethods.InvokeObjectMethod ("getNetworkErrorTypeFor.(Ljava/lang/Exception;)Lcom/lorvetec/mpulse/android/network/MPNetworkErrorType;", __args);
 				return global::Java.Lang.Object.GetObject<global::Com.Lorvetec.Mpulse.Android.Network.MPNetworkErrorType> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 			} finally {

@@ -8,7 +8,6 @@ namespace Com.Lorvetec.Mpulse.Core.Collection
 {
     public sealed partial class ClientBeaconBatch : Com.Lorvetec.Thirdparty.Wire.Message
     {
-        [Register("com/lorvetec/mpulse/core/collection/ClientBeaconBatch$ClientBeaconRecord", DoNotGenerateAcw=true)]
         public sealed partial class ClientBeaconRecord : Com.Lorvetec.Thirdparty.Wire.Message
         {
 
@@ -41,7 +40,7 @@ namespace Com.Lorvetec.Mpulse.Core.Collection
                 get  {
                     // The returned JavaList refers to the Java list object itself rather than
                     // holding a managed copy of its items.
-                    return Android.Runtime.JavaList.FromJniHandle (_members.StaticFields.GetObjectValue ("DEFAULT_CUSTOM_DIMENSIONS.Ljava/util/List;").Handle, JniHandleOwnership.TransferLocalRef);
+                    return global::Android.Runtime.JavaList.FromJniHandle (_members.StaticFields.GetObjectValue ("DEFAULT_CUSTOM_DIMENSIONS.Ljava/util/List;").Handle, JniHandleOwnership.TransferLocalRef);
                 }
             }
 

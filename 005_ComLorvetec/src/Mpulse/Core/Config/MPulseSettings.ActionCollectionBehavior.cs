@@ -13,7 +13,7 @@ namespace Com.Lorvetec.Mpulse.Core.Config
         /// with Equals or by name, since each read of a constant can return a different wrapper
         /// object.
         /// </summary>
-        [Android.Runtime.Register("com/lorvetec/mpulse/core/config/MPulseSettings$ActionCollectionBehavior", DoNotGenerateAcw = true)]
+        [global::Android.Runtime.Register("com/lorvetec/mpulse/core/config/MPulseSettings$ActionCollectionBehavior", DoNotGenerateAcw = true)]
         public sealed class ActionCollectionBehavior : Java.Lang.Enum
         {
             static readonly JniPeerMembers _members = new XAPeerMembers("com/lorvetec/mpulse/core/config/MPulseSettings$ActionCollectionBehavior", typeof(ActionCollectionBehavior));
@@ -22,13 +22,13 @@ namespace Com.Lorvetec.Mpulse.Core.Config
                 get {
                     // Each read fetches the static field again through JNI; cache the result where
                     // it is used in a hot loop.
-                    return Java.Lang.Object.GetObject<ActionCollectionBehavior>(_members.StaticFields.GetObjectValue("TIMEOUT.Lcom/lorvetec/mpulse/core/config/MPulseSettings$ActionCollectionBehavior;").Handle, Android.Runtime.JniHandleOwnership.TransferLocalRef);
+                    return Java.Lang.Object.GetObject<ActionCollectionBehavior>(_members.StaticFields.GetObjectValue("TIMEOUT.Lcom/lorvetec/mpulse/core/config/MPulseSettings$ActionCollectionBehavior;").Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
                 }
             }
             [Register("WAIT")]
             public static ActionCollectionBehavior Wait {
                 get {
-                    return Java.Lang.Object.GetObject<ActionCollectionBehavior>(_members.StaticFields.GetObjectValue("WAIT.Lcom/lorvetec/mpulse/core/config/MPulseSettings$ActionCollectionBehavior;").Handle, Android.Runtime.JniHandleOwnership.TransferLocalRef);
+                    return Java.Lang.Object.GetObject<ActionCollectionBehavior>(_members.StaticFields.GetObjectValue("WAIT.Lcom/lorvetec/mpulse/core/config/MPulseSettings$ActionCollectionBehavior;").Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
                 }
             }
             internal new static IntPtr class_ref {

@@ -9,7 +9,7 @@ using System.Diagnostics;
 
 namespace Com.Lorvetec.Mpulse.Core.Config
 {
-    [Android.Runtime.Register("com/lorvetec/mpulse/core/config/MPulseSettings", DoNotGenerateAcw = true)]
+    [global::Android.Runtime.Register("com/lorvetec/mpulse/core/config/MPulseSettings", DoNotGenerateAcw = true)]
     public partial class MPulseSettings : Java.Lang.Object
     {
         /// <summary>

@@ -88,7 +88,6 @@ using TotalPlatformCommon.Shared.Providers.Interfaces;
 using TotalPlatformCommon.Shared.Providers.SupportProviders.Interfaces;
 using TotalPlatformCommon.Shared.ViewModels.Interfaces;
 
-using static TotalPlatformCommon.Android.AndroidExtensions;
 using static TelmeZo.Extensions.StringExtensions;
 using static Xamarin.Forms.Platform.Android.ColorExtensions;
 
@@ -273,16 +272,16 @@ namespace NorviVio.Activities.Start
 			{
 				// Blocks the UI thread on the keychain lookup; it has to finish before the version
 				// label and the drawer are built.
-				TotalPlatformCommon.Shared.Models.International.Country country = ClientSession.Current.keychainService.GetUserPreferredCountry().Result;
+				TelmeZo.Models.International.Country country = ClientSession.Current.keychainService.GetUserPreferredCountry().Result;
 				if (country == null)
 				{
-					country = new TotalPlatformCommon.Shared.Models.International.Country
+					country = new TelmeZo.Models.International.Country
 					{
 						Name="United Kingdom",
 						CountryCode = "gb",
-						Languages = new List<TotalPlatformCommon.Shared.Models.International.Language>
+						Languages = new List<TelmeZo.Models.International.Language>
 						{
-							new TotalPlatformCommon.Shared.Models.International.Language
+							new TelmeZo.Models.International.Language
 							{
 								IsDefault = true,
 								IsSelected = true,
@@ -1031,10 +1030,10 @@ shoppingBagPhoneFragment?.ViewModel?.Dispose(true);
 					}
 
 					// Navigate back within Web Views
-					if (currentFragment != null && currentFragment is Shared.Services.Interfaces.IWebView)
+					if (currentFragment != null && currentFragment is TelmeZo.Services.Interfaces.IWebView)
 					{
 #pragma warning disable RECS0091 // Implicitly typed variable assignment. Anonymous type should be used in 'for each' statement only
-						var currentWebViewFragment = currentFragment as Shared.Services.Interfaces.IWebView;
+						var currentWebViewFragment = currentFragment as TelmeZo.Services.Interfaces.IWebView;
 #pragma warning restore RECS0091 // Implicitly typed variable assignment. Anonymous type should be used in 'for each' statement only
 						// A web screen first goes back through its own history; only when that is
 						// empty is the fragment popped and the header restored.
@@ -3187,7 +3186,7 @@ shoppingBagPhoneFragment?.ViewModel?.Dispose(true);
 					// Without a username in the message, the stored keychain credentials are used.
 					if (string.IsNullOrEmpty(message.Username))
 					{
-						var keychain = (TotalPlatformCommon.Shared.IoCContainer.Current.Resolve<Shared.IKeychainService>() as KeychainService);
+						var keychain = (TotalPlatformCommon.Shared.IoCContainer.Current.Resolve<TelmeZo.IKeychainService>() as KeychainService);
 						var result = keychain.GetUsernamePasswordFromKeychain();
 						if (result != null)
 						{

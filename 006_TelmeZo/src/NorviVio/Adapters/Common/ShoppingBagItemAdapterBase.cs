@@ -23,7 +23,7 @@ namespace NorviVio.Adapters.Common
         /// Every delegate is stored as given, without null checks. Subclasses decide which ones
         /// their holders call.
         /// </summary>
-        protected ShoppingBagItemAdapterBase(ShoppingBagViewModel shoppingBagViewModel, System.Func<TotalPlatformCommon.Shared.ViewModels.ShoppingBagItemViewModel, System.Threading.Tasks.Task> viewHolderAction_removeFromBag, System.Func<TotalPlatformCommon.Shared.ViewModels.ShoppingBagItemViewModel, int?, string, System.Threading.Tasks.Task> viewHolderAction_updateItem, System.Action<TotalPlatformCommon.Shared.ViewModels.ShoppingBagItemViewModel> viewHolderAction_navigateToProductPage, System.Action<int> viewHolderAction_itemEditClicked, System.Func<TotalPlatformCommon.Shared.ViewModels.ShoppingBagItemViewModel, int?, System.Threading.Tasks.Task> viewHolderAction_SaveForLaterClicked, System.Func<TotalPlatformCommon.Shared.Models.AppSavedItem, int?, System.Threading.Tasks.Task> viewHolderAction_MoveToBagClicked, System.Func<TotalPlatformCommon.Shared.Models.AppSavedItem, int?, System.Threading.Tasks.Task> viewHolderAction_RemoveSaveForLaterClicked, System.Action<TotalPlatformCommon.Shared.Models.AppSavedItem> viewHolderAction_SavedItemProductImageClicked)
+        protected ShoppingBagItemAdapterBase(ShoppingBagViewModel shoppingBagViewModel, System.Func<TelmeZo.ViewModels.ShoppingBagItemViewModel, System.Threading.Tasks.Task> viewHolderAction_removeFromBag, System.Func<TelmeZo.ViewModels.ShoppingBagItemViewModel, int?, string, System.Threading.Tasks.Task> viewHolderAction_updateItem, System.Action<TelmeZo.ViewModels.ShoppingBagItemViewModel> viewHolderAction_navigateToProductPage, System.Action<int> viewHolderAction_itemEditClicked, System.Func<TelmeZo.ViewModels.ShoppingBagItemViewModel, int?, System.Threading.Tasks.Task> viewHolderAction_SaveForLaterClicked, System.Func<TelmeZo.Models.AppSavedItem, int?, System.Threading.Tasks.Task> viewHolderAction_MoveToBagClicked, System.Func<TelmeZo.Models.AppSavedItem, int?, System.Threading.Tasks.Task> viewHolderAction_RemoveSaveForLaterClicked, System.Action<TelmeZo.Models.AppSavedItem> viewHolderAction_SavedItemProductImageClicked)
         {
             this.ViewHolderAction_RemoveFromBag = viewHolderAction_removeFromBag;
             this.ViewHolderAction_UpdateItem  = viewHolderAction_updateItem;
@@ -51,18 +51,18 @@ namespace NorviVio.Adapters.Common
             var viewHolder = (ShoppingBagBaseViewHolder) holder;
             // ElementAtOrDefault with the cast can pass null to InitViewHolder if the item is not
             // a ShoppingBagItemViewModel.
-            var shoppingBagItemViewModel = _shoppingBagViewModel.BagItems.ElementAtOrDefault(position) as TotalPlatformCommon.Shared.ViewModels.ShoppingBagItemViewModel;
+            var shoppingBagItemViewModel = _shoppingBagViewModel.BagItems.ElementAtOrDefault(position) as TelmeZo.ViewModels.ShoppingBagItemViewModel;
 
             viewHolder.InitViewHolder(shoppingBagItemViewModel);
         }
 
-        protected System.Func<TotalPlatformCommon.Shared.ViewModels.ShoppingBagItemViewModel, System.Threading.Tasks.Task> ViewHolderAction_RemoveFromBag;
-        protected System.Func<TotalPlatformCommon.Shared.ViewModels.ShoppingBagItemViewModel, int?, string, System.Threading.Tasks.Task> ViewHolderAction_UpdateItem;
-        protected System.Action<TotalPlatformCommon.Shared.ViewModels.ShoppingBagItemViewModel> ViewHolderAction_NavigateToProductPage;
+        protected System.Func<TelmeZo.ViewModels.ShoppingBagItemViewModel, System.Threading.Tasks.Task> ViewHolderAction_RemoveFromBag;
+        protected System.Func<TelmeZo.ViewModels.ShoppingBagItemViewModel, int?, string, System.Threading.Tasks.Task> ViewHolderAction_UpdateItem;
+        protected System.Action<TelmeZo.ViewModels.ShoppingBagItemViewModel> ViewHolderAction_NavigateToProductPage;
         protected System.Action<int> ViewHolderAction_ItemEditClicked;
-        protected System.Func<TotalPlatformCommon.Shared.ViewModels.ShoppingBagItemViewModel, int?, System.Threading.Tasks.Task> ViewHolderAction_SaveForLaterClicked;
-        protected System.Func<TotalPlatformCommon.Shared.Models.AppSavedItem, int?, System.Threading.Tasks.Task> ViewHolderAction_MoveToBagClicked;
-        protected System.Func<TotalPlatformCommon.Shared.Models.AppSavedItem, int?, System.Threading.Tasks.Task> ViewHolderAction_RemoveSaveForLaterClicked;
-        protected System.Action<TotalPlatformCommon.Shared.Models.AppSavedItem> ViewHolderAction_SavedItemProductImageClicked;
+        protected System.Func<TelmeZo.ViewModels.ShoppingBagItemViewModel, int?, System.Threading.Tasks.Task> ViewHolderAction_SaveForLaterClicked;
+        protected System.Func<TelmeZo.Models.AppSavedItem, int?, System.Threading.Tasks.Task> ViewHolderAction_MoveToBagClicked;
+        protected System.Func<TelmeZo.Models.AppSavedItem, int?, System.Threading.Tasks.Task> ViewHolderAction_RemoveSaveForLaterClicked;
+        protected System.Action<TelmeZo.Models.AppSavedItem> ViewHolderAction_SavedItemProductImageClicked;
     }
 }

@@ -299,7 +299,7 @@ namespace NorviVio.Adapters.Common
 
         protected async void DoneEditing_OnClick(object sender, EventArgs e)
         {
-            Shared.Analytics.TrackEvent("Shop Bag", "Edit Item", "Done");
+            TelmeZo.Analytics.TrackEvent("Shop Bag", "Edit Item", "Done");
             await FinishEditing();
         }
 

@@ -20,10 +20,10 @@ using TelmeZo.ViewModels;
 using Plugin.CurrentActivity;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Enumerations;
-using TotalPlatformCommon.Shared.Extensions;
 using TotalPlatformCommon.Shared.Messages;
 using TotalPlatformCommon.Shared.Models;
 using TotalPlatformCommon.Shared.Providers.Interfaces;
+using TelmeZo.Enumerations;
 
 namespace NorviVio.Adapters.IntelligentRecommendation
 {

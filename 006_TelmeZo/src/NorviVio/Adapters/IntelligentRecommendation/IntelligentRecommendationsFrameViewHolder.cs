@@ -11,7 +11,7 @@ using TelmeZo.Services.Interfaces;
 using TotalPlatformCommon.Android.Providers.SupportProviders;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Enumerations;
-using TotalPlatformCommon.Shared.Extensions;
+using TelmeZo.Enumerations;
 
 namespace NorviVio.Adapters.IntelligentRecommendation
 {

@@ -75,7 +75,7 @@ namespace NorviVio.Adapters.KeywordSearch
 		{
 			var view = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.cell_intelli_result, parent, false);
 			var recommendedItemsTitle = KeywordSearchViewModel.RecommendedItemsTitle + " '" + this.Keyword.ToTitleCase() + "'";
-			var rec = new IntelligentRecommendationsFrameViewHolder(view, RecommendedItems, TotalPlatformCommon.Shared.Enumerations.SourceContextType.KeywordSearch, recommendedItemsTitle, this.Keyword, this.keywordSearch);
+			var rec = new IntelligentRecommendationsFrameViewHolder(view, RecommendedItems, TelmeZo.Enumerations.SourceContextType.KeywordSearch, recommendedItemsTitle, this.Keyword, this.keywordSearch);
 			return rec.ItemView;
         }
 

@@ -11,6 +11,7 @@ using TotalPlatformCommon.Shared.Providers.SupportProviders;
 using TelmeZo.Extensions;
 using TotalPlatformCommon.Shared.Models;
 using TotalPlatformCommon.Shared.ViewModels;
+using TelmeZo.ViewModels;
 using TelmeZo.Models;
 using TelmeZo.Infrastructure;
 
@@ -156,13 +157,13 @@ namespace NorviVio.Adapters.ProductPage
             // An entry whose type is not one of the three known kinds leaves the holder unbound.
             switch (res?.ResponseType)
             {
-                case TotalPlatformCommon.Shared.Enumerations.ReviewResponseType.Header:
+                case TelmeZo.Enumerations.ReviewResponseType.Header:
                     ProcessHeader(holder);
                     break;
-                case TotalPlatformCommon.Shared.Enumerations.ReviewResponseType.Review:
+                case TelmeZo.Enumerations.ReviewResponseType.Review:
                     ProcessReviewHolder(holder, res);
                     break;
-                case TotalPlatformCommon.Shared.Enumerations.ReviewResponseType.ReviewComment:
+                case TelmeZo.Enumerations.ReviewResponseType.ReviewComment:
                     ProcessReviewResponseHolder(holder, res);
                     break;
             }

@@ -16,6 +16,7 @@ using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Enumerations;
 using TotalPlatformCommon.Shared.Models;
 using TotalPlatformCommon.Shared.Providers.SupportProviders;
+using TelmeZo.Enumerations;
 using ListView = Android.Widget.ListView;
 
 namespace NorviVio.Adapters.ProductPage

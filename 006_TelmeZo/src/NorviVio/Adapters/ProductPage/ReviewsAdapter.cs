@@ -5,7 +5,6 @@ using Android.Views;
 using Android.Widget;
 using NorviVio.Platform.Controls;
 using NGraphics;
-using TotalPlatformCommon.Model.CustomNavigationModels;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Enumerations;
 using TotalPlatformCommon.Shared.Models;

@@ -2,7 +2,6 @@ using Android.Content;
 using Android.Views;
 using Android.Widget;
 using NorviVio.Platform.Controls;
-using TotalPlatformCommon.Shared.Models.ReviewsModels;
 using AndroidX.RecyclerView.Widget;
 
 namespace NorviVio.Adapters.ProductPage

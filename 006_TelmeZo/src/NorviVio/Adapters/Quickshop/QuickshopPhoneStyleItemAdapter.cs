@@ -343,7 +343,7 @@ public class QuickshopPhoneStyleItemAdapter : RecyclerView.Adapter
             hideMessagesAction();
             
             _analytics.SendEventToFirebase("quick_shop", "quick_shop_size_select", "use");
-            Shared.Analytics.TrackEvent("Quickshop", "Select", "quickshop-size-" + checkedItem.ToString() + "-selected");
+            TelmeZo.Analytics.TrackEvent("Quickshop", "Select", "quickshop-size-" + checkedItem.ToString() + "-selected");
         }
     }
 

@@ -15,7 +15,6 @@ using Plugin.CurrentActivity;
 using TotalPlatformCommon.Android.Controls;
 using TotalPlatformCommon.Android.Providers.SupportProviders;
 using TotalPlatformCommon.Shared;
-using TotalPlatformCommon.Shared.Extensions;
 using TotalPlatformCommon.Shared.Messages;
 using TotalPlatformCommon.Shared.Models;
 using TotalPlatformCommon.Shared.Models.Styles;

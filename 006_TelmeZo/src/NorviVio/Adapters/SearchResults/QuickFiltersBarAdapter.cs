@@ -12,7 +12,7 @@ using HtmlAgilityPack;
 using NorviVio.Platform.Controls;
 using TelmeZo.Enumerations;
 using TelmeZo.Models;
-using SearchType = TotalPlatformCommon.Shared.Enumerations.SearchType;
+using SearchType = TelmeZo.Enumerations.SearchType;
 
 namespace NorviVio.Adapters.SearchResults
 {

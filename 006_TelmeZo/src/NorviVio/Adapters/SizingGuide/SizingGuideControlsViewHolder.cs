@@ -14,7 +14,6 @@ using TotalPlatformCommon.Android.Controls;
 using TotalPlatformCommon.Android.Providers;
 using TotalPlatformCommon.Android.Providers.SupportProviders;
 using TotalPlatformCommon.Shared;
-using TotalPlatformCommon.Shared.Controls.Button;
 using TotalPlatformCommon.Shared.Models.Styles;
 using TotalPlatformCommon.Shared.Providers;
 

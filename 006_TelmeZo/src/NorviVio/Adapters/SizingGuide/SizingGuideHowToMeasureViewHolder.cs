@@ -7,7 +7,6 @@ using TotalPlatformCommon.Android.Controls;
 using TotalPlatformCommon.Android.Providers;
 using TelmeZo.Models.SizeGuide;
 using Xamarin.Forms;
-using TotalPlatformCommon.Shared.Controls.Button;
 using TotalPlatformCommon.Shared.Models.Styles;
 using TotalPlatformCommon.Android.Providers.SupportProviders;
 using TotalPlatformCommon.Shared.Providers;

@@ -6,7 +6,7 @@ using Welvalin.Resources;
 using TelmeZo.Enumerations;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Providers;
-using TotalPlatformCommon.Shared.ViewModels.ShoppingListViewModels;
+using TelmeZo.ViewModels;
 
 namespace NorviVio.Adapters.SizingGuide
 {

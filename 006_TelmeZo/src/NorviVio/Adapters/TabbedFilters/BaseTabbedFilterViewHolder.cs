@@ -8,7 +8,6 @@ using NorviVio.Platform.Interfaces;
 using TelmeZo.Extensions;
 using TelmeZo.Models.International;
 using TelmeZo.Views.FiltersPage;
-using TotalPlatformCommon.Android.AttributeWrappers;
 using TotalPlatformCommon.Shared.Models;
 
 namespace NorviVio.Adapters.TabbedFilters

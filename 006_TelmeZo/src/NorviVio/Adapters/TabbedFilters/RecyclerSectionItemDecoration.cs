@@ -70,7 +70,7 @@ namespace NorviVio.Adapters.TabbedFilters
                 string header = sectionCallback.GetSectionHeader(adapterPosition);
 
                 headerTextView.Text = header;
-                headerTextView.TextAlignment = Shared.Models.ClientSession.Current.Country?.SelectedLanguage?.IsRightToLeft == true ? Android.Views.TextAlignment.ViewStart : Android.Views.TextAlignment.ViewEnd;
+                headerTextView.TextAlignment = TelmeZo.Models.ClientSession.Current.Country?.SelectedLanguage?.IsRightToLeft == true ? Android.Views.TextAlignment.ViewStart : Android.Views.TextAlignment.ViewEnd;
                 // Beyond position 6, a header is also drawn where the letter changes from the
                 // previously drawn header, except at the last visible child; sections always get
                 // one.

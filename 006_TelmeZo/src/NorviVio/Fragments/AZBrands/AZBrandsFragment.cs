@@ -10,9 +10,7 @@ using NorviVio.Platform.Enumerations;
 using TelmeZo.Models;
 using TelmeZo.Models.AZBrands;
 using TelmeZo.ViewModels.AZBrands;
-using TotalPlatformCommon.Shared.Extensions;
 using TotalPlatformCommon.Shared.Providers.Interfaces;
-using TotalPlatformCommon.SharedKernel.UI.Providers.Interfaces;
 
 namespace NorviVio.Fragments.AZBrands
 {

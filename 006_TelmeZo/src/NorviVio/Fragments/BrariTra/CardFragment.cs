@@ -120,7 +120,7 @@ namespace NorviVio.Fragments.BrariTra
             // Opening the card clears the session's PIN requirement.
             ClientSession.Current.IsPinRequired = false;
 
-            Shared.Analytics.TrackEvent(AnalyticsSection.Footer.ToString(), 
+            TelmeZo.Analytics.TrackEvent(AnalyticsSection.Footer.ToString(), 
                 "Card View", 
                 string.Empty);
 
@@ -335,7 +335,7 @@ namespace NorviVio.Fragments.BrariTra
             closeButton.SetImageBitmap((IoCContainer.Current.Resolve<TotalPlatformCommon.Shared.Providers.SupportProviders.ISvgProvider>().GetSvgImage("BackIconWhite",
                 18,
                 18,
-                TotalPlatformCommon.Shared.Enumerations.UnitType.Device) as NGraphics.BitmapImage).Bitmap);
+                TelmeZo.Enumerations.UnitType.Device) as NGraphics.BitmapImage).Bitmap);
 
             // The card fields are hidden before the error views are shown, so the two sets never
             // appear together.
@@ -484,9 +484,9 @@ namespace NorviVio.Fragments.BrariTra
                                 (Context as StartPhoneActivity)?.PopBraritraFragments();
                                 // The Braritra fragments are popped first, so the account page
                                 // opens with the card screen already gone.
-                                Shared.Infrastructure.MessageHub.Current.PublishAsync(
-                                    new TotalPlatformCommon.Shared.Messages.MyAccountMessage(
-                                        TotalPlatformCommon.Shared.Messages.MyAccountMessageInstruction.FromUrl)
+                                TelmeZo.Infrastructure.MessageHub.Current.PublishAsync(
+                                    new TelmeZo.Messages.MyAccountMessage(
+                                        TelmeZo.Messages.MyAccountMessageInstruction.FromUrl)
                                     {
                                         TargetUrl = "secure/account/myaccount/braritra/payment"
                                     });

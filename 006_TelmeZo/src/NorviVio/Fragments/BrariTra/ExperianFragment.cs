@@ -18,8 +18,6 @@ using TelmeZo.Models.BrariTra;
 using TelmeZo.ViewModels;
 using TelmeZo.ViewModels.Braritra;
 using TelmeZo.ViewModels.BrariTra;
-using TotalPlatformCommon.SharedKernel.Interfaces.Services;
-using TotalPlatformCommon.SharedKernel.Models;
 namespace NorviVio.Fragments.BrariTra
 {
     /// <summary>

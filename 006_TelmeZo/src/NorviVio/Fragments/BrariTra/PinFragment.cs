@@ -21,6 +21,7 @@ using TinyMessenger;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Enumerations;
 using TotalPlatformCommon.Shared.Providers.SupportProviders;
+using TelmeZo.Enumerations;
 
 namespace NorviVio.Fragments.BrariTra
 {

@@ -29,6 +29,7 @@ using System.Net.Http;
 using TelmeZo.Models;
 using TelmeZo.Models.PixelSearch;
 using TotalPlatformCommon.Shared.Models;
+using TelmeZo.Enumerations;
 
 namespace NorviVio.Fragments.CMSStorefront
 {

@@ -17,6 +17,7 @@ using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Enumerations;
 using TotalPlatformCommon.Shared.Models;
 using TotalPlatformCommon.Shared.Providers.Interfaces;
+using TelmeZo.Enumerations;
 
 namespace NorviVio.Fragments.Common
 {

@@ -5,7 +5,6 @@ using Android.Widget;
 using NorviVio.Fragments.Monetate;
 using TelmeZo.Slices.Extern.Message;
 using TelmeZo.ViewModels;
-using TotalPlatformCommon.Android.ViewHolders;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Messages;
 using TotalPlatformCommon.Shared.Providers;
@@ -229,9 +228,9 @@ namespace NorviVio.Fragments.Common
 
         protected async Task ViewHolderAction_RemoveFromBag(ShoppingBagItemViewModel itemViewModel)
         {
-            Shared.Analytics.TrackEvent("Shop Bag", "Edit Item", "Remove");
+            TelmeZo.Analytics.TrackEvent("Shop Bag", "Edit Item", "Remove");
 
-            await ViewModel.RemoveItemFromBag(itemViewModel.BagItem.ItemID, TotalPlatformCommon.Shared.Enumerations.SourceContextType.ShoppingBag);
+            await ViewModel.RemoveItemFromBag(itemViewModel.BagItem.ItemID, TelmeZo.Enumerations.SourceContextType.ShoppingBag);
             // Rows are rebuilt only after the removal completes, so the list reflects the updated
             // bag.
             ViewModel.BuildTableViewItems();

@@ -25,10 +25,8 @@ using TelmeZo.ViewModels;
 using TinyMessenger;
 using TotalPlatformCommon.Android.Providers;
 using TotalPlatformCommon.Android.Providers.SupportProviders;
-using TotalPlatformCommon.Android.ShoppingBagListViewFragment.Views;
 using TotalPlatformCommon.Android.Views;
 using TotalPlatformCommon.Shared;
-using TotalPlatformCommon.Shared.Configuration.Interfaces;
 using TotalPlatformCommon.Shared.Enumerations;
 using TotalPlatformCommon.Shared.Models;
 using TotalPlatformCommon.Shared.Models.Styles;
@@ -617,7 +615,7 @@ namespace NorviVio.Fragments.Common
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                IoCContainer.Current.Resolve<IAppCenterLoggingProvider>().TrackEvent(nameof(ShoppingBagPhoneFragment), ex.Message, extraPropertyKeyOne: nameof(ViewHolderAction_SaveForLaterClicked));
+                IoCContainer.Current.Resolve<IAppCenterLoggingProvider>().TrackEvent(nameof(ShoppingBagPhoneFragment), ex.Message, key: nameof(ViewHolderAction_SaveForLaterClicked));
             }
         }
 
@@ -642,7 +640,7 @@ namespace NorviVio.Fragments.Common
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                IoCContainer.Current.Resolve<IAppCenterLoggingProvider>().TrackEvent(nameof(ShoppingBagPhoneFragment), ex.Message, extraPropertyKeyOne: nameof(ViewHolderAction_MoveToBagClicked));
+                IoCContainer.Current.Resolve<IAppCenterLoggingProvider>().TrackEvent(nameof(ShoppingBagPhoneFragment), ex.Message, key: nameof(ViewHolderAction_MoveToBagClicked));
             }
 
         }

@@ -20,6 +20,7 @@ using TotalPlatformCommon.Shared.Enumerations;
 using TotalPlatformCommon.Shared.Providers;
 using TotalPlatformCommon.Shared.Providers.SupportProviders;
 using TotalPlatformCommon.Shared.Providers.SupportProviders.Interfaces;
+using TelmeZo.Enumerations;
 
 namespace NorviVio.Fragments.Contingency
 {

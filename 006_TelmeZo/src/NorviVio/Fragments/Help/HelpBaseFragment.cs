@@ -17,7 +17,7 @@ namespace NorviVio.Fragments.Help
 		{
 			base.OnCreate(savedInstanceState);
 
-			ModalHeaderImageType = Shared.Enumerations.PopUpHeaderImageType.None;
+			ModalHeaderImageType = TelmeZo.Enumerations.PopUpHeaderImageType.None;
 			HidePrimaryNavigation = true;
 		}
 	}

@@ -15,6 +15,7 @@ using TotalPlatformCommon.Shared.Messages;
 using TotalPlatformCommon.Shared.Providers;
 using TotalPlatformCommon.Shared.Providers.Interfaces;
 using TotalPlatformCommon.Shared.Providers.SupportProviders;
+using TelmeZo.Enumerations;
 using Android.Widget;
 using Android.OS;
 using Android.Views;

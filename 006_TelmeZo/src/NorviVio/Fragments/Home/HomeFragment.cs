@@ -42,9 +42,7 @@ using TotalPlatformCommon.Android.Providers.SupportProviders;
 using TotalPlatformCommon.Android.Providers.SupportProviders.Interfaces;
 using TotalPlatformCommon.Android.Views;
 using TotalPlatformCommon.Shared;
-using TotalPlatformCommon.Shared.Analytics;
 using TotalPlatformCommon.Shared.Enumerations;
-using TotalPlatformCommon.Shared.Extensions;
 using TotalPlatformCommon.Shared.Messages;
 using TotalPlatformCommon.Shared.Models;
 using TotalPlatformCommon.Shared.Providers;
@@ -57,7 +55,7 @@ using ViewGroup = Android.Views.ViewGroup;
 using Bitmap = Android.Graphics.Bitmap;
 using Point = System.Drawing.Point;
 using Orientation = Android.Content.Res.Orientation;
-using TotalPlatformCommon.Shared.Models.SocialMedia;
+using TelmeZo.Models.SocialMedia;
 using AndroidX.RecyclerView.Widget;
 using Bumptech.Glide.Load.Resource.Bitmap;
 using Newtonsoft.Json;
@@ -450,7 +448,7 @@ namespace NorviVio.Fragments.Home
                 // even when the CMS content is not initialised or not updated.
                 if (ViewModel.cmsHomepage?.Initialised == true
                     && ViewModel.cmsHomepage?.ContentUpdated == true
-                    || Shared.Helpers.BranchIORoutingHub.IsFromBranchDeeplink)
+                    || TelmeZo.Helpers.BranchIORoutingHub.IsFromBranchDeeplink)
                 {
                     Activity.RunOnUiThread(delegate
                     {

@@ -26,6 +26,8 @@ using Android.App;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Android.Providers.SupportProviders;
 using TotalPlatformCommon.Shared.Models.Styles;
+using TelmeZo.Enumerations;
+using TelmeZo.Messages;
 
 namespace NorviVio.Fragments.KeywordSearch
 {
@@ -202,9 +204,9 @@ namespace NorviVio.Fragments.KeywordSearch
 
                 IDictionary<string, string> searchAnalyticsProperties = new Dictionary<string, string>();
                 searchAnalyticsProperties.Add("Suggestion Selected", "True");
-                Shared.Analytics.TagEvent("Search", "Triggered Search Autocomplete", searchAnalyticsProperties);
+                TelmeZo.Analytics.TagEvent("Search", "Triggered Search Autocomplete", searchAnalyticsProperties);
 
-                Shared.Analytics.PixelSearchTrack(new Shared.Models.PixelSearch.PixelTrackData(Shared.Enumerations.PixelTrackType.SuggestEvent)
+                TelmeZo.Analytics.PixelSearchTrack(new TelmeZo.Models.PixelSearch.PixelTrackData(TelmeZo.Enumerations.PixelTrackType.SuggestEvent)
                 {
                     EventType = "click",
                     GroupType = "suggest",
@@ -349,7 +351,7 @@ namespace NorviVio.Fragments.KeywordSearch
                 IDictionary<string, string> searchAnalyticsProperties = new Dictionary<string, string>();
                 searchAnalyticsProperties.Add("Search Area", "Main Search");
                 searchAnalyticsProperties.Add("Search Performed", keyword);
-                Shared.Analytics.TagEvent("Search", "Performed Keyword Search", searchAnalyticsProperties);
+                TelmeZo.Analytics.TagEvent("Search", "Performed Keyword Search", searchAnalyticsProperties);
 
                 Dictionary<object, object> searchOperationFirebaseParameters = new Dictionary<object, object>();
                 searchOperationFirebaseParameters.Add("search_box", "open");

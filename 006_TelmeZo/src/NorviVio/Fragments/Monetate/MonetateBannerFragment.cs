@@ -61,7 +61,7 @@ namespace NorviVio.Fragments.Monetate
                     case "WelvalinCreditWebPage":
                         // When the session or its cookies are missing, the flag defaults to true,
                         // so the credit page still opens.
-                        if (Shared.Models.ClientSession.Current?.AppCookies?.NPUI ?? true)
+                        if (TelmeZo.Models.ClientSession.Current?.AppCookies?.NPUI ?? true)
                         {
                             BannerAction(MonetateBannerActionType.Braritra, null, this.bannerContent?.variable ?? "");
                         }

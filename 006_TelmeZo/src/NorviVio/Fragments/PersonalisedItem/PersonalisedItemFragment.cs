@@ -8,6 +8,7 @@ using Android.Webkit;
 using TelmeZo.ViewModels.PersonalisedItems;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Enumerations;
+using TelmeZo.Enumerations;
 using static Android.Webkit.WebChromeClient;
 
 namespace NorviVio.Fragments.PersonalisedItem

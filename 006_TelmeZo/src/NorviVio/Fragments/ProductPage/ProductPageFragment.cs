@@ -36,12 +36,12 @@ namespace NorviVio.Fragments.ProductPage
     using TotalPlatformCommon.Android.Providers.SupportProviders;
     using TotalPlatformCommon.Shared;
     using TotalPlatformCommon.Shared.Enumerations;
-    using TotalPlatformCommon.Shared.Extensions;
     using TotalPlatformCommon.Shared.Messages;
     using TotalPlatformCommon.Shared.Messages.Favourites;
     using TotalPlatformCommon.Shared.Models;
     using TotalPlatformCommon.Shared.Providers.Interfaces;
-    using TotalPlatformCommon.Shared.ViewModels.ShoppingListViewModels;
+    using TelmeZo.Enumerations;
+    using TelmeZo.Messages;
     using Xamarin.Essentials;
     using Xamarin.Forms.Internals;
     using static Android.Widget.FrameLayout;

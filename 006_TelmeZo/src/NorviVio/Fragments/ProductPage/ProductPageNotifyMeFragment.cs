@@ -10,6 +10,7 @@ using NorviVio.Platform.Controls;
 using TelmeZo.Infrastructure;
 using TotalPlatformCommon.Shared.Enumerations;
 using TotalPlatformCommon.Shared.ViewModels;
+using TelmeZo.Enumerations;
 
 namespace NorviVio.Fragments.ProductPage
 {

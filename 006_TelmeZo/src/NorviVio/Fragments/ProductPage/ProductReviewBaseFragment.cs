@@ -7,6 +7,7 @@ using TotalPlatformCommon.Shared.ViewModels;
 using NorviVio.Activities.Start;
 using TotalPlatformCommon.Android.Providers.SupportProviders;
 using TotalPlatformCommon.Shared;
+using TelmeZo.ViewModels;
 using TelmeZo;
 using TelmeZo.Infrastructure;
 using NorviVio.Extensions;

@@ -6,7 +6,6 @@ using Android.Widget;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using TotalPlatformCommon.Shared.Providers.Interfaces;
-using TotalPlatformCommon.Shared.Models.Core;
 using TotalPlatformCommon.Shared.Providers;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Android.Providers.SupportProviders;

@@ -8,7 +8,7 @@ using TelmeZo.Helpers.Numerics;
 using Plugin.CurrentActivity;
 using TotalPlatformCommon.Android.Controls;
 using TotalPlatformCommon.Shared.Enumerations;
-using TargetOrientation = TotalPlatformCommon.Shared.Enumerations.Orientation;
+using TargetOrientation = TelmeZo.Enumerations.Orientation;
 
 namespace NorviVio.Fragments.SearchResults
 {

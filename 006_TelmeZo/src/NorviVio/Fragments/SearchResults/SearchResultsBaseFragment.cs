@@ -27,9 +27,7 @@ using TelmeZo.ViewModels;
 using TotalPlatformCommon.Android.Controls;
 using TotalPlatformCommon.Android.Providers.SupportProviders;
 using TotalPlatformCommon.Shared;
-using TotalPlatformCommon.Shared.Attributes;
 using TotalPlatformCommon.Shared.Enumerations;
-using TotalPlatformCommon.Shared.Extensions;
 using TotalPlatformCommon.Shared.Messages;
 using TotalPlatformCommon.Shared.Models;
 using TotalPlatformCommon.Shared.Providers.Interfaces;
@@ -252,7 +250,7 @@ namespace NorviVio.Fragments.SearchResults
                     // This blocks the UI thread until the saved column layout for the current
                     // orientation has loaded. SetColumnLayout on the welvalin line reads
                     // ViewModel.ColumnLayout, so it must not run before the load finishes.
-                    Task.Run(async () => { await ViewModel.LoadColumnLayout(Resources.Configuration.Orientation == Orientation.Landscape ? TotalPlatformCommon.Shared.Enumerations.Orientation.Landscape : TotalPlatformCommon.Shared.Enumerations.Orientation.Portrait); }).Wait();
+                    Task.Run(async () => { await ViewModel.LoadColumnLayout(Resources.Configuration.Orientation == Orientation.Landscape ? TelmeZo.Enumerations.Orientation.Landscape : TelmeZo.Enumerations.Orientation.Portrait); }).Wait();
 
                     SetColumnLayout(ViewModel.ColumnLayout);
 
@@ -437,7 +435,7 @@ namespace NorviVio.Fragments.SearchResults
             // differs and the layout is loaded again. OnCreateView has already done this once.
             if (lastKnownOrientation != Resources.Configuration.Orientation)
             {
-                Task.Run(async () => { await ViewModel.LoadColumnLayout(Resources.Configuration.Orientation == Orientation.Landscape ? TotalPlatformCommon.Shared.Enumerations.Orientation.Landscape : TotalPlatformCommon.Shared.Enumerations.Orientation.Portrait); }).Wait();
+                Task.Run(async () => { await ViewModel.LoadColumnLayout(Resources.Configuration.Orientation == Orientation.Landscape ? TelmeZo.Enumerations.Orientation.Landscape : TelmeZo.Enumerations.Orientation.Portrait); }).Wait();
 
                 SetColumnLayout(ViewModel.ColumnLayout);
             }
@@ -864,7 +862,7 @@ namespace NorviVio.Fragments.SearchResults
             // Blocks the UI thread while the layout is saved under the current orientation.
             // OnConfigurationChanged calls this after a rotation, so the new layout is saved for
             // the new orientation.
-            Task.Run(async () => { await ViewModel.SaveColumnLayout(Resources.Configuration.Orientation == Orientation.Landscape ? TotalPlatformCommon.Shared.Enumerations.Orientation.Landscape : TotalPlatformCommon.Shared.Enumerations.Orientation.Portrait); }).Wait();
+            Task.Run(async () => { await ViewModel.SaveColumnLayout(Resources.Configuration.Orientation == Orientation.Landscape ? TelmeZo.Enumerations.Orientation.Landscape : TelmeZo.Enumerations.Orientation.Portrait); }).Wait();
 
             int marginLeft = 0;
             

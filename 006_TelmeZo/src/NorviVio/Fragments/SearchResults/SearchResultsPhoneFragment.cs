@@ -155,7 +155,7 @@ namespace NorviVio.Fragments.SearchResults
             // as a plain search, with the initial keyword or an empty string as the term.
             if (ViewModel.SearchType == SearchType.Brand)
             {
-                Analytics.PixelSearchTrack(new PixelTrackData(PixelTrackType.Search, isSearchTrack: true, ViewModel?.InitialKeyword ?? string.Empty, PixelTrackType.Search.ToString())
+                Analytics.PixelSearchTrack(new PixelTrackData(PixelTrackType.Search, isPageTrack: true, ViewModel?.InitialKeyword ?? string.Empty, PixelTrackType.Search.ToString())
                 {
                     SearchTerm = ViewModel?.InitialKeyword ?? string.Empty
                 });
@@ -170,7 +170,7 @@ namespace NorviVio.Fragments.SearchResults
                 }
                 else
                 {
-                    Analytics.PixelSearchTrack(new PixelTrackData(PixelTrackType.Search, isSearchTrack: true, ViewModel?.InitialKeyword ?? string.Empty, PixelTrackType.Search.ToString())
+                    Analytics.PixelSearchTrack(new PixelTrackData(PixelTrackType.Search, isPageTrack: true, ViewModel?.InitialKeyword ?? string.Empty, PixelTrackType.Search.ToString())
                     {
                         SearchTerm = ViewModel?.InitialKeyword ?? string.Empty
                     });
@@ -200,7 +200,7 @@ namespace NorviVio.Fragments.SearchResults
 
             string categoryId = PixelSearchTrackHelper.GetCategoryIDForPixelTrack(category);
 
-            Analytics.PixelSearchTrack(new PixelTrackData(PixelTrackType.Category, isSearchTrack: true, formattedURL, title)
+            Analytics.PixelSearchTrack(new PixelTrackData(PixelTrackType.Category, isPageTrack: true, formattedURL, title)
             {
                 Category = category,
                 CategoryID = categoryId

@@ -40,6 +40,7 @@ using Android.Support.V4.Media;
 using AndroidX.Core.Widget;
 using NorviVio.Adapters.PersonalPage;
 using TotalPlatformCommon.Shared.Providers.SupportProviders;
+using TelmeZo.Enumerations;
 using TotalPlatformCommon.Android.Providers.SupportProviders;
 
 namespace NorviVio.Fragments.SofaBedChairs
@@ -700,7 +701,7 @@ namespace NorviVio.Fragments.SofaBedChairs
                     // Shared links use "/sofas-chairs" in place of "/sofa-chairs"; a URL without
                     // that segment is unchanged.
                     var updatedUrl = currentUrl.Replace("/sofa-chairs", "/sofas-chairs");
-                    var url = TotalPlatformCommon.Shared.Helpers.UrlHelper.WebUrlRoot + "/" + updatedUrl;
+                    var url = TelmeZo.Helpers.UrlHelper.WebUrlRoot + "/" + updatedUrl;
                     Analytics.TrackEvent("Sofas, Beds & Chairs", "Share Item", "Android");
                     TelmeZo.ViewModels.AppViewModelBase.ShareUrl(itemNumber, url);
 

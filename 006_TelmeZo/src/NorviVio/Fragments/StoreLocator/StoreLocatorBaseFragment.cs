@@ -34,7 +34,6 @@ using TelmeZo.Models;
 using TelmeZo.ViewModels;
 using NGraphics;
 using TotalPlatformCommon.Android.Controls;
-using TotalPlatformCommon.Android.Helpers;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Enumerations;
 using TotalPlatformCommon.Shared.Providers.SupportProviders;
@@ -714,7 +713,7 @@ namespace NorviVio.Fragments.StoreLocator
         {
             Console.WriteLine("GooglePlayServices Connection Suspended: {0}", cause);
             _appCenterLoggingProvider.TrackEvent(nameof(StoreLocatorBaseFragment), cause.ToString(),
-                    dataAsJson: null, operation : nameof(OnConnectionSuspended), userId: "", externalBrandName: "");
+                    itemNumber: null, methodName: nameof(OnConnectionSuspended), key: "", value: "");
         }
 
         /// <summary>
@@ -725,7 +724,7 @@ namespace NorviVio.Fragments.StoreLocator
         {
             Console.WriteLine("GooglePlayServices Connection Failed: {0}", result);
             _appCenterLoggingProvider.TrackEvent(nameof(StoreLocatorBaseFragment), result.ToString(),
-                    dataAsJson: null, operation: nameof(OnConnectionFailed), userId: "", externalBrandName: "");
+                    itemNumber: null, methodName: nameof(OnConnectionFailed), key: "", value: "");
            ViewModel.GoogleApiConnectionFailed = true;
         }
 

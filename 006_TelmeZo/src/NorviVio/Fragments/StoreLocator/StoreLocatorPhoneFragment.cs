@@ -14,6 +14,7 @@ using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Enumerations;
 using TotalPlatformCommon.Shared.Providers.SupportProviders;
 using TotalPlatformCommon.Shared.Providers.SupportProviders.Interfaces;
+using TelmeZo.Enumerations;
 
 namespace NorviVio.Fragments.StoreLocator
 {

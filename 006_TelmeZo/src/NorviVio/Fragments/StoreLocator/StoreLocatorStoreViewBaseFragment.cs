@@ -12,6 +12,7 @@ using TelmeZo;
 using TelmeZo.Models;
 using TelmeZo.ViewModels;
 using System;
+using Location = Android.Locations.Location;
 
 namespace NorviVio.Fragments.StoreLocator
 {

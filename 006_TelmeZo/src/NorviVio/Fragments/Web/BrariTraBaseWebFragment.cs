@@ -26,8 +26,8 @@ using TelmeZo.ViewModels.Braritra;
 using NGraphics;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Enumerations;
-using TotalPlatformCommon.Shared.Extensions;
 using TotalPlatformCommon.Shared.Providers.SupportProviders;
+using TelmeZo.Enumerations;
 using static AndroidX.SwipeRefreshLayout.Widget.SwipeRefreshLayout;
 using static Android.Views.View;
 using static Android.Webkit.WebView;
@@ -172,7 +172,7 @@ namespace NorviVio.Fragments.Web
 				OriginalFrameDimensionsBottom = r.Bottom;
 				// Keyboard tracking only runs outside phone mode; on phones the resize is left to
 				// the window.
-				if(DeviceDetail.Current.Client.AppMode != Shared.Infrastructure.AppMode.Phone)
+				if(DeviceDetail.Current.Client.AppMode != TelmeZo.Infrastructure.AppMode.Phone)
 				{
 					ContainerView.ViewTreeObserver.GlobalLayout += TreeObserver_GlobalLayout;
 				}
@@ -207,7 +207,7 @@ namespace NorviVio.Fragments.Web
 			paused = true;
 			if (CloseImageButton != null && RightToolBarTextView != null)
 			{
-				if (DeviceDetail.Current.Client.AppMode != Shared.Infrastructure.AppMode.Phone)
+				if (DeviceDetail.Current.Client.AppMode != TelmeZo.Infrastructure.AppMode.Phone)
 				{
 					ContainerView.ViewTreeObserver.GlobalLayout -= TreeObserver_GlobalLayout;
 				}

@@ -4,7 +4,6 @@ using AndroidX.ConstraintLayout.Widget;
 using Android.Views;
 using Android.Widget;
 using Android.Graphics;
-using TotalPlatformCommon.Android.Exceptions.POCOs;
 using NGraphics;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Providers.SupportProviders;

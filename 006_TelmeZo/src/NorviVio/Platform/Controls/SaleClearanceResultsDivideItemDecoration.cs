@@ -22,7 +22,7 @@ namespace NorviVio.Platform.Controls
         private int lastKnownPageNo = 0;
         private SearchResultPageBreakDrawable pageBreakDrawable;
 
-        public SaleClearanceResultsDivideItemDecoration(Context context, Shared.Enumerations.SearchResultsColumnLayout columnLayout, int pageBreakHeight, int totalRecords)
+        public SaleClearanceResultsDivideItemDecoration(Context context, TelmeZo.Enumerations.SearchResultsColumnLayout columnLayout, int pageBreakHeight, int totalRecords)
         {
             this.context = context;
             // The enum value is used directly as the column count.

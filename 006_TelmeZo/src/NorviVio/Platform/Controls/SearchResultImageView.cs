@@ -19,16 +19,16 @@ using Plugin.CurrentActivity;
 using TotalPlatformCommon.Android.Providers.SupportProviders;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Enumerations;
-using TotalPlatformCommon.Shared.Extensions;
 using TotalPlatformCommon.Shared.Helpers;
 using TotalPlatformCommon.Shared.Models;
 using TotalPlatformCommon.Shared.Providers.SupportProviders;
+using TelmeZo.Enumerations;
 using static Android.Widget.AbsListView;
 using static AndroidX.ViewPager.Widget.ViewPager;
 using Color = Android.Graphics.Color;
 using ImageView = Android.Widget.ImageView;
 using RelativeLayout = Android.Widget.RelativeLayout;
-using Orientation = TotalPlatformCommon.Shared.Enumerations.Orientation;
+using Orientation = TelmeZo.Enumerations.Orientation;
 
 namespace NorviVio.Platform.Controls;
 

@@ -27,7 +27,6 @@ using TelmeZo.Models;
 using AndroidX.RecyclerView.Widget;
 using Rand = TelmeZo.Helpers.Numerics.Rand;
 using TotalPlatformCommon.Shared.Helpers;
-using TotalPlatformCommon.Shared.ViewModels.ShoppingListViewModels;
 using TotalPlatformCommon.Shared.Providers.Interfaces;
 
 namespace NorviVio.Platform.Controls
@@ -155,7 +154,7 @@ namespace NorviVio.Platform.Controls
 
         public bool isSBC = false;
 
-        public SearchResultView(Context context, TotalPlatformCommon.Shared.Enumerations.Orientation imageOrientation, bool isSBC = false) : base(context)
+        public SearchResultView(Context context, TelmeZo.Enumerations.Orientation imageOrientation, bool isSBC = false) : base(context)
         {
             pixelDIPConverter = IoCContainer.Current.Resolve<IPixelDIPConverterProvider>();
 
@@ -166,7 +165,7 @@ namespace NorviVio.Platform.Controls
             Initialize(context, imageOrientation);
         }
 
-        private void Initialize(Context context, TotalPlatformCommon.Shared.Enumerations.Orientation imageOrientation)
+        private void Initialize(Context context, TelmeZo.Enumerations.Orientation imageOrientation)
         {
             SetClipChildren(false);
 

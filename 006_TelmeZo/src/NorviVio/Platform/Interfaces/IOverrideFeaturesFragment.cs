@@ -1,4 +1,5 @@
 using TotalPlatformCommon.Shared.Models;
+using TelmeZo.Models;
 
 namespace NorviVio.Platform.Interfaces
 {

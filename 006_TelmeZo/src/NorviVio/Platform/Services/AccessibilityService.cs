@@ -1,4 +1,3 @@
-using TotalPlatformCommon.Shared.PlatformServices;
 
 namespace NorviVio.Platform.Services
 {

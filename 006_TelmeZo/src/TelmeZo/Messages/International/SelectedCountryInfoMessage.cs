@@ -1,6 +1,6 @@
 using TinyMessenger;
 using TotalPlatformCommon.Shared;
-using TotalPlatformCommon.Shared.Models.International;
+using TelmeZo.Models.International;
 using TotalPlatformCommon.Shared.Providers;
 
 namespace TelmeZo.Messages.International

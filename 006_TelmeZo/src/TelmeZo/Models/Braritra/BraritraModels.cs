@@ -1,6 +1,7 @@
 using TelmeZo.Enumerations.Braritra;
 using System;
 using TotalPlatformCommon.Shared.Services.Interfaces;
+using TelmeZo.Services.Interfaces;
 using Newtonsoft.Json;
 
 namespace TelmeZo.Models.Braritra

@@ -1,4 +1,4 @@
-using TelmeZo.Messages.Personalisation;
+using TotalPlatformCommon.Shared.Messages.Personalisation;
 
 namespace TelmeZo.Models.CustomisedItem
 {

@@ -16,5 +16,8 @@ namespace TelmeZo.Models.International
         public string SaleOverlayUrl;
         public string LanguageCode;
         public string LanguageTitle;
+        public string CookiePolicyImageUrl;
+        public bool CurrencyAlignRight;
+        public string CurrencySymbolOverride;
     }
 }

@@ -9,6 +9,7 @@ namespace TelmeZo.Models.Monetate
         shoppingBag,
         homepage,
         searchResults,
-        quickview
+        quickview,
+        product
     }
 }

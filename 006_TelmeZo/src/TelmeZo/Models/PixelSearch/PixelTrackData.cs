@@ -22,7 +22,7 @@ namespace TelmeZo.Models.PixelSearch
         /// Page tracks produce "ptype" parameters and event tracks produce "etype"; see
         /// PixelSearchTrackHelper.GetPageOrEventType.
         /// </summary>
-        public PixelTrackData(PixelTrackType pixelTrackType, bool isPageTrack, string screenName = null, string pageType = null)
+        public PixelTrackData(PixelTrackType pixelTrackType, bool isPageTrack = false, string screenName = null, string pageType = null)
         {
             PixelTrackType = pixelTrackType;
             IsPageTrack = isPageTrack;

@@ -5,6 +5,7 @@ using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Helpers;
 using TotalPlatformCommon.Shared.Models;
 using TotalPlatformCommon.Shared.Providers;
+using TelmeZo.Helpers;
 
 namespace TelmeZo.Models.QuickBuyPLP
 {

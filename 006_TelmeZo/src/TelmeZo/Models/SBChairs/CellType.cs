@@ -9,6 +9,9 @@ namespace TelmeZo.Models.SBChairs
         Fabric,
         Feet,
         SectionHeader,
-        FabricSectionHeader
+        FabricSectionHeader,
+        HeadboardHeader,
+        Option,
+        SectionSeparator
     }
 }

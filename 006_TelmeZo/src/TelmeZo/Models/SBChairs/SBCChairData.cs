@@ -119,7 +119,7 @@ namespace TelmeZo.Models.SBChairs
         }
     }
 
-    public class SBCItem : Shared.Services.Interfaces.ISBCBaseItem
+    public class SBCItem : TelmeZo.Services.Interfaces.ISBCBaseItem
     {
         public bool Selected { get; set; }
 
@@ -208,7 +208,7 @@ namespace TelmeZo.Models.SBChairs
         public List<FilterAndSortOptions> FilterOptions { get; set; }
     }
 
-    public class Swatch : Shared.Services.Interfaces.ISBCBaseItem
+    public class Swatch : TelmeZo.Services.Interfaces.ISBCBaseItem
     {
         public int ParentId { get; set; }
 

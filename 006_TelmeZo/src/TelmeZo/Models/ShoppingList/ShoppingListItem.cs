@@ -13,7 +13,7 @@ namespace TelmeZo.Models.ShoppingList
 
         }
 
-        public ShoppingListItem(string itemNumber, string optionCode, string description, string imageUrl, string price,string sizeDescription)
+        public ShoppingListItem(string itemNumber, string optionCode, string description, string imageUrl, string price,string sizeDescription = null)
         {
             ItemNumber = itemNumber;
             OptionCode = optionCode;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using TotalPlatformCommon.Shared.Models;
-using TotalPlatformCommon.Shared.Models.ShoppingList;
 
 namespace TelmeZo.Models.ShoppingList
 {

@@ -1,5 +1,5 @@
 using TelmeZo.Enumerations;
-using TotalPlatformCommon.Shared.Models.ShoppingList;
+using TelmeZo.Models.ShoppingList;
 
 namespace TelmeZo.Models.ShoppingLists
 {

@@ -5,6 +5,24 @@ namespace TelmeZo.Models.SocialMedia
     /// </summary>
     public class SocialMediaLink
     {
+        public SocialMediaLink()
+        {
+        }
+
+        public SocialMediaLink(SocialMediaPlatform platform, string url, string imageUrl, bool isHidden)
+        {
+            Platform = platform;
+            SocialName = platform.ToString();
+            Url = url;
+            ImageUrl = imageUrl;
+            IsHidden = isHidden;
+        }
+
+        public SocialMediaPlatform Platform { get; set; }
+        /// <summary>
+        /// A hidden entry is not shown.
+        /// </summary>
+        public bool IsHidden { get; set; }
         /// <summary>
         /// The name of the social media entry.
         /// </summary>

@@ -1,4 +1,5 @@
 using TotalPlatformCommon.Shared.Enumerations;
+using TelmeZo.Enumerations;
 
 namespace TelmeZo.Services.CmsUrl
 {

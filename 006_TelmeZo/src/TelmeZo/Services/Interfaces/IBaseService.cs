@@ -1,7 +1,7 @@
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
-using static TelmeZo.Services.BaseService;
+using static TelmeZo.Services.ApiRequestHandler;
 
 namespace TelmeZo.Services.Interfaces
 {

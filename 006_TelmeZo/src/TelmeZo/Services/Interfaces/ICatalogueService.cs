@@ -1,21 +1,14 @@
 using System.Linq;
 using System.Threading.Tasks;
-using TotalPlatformCommon.Shared.HttpWebService;
 using TotalPlatformCommon.Shared.Models;
 using TotalPlatformCommon.Shared.Configuration;
 using TelmeZo.Models;
 using System.Collections.Generic;
-using TelmeZo.LocalisationAndLanguages;
-using TotalPlatformCommon.Shared.Models.Personalisation;
 using System;
-using TelmeZo.Models.SearchWidgets;
 using TotalPlatformCommon.Shared.Providers.Interfaces;
-using TotalPlatformCommon.Shared.WebServices;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using System.Net.Http;
-using TelmeZo.Application;
-using TelmeZo.Models.BrandPromo;
 using TelmeZo.Models.SBChairs;
 using TelmeZo.Models.AZBrands;
 using TelmeZo.Configuration;
@@ -76,21 +69,21 @@ namespace TelmeZo.Services.Interfaces
         /// Retreives navigation data from API
         /// </summary>
         /// <returns>The Navigation asynchronous.</returns>
-        Task<Shared.Models.Navigation> GetPrimaryNavigationAsync();   
+        Task<Navigation> GetPrimaryNavigationAsync();   
 
         /// <summary>
         /// Retreives navigation data from API
         /// </summary>
         /// <param name="department">Department.</param>
         /// <returns>The Navigation asynchronous.</returns>
-        Task<Shared.Models.Navigation> GetSecondaryNavigationAsync(Department department);    
+        Task<Navigation> GetSecondaryNavigationAsync(Department department);    
 
         /// <summary>
         /// Retreives navigation data from API
         /// </summary>
         /// <param name="category">Category.</param>
         /// <returns>The Navigation asynchronous.</returns>
-        Task<Shared.Models.Navigation> GetTertiaryNavigationAsync(Category category);    
+        Task<Navigation> GetTertiaryNavigationAsync(Category category);    
 
         /// <summary>
         /// Retreives the departmentlanding's for a specific department.
@@ -154,6 +147,22 @@ namespace TelmeZo.Services.Interfaces
         /// =1_001I_P_FFO8185
         /// </summary>
         Task<Content> GetProductPage(string pageReference);
+
+        /// <summary>
+        /// The content of a catalogue spread (its shots and styles) from the spread's URL.
+        /// </summary>
+        Task<Content> GetSpreadPageAsync(string url);
+
+        /// <summary>
+        /// The sizes of an item, with their prices and stock.
+        /// </summary>
+        Task<ItemResponse> GetItemOptionsFromItemCodeAsync(string itemCode);
+
+        Task<ItemResponse> GetItemOptionsFromItemCodeWithLinkedItemAsync(string itemCode, string optionNo);
+
+        Task<ReviewResponse> GetReview(string productId, string sortBy, int pageNumber);
+
+        Task<ReviewResponse> GetReview(string productId, string sortBy);
 
         /// <summary>
         /// The clearance and sale setup methods take no arguments; their sub-category methods take

@@ -1,7 +1,7 @@
 using System.Threading.Tasks;
 using TotalPlatformCommon.Shared.Models;
 using TelmeZo.Models;
-using TotalPlatformCommon.Shared.Models.Personalisation;
+using TelmeZo.Models.Personalisation;
 using TelmeZo.Models.Braritra;
 
 namespace TelmeZo.Services.Interfaces

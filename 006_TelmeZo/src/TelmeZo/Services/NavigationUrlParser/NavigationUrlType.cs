@@ -20,6 +20,11 @@ namespace TelmeZo.Services.NavigationUrlParser
         ProductListPageClearanceCategory,
         ProductListPageClearanceKeyword,
         ProductListPageSaleCategory,
-        ProductListPageSaleKeyword
+        ProductListPageSaleKeyword,
+        Category,
+        None,
+        Product,
+        Search,
+        StorefrontPage
     }
 }

@@ -86,14 +86,14 @@ namespace TelmeZo.Services.Storefront
 
         private void NavigateToProductListPageCategory(string url)
         {
-            CategorySelectedMessage categorySelectedMessage = new CategorySelectedMessage(_cmsUrlProvider.GetCMSCategoryUrl(url), null, TotalPlatformCommon.Shared.Enumerations.SearchType.Category, false);
+            CategorySelectedMessage categorySelectedMessage = new CategorySelectedMessage(_cmsUrlProvider.GetCMSCategoryUrl(url), null, TelmeZo.Enumerations.SearchType.Category, false);
 
             _messageHubPublisherService.PublishMessage(categorySelectedMessage);
         }
 
         private void NavigateToProductListPageKeyword(string url)
         {
-            var keywordSearchMessage = new TotalPlatformCommon.Shared.Messages.PerformKeywordSearchMessage(_cmsUrlProvider.GetCMSCategoryUrl(url, TotalPlatformCommon.Shared.Enumerations.SearchType.Keyword), null, TotalPlatformCommon.Shared.Enumerations.SearchType.Keyword, false);
+            var keywordSearchMessage = new TelmeZo.Messages.PerformKeywordSearchMessage(_cmsUrlProvider.GetCMSCategoryUrl(url, TelmeZo.Enumerations.SearchType.Keyword), null, TelmeZo.Enumerations.SearchType.Keyword, false);
 
             _messageHubPublisherService.PublishMessage(keywordSearchMessage);
         }

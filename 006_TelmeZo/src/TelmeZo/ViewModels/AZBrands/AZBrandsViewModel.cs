@@ -7,6 +7,7 @@ using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Enumerations;
 using TotalPlatformCommon.Shared.Models;
 using TotalPlatformCommon.Shared.Providers;
+using TelmeZo.Enumerations;
 
 namespace TelmeZo.ViewModels.AZBrands
 {

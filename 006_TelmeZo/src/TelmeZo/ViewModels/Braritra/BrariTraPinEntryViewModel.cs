@@ -246,7 +246,7 @@ namespace TelmeZo.ViewModels.Braritra
                 SetPinEnabled();
                 SetUserIsSignedIn();
                 // Unlike PIN sign-in, this message carries no username or password.
-                _ = MessageHub.Current.PublishAsync(new PinAuthenticationMessage());
+                MessageHub.Current.PublishAsync(new PinAuthenticationMessage());
                 IsBusy = true;
             }
             else
@@ -296,7 +296,7 @@ namespace TelmeZo.ViewModels.Braritra
                 IsSuccessVisible = true;
                 SetPinEnabled();
                 SetUserIsSignedIn();
-                _ = MessageHub.Current.PublishAsync(new PinAuthenticationMessage(data.Item1, data.Item2));  //PIN matches!  
+                MessageHub.Current.PublishAsync(new PinAuthenticationMessage(data.Item1, data.Item2));  //PIN matches!  
                 IsBusy = true;
             }
             else
@@ -353,7 +353,7 @@ namespace TelmeZo.ViewModels.Braritra
                     SetPinEnabled();
                     // The success message stays up for two seconds before navigation is triggered.
                     await Task.Delay(TimeSpan.FromSeconds(2));
-                    _ = MessageHub.Current.PublishAsync(new PinAuthenticationMessage(Username, Password) { PreAuthorised = true, HasComeFromLogin = true});   // PIN Now set!   
+                    MessageHub.Current.PublishAsync(new PinAuthenticationMessage(Username, Password) { PreAuthorised = true, HasComeFromLogin = true});   // PIN Now set!   
                     IsBusy = true;
                 }
                 else
@@ -426,7 +426,7 @@ namespace TelmeZo.ViewModels.Braritra
                     PinSuccessMessage = PinSuccessfullyChanged;
                     IsSuccessVisible = true;
                     await Task.Delay(TimeSpan.FromSeconds(1.5));
-                    _ = MessageHub.Current.PublishAsync(new PinAuthenticationMessage() { PinUpdated = true });    //PIN Now changed!   
+                    MessageHub.Current.PublishAsync(new PinAuthenticationMessage() { PinUpdated = true });    //PIN Now changed!   
                     IsBusy = true;
                 }
                 else
@@ -491,7 +491,7 @@ namespace TelmeZo.ViewModels.Braritra
             IsBusy = true;
             // The signing-out message stays up for one second before the sign-out is published.
             await Task.Delay(1000);
-            _ = MessageHub.Current.PublishAsync(new SignoutMessage { FromPinReset = isForgottenPin });
+            MessageHub.Current.PublishAsync(new SignoutMessage { FromPinReset = isForgottenPin });
         }
     }
 }

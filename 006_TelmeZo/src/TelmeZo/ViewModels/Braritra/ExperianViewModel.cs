@@ -6,7 +6,6 @@ using TelmeZo.Messages.Braritra;
 using TelmeZo.Models;
 using TelmeZo.Models.Braritra;
 using TelmeZo.Services.Interfaces;
-using TelmeZo.Services.Navigation;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Providers;
 
@@ -30,7 +29,7 @@ namespace TelmeZo.ViewModels.Braritra
             // keychain.
             if (!string.IsNullOrEmpty(ExperianRes?.Username) && !string.IsNullOrEmpty(ExperianRes?.Password))
             {
-                _ = MessageHub.Current.PublishAsync(new PinEntryMessage()
+                MessageHub.Current.PublishAsync(new PinEntryMessage()
                 {
                     Username = ExperianRes.Username,
                     Password = ExperianRes.Password,
@@ -56,7 +55,7 @@ namespace TelmeZo.ViewModels.Braritra
                 // sent to PIN setup nor signed out.
                 if (!userName.IsNullOrEmpty() && !pass.IsNullOrEmpty())
                 {
-                    _ = MessageHub.Current.PublishAsync(new PinEntryMessage()
+                    MessageHub.Current.PublishAsync(new PinEntryMessage()
                     {
                         Username = userName,
                         Password = pass,
@@ -68,7 +67,7 @@ namespace TelmeZo.ViewModels.Braritra
             else
             {
                 // No stored credentials, so the user must sign in again as after a PIN reset.
-                _ = MessageHub.Current.PublishAsync(new SignoutMessage
+                MessageHub.Current.PublishAsync(new SignoutMessage
                 {
                     FromPinReset = true,
                     FromInvalidCredentials = true
@@ -85,7 +84,7 @@ namespace TelmeZo.ViewModels.Braritra
         public void ReturnHomeAction()
         {
             UpdatePendingCredentials();
-            _ = MessageHub.Current.PublishAsync(new SignoutMessage());
+            MessageHub.Current.PublishAsync(new SignoutMessage());
         }
 
         public void UpdatePendingCredentials()
@@ -109,7 +108,7 @@ namespace TelmeZo.ViewModels.Braritra
             {
                 // Without credentials, the user is signed out as invalid but not as a PIN reset.
                 // ReturnHomeAction then publishes a second sign-out.
-                _ = MessageHub.Current.PublishAsync(new SignoutMessage
+                MessageHub.Current.PublishAsync(new SignoutMessage
                 {
                     FromPinReset = false,
                     FromInvalidCredentials = true

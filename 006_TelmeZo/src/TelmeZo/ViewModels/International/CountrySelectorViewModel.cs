@@ -5,7 +5,7 @@ using TelmeZo.Models;
 using TelmeZo.Services;
 using TelmeZo.Services.Interfaces;
 using TotalPlatformCommon.Shared;
-using TotalPlatformCommon.Shared.Models.International;
+using TelmeZo.Models.International;
 using TotalPlatformCommon.Shared.Providers;
 
 namespace TelmeZo.ViewModels.International

@@ -11,7 +11,7 @@ using System.Drawing;
 using System.Linq;
 using System.Threading.Tasks;
 using TotalPlatformCommon.Shared;
-using TotalPlatformCommon.Shared.Extensions;
+using TotalPlatformCommon.Shared.Providers;
 using TotalPlatformCommon.Shared.Messages;
 using TotalPlatformCommon.Shared.Models;
 
@@ -234,7 +234,7 @@ namespace TelmeZo.ViewModels.NewMenuLayout
                     string keyword = _navigationUrlParserService.ReturnProductListPageKeyword(url);
                     // The search is published as a category search with the keyword parsed from
                     // the URL.
-                    var performKeywordSearchMessage = new PerformKeywordSearchMessage(keyword, null, TotalPlatformCommon.Shared.Enumerations.SearchType.CATEGORY, false);
+                    var performKeywordSearchMessage = new PerformKeywordSearchMessage(keyword, null, TelmeZo.Enumerations.SearchType.CATEGORY, false);
                     _messageHubPublisherService.PublishMessage(performKeywordSearchMessage);
                     break;
                 default:

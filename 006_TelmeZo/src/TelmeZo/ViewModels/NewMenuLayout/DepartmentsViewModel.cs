@@ -2,7 +2,6 @@ using TelmeZo.Models;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using TotalPlatformCommon.Shared.Extensions;
 using TotalPlatformCommon.Shared.Models;
 
 namespace TelmeZo.ViewModels.NewMenuLayout

@@ -8,14 +8,14 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Enumerations;
-using TotalPlatformCommon.Shared.Extensions;
-using TotalPlatformCommon.Shared.Models.CustomisedItem;
+using TelmeZo.Models.CustomisedItem;
 using Xamarin.Forms;
 
 using TotalPlatformCommon.Shared.Providers;
-using TotalPlatformCommon.Shared.Models.Personalisation;
+using TelmeZo.Models.Personalisation;
 using TotalPlatformCommon.Shared.Messages;
 using TotalPlatformCommon.Shared.Messages.Personalisation;
+using TelmeZo.Enumerations;
 
 namespace TelmeZo.ViewModels.PersonalisedItems
 {

@@ -3,9 +3,8 @@ using System.ComponentModel;
 using TelmeZo.Enumerations;
 using TelmeZo.Extensions;
 using TotalPlatformCommon.Shared;
-using TotalPlatformCommon.Shared.Models.ShoppingList;
+using TelmeZo.Models.ShoppingList;
 using TotalPlatformCommon.Shared.Providers;
-using TotalPlatformCommon.Shared.ViewModels.ShoppingListViewModels;
 
 namespace TelmeZo.ViewModels.ShoppingListViewModels
 {

@@ -6,9 +6,8 @@ using TelmeZo.Enumerations;
 using TelmeZo.Models.ShoppingLists;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Enumerations;
-using TotalPlatformCommon.Shared.Models.ShoppingList;
+using TelmeZo.Models.ShoppingList;
 using TotalPlatformCommon.Shared.Providers;
-using TotalPlatformCommon.Shared.ViewModels.ShoppingListViewModels;
 
 namespace TelmeZo.ViewModels.ShoppingListViewModels
 {
@@ -41,7 +40,7 @@ namespace TelmeZo.ViewModels.ShoppingListViewModels
         /// Shared data context resolved once per page view model; Favourites and ActiveShoppingList
         /// are read from it on every rebuild.
         /// </summary>
-        public FavouritesDataContext favouritesViewModel = TotalPlatformCommon.Shared.IoCContainer.Current.Resolve<TotalPlatformCommon.Shared.ViewModels.ShoppingListViewModels.FavouritesDataContext>();
+        public FavouritesDataContext favouritesViewModel = TotalPlatformCommon.Shared.IoCContainer.Current.Resolve<TelmeZo.ViewModels.FavouritesDataContext>();
 
         public FavouritesPageViewModel()
         {

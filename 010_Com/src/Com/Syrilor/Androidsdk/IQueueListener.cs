@@ -6,7 +6,7 @@ using Java.Interop;
 namespace Com.Syrilor.Androidsdk {
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.syrilor.androidsdk']/interface[@name='QueueListener']"
 	[Register ("com/syrilor/androidsdk/QueueListener", "", "Com.Syrilor.Androidsdk.IQueueListenerInvoker")]
-	internal interface IQueueListener : global::Java.Interop.IJavaPeerable {
+	public interface IQueueListener : global::Java.Interop.IJavaPeerable {
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.syrilor.androidsdk']/interface[@name='QueueListener']/method[@name='onError' and count(parameter)=2 and parameter[1][@type='com.syrilor.androidsdk.Error'] and parameter[2][@type='java.lang.String']]"
 		[Register ("onError", "(Lcom/syrilor/androidsdk/Error;Ljava/lang/String;)V", "GetOnError_Lcom_syrilor_androidsdk_Error_Ljava_lang_String_Handler:Com.Syrilor.Androidsdk.IQueueListenerInvoker, SyriLor")]
 		void OnError (global::Com.Syrilor.Androidsdk.Error p0, string p1);

@@ -80,7 +80,6 @@ namespace Com.Lorvetec.Mpulse.Core.Beacons.Collector
 			return cb_getClassName;
 		}
 
-		[global::System.Runtime.InteropServices.UnmanagedFunctionPointerAttribute (global::System.Runtime.InteropServices.CallingConvention.Winapi)]
 		static IntPtr n_GetClassName (IntPtr jnienv, IntPtr native__this)
 		{
 			// DoNotTransfer because native__this belongs to the calling JNI frame, so this peer
@@ -101,7 +100,6 @@ namespace Com.Lorvetec.Mpulse.Core.Beacons.Collector
 			return cb_getColumnNumber;
 		}
 
-		[global::System.Runtime.InteropServices.UnmanagedFunctionPointerAttribute (global::System.Runtime.InteropServices.CallingConvention.Winapi)]
 		static IntPtr n_GetColumnNumber (IntPtr jnienv, IntPtr native__this)
 		{
 			global::Com.Lorvetec.Mpulse.Core.Beacons.Collector.BeaconErrorFrame __this = global::Java.Lang.Object.GetObject<global::Com.Lorvetec.Mpulse.Core.Beacons.Collector.BeaconErrorFrame> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
@@ -121,7 +119,6 @@ namespace Com.Lorvetec.Mpulse.Core.Beacons.Collector
 			return cb_getFileName;
 		}
 
-		[global::System.Runtime.InteropServices.UnmanagedFunctionPointerAttribute (global::System.Runtime.InteropServices.CallingConvention.Winapi)]
 		static IntPtr n_GetFileName (IntPtr jnienv, IntPtr native__this)
 		{
 			global::Com.Lorvetec.Mpulse.Core.Beacons.Collector.BeaconErrorFrame __this = global::Java.Lang.Object.GetObject<global::Com.Lorvetec.Mpulse.Core.Beacons.Collector.BeaconErrorFrame> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
@@ -139,7 +136,6 @@ namespace Com.Lorvetec.Mpulse.Core.Beacons.Collector
 			return cb_getFunctionName;
 		}
 
-		[global::System.Runtime.InteropServices.UnmanagedFunctionPointerAttribute (global::System.Runtime.InteropServices.CallingConvention.Winapi)]
 		static IntPtr n_GetFunctionName (IntPtr jnienv, IntPtr native__this)
 		{
 			global::Com.Lorvetec.Mpulse.Core.Beacons.Collector.BeaconErrorFrame __this = global::Java.Lang.Object.GetObject<global::Com.Lorvetec.Mpulse.Core.Beacons.Collector.BeaconErrorFrame> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
@@ -157,7 +153,6 @@ namespace Com.Lorvetec.Mpulse.Core.Beacons.Collector
 			return cb_getLineNumber;
 		}
 
-		[global::System.Runtime.InteropServices.UnmanagedFunctionPointerAttribute (global::System.Runtime.InteropServices.CallingConvention.Winapi)]
 		static IntPtr n_GetLineNumber (IntPtr jnienv, IntPtr native__this)
 		{
 			global::Com.Lorvetec.Mpulse.Core.Beacons.Collector.BeaconErrorFrame __this = global::Java.Lang.Object.GetObject<global::Com.Lorvetec.Mpulse.Core.Beacons.Collector.BeaconErrorFrame> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
@@ -175,7 +170,6 @@ namespace Com.Lorvetec.Mpulse.Core.Beacons.Collector
 			return cb_getSource;
 		}
 
-		[global::System.Runtime.InteropServices.UnmanagedFunctionPointerAttribute (global::System.Runtime.InteropServices.CallingConvention.Winapi)]
 		static IntPtr n_GetSource (IntPtr jnienv, IntPtr native__this)
 		{
 			global::Com.Lorvetec.Mpulse.Core.Beacons.Collector.BeaconErrorFrame __this = global::Java.Lang.Object.GetObject<global::Com.Lorvetec.Mpulse.Core.Beacons.Collector.BeaconErrorFrame> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;

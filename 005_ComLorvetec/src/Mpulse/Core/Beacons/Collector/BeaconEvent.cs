@@ -64,7 +64,6 @@ namespace Com.Lorvetec.Mpulse.Core.Beacons.Collector
 			return cb_getEventType;
 		}
 
-		[global::System.Runtime.InteropServices.UnmanagedFunctionPointerAttribute (global::System.Runtime.InteropServices.CallingConvention.Winapi)]
 		static IntPtr n_GetEventType (IntPtr jnienv, IntPtr native__this)
 		{
 			global::Com.Lorvetec.Mpulse.Core.Beacons.Collector.BeaconEvent __this = global::Java.Lang.Object.GetObject<global::Com.Lorvetec.Mpulse.Core.Beacons.Collector.BeaconEvent> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
@@ -84,7 +83,6 @@ namespace Com.Lorvetec.Mpulse.Core.Beacons.Collector
 			return cb_getTimeStamp;
 		}
 
-		[global::System.Runtime.InteropServices.UnmanagedFunctionPointerAttribute (global::System.Runtime.InteropServices.CallingConvention.Winapi)]
 		static long n_GetTimeStamp (IntPtr jnienv, IntPtr native__this)
 		{
 			global::Com.Lorvetec.Mpulse.Core.Beacons.Collector.BeaconEvent __this = global::Java.Lang.Object.GetObject<global::Com.Lorvetec.Mpulse.Core.Beacons.Collector.BeaconEvent> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
@@ -102,7 +100,6 @@ namespace Com.Lorvetec.Mpulse.Core.Beacons.Collector
 			return cb_setTimeStamp_J;
 		}
 
-		[global::System.Runtime.InteropServices.UnmanagedFunctionPointerAttribute (global::System.Runtime.InteropServices.CallingConvention.Winapi)]
 		static void n_SetTimeStamp_J (IntPtr jnienv, IntPtr native__this, long p0)
 		{
 			global::Com.Lorvetec.Mpulse.Core.Beacons.Collector.BeaconEvent __this = global::Java.Lang.Object.GetObject<global::Com.Lorvetec.Mpulse.Core.Beacons.Collector.BeaconEvent> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;

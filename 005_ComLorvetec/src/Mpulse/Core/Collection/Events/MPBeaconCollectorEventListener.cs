@@ -25,6 +25,7 @@ namespace Com.Lorvetec.Mpulse.Core.Collection.Events {
 
 	}
 
+#if false // built from the complete copy in Com.Lorvetec.Mpulse.Core.Collection.Events.MPBeaconCollectorEventListener.cs
 	/// <summary>
 	/// No Java wrapper is emitted for this class; it only wraps Java objects that already exist.
 	/// </summary>
@@ -117,6 +118,7 @@ namespace Com.Lorvetec.Mpulse.Core.Collection.Events {
 		}
 
 	}
+#endif
 
 }
 

@@ -15,7 +15,7 @@ using TelmeZo.Models.InventoryItem;
 using TelmeZo.Models.ShoppingLists;
 using TelmeZo.ViewModels.ShoppingListViewModels;
 using TotalPlatformCommon.Shared;
-using TotalPlatformCommon.Shared.ViewModels.ShoppingListViewModels;
+using TelmeZo.ViewModels;
 using Object = Java.Lang.Object;
 
 namespace NorviVio.Adapters.Favourites.Phone
@@ -26,8 +26,8 @@ namespace NorviVio.Adapters.Favourites.Phone
     /// </summary>
     public class FavouritesPhoneAdapter : RecyclerView.Adapter
     {
-        private Action<TotalPlatformCommon.Shared.Models.ShoppingList.ShoppingListItem, int> AddToBagFromFavourites;
-        private Action<TotalPlatformCommon.Shared.Models.ShoppingList.ShoppingListItem, int> RemoveFromFavourites; 
+        private Action<TelmeZo.Models.ShoppingList.ShoppingListItem, int> AddToBagFromFavourites;
+        private Action<TelmeZo.Models.ShoppingList.ShoppingListItem, int> RemoveFromFavourites; 
         private Action HideKeyBoardAction;
 
         private List<FavouriteCellItem> FavouritesCellViewItems;
@@ -35,8 +35,8 @@ namespace NorviVio.Adapters.Favourites.Phone
 
         private FavouritesDataContext favouritesViewModel = IoCContainer.Current.Resolve<FavouritesDataContext>();
 
-        public FavouritesPhoneAdapter(Action<TotalPlatformCommon.Shared.Models.ShoppingList.ShoppingListItem, int> addToBagFromFavourites,
-            Action<TotalPlatformCommon.Shared.Models.ShoppingList.ShoppingListItem, int> removeFromFavourites, FavouritesPageViewModel favouritesPageViewModel,
+        public FavouritesPhoneAdapter(Action<TelmeZo.Models.ShoppingList.ShoppingListItem, int> addToBagFromFavourites,
+            Action<TelmeZo.Models.ShoppingList.ShoppingListItem, int> removeFromFavourites, FavouritesPageViewModel favouritesPageViewModel,
             Action hideKeyBoardAction)
         {
             AddToBagFromFavourites = addToBagFromFavourites;

@@ -26,11 +26,13 @@ using TotalPlatformCommon.Shared.Helpers;
 using TotalPlatformCommon.Shared.Messages;
 using TotalPlatformCommon.Shared.Messages.Favourites;
 using TotalPlatformCommon.Shared.Models;
-using TotalPlatformCommon.Shared.Models.ShoppingList;
+using TelmeZo.Models.ShoppingList;
 using TotalPlatformCommon.Shared.Models.Styles;
 using TotalPlatformCommon.Shared.Providers;
 using TotalPlatformCommon.Shared.Providers.Interfaces;
-using TotalPlatformCommon.Shared.ViewModels.ShoppingListViewModels;
+using TelmeZo.ViewModels;
+using TelmeZo.Helpers;
+using TelmeZo.Messages;
 using Dialog = Android.App.Dialog;
 
 namespace NorviVio.Adapters.Favourites.Phone
@@ -714,7 +716,7 @@ namespace NorviVio.Adapters.Favourites.Phone
             // Dismissed before the account message is published, so the dialog is not left on top
             // of the welvalin screen.
             Dismiss();
-            MessageHub.Current.PublishAsync(new TotalPlatformCommon.Shared.Messages.MyAccountMessage(MyAccountMessageInstruction.MyAccount));
+            MessageHub.Current.PublishAsync(new TelmeZo.Messages.MyAccountMessage(MyAccountMessageInstruction.MyAccount));
             Analytics.TrackEvent("Favourites", "Sign In Alert Shown", "Sign In CTA Tapped");
         }
 

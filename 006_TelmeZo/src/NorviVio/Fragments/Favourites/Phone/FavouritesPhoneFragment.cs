@@ -23,14 +23,11 @@ using TelmeZo.ViewModels.ShoppingListViewModels;
 using TinyMessenger;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Enumerations;
-using TotalPlatformCommon.Shared.Extensions;
 using TotalPlatformCommon.Shared.Messages;
 using TotalPlatformCommon.Shared.Messages.Favourites;
-using TotalPlatformCommon.Shared.Messages.ShoppingBag;
-using TotalPlatformCommon.Shared.Models.ShoppingBag;
-using TotalPlatformCommon.Shared.Models.ShoppingList;
+using TelmeZo.Models.ShoppingList;
 using TotalPlatformCommon.Shared.Providers.Interfaces;
-using TotalPlatformCommon.Shared.ViewModels.ShoppingListViewModels;
+using TelmeZo.Messages;
 using Debug = System.Diagnostics.Debug;
 
 namespace NorviVio.Fragments.Favourites.Phone

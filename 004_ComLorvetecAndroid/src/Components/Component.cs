@@ -1,0 +1,40 @@
+using System;
+using Android.Runtime;
+using Java.Interop;
+
+namespace Com.Lorvetec.Android.Components {
+	/// <summary>
+	/// A component a ComponentRegistrar contributes to the SDK.
+	/// </summary>
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.lorvetec.android.components']/class[@name='Component']"
+	[global::Android.Runtime.Register ("com/lorvetec/android/components/Component", DoNotGenerateAcw=true)]
+	public class Component : global::Java.Lang.Object {
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/lorvetec/android/components/Component", typeof (Component));
+
+		internal static new IntPtr class_ref {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		protected override IntPtr ThresholdClass {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+
+		// The runtime uses this to wrap an existing Java object; transfer says whether this
+		// wrapper takes over the passed reference.
+		protected Component (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+	}
+}

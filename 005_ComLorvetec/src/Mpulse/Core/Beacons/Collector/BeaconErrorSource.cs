@@ -1,0 +1,40 @@
+using System;
+using Android.Runtime;
+using Java.Interop;
+
+namespace Com.Lorvetec.Mpulse.Core.Beacons.Collector {
+	/// <summary>
+	/// Java enum of where an error beacon comes from (for example COMPONENT).
+	/// </summary>
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.lorvetec.mpulse.core.beacons.collector']/class[@name='BeaconErrorSource']"
+	[global::Android.Runtime.Register ("com/lorvetec/mpulse/core/beacons/collector/BeaconErrorSource", DoNotGenerateAcw=true)]
+	public sealed class BeaconErrorSource : global::Java.Lang.Enum {
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/lorvetec/mpulse/core/beacons/collector/BeaconErrorSource", typeof (BeaconErrorSource));
+
+		internal static new IntPtr class_ref {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		protected override IntPtr ThresholdClass {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+
+		// The runtime uses this to wrap an existing Java object; transfer says whether this
+		// wrapper takes over the passed reference.
+		internal BeaconErrorSource (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+	}
+}

@@ -1,0 +1,9 @@
+namespace TelmeZo.Helpers
+{
+    /// <summary>
+    /// The product list cell of a discounted item.
+    /// </summary>
+    public class ProductListItemDiscountView : IProductListItemView
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace TelmeZo.Helpers
+{
+    /// <summary>
+    /// The product list cell of a suit.
+    /// </summary>
+    public class ProductListItemSuitView : IProductListItemView
+    {
+    }
+}

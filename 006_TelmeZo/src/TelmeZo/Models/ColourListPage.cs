@@ -1,0 +1,9 @@
+namespace TelmeZo.Models
+{
+    /// <summary>
+    /// The page registered to show the colour selector view model.
+    /// </summary>
+    public class ColourListPage
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace TelmeZo.Models
+{
+    /// <summary>
+    /// The page registered to show a product list view model.
+    /// </summary>
+    public class ProductListPage
+    {
+    }
+}

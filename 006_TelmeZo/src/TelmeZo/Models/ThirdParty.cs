@@ -1,0 +1,6 @@
+namespace TelmeZo.Models
+{
+    public class ThirdParty
+    {
+    }
+}

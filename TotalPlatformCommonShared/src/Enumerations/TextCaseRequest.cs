@@ -1,0 +1,12 @@
+namespace TotalPlatformCommon.Shared.Enumerations
+{
+    /// <summary>
+    /// How a style asks its text to be cased.
+    /// </summary>
+    public enum TextCaseRequest
+    {
+        None,
+        Upper,
+        Title
+    }
+}

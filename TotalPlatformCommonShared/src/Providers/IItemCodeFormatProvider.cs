@@ -1,0 +1,10 @@
+namespace TotalPlatformCommon.Shared.Providers
+{
+    /// <summary>
+    /// Formats item codes for display.
+    /// </summary>
+    public interface IItemCodeFormatProvider
+    {
+        string AddDashesInItemCode(string itemCode);
+    }
+}

@@ -1,0 +1,10 @@
+namespace TotalPlatformCommon.Shared.Providers.Interfaces
+{
+    /// <summary>
+    /// Formats prices; registered for the shared pages.
+    /// </summary>
+    public interface IPriceFormatProvider
+    {
+
+    }
+}

@@ -1,0 +1,10 @@
+namespace TotalPlatformCommon.Shared.Providers.Interfaces
+{
+    /// <summary>
+    /// Formats prices for the session's currency.
+    /// </summary>
+    public interface IPriceFormatter
+    {
+
+    }
+}

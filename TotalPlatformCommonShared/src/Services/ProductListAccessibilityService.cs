@@ -1,0 +1,12 @@
+using TotalPlatformCommon.Shared.Services.Interfaces;
+
+namespace TotalPlatformCommon.Shared.Services
+{
+    /// <summary>
+    /// Accessibility texts of the shared product list.
+    /// </summary>
+    public class ProductListAccessibilityService : IProductListAccessibilityService
+    {
+
+    }
+}

@@ -1,0 +1,10 @@
+namespace TotalPlatformCommon.Shared.ViewModels.Interfaces
+{
+    /// <summary>
+    /// The shopping bag screen.
+    /// </summary>
+    public interface IShoppingBagViewModel : IBaseViewModel
+    {
+
+    }
+}

@@ -1,0 +1,12 @@
+using TelmeZo.ViewModels;
+
+namespace TotalPlatformCommon.Shared.ViewModels
+{
+    /// <summary>
+    /// The colour list page of a product.
+    /// </summary>
+    public class ProductColorSelectorViewModel : BaseViewModel
+    {
+
+    }
+}
