@@ -10,6 +10,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
+using TelmeZo.Extensions;
 using static Microsoft.AspNet.SignalR.Client.Transports.LongPollingTransport;
 
 namespace Chat

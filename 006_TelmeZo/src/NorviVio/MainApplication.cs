@@ -54,7 +54,7 @@ namespace NorviVio
             LocalyticsSDK.InAppDelaySessionStartMessagesDelegate = () => DisableInAppMessaging;
 
             // Initialize Xamarin Essentials
-            Platform.Init(this);
+            Xamarin.Essentials.Platform.Init(this);
 
             // Initialize Plugin.CurrentActivity
             CrossCurrentActivity.Current.Init(this);

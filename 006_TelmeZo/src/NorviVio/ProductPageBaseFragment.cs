@@ -14,7 +14,6 @@ using Xamarin.Essentials;
 using Bumptech.Glide;
 using NorviVio.Adapters.IntelligentRecommendation;
 using NorviVio.Adapters.ProductPage;
-using NorviVio.Adapters.Recommendations;
 using TelmeZo.Services.Interfaces;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Enumerations;
@@ -34,7 +33,6 @@ using TotalPlatformCommon.Shared.Providers.Interfaces;
 using TelmeZo.Enumerations;
 using TelmeZo;
 using View = Android.Views.View;
-using TelmeZo.Services.Interfaces.Clearance.Repositories;
 using Exception = System.Exception;
 using Style = TotalPlatformCommon.Shared.Models.Style;
 

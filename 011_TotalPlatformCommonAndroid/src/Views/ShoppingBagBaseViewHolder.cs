@@ -235,7 +235,7 @@ namespace TotalPlatformCommon.Android.Views
                 if (viewModel?.BagItem?.PremiumSiteIndicator != "LE" && viewModel != null && viewModel.BagItem?.CanSaveForLater == true)
                 {
                     saveForLaterBtnTextView.Visibility = ViewStates.Visible;
-                    saveForLaterBtnTextView.SetOnClickListener(this);
+                    saveForLaterBtnTextView.SetOnClickListener((View.IOnClickListener)this);
                     return;
                 }
             }

@@ -6,7 +6,7 @@ namespace TotalPlatformCommon.Shared.Models
     public class PriceHistory
     {
         public string Date { get; set; }
-        public double Price { get; set; }
+        public string Price { get; set; }
 
         /// <summary>
         /// The price with the currency of the session's content configuration.

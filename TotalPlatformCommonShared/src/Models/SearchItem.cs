@@ -36,7 +36,7 @@ namespace TotalPlatformCommon.Shared.Models
         public string Brand { get; set; }
         public string NewIn { get; set; }
         public string SwatchImage { get; set; }
-        public bool IsPersonalised { get; set; }
+        public string IsPersonalised { get; set; }
         public string SkuId { get; set; }
     }
 }

@@ -5,7 +5,7 @@ using Android.Views;
 
 namespace Xamarin.Forms.Platform.Android
 {
-	public abstract partial class PlatformEffect : PlatformEffect<ViewGroup, View>
+	public abstract partial class PlatformEffect : PlatformEffect<ViewGroup, global::Android.Views.View>
 	{
 	}
 }

@@ -1,6 +1,7 @@
 // Stand-in for Java.Interop's JniPeerMembers, JniType, JniObjectReference and JniArgumentValue: the
-// member access of generated bindings. There is no Java VM: method calls answer defaults (null, 0, false)
-// and object creation gives a fresh handle; fields keep what is set in them, so it can be read back.
+// member access of generated bindings. There is no Java VM: method calls answer defaults (null, 0, false),
+// but a static method that returns an object answers a live one; object creation gives a fresh handle;
+// fields keep what is set in them, so it can be read back.
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -104,9 +105,21 @@ namespace Java.Interop
 			{
 			}
 
+			readonly Dictionary<string, IntPtr> objects = new Dictionary<string, IntPtr>();
+
+			// A static method whose return is a Java object (not a string or an array) answers a live object,
+			// the same one each call, as a class's shared instance is; GetObject makes its peer on first use.
 			public unsafe JniObjectReference InvokeObjectMethod(string encodedMember, JniArgumentValue* parameters = null)
 			{
-				return default;
+				var returnType = encodedMember.Substring(encodedMember.LastIndexOf(')') + 1);
+				if (!returnType.StartsWith("L") || returnType == "Ljava/lang/String;")
+					return default;
+				lock (objects)
+				{
+					if (!objects.TryGetValue(encodedMember, out var handle))
+						objects[encodedMember] = handle = Java.Lang.Object.NewHandle();
+					return new JniObjectReference(handle);
+				}
 			}
 
 			public unsafe int InvokeInt32Method(string encodedMember, JniArgumentValue* parameters = null)

@@ -1,6 +1,8 @@
 // Stand-in for Microsoft.AppCenter.Analytics.Analytics: keeps the events the app tracks, in order, as
 // an offline App Center would before sending them.
 using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
 
 namespace Microsoft.AppCenter.Analytics
 {
@@ -22,5 +24,8 @@ namespace Microsoft.AppCenter.Analytics
 			lock (events)
 				events.Add(new KeyValuePair<string, IDictionary<string, string>>(name, properties));
 		}
+
+		// App Center answers enabled once the service has been started.
+		public static Task<bool> IsEnabledAsync() => Task.FromResult(AppCenter.StartedServices.Contains(typeof(Analytics)));
 	}
 }

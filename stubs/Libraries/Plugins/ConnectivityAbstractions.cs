@@ -1,6 +1,7 @@
 // Stand-in for Xam.Plugin.Connectivity's Plugin.Connectivity.Abstractions: the connectivity interface and
 // its change event.
 using System;
+using System.Collections.Generic;
 
 namespace Plugin.Connectivity.Abstractions
 {
@@ -8,7 +9,16 @@ namespace Plugin.Connectivity.Abstractions
 	{
 		bool IsConnected { get; }
 
+		IEnumerable<ConnectionType> ConnectionTypes { get; }
+
 		event ConnectivityChangedEventHandler ConnectivityChanged;
+	}
+
+	public enum ConnectionType
+	{
+		Cellular,
+		WiFi,
+		Desktop,
 	}
 
 	public delegate void ConnectivityChangedEventHandler(object sender, ConnectivityChangedEventArgs e);

@@ -60,6 +60,13 @@ namespace ZXing.Mobile
 			scanning = null;
 		}
 
+		/// <summary>Releases the camera: analysis stops, and a camera opened again sees the picture afresh.</summary>
+		public void ShutdownCamera()
+		{
+			StopScanning();
+			lastFrame = null;
+		}
+
 		public void PauseAnalysis() => isAnalyzing = false;
 
 		public void ResumeAnalysis() => isAnalyzing = scanning != null;

@@ -20,7 +20,6 @@ using TelmeZo.Extensions;
 using TelmeZo.Infrastructure;
 using TelmeZo.Models;
 using TelmeZo.ViewModels;
-using TelmeZo.Views;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Models;
 using Xamarin.Forms;

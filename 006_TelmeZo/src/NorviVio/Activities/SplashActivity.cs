@@ -27,12 +27,11 @@ using AndroidX.Fragment.App;
 using System.Collections.Generic;
 using TelmeZo.Extensions;
 using TelmeZo.Messages.Braritra;
-using TelmeZo.Views;
 using NorviVio.Activities.Start;
 using NorviVio.Fragments.Contingency;
 using TelmeZo.Infrastructure;
 using Com.Lorvetec.Botman;
-using AnalyticsDroid = NorviVio.Helpers.AnalyticsDroid;
+using AnalyticsDroid = NorviVio.AnalyticsDroid;
 
 namespace NorviVio.Activities
 {

@@ -5,6 +5,7 @@ using Android.Graphics;
 using Android.Text;
 using Android.Text.Style;
 using Android.Widget;
+using NorviVio.Platform.Controls;
 using TelmeZo.Extensions;
 
 namespace NorviVio.Helpers

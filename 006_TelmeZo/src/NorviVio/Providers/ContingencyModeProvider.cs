@@ -33,7 +33,7 @@ namespace NorviVio.Providers
             // This handler re-checks the offline state on every activity resume, so a newly shown
             // activity gets the screen too. Dispose unhooks it, because the static event would
             // otherwise keep this instance alive.
-            Platform.ActivityStateChanged += Platform_ActivityStateChanged;
+            Xamarin.Essentials.Platform.ActivityStateChanged += Platform_ActivityStateChanged;
         }
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace NorviVio.Providers
         /// </summary>
         private AppCompatActivity GetActivity()
         {
-            var activity = Platform.CurrentActivity as AppCompatActivity;
+            var activity = Xamarin.Essentials.Platform.CurrentActivity as AppCompatActivity;
 
             if (activity == null)
                 return null;
@@ -171,7 +171,7 @@ namespace NorviVio.Providers
             {
                 if (disposing)
                 {
-                    Platform.ActivityStateChanged -= Platform_ActivityStateChanged;
+                    Xamarin.Essentials.Platform.ActivityStateChanged -= Platform_ActivityStateChanged;
                 }
 
                 _disposedValue = true;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reactive.Linq;
 using System.Threading.Tasks;
 using Akavache;
 using Android.App;
@@ -20,7 +21,6 @@ using Newtonsoft.Json;
 using NorviVio.Activities.Start;
 using NorviVio.Fragments.Web;
 using NorviVio.Helpers;
-using NorviVio.Platform.Handlers;
 using NorviVio.Platform.Infrastructure;
 using NorviVio.Platform.Models;
 using TelmeZo;
@@ -457,7 +457,7 @@ namespace NorviVio.WebViewClients
                 return false;
             }
 
-            if (cUrl.StartsWith("nxt:") || cUrl.Contains("myaccount") || cUrl.Contains("login") || cUrl.Contains("continueshopping") || cUrl.Contains("account") || cUrl.Contains("homepage") || cUrl.Contains("privacy") || cUrl.Contains("shoppingbag") || cUrl.Contains("ordertracking"))
+            if (cUrl.StartsWith("valbelia:") || cUrl.Contains("myaccount") || cUrl.Contains("login") || cUrl.Contains("continueshopping") || cUrl.Contains("account") || cUrl.Contains("homepage") || cUrl.Contains("privacy") || cUrl.Contains("shoppingbag") || cUrl.Contains("ordertracking"))
             {
                 cUrl = cUrl.TrimEnd('/');
                 string lastToken = cUrl.Split('/').LastOrDefault();
@@ -507,7 +507,7 @@ namespace NorviVio.WebViewClients
 
                         UpdateCB?.Invoke();
 
-                        if (url.ToLower().StartsWith("nxt:"))
+                        if (url.ToLower().StartsWith("valbelia:"))
                         {
                             ClosePrt = true;
                         }

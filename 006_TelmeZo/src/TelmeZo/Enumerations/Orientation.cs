@@ -8,5 +8,6 @@ namespace TelmeZo.Enumerations
         Portrait,
         Landscape,
         Square,
+        Automatic,
     }
 }

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using TelmeZo.Enumerations;
 using TelmeZo.Models;
 using TelmeZo.Models.CustomisedItem;
@@ -33,6 +35,21 @@ namespace TelmeZo.Extensions
             {
                 dictionary.Add(key, value);
             }
+        }
+
+        /// <summary>
+        /// A deserialised JSON model with plain values: nested JSON objects and arrays, which arrive
+        /// as JSON.NET tokens, become their compact JSON text; other values stay as they are.
+        /// </summary>
+        public static Dictionary<object, object> Convert(this Dictionary<object, object> dictionary)
+        {
+            var converted = new Dictionary<object, object>();
+            foreach (var pair in dictionary)
+            {
+                var token = pair.Value as JToken;
+                converted.Add(pair.Key, token == null ? pair.Value : token is JValue value ? value.Value : token.ToString(Formatting.None));
+            }
+            return converted;
         }
     }
 }

@@ -11,9 +11,10 @@ namespace TelmeZo.Extensions
     {
         /// <summary>
         /// The text in the selected language, through the app's translation provider; text with
-        /// no translation is returned as it is.
+        /// no translation is returned as it is. Called as Translate(text) where the class is
+        /// imported with using static; TranslationExtensions gives the text.Translate() form.
         /// </summary>
-        public static string Translate(this string text)
+        public static string Translate(string text)
         {
             if (string.IsNullOrEmpty(text))
             {

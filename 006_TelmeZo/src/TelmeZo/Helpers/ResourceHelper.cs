@@ -93,6 +93,14 @@ namespace TelmeZo.Helpers
             }
         }
 
+        /// <summary>
+        /// Renders an SVG as a square Image of the given size
+        /// </summary>
+        public static IImage GetSvgImage(string name, int size, UnitType unitType = UnitType.Pixel)
+        {
+            return GetSvgImage(name, size, size, unitType);
+        }
+
         public static async Task<IImage> GetSvgImageAsync(string name, int? width, int? height, UnitType unitType = UnitType.Pixel)
         {
             // Renders on a thread-pool task so the calling thread is not blocked.

@@ -8,6 +8,7 @@ namespace TelmeZo.Infrastructure
         Phone,
         Tablet,
         Homepage,
-        NORMAL
+        NORMAL,
+        ClearanceShop
     };
 }

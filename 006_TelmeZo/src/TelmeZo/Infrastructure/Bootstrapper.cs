@@ -34,10 +34,12 @@ using FavouritesService = TotalPlatformCommon.Shared.ViewModels.ProductList.Favo
 
 namespace TelmeZo.Infrastructure
 {
-    public static class Bootstrapper
+    public static partial class Bootstrapper
     {
         public static void RegisterComponentsWithIocContainer(IIoCContainer container)
         {
+            RegisterPlatformComponents(container);
+
             //Tiny Messenger
             container.RegisterSingleton<ITinyMessengerHub, TinyMessengerHub>();
 

@@ -9,6 +9,7 @@ namespace TelmeZo.Messages
         Close,
         CloseNavigationAndShowPage,
         Default,
+        FromUrl,
         MyAccount,
         MyDetailsHome,
         None,

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using TelmeZo.Extensions;
 using TotalPlatformCommon.Shared.Models;
 using TotalPlatformCommon.Shared;
+using TotalPlatformCommon.Shared.Providers.Interfaces;
 using TotalPlatformCommon.Shared.Services.Interfaces;
 using TotalPlatformCommon.Shared.ViewModels.Interfaces;
 
@@ -100,6 +101,19 @@ namespace TelmeZo.ViewModels
             var result = await ClientSession.Current.catalogueService.GetItemOptionsFromItemCodeAsync(itemNumber);
             AvailableOptions = result?.ItemOptionInfo?.Options;
             AvailableOptionsLoading = false;
+        }
+
+        /// <summary>
+        /// Tells Firebase the user finished editing this bag line.
+        /// </summary>
+        public void SendFirebaseDoneEditingEvent()
+        {
+            var firebaseStrings = IoCContainer.Current.Resolve<IFirebaseStrings>();
+            var eventParams = new Dictionary<object, object>();
+            eventParams.Add("item_edit", "done");
+            eventParams.Add(firebaseStrings.ItemId, BagItem?.ItemNumber);
+            eventParams.Add(firebaseStrings.ItemName, BagItem?.Description);
+            IoCContainer.Current.Resolve<IAnalyticsService>().SendEventToFirebase("shoppingbag", eventParams);
         }
     }
 } 

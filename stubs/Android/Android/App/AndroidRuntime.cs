@@ -104,7 +104,7 @@ namespace Android.App
 		}
 
 		/// <summary>Creates the intent's activity and runs it through OnCreate, OnStart and OnResume, pausing
-		/// and stopping the one it covers (flags ClearTop/SingleTop/ClearTask/NoHistory are followed).</summary>
+		/// and stopping the one it covers (flags ClearTop/SingleTop/ClearTask/NoHistory and the NoHistory of its [Activity] are followed).</summary>
 		public static Activity LaunchNow(Intent intent, Activity caller, int requestCode)
 		{
 			var flags = intent.Flags;
@@ -140,7 +140,7 @@ namespace Android.App
 			if (previous != null && !previous.IsFinishing)
 			{
 				Step(previous, a => a.PerformStop(), (cb, a) => cb.OnActivityStopped(a));
-				if ((previous.Intent?.Flags & ActivityFlags.NoHistory) != 0)
+				if ((previous.Intent?.Flags & ActivityFlags.NoHistory) != 0 || ((ActivityAttribute)Attribute.GetCustomAttribute(previous.GetType(), typeof(ActivityAttribute)))?.NoHistory == true)
 					Destroy(previous);
 			}
 			OnChanged();

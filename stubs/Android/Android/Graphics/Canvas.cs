@@ -88,6 +88,10 @@ namespace Android.Graphics
 		{
 		}
 
+		public void DrawText(Java.Lang.ICharSequence text, int start, int end, float x, float y, Paint paint)
+		{
+		}
+
 		public void DrawBitmap(Bitmap bitmap, float left, float top, Paint paint)
 		{
 		}
@@ -142,6 +146,8 @@ namespace Android.Graphics
 
 		/// <summary>A width estimate: half the text size per character (no fonts are measured here).</summary>
 		public float MeasureText(string text) => text == null ? 0 : text.Length * TextSize * 0.5f;
+
+		public float MeasureText(Java.Lang.ICharSequence text, int start, int end) => MeasureText(text.ToString().Substring(start, end - start));
 
 		public int GetFontMetricsInt(FontMetricsInt fmi)
 		{

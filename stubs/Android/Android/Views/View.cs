@@ -127,6 +127,8 @@ namespace Android.Views
 			return true;
 		}
 
+		public bool RequestFocus(FocusSearchDirection direction) => RequestFocus();
+
 		public virtual void ClearFocus()
 		{
 			if (Focused == this)
@@ -481,7 +483,7 @@ namespace Android.Views
 
 		public void PostOnAnimation(Action action) => Post(action);
 
-		public Android.Views.Animations.Animation Animation { get; private set; }
+		public Android.Views.Animations.Animation Animation { get; set; }
 
 		public void StartAnimation(Android.Views.Animations.Animation animation)
 		{

@@ -76,6 +76,14 @@ namespace Android.Webkit
 			public abstract bool IsCaptureEnabled { get; }
 
 			public abstract Android.Content.Intent CreateIntent();
+
+			/// <summary>The picked file of a file chooser's result: its data URI when the pick succeeded, else null.</summary>
+			public static Android.Net.Uri[] ParseResult(int resultCode, Android.Content.Intent data)
+			{
+				if (resultCode != (int)Android.App.Result.Ok || data?.Data == null)
+					return null;
+				return new[] { data.Data };
+			}
 		}
 	}
 
@@ -180,7 +188,7 @@ namespace Android.Webkit
 
 		public bool AcceptCookie { get; private set; } = true;
 
-		public void SetAcceptCookie(bool accept) => AcceptCookie = accept;
+		public void SetAcceptCookie(bool acceptCookie) => AcceptCookie = acceptCookie;
 
 		public void SetAcceptThirdPartyCookies(WebView webview, bool accept)
 		{

@@ -144,7 +144,7 @@ namespace Android.Widget
 			int longest = 0;
 			foreach (string line in (Text.Length > 0 ? Text : Hint ?? "").Split('\n'))
 				longest = Math.Max(longest, line.Length);
-			return (int)Math.Ceiling(longest * CharWidth) + CompoundPaddingLeft + CompoundPaddingRight;
+			return Math.Min(MaxWidth, (int)Math.Ceiling(longest * CharWidth) + CompoundPaddingLeft + CompoundPaddingRight);
 		}
 
 		internal override int ContentHeight(int width, int heightMeasureSpec)

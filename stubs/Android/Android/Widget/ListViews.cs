@@ -462,6 +462,9 @@ namespace Android.Widget
 			AddView(v, headers.Count - 1);
 		}
 
+		/// <summary>A header with its item data and whether it can be selected; it counts in the item positions like any header.</summary>
+		public void AddHeaderView(View v, Java.Lang.Object data, bool isSelectable) => AddHeaderView(v);
+
 		public void AddFooterView(View v)
 		{
 			footers.Add(v);

@@ -254,6 +254,10 @@ namespace Android.Widget
 
 		public void SetMaxLines(int maxLines) => MaxLines = maxLines;
 
+		public int MaxWidth { get; private set; } = int.MaxValue;
+
+		public void SetMaxWidth(int maxPixels) => MaxWidth = maxPixels;
+
 		public int MinHeight { get; private set; }
 
 		public int MinWidth { get; private set; }

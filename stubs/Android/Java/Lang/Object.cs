@@ -2,6 +2,7 @@
 // so a peer's Handle is a number that maps back to the managed object.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Threading;
 using Android.Runtime;
 using Java.Interop;
@@ -59,7 +60,18 @@ namespace Java.Lang
 			var value = JNIEnv.GetValue(handle);
 			if (transfer == JniHandleOwnership.TransferLocalRef)
 				JNIEnv.DeleteLocalRef(handle);
+			if (value == null)
+				return CreatePeer<T>(handle);
 			return value as T ?? FromValue(value) as T;
+		}
+
+		// A Java object with no peer yet gets one, as Mono.Android makes it: of T, or for an abstract class or
+		// interface of its generated "...Invoker" class, through the (IntPtr, JniHandleOwnership) constructor.
+		static T CreatePeer<T>(IntPtr handle) where T : class
+		{
+			var type = typeof(T).IsAbstract ? typeof(T).Assembly.GetType(typeof(T).FullName + "Invoker") : typeof(T);
+			var ctor = type?.GetConstructor(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(IntPtr), typeof(JniHandleOwnership) }, null);
+			return ctor?.Invoke(new object[] { handle, JniHandleOwnership.DoNotTransfer }) as T;
 		}
 
 		public static T GetObject<T>(IntPtr jnienv, IntPtr handle, JniHandleOwnership transfer) where T : class

@@ -55,10 +55,8 @@ using NorviVio.Fragments.SofaBedChairs;
 using NorviVio.Fragments.StoreLocator;
 using NorviVio.Fragments.Web;
 using NorviVio.Helpers;
-using NorviVio.Lib;
 using NorviVio.Providers;
 using NorviVio.Views;
-using NorviVio.Views.NavigationBar;
 using TelmeZo;
 using TelmeZo.Enumerations;
 using TelmeZo.Extensions;
@@ -70,7 +68,6 @@ using TelmeZo.Messages.Braritra;
 using TelmeZo.Models;
 using TelmeZo.Models.PixelSearch;
 using TelmeZo.Models.SizeGuide;
-using TelmeZo.PerfServiceMgr;
 using TelmeZo.Services.Interfaces;
 using TelmeZo.ViewModels;
 using TinyMessenger;
@@ -105,7 +102,7 @@ namespace NorviVio.Activities.Start
 		{ 
 			Intent.ActionView
 		}, 
-		DataScheme = "nxt",
+		DataScheme = "valbelia",
 		DataHost = "phone",
 		DataPaths = new string[] { "/home", "/account", "/continueshopping" },
 		Categories = new [] 
@@ -2075,7 +2072,7 @@ shoppingBagPhoneFragment?.ViewModel?.Dispose(true);
 							// enabled.
 							if (fragment?.ChildFragmentManager.BackStackEntryCount > 0)
 							{
-								fragment.ToggleBraritraFrameLayout(visible: false);
+								fragment.ToggleBraritraFrameLayout(showFrameLayout: false);
 								fragment.ToggleBraritraOverlayElements(ClientSession.Current?.IsPinEnabled == true ? ViewStates.Visible : ViewStates.Gone);
 							}
 						}
@@ -2337,7 +2334,7 @@ shoppingBagPhoneFragment?.ViewModel?.Dispose(true);
 
 		protected async void MyAccountMessageReceived(MyAccountMessage message)
 		{
-			if (message.Instruction == MyAccountMessageInstruction.Open)
+			if (message.Instruction != MyAccountMessageInstruction.Close)
 			{
 				RedirectData webData = await TransferSessionRequest();
 
@@ -2364,7 +2361,7 @@ shoppingBagPhoneFragment?.ViewModel?.Dispose(true);
 							: $"{webData.RedirectUri.Scheme}://{webData.RedirectUri.Host}/{message.TargetUrl}";
 						string pageTitle = !string.IsNullOrEmpty(message.Title) ? message.Title :
 							ClientSession.Current?.IsLoggedIn ?? false ? Translate("My Account") : Translate("Sign In");
-						var baseWebFragment = new BaseWebFragment(url, headers)
+						var baseWebFragment = new BaseWebFragment(url, headers, null)
 						{
 							IsFullScreen = true,
 							TitleText = pageTitle,
@@ -3161,6 +3158,15 @@ shoppingBagPhoneFragment?.ViewModel?.Dispose(true);
 			{
 				RunOnUiThread(() =>
 				{
+					ClientSession.Current.NewUserJourney = !message.ExistingNPCustomer;
+					webFragment = new BrariTraWebFragment
+					{
+						InitRequired = message.InitRequired,
+						TargetUrl = message.TargetURL,
+						CloseCallback = () => { OnBackPressed(); }
+					};
+					PopBraritraFragments();
+					Navigate(webFragment, true, false, "BraritraWebViewFragment", webFragment.IsFullScreen);
 				});
 			}
 		}

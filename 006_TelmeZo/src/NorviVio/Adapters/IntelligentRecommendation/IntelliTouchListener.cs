@@ -25,16 +25,16 @@ namespace NorviVio.Adapters.IntelligentRecommendation
                 case MotionEventActions.Up:
                     // Up and Cancel both re-enable the drawer, so it is not left disabled after a
                     // gesture.
-                    MessageHub.Current.PublishAsync(new DrawerLayoutState(isDisabled: false));
+                    MessageHub.Current.PublishAsync(new DrawerLayoutState(isLock: false));
                     // A release within 1000 ms of Down counts as a click.
                     if (Calendar.Instance.TimeInMillis - startClickTime < 1000)
                         recyclerView.CallOnClick();
                     break;
                 case MotionEventActions.Cancel:
-                    MessageHub.Current.PublishAsync(new DrawerLayoutState(isDisabled: false));
+                    MessageHub.Current.PublishAsync(new DrawerLayoutState(isLock: false));
                     break;
                 case MotionEventActions.Move:
-                    MessageHub.Current.PublishAsync(new DrawerLayoutState(isDisabled: true));
+                    MessageHub.Current.PublishAsync(new DrawerLayoutState(isLock: true));
                     break;
                 default:
                     Console.WriteLine($"ACTION: {motionEvent.Action}");

@@ -112,7 +112,7 @@ namespace NorviVio.Adapters.IntelligentRecommendation
 
                 // Published without awaiting, so analytics and the search save run without waiting
                 // for handlers.
-                _ = MessageHub.Current.PublishAsync(new ProductSelectedMessage(response: null,
+                MessageHub.Current.PublishAsync(new ProductSelectedMessage(response: null,
                                                                                itemNumber: result.ItemNumber.RemoveDashesInItemCode(),
                                                                                combos: null,
                                                                                info: null,

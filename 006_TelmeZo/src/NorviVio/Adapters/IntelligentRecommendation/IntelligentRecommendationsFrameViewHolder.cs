@@ -93,7 +93,7 @@ namespace NorviVio.Adapters.IntelligentRecommendation
                 keyword ?? string.Empty);
             
             if (!string.IsNullOrEmpty(keyword))
-                await keywordSearch.Search(keyword, preventAppending: false);
+                await keywordSearch.Search(keyword, false);
         }
     }
 }

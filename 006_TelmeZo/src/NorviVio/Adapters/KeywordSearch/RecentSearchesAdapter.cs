@@ -43,10 +43,10 @@ namespace NorviVio.Adapters.KeywordSearch
             // Both icons are rendered once at 40x40 dp and shared by all rows rather than rendered
             // per bind.
             this.HistoryIconImage = (IoCContainer.Current.Resolve<TotalPlatformCommon.Shared.Providers.SupportProviders.ISvgProvider>()
-                .GetSvgImage("HistoryGrey", 40, 40, TelmeZo.Enumerations.UnitType.DP) as NGraphics.BitmapImage).Bitmap;
+                .GetSvgImage("HistoryGrey", 40, 40, TelmeZo.Enumerations.UnitType.Dp) as NGraphics.BitmapImage).Bitmap;
 
             this.CloseIconImage = (IoCContainer.Current.Resolve<TotalPlatformCommon.Shared.Providers.SupportProviders.ISvgProvider>()
-                .GetSvgImage("CloseIconGrey", 40, 40, TelmeZo.Enumerations.UnitType.DP) as NGraphics.BitmapImage).Bitmap;
+                .GetSvgImage("CloseIconGrey", 40, 40, TelmeZo.Enumerations.UnitType.Dp) as NGraphics.BitmapImage).Bitmap;
         }
 
         /// <summary>

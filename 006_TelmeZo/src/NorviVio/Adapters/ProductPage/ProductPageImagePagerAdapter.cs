@@ -15,7 +15,6 @@ using TelmeZo.Extensions;
 using TotalPlatformCommon.Shared.Models;
 using TelmeZo.Models;
 using NGraphics;
-using TelmeZo.Providers.Webservice.WelvalinService;
 using Plugin.CurrentActivity;
 using Bumptech.Glide;
 using TelmeZo.Models.SBChairs;

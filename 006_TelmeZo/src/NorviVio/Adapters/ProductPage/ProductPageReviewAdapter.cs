@@ -160,10 +160,10 @@ namespace NorviVio.Adapters.ProductPage
                 case TelmeZo.Enumerations.ReviewResponseType.Header:
                     ProcessHeader(holder);
                     break;
-                case TelmeZo.Enumerations.ReviewResponseType.Review:
+                case TelmeZo.Enumerations.ReviewResponseType.CustomerReview:
                     ProcessReviewHolder(holder, res);
                     break;
-                case TelmeZo.Enumerations.ReviewResponseType.ReviewComment:
+                case TelmeZo.Enumerations.ReviewResponseType.ClientReply:
                     ProcessReviewResponseHolder(holder, res);
                     break;
             }

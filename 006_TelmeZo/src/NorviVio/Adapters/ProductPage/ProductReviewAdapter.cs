@@ -9,7 +9,6 @@ using Android.Widget;
 using AndroidX.Core.Content;
 using NorviVio.Interfaces;
 using NorviVio.Platform.Controls;
-using NorviVio.Utilities;
 using NGraphics;
 using TotalPlatformCommon.Android.Providers.SupportProviders;
 using TotalPlatformCommon.Shared;

@@ -7,7 +7,6 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
 using NorviVio.Helpers;
-using NorviVio.Widgets;
 using TelmeZo;
 using TelmeZo.Extensions;
 using TelmeZo.Models;

@@ -8,7 +8,6 @@ using Android.Widget;
 using AndroidX.RecyclerView.Widget;
 using Newtonsoft.Json;
 using NorviVio.Helpers;
-using NorviVio.Widgets;
 using TelmeZo;
 using TelmeZo.Extensions;
 using TelmeZo.Models;

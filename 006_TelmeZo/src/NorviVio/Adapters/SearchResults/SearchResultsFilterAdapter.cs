@@ -18,6 +18,7 @@ using TelmeZo.Infrastructure;
 using TelmeZo.Models;
 using TelmeZo.ViewModels;
 using NGraphics;
+using Color = Android.Graphics.Color;
 using TotalPlatformCommon.Android.Providers.SupportProviders;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Providers.SupportProviders;
@@ -220,7 +221,7 @@ namespace NorviVio.Adapters.SearchResults
 
 			// This writes into the shared view model on every draw, so the upper-cased name is
 			// what later draws read.
-			if (DeviceDetail.Current.Client.AppMode == AppType.Urban && theItem != null)
+			if (DeviceDetail.Current.Client.AppMode.ToString() == AppType.Urban.ToString() && theItem != null)
 			{
 				viewModel.SearchFilters[groupPosition].DisplayName = theItem.DisplayName.ToUpper();
 			}

@@ -4,11 +4,11 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.CardView.Widget;
 using AndroidX.RecyclerView.Widget;
-using NorviVio.Extensions;
 using NorviVio.Platform.Controls;
 using TelmeZo.Enumerations;
 using TelmeZo.Extensions;
 using TelmeZo.Helpers;
+using static TelmeZo.RandomExtensions;
 using TotalPlatformCommon.Android.Providers.SupportProviders;
 using TotalPlatformCommon.Shared;
 

@@ -23,6 +23,7 @@ using Switch = TelmeZo.Models.SizeGuide.Switch;
 using Android.Util;
 using Android.App;
 using TelmeZo.Models.SizeGuide;
+using Orientation = Android.Widget.Orientation;
 
 namespace NorviVio.Adapters.SizingGuide
 {

@@ -16,6 +16,7 @@ using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Android.AndroidInterfaceImplementations;
 
 using View = Android.Views.View;
+using Orientation = Android.Widget.Orientation;
 
 namespace NorviVio.Adapters.SizingGuide
 {

@@ -2,7 +2,6 @@ using Android.Graphics.Drawables.Shapes;
 using AndroidX.RecyclerView.Widget;
 using Android.Views;
 using Android.Widget;
-using Welvalin.Resources;
 using TelmeZo.Enumerations;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Providers;

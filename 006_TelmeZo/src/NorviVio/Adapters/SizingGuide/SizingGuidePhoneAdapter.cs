@@ -4,7 +4,6 @@ using Android.Views;
 using TotalPlatformCommon.Shared.Models.Styles;
 using TelmeZo.ViewModels;
 using TelmeZo.Enumerations;
-using Welvalin.Resources;
 using TelmeZo.Infrastructure;
 using TotalPlatformCommon.Android.Providers.SupportProviders;
 using TotalPlatformCommon.Shared.Providers.Interfaces;

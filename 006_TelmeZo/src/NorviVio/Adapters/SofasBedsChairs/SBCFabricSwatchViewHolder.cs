@@ -1,6 +1,5 @@
 using Android.Views;
 using Android.Widget;
-using NorviVio.Controls.SBCFabricSwatch;
 using TelmeZo.Infrastructure;
 using TelmeZo.Messages;
 using TelmeZo.Services.Interfaces;

@@ -4,7 +4,6 @@ using AndroidX.RecyclerView.Widget;
 using AndroidX.ViewPager.Widget;
 using NorviVio.Platform.Controls;
 using NorviVio.Platform.Interfaces;
-using NorviVio.Platform.ViewPager;
 using TelmeZo;
 using TelmeZo.Extensions;
 using TelmeZo.Models;

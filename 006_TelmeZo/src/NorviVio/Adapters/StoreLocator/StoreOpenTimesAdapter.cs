@@ -1,6 +1,5 @@
 using Android.Views;
 using AndroidX.RecyclerView.Widget;
-using NorviVio.Extensions;
 using TelmeZo.Models;
 using System.Collections.Generic;
 

@@ -7,7 +7,6 @@ using NorviVio.Helpers;
 using NorviVio.Platform.Interfaces;
 using TelmeZo.Extensions;
 using TelmeZo.Models.International;
-using TelmeZo.Views.FiltersPage;
 using TotalPlatformCommon.Shared.Models;
 
 namespace NorviVio.Adapters.TabbedFilters

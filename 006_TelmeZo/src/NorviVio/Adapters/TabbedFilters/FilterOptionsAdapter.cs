@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Android.Views;
 using AndroidX.RecyclerView.Widget;
-using NorviVio.Adapters.DiffUtil;
 using NorviVio.Platform.Interfaces;
 using TelmeZo.ViewModels;
 using TotalPlatformCommon.Shared.Models;

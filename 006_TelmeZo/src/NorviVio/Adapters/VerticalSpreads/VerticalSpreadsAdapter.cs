@@ -8,6 +8,7 @@ using NorviVio.Fragments.VerticalSpreads;
 using TelmeZo.Enumerations;
 using TelmeZo.Models;
 using TelmeZo.ViewModels;
+using Orientation = Android.Content.Res.Orientation;
 
 namespace NorviVio.Adapters.VerticalSpreads
 {
@@ -92,7 +93,7 @@ namespace NorviVio.Adapters.VerticalSpreads
         {
             RecyclerView.ViewHolder holder;
 
-            if (viewType == (int)VerticalSpreadsViewType.Image)
+            if (viewType == (int)VerticalSpreadsViewType.Item)
             {
                 holder = new VerticalSpreadsImageViewHolder(LayoutInflater.From(parent.Context).Inflate(Resource.Layout.IndividualVerticalSpreadsImageItem, parent, false), spreadTouchListener, width, height, filterHeight);
             }
@@ -119,7 +120,7 @@ namespace NorviVio.Adapters.VerticalSpreads
             {
                 // A Divider item becomes a header. Every other type, including an EndDepartment
                 // that is not a footer, is drawn as an image.
-                viewType = spreadItems.ElementAt(position).Type == ItemType.Divider ? VerticalSpreadsViewType.Header : VerticalSpreadsViewType.Image;
+                viewType = spreadItems.ElementAt(position).Type == ItemType.Divider ? VerticalSpreadsViewType.Header : VerticalSpreadsViewType.Item;
             }
 
             return (int)viewType;

@@ -15,7 +15,6 @@ using Bumptech.Glide;
 
 using NorviVio.Activities;
 using NorviVio.Activities.Start;
-using NorviVio.Fragments.Start;
 using NorviVio.Helpers;
 using NorviVio.Platform.Enumerations;
 using TelmeZo;

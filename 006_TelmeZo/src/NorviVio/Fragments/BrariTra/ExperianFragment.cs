@@ -4,20 +4,14 @@ using AndroidX.RecyclerView.Widget;
 using AndroidX.ViewPager.Widget;
 using NorviVio.Activities.Start;
 using NorviVio.Adapters;
-using NorviVio.Adapters.BrariTra;
 using NorviVio.Helpers;
-using NorviVio.BrariTra.Interface;
 using NorviVio.Platform.Enumerations;
-using NorviVio.Providers.Platform;
 using TelmeZo.Enumerations.Braritra;
 using TelmeZo.Infrastructure;
-using TelmeZo.Messages.BrariTra;
 using TelmeZo.Messages.Braritra;
 using TelmeZo.Models;
-using TelmeZo.Models.BrariTra;
 using TelmeZo.ViewModels;
 using TelmeZo.ViewModels.Braritra;
-using TelmeZo.ViewModels.BrariTra;
 namespace NorviVio.Fragments.BrariTra
 {
     /// <summary>

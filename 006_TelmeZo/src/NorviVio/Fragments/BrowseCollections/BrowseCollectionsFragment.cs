@@ -12,7 +12,6 @@ using FFImageLoading;
 using FFImageLoading.Views;
 using NorviVio.Platform.Controls;
 using TelmeZo.Infrastructure;
-using TelmeZo.Jobs;
 using TelmeZo.Models;
 using TelmeZo.Services;
 using TelmeZo.ViewModels;

@@ -14,7 +14,6 @@ using FFImageLoading;
 using FFImageLoading.Views;
 using NorviVio.Platform.Controls;
 using TelmeZo.Infrastructure;
-using TelmeZo.Jobs;
 using TelmeZo.Models;
 using TelmeZo.Services;
 using TelmeZo.ViewModels;
@@ -23,6 +22,7 @@ using NorviVio.Helpers;
 using NorviVio.Adapters.BrowseCollections;
 using NorviVio.Adapters.SaveForLater;
 using TelmeZo.Helpers;
+using TotalPlatformCommon.Shared.Models;
 using HockeyApp;
 using Analytics = TelmeZo.Analytics;
 

@@ -3,7 +3,6 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using NorviVio.Fragments.Monetate;
-using TelmeZo.Slices.Extern.Message;
 using TelmeZo.ViewModels;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Messages;
@@ -12,7 +11,6 @@ using TotalPlatformCommon.Shared.ViewModels;
 using TelmeZo.Extensions;
 using TelmeZo.Infrastructure;
 using TelmeZo.Models;
-using TelmeZo.Services.OrderDeliveryLocation;
 using TotalPlatformCommon.Shared.Models;
 using TotalPlatformCommon.Shared.Providers.Interfaces;
 using System.Collections.Generic;
@@ -230,7 +228,7 @@ namespace NorviVio.Fragments.Common
         {
             TelmeZo.Analytics.TrackEvent("Shop Bag", "Edit Item", "Remove");
 
-            await ViewModel.RemoveItemFromBag(itemViewModel.BagItem.ItemID, TelmeZo.Enumerations.SourceContextType.ShoppingBag);
+            await ViewModel.RemoveItemFromBag(itemViewModel.BagItem.ItemID, TelmeZo.Enumerations.SourceContextType.Bag);
             // Rows are rebuilt only after the removal completes, so the list reflects the updated
             // bag.
             ViewModel.BuildTableViewItems();

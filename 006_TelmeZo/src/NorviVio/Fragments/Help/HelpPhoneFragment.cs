@@ -48,14 +48,14 @@ namespace NorviVio.Fragments.Help
 		public override void OnStop()
 		{
 			base.OnStop();
-			startPhoneActivity?.ToggleToolbarScrolling(isScroll: false);
+			startPhoneActivity?.ToggleToolbarScrolling(fixedScrolling: false);
 			startPhoneActivity?.RemoveToolbarTitleText();
 		}
 
 		public override void OnStart()
 		{
 			base.OnStart();
-			startPhoneActivity?.ToggleToolbarScrolling(isScroll: true);
+			startPhoneActivity?.ToggleToolbarScrolling(fixedScrolling: true);
             // Rebuilds the list whenever the topics arrive or change after the view was created.
             ViewModel.WatchProperty(nameof(ViewModel.HelpTopics), () =>
             {

@@ -1,7 +1,6 @@
 using System;
 using VisibilityTool = Android.Views.ViewStates;
 using Bumptech.Glide;
-using NorviVio.Extensions;
 using TelmeZo;
 using TelmeZo.Messages;
 using TelmeZo.Messages.International;

@@ -10,12 +10,10 @@ using AndroidX.Core.Content;
 using Android.Graphics.Drawables;
 using Bumptech.Glide;
 using Microsoft.AppCenter.Crashes;
-using NorviVio.Adapters.Card;
 using NorviVio.Adapters.IntelligentRecommendation;
 using NorviVio.Fragments.Monetate;
 using NorviVio.Helpers;
 using NorviVio.Platform.Controls;
-using NorviVio.Statics.CurrentActivity;
 using NorviVio.WebViewClients;
 using TelmeZo;
 using TelmeZo.Enumerations;
@@ -23,10 +21,8 @@ using TelmeZo.Helpers;
 using TelmeZo.Infrastructure;
 using TelmeZo.Messages;
 using TelmeZo.Models;
-using TelmeZo.Models.ApplicationSettings;
 using TelmeZo.Models.Monetate;
 using TelmeZo.Models.PixelSearch;
-using TelmeZo.Providers.Content.Interfaces;
 using TelmeZo.Services.CmsUrl;
 using TelmeZo.Services.Interfaces;
 using TelmeZo.ViewModels;
@@ -59,17 +55,13 @@ using TelmeZo.Models.SocialMedia;
 using AndroidX.RecyclerView.Widget;
 using Bumptech.Glide.Load.Resource.Bitmap;
 using Newtonsoft.Json;
-using TelmeZo.Helpers.Interfaces;
 using Resource = NorviVio.Resource;
-using NorviVio.Helpers.ImageHelpers;
 using System.Linq.Expressions;
 using AndroidX.Core.Text;
-using NorviVio.CircularReveal.GestureAction;
-using NorviVio.Services.KeepAlive;
 
 namespace NorviVio.Fragments.Home
 {
-    public class HomeFragment : Base.BaseViewModelFragment<HomeViewModel>
+    public class HomeFragment : BaseViewModelFragment<HomeViewModel>
     {
         #region Member Fields
 
@@ -785,7 +777,7 @@ namespace NorviVio.Fragments.Home
                     homeSocialButtonsContainer?.AddView(imageView);
                     imageView.Click += (sender, e) =>
                     {
-                        StartActivity(new Intent(Intent.ActionView, Uri.Parse(item.Url.AbsoluteUri)));
+                        StartActivity(new Intent(Intent.ActionView, Uri.Parse(item.Url)));
                         IoCContainer.Current.Resolve<IAnalyticsService>().SendEventToFirebase("social", "social_links", item.Platform.ToString());
                     };
                 }

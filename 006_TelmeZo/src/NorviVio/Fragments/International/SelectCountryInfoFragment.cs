@@ -4,7 +4,6 @@ using Android.Views;
 using Android.Widget;
 using Bumptech.Glide;
 using NorviVio.Activities.Start;
-using NorviVio.Fragments.Start;
 using TelmeZo;
 using TelmeZo.Models;
 

@@ -11,7 +11,6 @@ using Android.Views;
 using Android.Views.InputMethods;
 using Android.Widget;
 using NorviVio.Adapters.KeywordSearch;
-using NorviVio.Helpers.Extensions;
 using TelmeZo.Extensions;
 using static Android.Views.View;
 using static Android.Widget.TextView;

@@ -222,11 +222,11 @@ namespace NorviVio.Fragments.ProductPage
             adapter.ItemSelectedCallback = new ImageZoomAdapter.OnItemClick(ZoomAdapter_OnItemClick);
             recyclerView.SetAdapter(adapter);
             thumbnailImageButtonUp = ContainerView.FindViewById<ImageButton>(Resource.Id.ThumbnailUpImageButton);
-            thumbnailImageButtonUp.SetImageBitmap((IoCContainer.Current.Resolve<ISvgProvider>().GetSvgImage("SuperZoomDomeTop", 70, unitType: TelmeZo.Enumerations.UnitType.dp) as BitmapImage).Bitmap);
+            thumbnailImageButtonUp.SetImageBitmap((IoCContainer.Current.Resolve<ISvgProvider>().GetSvgImage("SuperZoomDomeTop", 70, unitType: TelmeZo.Enumerations.UnitType.Dp) as BitmapImage).Bitmap);
             thumbnailImageButtonUp.Click += ThumbnailRecyclerViewScrollUp;
 
             thumbnailImageButtonDown = ContainerView.FindViewById<ImageButton>(Resource.Id.ThumbnailDownImageButton);
-            thumbnailImageButtonDown.SetImageBitmap((IoCContainer.Current.Resolve<ISvgProvider>().GetSvgImage("SuperZoomDomeBottom", 70, unitType: TelmeZo.Enumerations.UnitType.dp) as BitmapImage).Bitmap);
+            thumbnailImageButtonDown.SetImageBitmap((IoCContainer.Current.Resolve<ISvgProvider>().GetSvgImage("SuperZoomDomeBottom", 70, unitType: TelmeZo.Enumerations.UnitType.Dp) as BitmapImage).Bitmap);
             thumbnailImageButtonDown.Click += ThumbnailRecyclerViewScrollDown;
 
 

@@ -45,6 +45,7 @@ namespace NorviVio.Fragments.ProductPage
     using Xamarin.Essentials;
     using Xamarin.Forms.Internals;
     using static Android.Widget.FrameLayout;
+    using Orientation = Android.Widget.Orientation;
 
     #endregion
 
@@ -365,7 +366,7 @@ namespace NorviVio.Fragments.ProductPage
                     else
                     {
                         // In Backup mode every style is kept, including the lead product.
-                        adapter.Styles = DeviceDetail.Current.Client.AppMode == ClientMode.Backup
+                        adapter.Styles = DeviceDetail.Current.Client.AppMode.ToString() == ClientMode.Backup.ToString()
                             ? styles
                             : styles.Where(s => s.Target != ViewModel.LeadProductWithDash)?.ToList() ?? new List<Style>();
                     }

@@ -1,5 +1,6 @@
 using System;
 using TotalPlatformCommon.Shared.Models;
+using TelmeZo.Models;
 
 using NorviVio.Fragments;
 using Plugin.CurrentActivity;

@@ -5,12 +5,12 @@ using Android.Views;
 using Android.Views.InputMethods;
 using Android.Widget;
 using NorviVio.Activities.Start;
-using NorviVio.AnimationsController;
 using NorviVio.Platform.Controls;
 using TelmeZo.Infrastructure;
 using TotalPlatformCommon.Shared.Enumerations;
 using TotalPlatformCommon.Shared.ViewModels;
 using TelmeZo.Enumerations;
+using TelmeZo.ViewModels;
 
 namespace NorviVio.Fragments.ProductPage
 {

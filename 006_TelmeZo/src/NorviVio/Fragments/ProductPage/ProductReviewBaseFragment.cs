@@ -10,8 +10,6 @@ using TotalPlatformCommon.Shared;
 using TelmeZo.ViewModels;
 using TelmeZo;
 using TelmeZo.Infrastructure;
-using NorviVio.Extensions;
-using NorviVio.Adapters.AreasOfInterest;
 using NorviVio.Adapters.ProductPage;
 using AndroidX.RecyclerView.Widget;
 

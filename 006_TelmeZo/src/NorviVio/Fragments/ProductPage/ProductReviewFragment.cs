@@ -9,8 +9,6 @@ using TotalPlatformCommon.Android.Providers.SupportProviders;
 using TotalPlatformCommon.Shared;
 using TelmeZo;
 using TelmeZo.Infrastructure;
-using NorviVio.Extensions;
-using NorviVio.Adapters.SubNavigation;
 using NorviVio.Adapters.ProductPage;
 using AndroidX.RecyclerView.Widget;
 

@@ -9,7 +9,6 @@ using NorviVio.Activities.Start;
 using TotalPlatformCommon.Android.Providers.SupportProviders;
 using TotalPlatformCommon.Shared;
 using TelmeZo;
-using NorviVio.Extensions;
 using AndroidX.RecyclerView.Widget;
 using AndroidX.RecyclerView.Widget.Helper;
 using Android.Graphics;

@@ -8,8 +8,6 @@ using NorviVio.Activities.Start;
 using TotalPlatformCommon.Android.Providers.SupportProviders;
 using TotalPlatformCommon.Shared;
 using TelmeZo;
-using NorviVio.Extensions;
-using NorviVio.Adapters.SubNavigation;
 using NorviVio.Adapters.ProductPage;
 using AndroidX.RecyclerView.Widget;
 

@@ -25,7 +25,7 @@ namespace NorviVio.Fragments.Quickshop
 			Activity.Window.SetSoftInputMode(Android.Views.SoftInput.AdjustResize);
 		}
 
-		View view;
+		Android.Views.View view;
 		public override Android.Views.View OnCreateView(Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Bundle savedInstanceState)
 		{
 			view = base.OnCreateView(inflater, container, savedInstanceState);

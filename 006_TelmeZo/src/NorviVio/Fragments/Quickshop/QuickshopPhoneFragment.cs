@@ -13,7 +13,6 @@ using TelmeZo;
 using TelmeZo.Extensions;
 using TotalPlatformCommon.Shared.Models.Styles;
 using TelmeZo.Models;
-using NorviVio.Activities.Base;
 using NorviVio.Helpers;
 
 namespace NorviVio.Fragments.Quickshop

@@ -8,8 +8,6 @@ using Android.Widget;
 using AndroidX.Fragment.App;
 using NorviVio.Helpers;
 using NorviVio.Platform.Controls;
-using NorviVio.Platform.Extensions.Activities;
-using NorviVio.Platform.Extensions.Views;
 using TelmeZo;
 using TelmeZo.ViewModels;
 using System;

@@ -6,7 +6,6 @@ using Android.Runtime;
 using Android.Views;
 using AndroidX.ConstraintLayout.Widget;
 using AndroidX.Fragment.App;
-using NorviVio.Activities.Search;
 using NorviVio.Platform.Controls;
 using TelmeZo.Infrastructure;
 using TelmeZo.ViewModels;
@@ -107,7 +106,7 @@ namespace NorviVio.Fragments.SearchResults
         {
             // Only the ClearanceShop app mode uses its own back-to-top behaviour; every other mode
             // uses the base behaviour.
-            if (DeviceDetail.Current.Client.AppMode == AppModes.ClearanceShop)
+            if (DeviceDetail.Current.Client.AppMode == AppMode.ClearanceShop)
             {
                 backToTopScrollingViewBehaviour = new SearchResultsBackToTopScrollingViewBehaviour();
                 (container.LayoutParameters as AndroidX.CoordinatorLayout.Widget.CoordinatorLayout.LayoutParams).Behavior = backToTopScrollingViewBehaviour;

@@ -517,7 +517,7 @@ namespace NorviVio.Fragments.SearchResults
         {
             if (ViewModel?.SearchConfig?.WelvalinPage != null)
             {
-                await ViewModel.GetResultsAsync(apiUrl: ViewModel.SearchConfig.WelvalinPage.ApiUrl, loadingMore: true, SearchType.Keyword, SourceContextType.LoadMore);
+                await ViewModel.GetResultsAsync(apiUrl: ViewModel.SearchConfig.WelvalinPage.ApiUrl, excludeFilters: false, SearchType.Keyword, SourceContextType.LoadMore);
             }
         }
 

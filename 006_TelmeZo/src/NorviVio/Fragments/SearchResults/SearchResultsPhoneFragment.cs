@@ -195,8 +195,8 @@ namespace NorviVio.Fragments.SearchResults
 
             string category = PixelSearchTrackHelper.GetCategoryNameForPixelTrack(
                 searchCategoryUrl: searchCategoryUrl,
-                currentDepartmentUrl: currentDepartmentUrl,
-                categoryPath: formattedURL);
+                currentDepartment: currentDepartmentUrl,
+                selectedCategory: formattedURL);
 
             string categoryId = PixelSearchTrackHelper.GetCategoryIDForPixelTrack(category);
 
@@ -332,7 +332,7 @@ namespace NorviVio.Fragments.SearchResults
                 // The new search is started without awaiting it. The "*" in CurrentApiUrl is
                 // replaced by the keyword, so the URL must hold "*" for the keyword to take
                 // effect.
-                ViewModel.GetResultsAsync(ViewModel.CurrentApiUrl.Replace("*", ViewModel.InitialKeyword), bypassScrollChecks: false, sourceType: SearchType.Keyword, sourceContext: SourceContextType.BelowInputField, updateDepartmentAnalytics: updateAnalytic).ConfigureAwait(false);
+                ViewModel.GetResultsAsync(ViewModel.CurrentApiUrl.Replace("*", ViewModel.InitialKeyword), searchType: SearchType.Keyword, source: SourceContextType.BelowInputField).ConfigureAwait(false);
 
                 e.Handled = true;
             }

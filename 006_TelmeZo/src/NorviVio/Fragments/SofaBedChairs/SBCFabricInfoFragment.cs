@@ -7,7 +7,6 @@ using Bumptech.Glide;
 using NorviVio.Activities.Start;
 using NorviVio.Helpers;
 using NorviVio.Platform.Controls;
-using TelmeZo.DataContext;
 using TelmeZo.Models;
 using TelmeZo.ViewModels;
 using TelmeZo.Extensions;

@@ -3,7 +3,6 @@ using Android.Views;
 using Android.Widget;
 using Bumptech.Glide;
 using TelmeZo;
-using TelmeZo.DataContext;
 using TelmeZo.Models.SBChairs;
 using AndroidX.ConstraintLayout.Widget;
 using AndroidX.RecyclerView.Widget;

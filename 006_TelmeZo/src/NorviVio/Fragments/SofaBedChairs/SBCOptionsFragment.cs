@@ -10,7 +10,6 @@ using NorviVio.Adapters.SofasBedsChairs;
 using NorviVio.Fragments;
 using NorviVio.Helpers;
 using NorviVio.Platform.Controls;
-using TelmeZo.DataContext;
 using TelmeZo.Enumerations;
 using TelmeZo.Extensions;
 using TelmeZo.Models;

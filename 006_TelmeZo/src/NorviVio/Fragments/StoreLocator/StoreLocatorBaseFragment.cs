@@ -25,7 +25,6 @@ using AndroidX.Fragment.App;
 using AndroidX.RecyclerView.Widget;
 using Com.Google.Maps.Android.Clustering;
 using NorviVio.Adapters.StoreLocator;
-using NorviVio.Fragments.WhereToBuy;
 using NorviVio.Platform.Controls;
 using TelmeZo;
 using TelmeZo.Infrastructure;
@@ -376,7 +375,7 @@ namespace NorviVio.Fragments.StoreLocator
                     // Reverse-geocodes the store's own coordinates and moves to the first returned
                     // address, so the camera lands on the geocoder's point, not exactly on the
                     // pin; an empty result leaves the camera unchanged.
-                    var addressesList = await new Geocoder(this.Activity).GetFromLocationAsync(storeSummary.Details.Latitude, storeSummary.Details.Longitude, 1);
+                    var addressesList = await new Geocoder(this.Activity).GetFromLocationAsync((double)storeSummary.Details.Latitude, (double)storeSummary.Details.Longitude, 1);
                     var enumerable = addressesList as Address[] ?? addressesList.ToArray();
                     if (enumerable.Count() > 0)
                     {
@@ -422,7 +421,7 @@ namespace NorviVio.Fragments.StoreLocator
             // Every store is included so the built bounds always contain at least one point; a
             // single store gives zero-size bounds, which the 100-pixel padding in SetMapLocation
             // still frames.
-            stores?.Select(s => new LatLng(s.Details.Latitude, s.Details.Longitude))?.ToList()?.ForEach(l =>
+            stores?.Select(s => new LatLng((double)s.Details.Latitude, (double)s.Details.Longitude))?.ToList()?.ForEach(l =>
             {
                 builder.Include(l);
             });
@@ -818,7 +817,7 @@ namespace NorviVio.Fragments.StoreLocator
                 if (storeTypeId == 0) { storeTypeId = StoreType.Fashion.GetHashCode(); }
 
                 var storeType = (StoreType)(Enum.ToObject(typeof(StoreType), storeTypeId));
-                var clusterItem = new StoreLocatorClusterItem(store.Details.Latitude, store.Details.Longitude, storeType, store.BranchId);
+                var clusterItem = new StoreLocatorClusterItem((double)store.Details.Latitude, (double)store.Details.Longitude, storeType, store.BranchId);
                 allCusterItems.Add(clusterItem);
                 if (!limit20Stores || i < 20) {
                     this.clusterManager.AddItem(clusterItem);
@@ -1001,7 +1000,7 @@ namespace NorviVio.Fragments.StoreLocator
 
             currentSelectedbranchId = store.BranchId;
             this.ShowStoreView();
-            this.SetMapLocation(new LatLng(store.Details.Latitude, store.Details.Longitude), true);
+            this.SetMapLocation(new LatLng((double)store.Details.Latitude, (double)store.Details.Longitude), true);
 
             var newMarker = this.storeLocatorRenderer.GetMarker(clusterItem);
             if (newMarker != null)

@@ -13,7 +13,6 @@ using Android.Views;
 using Android.Widget;
 using NorviVio.Activities.Start;
 using NorviVio.Adapters.VerticalSpreads;
-using NorviVio.HardwareHandling;
 using NorviVio.Helpers;
 using NorviVio.Platform.Enumerations;
 using TelmeZo;
@@ -23,6 +22,7 @@ using TelmeZo.Infrastructure;
 using TelmeZo.Messages;
 using TelmeZo.Models;
 using TelmeZo.ViewModels;
+using TotalPlatformCommon.Shared.Models;
 using Orientation = Android.Content.Res.Orientation;
 
 namespace NorviVio.Fragments.VerticalSpreads

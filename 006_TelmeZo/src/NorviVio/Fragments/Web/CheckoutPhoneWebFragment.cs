@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Android.OS;
 using Android.Views;
-using NorviVio.Extensions;
 using TelmeZo.Models;
 using TelmeZo.Services.Interfaces;
 using TelmeZo.ViewModels;

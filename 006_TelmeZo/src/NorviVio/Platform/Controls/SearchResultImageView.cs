@@ -24,6 +24,7 @@ using TotalPlatformCommon.Shared.Models;
 using TotalPlatformCommon.Shared.Providers.SupportProviders;
 using TelmeZo.Enumerations;
 using static Android.Widget.AbsListView;
+using static TelmeZo.RandomExtensions;
 using static AndroidX.ViewPager.Widget.ViewPager;
 using Color = Android.Graphics.Color;
 using ImageView = Android.Widget.ImageView;

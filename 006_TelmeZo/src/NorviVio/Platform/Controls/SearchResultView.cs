@@ -25,7 +25,9 @@ using Android.Animation;
 using Java.Util;
 using TelmeZo.Models;
 using AndroidX.RecyclerView.Widget;
-using Rand = TelmeZo.Helpers.Numerics.Rand;
+using static TelmeZo.Helpers.Numerics;
+using static TelmeZo.RandomExtensions;
+using static TelmeZo.Enumerations.SearchTypeExtensions;
 using TotalPlatformCommon.Shared.Helpers;
 using TotalPlatformCommon.Shared.Providers.Interfaces;
 

@@ -1,3 +1,5 @@
+using System.Globalization;
+using System.Text.RegularExpressions;
 using TelmeZo.Helpers;
 
 namespace TelmeZo.Models.ShoppingList
@@ -119,6 +121,23 @@ namespace TelmeZo.Models.ShoppingList
 
             // An option code of "-1" is passed to the currency formatter as false.
             return ClientSession.Current?.ContentConfig?.Currency?.FormattedPrice(Price, MinPrice, MaxPrice, this.OptionCode != "-1");
+        }
+
+        /// <summary>
+        /// The price as a number for analytics: the first amount in the selected option's price text
+        /// (such as "£12.50"), else Price.
+        /// </summary>
+        public double GetRawPrice()
+        {
+            if (HasSelectedOption())
+            {
+                var amount = Regex.Match(OptionsLoader.ItemOptionInfo.SelectedOption.Price?.Replace(",", "") ?? string.Empty, @"\d+(\.\d+)?");
+                if (amount.Success)
+                {
+                    return double.Parse(amount.Value, CultureInfo.InvariantCulture);
+                }
+            }
+            return Price;
         }
 
     }

@@ -21,10 +21,10 @@ namespace TelmeZo.Services.NavigationUrlParser
         ProductListPageClearanceKeyword,
         ProductListPageSaleCategory,
         ProductListPageSaleKeyword,
-        Category,
-        None,
-        Product,
-        Search,
-        StorefrontPage
+        Category = ProductListPageCategory,
+        None = Unknown,
+        Product = ProductDetailsPage,
+        Search = ProductListPageKeyword,
+        StorefrontPage = CMSStorefront
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for Android.Views.InputMethods: the soft keyboard manager (records whether the keyboard is shown and
-// for which view) and the IME action codes.
+// for which view), the IME action codes and the input connection wrapper.
 using System;
 using Android.OS;
 using Android.Runtime;
@@ -83,5 +83,19 @@ namespace Android.Views.InputMethods
 
 	public partial interface IInputConnection : IJavaObject
 	{
+		bool SendKeyEvent(KeyEvent e);
+	}
+
+	/// <summary>An input connection that hands each call on to the connection it wraps.</summary>
+	public partial class InputConnectionWrapper : Java.Lang.Object, IInputConnection
+	{
+		readonly IInputConnection target;
+
+		public InputConnectionWrapper(IInputConnection target, bool mutable)
+		{
+			this.target = target;
+		}
+
+		public virtual bool SendKeyEvent(KeyEvent e) => target.SendKeyEvent(e);
 	}
 }

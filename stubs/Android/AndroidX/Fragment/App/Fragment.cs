@@ -53,6 +53,9 @@ namespace AndroidX.Fragment.App
 
 		public Context Context => manager?.HostActivity;
 
+		/// <summary>The host activity's inflater (the fragment must be attached).</summary>
+		public LayoutInflater LayoutInflater => Activity.LayoutInflater;
+
 		public Resources Resources => Context?.Resources;
 
 		public FragmentManager FragmentManager => manager;

@@ -20,6 +20,12 @@ namespace AndroidX.RecyclerView.Widget
 			SpanCount = spanCount;
 		}
 
+		/// <summary>Made from a layout: the span count is the RecyclerView's spanCount attribute (1 without it).</summary>
+		public GridLayoutManager(Context context, Android.Util.IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs, defStyleAttr, defStyleRes)
+		{
+			SpanCount = attrs?.GetAttributeIntValue(null, "spanCount", 1) ?? 1;
+		}
+
 		protected GridLayoutManager(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
 		{
 		}

@@ -1,0 +1,11 @@
+// Stand-in for Xamarin.Essentials.ColorExtensions on Android: a System.Drawing.Color as an Android colour.
+namespace Xamarin.Essentials
+{
+	public static partial class ColorExtensions
+	{
+		public static Android.Graphics.Color ToPlatformColor(this System.Drawing.Color color)
+		{
+			return new Android.Graphics.Color(color.R, color.G, color.B, color.A);
+		}
+	}
+}
