@@ -480,6 +480,7 @@ namespace NorviVio.Activities
             // Index stays 0 unless the dialog reported a valid checked row, so the first language
             // is marked when there is no dialog (sender null from CountrySelected).
             selectedCountry.Languages.ElementAtOrDefault(index).IsSelected = true;
+            selectedCountry.SelectedLanguage = selectedCountry.Languages.ElementAtOrDefault(index);
 
             // Set before the splash transition so OnConfigurationChanged stops re-sorting and
             // scrolling the list.

@@ -33,6 +33,11 @@ namespace TotalPlatformCommon.Shared.Providers.SupportProviders
             return viewType;
         }
 
+        protected bool HasViewTypeForViewModel(Type viewModelType)
+        {
+            return viewTypes.ContainsKey(viewModelType);
+        }
+
         protected Type GetViewTypeForViewModel<TViewModel>()
         {
             return GetViewTypeForViewModel(typeof(TViewModel));

@@ -2,6 +2,7 @@ using NorviVio.Platform.Services;
 using NorviVio.Providers;
 using NorvaVio.Android.Providers;
 using NorvaVio.Android.Views;
+using System.Collections.Generic;
 using Plugin.Geolocator.Abstractions;
 using TelmeZo.Services;
 using TelmeZo.Services.Interfaces;
@@ -13,12 +14,15 @@ using TotalPlatformCommon.Android.Providers.SupportProviders.Interfaces;
 using TotalPlatformCommon.Android.Services;
 using TotalPlatformCommon.Android.Views;
 using TotalPlatformCommon.Shared;
+using TotalPlatformCommon.Shared.Enumerations;
+using TotalPlatformCommon.Shared.Models.Styles;
 using TotalPlatformCommon.Shared.Providers;
 using TotalPlatformCommon.Shared.Providers.Interfaces;
 using TotalPlatformCommon.Shared.Providers.SupportProviders;
 using TotalPlatformCommon.Shared.Providers.SupportProviders.Interfaces;
 using TotalPlatformCommon.Shared.Services.Interfaces;
 using TotalPlatformCommon.Shared.ViewModels.Interfaces;
+using Xamarin.Forms;
 
 namespace TelmeZo.Infrastructure
 {
@@ -65,7 +69,52 @@ namespace TelmeZo.Infrastructure
                 viewProvider.Register(typeof(ShoppingBagPhoneItemViewHolder), ShoppingBagPhoneItemViewHolder.LayoutResource);
                 return viewProvider;
             });
+            container.RegisterSingleton<IControlStyleProvider>(x => new ControlStyleProvider(ControlStyles(x.Resolve<IFontProvider>())));
+            container.RegisterSingleton<ITypefaceLoadingProvider, TypefaceLoadingProvider>();
+            container.RegisterSingleton<IAndroidLabelStyleApplicator, AndroidLabelStyleApplicator>();
+            container.RegisterSingleton<IAndroidButtonStyleApplicator, AndroidButtonStyleApplicator>();
+            container.RegisterSingleton<IAndroidLabelButtonStyleApplicator, AndroidLabelButtonStyleApplicator>();
+            container.RegisterSingleton<IAndroidSplashViewStyleApplicator, AndroidSplashViewStyleApplicator>();
+            container.RegisterSingleton<IFragmentProvider>(x =>
+            {
+                var fragmentProvider = new AndroidFragmentProvider(x.Resolve<IViewModelProvider>());
+                // The fragments the screens ask the provider for by view model.
+                fragmentProvider.Register(typeof(HomeCategoryBarViewModel), typeof(NorviVio.Fragments.Home.HomeCategoryBarFragment));
+                fragmentProvider.Register(typeof(IHomeFooterViewModel), typeof(NorvaVio.Android.Fragments.HomeFooterFragment));
+                fragmentProvider.Register(typeof(ContingencyViewModel), typeof(NorviVio.Fragments.Contingency.ContingencyPhoneFragment));
+                return fragmentProvider;
+            });
             container.RegisterSingleton<IGeolocator>(x => CreateGeolocatorInstance(IoCContainer.Current));
+        }
+
+        /// <summary>
+        /// The app's named control styles: a white-on-black header and splash, black primary
+        /// buttons with upper-case text, white bordered buttons, bold titles. Ids not listed here
+        /// leave their controls as the layout made them.
+        /// </summary>
+        private static Dictionary<string, object> ControlStyles(IFontProvider fontProvider)
+        {
+            var regular = fontProvider.GetFont(FontWeight.Regular);
+            var medium = fontProvider.GetFont(FontWeight.Medium);
+            var bold = fontProvider.GetFont(FontWeight.Semibold);
+            return new Dictionary<string, object>
+            {
+                ["AppHeaderView"] = new AppHeaderViewStyle { HeaderForegroundColour = Color.White, HeaderBackgroundColour = Color.Black, HeaderLogoSizeInDips = new Size(120, 24), HeaderLogoAlignment = AppHeaderLogoAlignment.Centred },
+                ["SplashView"] = new ViewControlStyle { BackgroundColour = Color.Black },
+                ["PrimaryPushButton"] = new ButtonControlStyle { Font = bold, BackgroundColour = Color.Black, TextCaseRequest = TextCaseRequest.Upper },
+                ["BorderedPushButton"] = new ButtonControlStyle { Font = regular, BackgroundColour = Color.White, BorderColor = Color.Black, BorderWidths = new Thickness(1) },
+                ["BagDoneButton"] = new ButtonControlStyle { Font = bold },
+                ["MyAccountLabel"] = new ButtonControlStyle { Font = medium, TextCaseRequest = TextCaseRequest.Upper },
+                ["SignoutLabelButton"] = new ButtonControlStyle { Font = regular },
+                ["TitleLabel"] = new LabelControlStyle(bold),
+                ["InfoLabel"] = new LabelControlStyle(regular),
+                ["SocialHeader"] = new LabelControlStyle(medium),
+                ["SocialImage"] = new ViewControlStyle { LeftPadding = 8, RightPadding = 8 },
+                ["SizingTableTitle"] = new LabelControlStyle(bold),
+                ["SizingGuideHowToMeasureTitle"] = new LabelControlStyle(bold),
+                ["SizingGuideHowToMeasureBullet"] = new ViewControlStyle { BackgroundColour = Color.Black, CornerRadius = new CornerRadius(12) },
+                ["SizingGuideHowToMeasureBulletNumber"] = new LabelControlStyle(bold),
+            };
         }
     }
 }
