@@ -20,36 +20,68 @@ using Xunit.Abstractions;
 using Xunit.Sdk;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: TestCollectionOrderer("Tests.StartFirst", "Tests")]
 
 namespace Tests
 {
-	[CollectionDefinition("app", DisableParallelization = true)]
+	// Two collections share the one app: "start" (the start path's tests, which walk it from its first screen) runs first.
+	[CollectionDefinition("start")]
+	public class StartCollection : ICollectionFixture<AppFixture>
+	{
+	}
+
+	[CollectionDefinition("app")]
 	public class AppCollection : ICollectionFixture<AppFixture>
 	{
 	}
 
-	public sealed class AppFixture : IDisposable
+	public sealed class AppFixture
 	{
-		public readonly string ApiUrl;
-		public readonly AppSession Session;
-		readonly string dataDirectory = Path.Combine(Path.GetTempPath(), "telmezo-tests-" + Guid.NewGuid().ToString("N"));
+		static readonly Lazy<(string apiUrl, AppSession session)> app = new Lazy<(string, AppSession)>(Start);
+		static readonly Lazy<AppFixture> current = new Lazy<AppFixture>(() => new AppFixture());
+
+		/// <summary>The fixture, for a class in a collection of its own (or take it as a constructor parameter in collection "app").</summary>
+		public static AppFixture Current => current.Value;
+
+		public string ApiUrl => app.Value.apiUrl;
+		public AppSession Session => app.Value.session;
 
 		public AppFixture()
+		{
+			_ = app.Value;
+		}
+
+		static (string, AppSession) Start()
 		{
 			var listener = new TcpListener(IPAddress.Loopback, 0);
 			listener.Start();
 			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
 			listener.Stop();
-			ApiUrl = $"http://127.0.0.1:{port}/api";
+			string apiUrl = $"http://127.0.0.1:{port}/api";
 			new Thread(() => Backend.Program.Main(new[] { "--urls", $"http://127.0.0.1:{port}" })) { IsBackground = true, Name = "back end" }.Start();
 			using (var http = new HttpClient { Timeout = TimeSpan.FromSeconds(2) })
-				Until(() => { try { http.GetAsync(ApiUrl + "/cdn/translations.json").Result.EnsureSuccessStatusCode(); return true; } catch (Exception) { return false; } }, "the back end answers", onUi: false);
+			{
+				for (long end = Environment.TickCount64 + 30000; ; Thread.Sleep(100))
+				{
+					try
+					{
+						http.GetAsync(apiUrl + "/cdn/translations.json").Result.EnsureSuccessStatusCode();
+						break;
+					}
+					catch (Exception) when (Environment.TickCount64 < end)
+					{
+					}
+				}
+			}
+			string dataDirectory = Path.Combine(Path.GetTempPath(), "telmezo-tests-" + Guid.NewGuid().ToString("N"));
+			AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { Directory.Delete(dataDirectory, true); } catch (IOException) { } };
 			// With a locale the app doesn't serve, the country picker shows.
-			Session = AppSession.Start(new HostOptions { Prefs = { ("pref_baseapiurl", ApiUrl) }, DataDirectory = dataDirectory, Locale = "fr-FR" });
-			Session.Settle();
+			var session = AppSession.Start(new HostOptions { Prefs = { ("pref_baseapiurl", apiUrl) }, DataDirectory = dataDirectory, Locale = "fr-FR" });
+			session.Settle();
+			return (apiUrl, session);
 		}
 
-		public Activity Current => Session.Invoke(() => AndroidRuntime.CurrentActivity);
+		public Activity Activity => Session.Invoke(() => AndroidRuntime.CurrentActivity);
 
 		/// <summary>The shell's shown fragment: the full-screen one, else the one in the main content frame.</summary>
 		public Fragment TopFragment => Session.Invoke(() =>
@@ -64,16 +96,16 @@ namespace Tests
 		public void Publish<TMessage>(TMessage message) where TMessage : class, ITinyMessage => Session.Invoke(() => MessageHub.Current.Publish(message));
 
 		/// <summary>Polls the probe (on the UI thread) until it gives a non-default value; fails with the screen and the app's errors after the timeout.</summary>
-		public T Until<T>(Func<T> probe, string what, int timeoutMs = 20000, bool onUi = true)
+		public T Until<T>(Func<T> probe, string what, int timeoutMs = 20000)
 		{
 			long end = Environment.TickCount64 + timeoutMs;
 			while (true)
 			{
-				T value = onUi ? Session.Invoke(probe) : probe();
+				T value = Session.Invoke(probe);
 				if (!Equals(value, default(T)))
 					return value;
 				if (Environment.TickCount64 > end)
-					throw new XunitException("timed out waiting until " + what + (Session == null ? "" : "\n" + Session.Screen() + string.Join("\n", Session.Errors.Select(e => "app error: " + e))));
+					throw new XunitException("timed out waiting until " + what + "\n" + Session.Screen() + string.Join("\n", Session.Errors.Select(e => "app error: " + e)));
 				Thread.Sleep(50);
 			}
 		}
@@ -90,22 +122,19 @@ namespace Tests
 		/// <summary>The home page, reached through the picker if it shows (for tests of the jobs after J3).</summary>
 		public void ToHome()
 		{
-			if (Current is CountrySelectActivity)
+			if (Activity is CountrySelectActivity)
 				ChooseCountry("United Kingdom");
 			Until(() => AndroidRuntime.CurrentActivity is NorviVio.Activities.Start.StartPhoneActivity, "the shell shows", 30000);
 			Session.Settle();
 		}
+	}
 
-		public void Dispose()
+	/// <summary>The collection "start" runs before the others.</summary>
+	public sealed class StartFirst : ITestCollectionOrderer
+	{
+		public System.Collections.Generic.IEnumerable<ITestCollection> OrderTestCollections(System.Collections.Generic.IEnumerable<ITestCollection> testCollections)
 		{
-			Session?.Stop();
-			try
-			{
-				Directory.Delete(dataDirectory, true);
-			}
-			catch (IOException)
-			{
-			}
+			return testCollections.OrderBy(c => c.DisplayName == "start" ? 0 : 1).ThenBy(c => c.DisplayName, StringComparer.Ordinal);
 		}
 	}
 
@@ -114,7 +143,7 @@ namespace Tests
 	{
 		public System.Collections.Generic.IEnumerable<TTestCase> OrderTestCases<TTestCase>(System.Collections.Generic.IEnumerable<TTestCase> testCases) where TTestCase : ITestCase
 		{
-			return testCases.OrderBy(t => int.Parse(Regex.Match(t.TestMethod.Method.Name, @"^J(\d+)").Groups[1].Value));
+			return testCases.OrderBy(t => int.TryParse(Regex.Match(t.TestMethod.Method.Name, @"^J(\d+)").Groups[1].Value, out int job) ? job : int.MaxValue);
 		}
 	}
 }

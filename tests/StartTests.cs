@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Tests
 {
-	[Collection("app")]
+	[Collection("start")]
 	[TestCaseOrderer("Tests.JobOrderer", "Tests")]
 	public class StartTests
 	{

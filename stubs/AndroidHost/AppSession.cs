@@ -27,6 +27,7 @@ namespace AndroidHost
 		public string Locale;
 		public string Location;
 		public string Barcode;
+		public List<string> Grants = new List<string>();
 		public int SettleMs = 400;
 
 		/// <summary>The options of a command line, or null when it has one the host doesn't know.</summary>
@@ -44,6 +45,7 @@ namespace AndroidHost
 					case "--locale": options.Locale = value; break;
 					case "--location": options.Location = value; break;
 					case "--barcode": options.Barcode = value; break;
+					case "--grant": options.Grants.Add(value); break;
 					case "--settle": options.SettleMs = int.Parse(value, CultureInfo.InvariantCulture); break;
 					default: return null;
 				}
@@ -82,6 +84,9 @@ namespace AndroidHost
 			}
 			if (options.Barcode != null)
 				ZXing.Mobile.ZXingSurfaceView.CameraImagePath = System.IO.Path.GetFullPath(options.Barcode);
+			// The permissions the person allows (e.g. android.permission.CAMERA).
+			foreach (string permission in options.Grants)
+				AndroidRuntime.GrantedPermissions.Add(permission);
 
 			var app = Assembly.Load(new AssemblyName(options.App));
 			Type[] types;

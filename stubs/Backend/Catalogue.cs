@@ -183,7 +183,7 @@ namespace Backend
 			const string b = "/catalogue/v3/{cc}/{lang}/";
 			app.MapGet(b + "CatalogueConfig/ApplicationConfig", (HttpContext c, string cc, string lang) => Json(ApplicationConfig(c, cc, lang)));
 			app.MapGet(b + "CatalogueConfig/ContentConfig", (HttpContext c, string cc, string lang) => Json(ContentConfig(c, cc, lang)));
-			app.MapGet(b + "navigation", (HttpContext c, string cc, string lang) => Json(new { Navigation = new { Departments = Catalogue.Departments.Select(d => DepartmentNode(c, cc, lang, d, false)) } }));
+			app.MapGet(b + "navigation", (HttpContext c, string cc, string lang) => Json(new { Navigation = new { Departments = Catalogue.Departments.Select(d => DepartmentNode(c, cc, lang, d, false)).Concat(ReductionDepartments(c, cc, lang, false)) } }));
 			app.MapGet(b + "navigation/{dept}", (HttpContext c, string cc, string lang, string dept) => SecondaryNavigation(c, cc, lang, Clean(dept)));
 			app.MapGet(b + "navigation/{dept}/{cat}", (HttpContext c, string cc, string lang, string dept, string cat) => TertiaryNavigation(c, cc, lang, Clean(dept), Clean(cat)));
 			app.MapGet(b + "category/{**spec}", (HttpContext c, string cc, string lang, string spec) => Search(c, cc, lang, "", Clean(spec), null, null));
@@ -206,6 +206,7 @@ namespace Backend
 				System.Threading.Interlocked.Increment(ref PixelHits);
 				return Results.Bytes(Png(1, 1, "pixel"), "image/png");
 			});
+			app.MapGet("/cdn/images/{type}/{file}", (HttpContext c, string file) => Results.Bytes(Png(ParseInt(Query(c, "w"), 64), ParseInt(Query(c, "h"), 64), Clean(file)), "image/png"));
 			app.MapGet("/cdn/images/{file}", (HttpContext c, string file) => Results.Bytes(Png(ParseInt(Query(c, "w"), 64), ParseInt(Query(c, "h"), 64), Clean(file)), "image/png"));
 			app.MapGet("/cdn/translations.json", () => Json(Load<List<TranslationDef>>("translations.json")));
 		}
@@ -320,8 +321,50 @@ namespace Backend
 			return nodes;
 		}
 
+		private static bool InMode(ProductDef p, string mode)
+		{
+			return mode == "sale" ? p.Sale : p.Clearance;
+		}
+
+		/// <summary>The Sale and Clearance departments of the menu, each while any product is in it: a header per department with a link per category, all wildcard keyword searches of that mode.</summary>
+		private static IEnumerable<object> ReductionDepartments(HttpContext c, string cc, string lang, bool withCategories, string only = null)
+		{
+			var api = CatalogueRoot(c, cc, lang);
+			foreach (var mode in new[] { "sale", "clearance" }.Where(m => only == null || m == only))
+			{
+				var products = Catalogue.Products.Where(p => InMode(p, mode)).ToList();
+				if (products.Count == 0)
+				{
+					continue;
+				}
+				var name = char.ToUpperInvariant(mode[0]) + mode.Substring(1);
+				var categories = new List<object>();
+				foreach (var d in Catalogue.Departments.Where(d => products.Any(p => p.Department == d.Key)))
+				{
+					var keys = d.Categories.Where(k => products.Any(p => p.Category == k.Key)).ToList();
+					categories.Add(new { Name = d.Name, DisplayName = d.Name, NavType = "Header", Categories = new[] { new { Name = "All " + d.Name, DisplayName = "All " + d.Name, Url = $"/{mode}/{d.Key}", ApiUrl = $"{api}/{mode}/search?Keyword=*&filters=category-{string.Join("_category-", keys.Select(k => k.Key))}" } } });
+					categories.AddRange(keys.Select(k => new { Name = k.Name, DisplayName = k.Name, NavType = "Link", Url = $"/{mode}/{k.Key}", ApiUrl = $"{api}/{mode}/search?Keyword=*&filters=category-{k.Key}" }));
+				}
+				yield return new
+				{
+					Name = name,
+					DisplayName = name,
+					Url = "/" + mode,
+					ApiUrl = $"{api}/navigation/{mode}",
+					TextColor = "#D0021B",
+					NewInEnabled = false,
+					Categories = withCategories ? categories : new List<object>()
+				};
+			}
+		}
+
 		private static IResult SecondaryNavigation(HttpContext c, string cc, string lang, string dept)
 		{
+			if (dept == "sale" || dept == "clearance")
+			{
+				var reduction = ReductionDepartments(c, cc, lang, true, dept).ToList();
+				return reduction.Count == 0 ? Results.NotFound() : Json(new { Navigation = new { Departments = reduction } });
+			}
 			var d = Catalogue.Departments.FirstOrDefault(x => x.Key == dept);
 			return d == null ? Results.NotFound() : Json(new { Navigation = new { Departments = new[] { DepartmentNode(c, cc, lang, d, true) } } });
 		}
@@ -634,10 +677,16 @@ namespace Backend
 			return p.MinPrice == p.MaxPrice ? Money(symbol, p.MinPrice) : $"{Money(symbol, p.MinPrice)} - {Money(symbol, p.MaxPrice)}";
 		}
 
+		/// <summary>A list price as the product list shows it: bare amounts (the app adds the currency symbol), a range as "10 - 20".</summary>
+		public static string BarePriceText(ProductDef p)
+		{
+			return p.MinPrice == p.MaxPrice ? Money("", p.MinPrice) : $"{Money("", p.MinPrice)} - {Money("", p.MaxPrice)}";
+		}
+
 		private static object SearchItem(HttpContext c, string cc, string lang, ProductDef p)
 		{
 			var api = CatalogueRoot(c, cc, lang);
-			object Colourway(ProductDef x) => new { ItemNumber = x.Dashed, Colour = x.Colour, Name = x.Name, Price = PriceText(x), SearchImage = x.Images.First(), SwatchImage = x.Images.First(), ApiUrl = $"{api}/item/{x.ItemNumber}", Url = ItemWebPath(x) };
+			object Colourway(ProductDef x) => new { ItemNumber = x.Dashed, Colour = x.Colour, Name = x.Name, Price = BarePriceText(x), SearchImage = x.Images.First(), SwatchImage = x.Images.First(), ApiUrl = $"{api}/item/{x.ItemNumber}", Url = ItemWebPath(x) };
 			return new
 			{
 				ItemNumber = p.Dashed,
@@ -646,7 +695,7 @@ namespace Backend
 				Brand = p.Brand,
 				Colour = p.Colour,
 				Colours = Catalogue.Products.Where(x => x.Style == p.Style).Select(Colourway).ToList(),
-				Price = PriceText(p),
+				Price = BarePriceText(p),
 				MinPrice = p.MinPrice.ToString("0.00"),
 				WasPrice = p.WasPrice.HasValue ? Money(Catalogue.Currency.Symbol, p.WasPrice.Value) : null,
 				IsDiscount = p.Discounted,
@@ -659,7 +708,7 @@ namespace Backend
 				ApiUrl = $"{api}/item/{p.ItemNumber}",
 				Url = ItemWebPath(p),
 				Ratings = p.Reviews.Count == 0 ? null : new { AverageOverallRating = p.Rating, TotalReviewCount = p.Reviews.Count },
-				ItemOptions = p.Options.Select(o => OptionNode(p, o)).ToList(),
+				ItemOptions = p.Options.Select(o => new { o.OptionNumber, o.Name, Price = Money("", o.Price ?? p.Price), OriginalPrice = p.WasPrice.HasValue ? Money("", p.WasPrice.Value) : null, Stock = new { Status = StockStatus(o.Stock), Text = StockText(o.Stock), Quantity = o.Stock } }).ToList(),
 				IsPersonalised = false
 			};
 		}
@@ -701,7 +750,7 @@ namespace Backend
 			{
 				ImageBaseUrl = Root(c) + "/cdn/images/",
 				ValidImageTypes = new[] { "XXL", "XL", "ThumbNail", "ImageProductPage", "AltView" },
-				MediaItems = p.Images.Select((f, i) => new { FileName = f, Name = p.Dashed + "-" + (i + 1), Type = i == 0 ? "Lead" : "Alt" }).ToList()
+				MediaItems = p.Images.Select((f, i) => new { FileName = f, Name = p.Dashed + "-" + (i + 1), Type = "image" }).ToList()
 			};
 		}
 
@@ -740,9 +789,10 @@ namespace Backend
 						Url = ItemWebPath(x),
 						ImageUrl = x.Images.First(),
 						SwatchImageUrl = x.Images.First(),
-						AltImageImageURLs = x.Images.Skip(1).ToList(),
+						AltImageImageURLs = x.Images.Skip(1).Select(f => Root(c) + "/cdn/images/AltItemShot/" + f).ToList(),
 						DescriptionSizingInfo = x.SizeGuide == null ? null : Catalogue.SizeGuides[x.SizeGuide].Title,
-						Media = MediaNode(c, x),
+						// The phone product page formats a colour's file names with the image type ("shotview", ...) and loads them as they are.
+						Media = new { ImageBaseUrl = Root(c) + "/cdn/images/", ValidImageTypes = new[] { "XXL", "XL", "ThumbNail", "ImageProductPage", "AltView" }, MediaItems = x.Images.Select((f, i) => new { FileName = Root(c) + "/cdn/images/{0}/" + f, Name = x.Dashed + "-" + (i + 1), Type = "image" }).ToList() },
 						Options = x.Options.Select(o => OptionNode(x, o)).ToList()
 					}).ToList()
 				}).ToList()
@@ -878,7 +928,7 @@ namespace Backend
 				pid = p.Dashed,
 				title = p.Name,
 				price = p.WasPrice ?? p.Price,
-				sale_price = p.Discounted ? p.Price : (double?)null,
+				sale_price = p.Price,
 				thumb_image = Root(c) + "/cdn/images/" + p.Images.First(),
 				link = Root(c) + "/web" + ItemWebPath(p),
 				Url = ItemWebPath(p),

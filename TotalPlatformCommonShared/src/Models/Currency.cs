@@ -22,6 +22,11 @@ namespace TotalPlatformCommon.Shared.Models
                 return price;
             }
             var alignRight = ClientSession.Current?.Country?.SelectedLanguage?.CurrencyAlignRight ?? false;
+            // A range such as "10 - 20" gets the symbol on both prices.
+            if (price.Contains(" - "))
+            {
+                return string.Join(" - ", System.Array.ConvertAll(price.Split(" - "), FormattedPrice));
+            }
             return alignRight ? price + Symbol : Symbol + price;
         }
 

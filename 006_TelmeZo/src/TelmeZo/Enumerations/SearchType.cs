@@ -44,16 +44,17 @@ namespace TelmeZo.Enumerations
         SubCategory,
         Navigation,
         NamedSearch,
-        Normal,
         General,
         Scan,
         Snap,
         JSCatalogProduct,
-        KEYWORD,
-        CATEGORY,
-        BRANDS_AZ,
         SALE_CLEARANCE,
         SALE_DEPARTMENT,
-        API_SEARCH_TYPE_PRODUCT
+        API_SEARCH_TYPE_PRODUCT,
+        // Other names callers use for the values above (declared last, so no later value repeats one).
+        Normal = Keyword,
+        KEYWORD = Keyword,
+        CATEGORY = Category,
+        BRANDS_AZ = AZBrands
     }
 }

@@ -80,6 +80,7 @@ namespace TelmeZo.Infrastructure
             container.RegisterSingleton<IPriceFormatProvider, PriceFormatProvider>();
             container.RegisterSingleton<IImageMapProvider, ImageMapProvider>();
             container.RegisterSingleton<IItemCodeFormatProvider, ItemCodeFormatProvider>();
+            container.RegisterSingleton<IColourProvider, ColourProvider>();
             container.RegisterSingleton<IImageServiceFailureProvider, ImageServiceFailureHelper>();
             container.RegisterSingleton<IProductDescriptionHelper, ProductDescriptionHelper>();
             container.RegisterMultiCastInstance<HttpMessageHandler, HttpClientHandler>();

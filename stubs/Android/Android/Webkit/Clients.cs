@@ -226,22 +226,18 @@ namespace Android.Webkit
 
 		public bool HasCookies() => cookies.Count > 0;
 
+		// The container leaves out and drops expired cookies by itself whenever it is read.
 		public void RemoveExpiredCookie()
 		{
-			var keep = new CookieContainer();
-			foreach (Cookie c in cookies.GetAllCookies())
-				if (!c.Expired)
-					keep.Add(c);
-			cookies = keep;
 		}
 
+		// Cookies set without a domain attribute carry an empty Domain and can't be copied into
+		// another container, so the session cookies are marked expired in place instead.
 		public void RemoveSessionCookie()
 		{
-			var keep = new CookieContainer();
 			foreach (Cookie c in cookies.GetAllCookies())
-				if (c.Expires != DateTime.MinValue)
-					keep.Add(c);
-			cookies = keep;
+				if (c.Expires == DateTime.MinValue)
+					c.Expired = true;
 		}
 
 		public void RemoveAllCookie() => cookies = new CookieContainer();

@@ -133,14 +133,21 @@ namespace Android.Webkit
 				index = history.Count - 1;
 			}
 			Progress = 0;
-			WebViewClient?.OnPageStarted(this, url, null);
+			// As on Android, the page callbacks come later from the UI thread's queue, never
+			// from inside the load call.
 			Android.OS.Handler.PostToMain(() =>
 			{
 				if (Url != url)
 					return;
-				Progress = 100;
-				WebChromeClient?.OnProgressChanged(this, 100);
-				WebViewClient?.OnPageFinished(this, url);
+				WebViewClient?.OnPageStarted(this, url, null);
+				Android.OS.Handler.PostToMain(() =>
+				{
+					if (Url != url)
+						return;
+					Progress = 100;
+					WebChromeClient?.OnProgressChanged(this, 100);
+					WebViewClient?.OnPageFinished(this, url);
+				}, 0);
 			}, 0);
 		}
 

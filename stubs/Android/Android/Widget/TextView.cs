@@ -1,6 +1,6 @@
 // Stand-in for Android.Widget.TextView: keeps its text (plain or with spans), hint, colours, size, typeface,
 // gravity, lines and listeners; raises the text-changed events when the text is set and the editor action
-// when the host presses the IME action (OnEditorAction).
+// when the host presses the IME action (OnEditorAction), then the Enter key if the action is left unhandled.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -407,9 +407,26 @@ namespace Android.Widget
 		/// <summary>What the keyboard's action key does (the host calls it when a person presses Enter/Search).</summary>
 		public virtual void OnEditorAction(ImeAction actionCode)
 		{
-			if (editorActionListener != null && editorActionListener.OnEditorAction(this, actionCode, null))
+			if (EditorActionHandled(actionCode, null))
 				return;
-			EditorAction?.Invoke(this, new EditorActionEventArgs(false, actionCode, null));
+			if (actionCode == ImeAction.Next || actionCode == ImeAction.Previous || actionCode == ImeAction.Done)
+				return;
+			// As on Android, an action left unhandled reaches the view as the Enter key (IME_NULL with the key
+			// event): pressed, then released only if the press was handled.
+			if (EditorActionHandled(ImeAction.Unspecified, new KeyEvent(KeyEventActions.Down, Keycode.Enter)))
+				EditorActionHandled(ImeAction.Unspecified, new KeyEvent(KeyEventActions.Up, Keycode.Enter));
+		}
+
+		bool EditorActionHandled(ImeAction actionCode, KeyEvent e)
+		{
+			if (editorActionListener != null && editorActionListener.OnEditorAction(this, actionCode, e))
+				return true;
+			if (EditorAction == null)
+				return false;
+			// Xamarin's event arguments start handled; a handler clears Handled to leave the action to the view.
+			var args = new EditorActionEventArgs(true, actionCode, e);
+			EditorAction(this, args);
+			return args.Handled;
 		}
 
 		public partial interface IOnEditorActionListener : IJavaObject

@@ -13,6 +13,10 @@ namespace AndroidX.AppCompat.App
 		internal ActionBar(AndroidX.AppCompat.Widget.Toolbar toolbar)
 		{
 			this.toolbar = toolbar;
+			// As AppCompat's ToolbarWidgetWrapper: a toolbar that already shows a navigation icon
+			// keeps it, with home-as-up on.
+			homeAsUpIndicator = toolbar.NavigationIcon;
+			DisplayHomeAsUpEnabled = toolbar.NavigationIcon != null;
 		}
 
 		public bool DisplayHomeAsUpEnabled { get; private set; }
@@ -27,7 +31,29 @@ namespace AndroidX.AppCompat.App
 
 		public Drawable BackgroundDrawable { get; private set; }
 
-		public void SetDisplayHomeAsUpEnabled(bool showHomeAsUp) => DisplayHomeAsUpEnabled = showHomeAsUp;
+		public void SetDisplayHomeAsUpEnabled(bool showHomeAsUp)
+		{
+			DisplayHomeAsUpEnabled = showHomeAsUp;
+			UpdateNavigationIcon();
+		}
+
+		Drawable homeAsUpIndicator;
+
+		// Set by a drawer toggle (its arrow); null brings back the theme's up arrow.
+		internal void SetHomeAsUpIndicatorDrawable(Drawable indicator)
+		{
+			homeAsUpIndicator = indicator;
+			UpdateNavigationIcon();
+		}
+
+		// As AppCompat's ToolbarWidgetWrapper: with home-as-up shown, the toolbar's navigation icon
+		// is the up indicator (the theme's back arrow unless one was set); without it, none.
+		void UpdateNavigationIcon()
+		{
+			toolbar.NavigationIcon = DisplayHomeAsUpEnabled
+				? homeAsUpIndicator ?? new AndroidX.AppCompat.Graphics.Drawable.DrawerArrowDrawable(toolbar.Context) { Progress = 1 }
+				: null;
+		}
 
 		public void SetHomeButtonEnabled(bool enabled) => HomeButtonEnabled = enabled;
 

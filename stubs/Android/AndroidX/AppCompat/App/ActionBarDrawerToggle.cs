@@ -10,20 +10,39 @@ namespace AndroidX.AppCompat.App
 	public partial class ActionBarDrawerToggle : Java.Lang.Object, AndroidX.DrawerLayout.Widget.DrawerLayout.IDrawerListener
 	{
 		readonly AndroidX.DrawerLayout.Widget.DrawerLayout drawerLayout;
+		readonly Activity activity;
+		bool drawerIndicatorEnabled = true;
 
 		public ActionBarDrawerToggle(Activity activity, AndroidX.DrawerLayout.Widget.DrawerLayout drawerLayout, int openDrawerContentDescRes, int closeDrawerContentDescRes)
 		{
+			this.activity = activity;
 			this.drawerLayout = drawerLayout;
 			DrawerArrowDrawable = new DrawerArrowDrawable(activity);
 		}
 
-		public bool DrawerIndicatorEnabled { get; set; } = true;
+		public bool DrawerIndicatorEnabled
+		{
+			get => drawerIndicatorEnabled;
+			set
+			{
+				drawerIndicatorEnabled = value;
+				UpdateIndicator();
+			}
+		}
 
 		public DrawerArrowDrawable DrawerArrowDrawable { get; set; }
 
 		public void SyncState()
 		{
 			DrawerArrowDrawable.Progress = drawerLayout.IsDrawerOpen((int)GravityFlags.Start) ? 1 : 0;
+			UpdateIndicator();
+		}
+
+		// As AppCompat's toggle: the action bar's up indicator is the drawer arrow while the
+		// indicator is enabled, else the theme's up arrow.
+		void UpdateIndicator()
+		{
+			(activity as AppCompatActivity)?.SupportActionBar?.SetHomeAsUpIndicatorDrawable(drawerIndicatorEnabled ? DrawerArrowDrawable : null);
 		}
 
 		public virtual void OnDrawerOpened(View drawerView) => DrawerArrowDrawable.Progress = 1;
