@@ -56,6 +56,7 @@ namespace Chat
                 NotificationviewContainer.LayoutParameters = new ViewGroup.LayoutParams(-1, -1);
                 NotificationviewContainer.startChatAction += tapCallback;
                 minimisedView.AddView(NotificationviewContainer);
+                MinimisedChatWindowView = NotificationviewContainer;
             }
 
         }

@@ -148,13 +148,22 @@ namespace AndroidHost
 
 		// The person's commands: each runs on the UI thread; a target that isn't on the screen throws.
 
-		/// <summary>Taps the view with that id name, or else the one showing that text (or its nearest clickable ancestor).</summary>
+		/// <summary>Taps the view with that id name, or else the one showing that text (or its nearest clickable ancestor), or else for "navigation" the toolbar's navigation button.</summary>
 		public void Tap(string target) => Invoke(() =>
 		{
 			var views = Roots().SelectMany(r => r.FindAll<View>()).ToList();
 			var view = views.FirstOrDefault(v => IdName(v) == target)
 				?? views.FirstOrDefault(v => v is TextView tv && string.Equals(tv.Text?.Trim(), target.Trim('"'), StringComparison.OrdinalIgnoreCase))
-				?? throw new ArgumentException("no view " + target + " on the screen");
+				?? (target == "navigation" ? null : throw new ArgumentException("no view " + target + " on the screen"));
+			if (view == null)
+			{
+				// The navigation button has no id: AppCompat hands its tap to the activity as the action bar's Home item.
+				var activity = AndroidRuntime.CurrentActivity as AndroidX.AppCompat.App.AppCompatActivity;
+				if (activity?.SupportActionBar == null || !views.Any(v => v is AndroidX.AppCompat.Widget.Toolbar t && t.NavigationIcon != null))
+					throw new ArgumentException("no navigation button on the screen");
+				activity.OnOptionsItemSelected(new MenuItem(Android.Resource.Id.Home, null));
+				return;
+			}
 			for (var v = view; v != null; v = v.Parent as View)
 			{
 				if (v.HasOnClickListeners)
@@ -212,6 +221,11 @@ namespace AndroidHost
 			if (Enum.TryParse<DialogButtonType>(button, true, out var which) && dialog is AlertDialog alert && alert.GetButton(which) != null)
 			{
 				alert.GetButton(which).PerformClick();
+				return;
+			}
+			if (Enum.TryParse(button, true, out which) && dialog is AndroidX.AppCompat.App.AlertDialog compat && compat.GetButton((int)which) != null)
+			{
+				compat.GetButton((int)which).PerformClick();
 				return;
 			}
 			var pressed = dialog.Window.DecorView.FindAll<Button>().FirstOrDefault(b => string.Equals(b.Text, button, StringComparison.OrdinalIgnoreCase))
@@ -286,9 +300,16 @@ namespace AndroidHost
 				return;
 			string id = IdName(view);
 			string label = Describe(view);
+			// A drawer shows what it holds only while it is open.
+			int gravity = view.Parent is AndroidX.DrawerLayout.Widget.DrawerLayout ? ((view.LayoutParameters as AndroidX.DrawerLayout.Widget.DrawerLayout.LayoutParams)?.Gravity ?? 0) & 7 : 0;
+			bool closedDrawer = gravity != 0 && !((AndroidX.DrawerLayout.Widget.DrawerLayout)view.Parent).IsDrawerOpen(view);
+			if (gravity != 0)
+				label += (gravity == 3 ? " (left drawer, " : " (right drawer, ") + (closedDrawer ? "closed)" : "open)");
 			bool shown = id != null || label != null;
 			if (shown)
 				text.Append(new string(' ', depth * 2)).Append(view.GetType().Name).Append(id == null ? "" : " #" + id).Append(label ?? "").AppendLine(view.Enabled ? "" : " (disabled)");
+			if (closedDrawer)
+				return;
 			int inner = shown ? depth + 1 : depth;
 			if (view is RecyclerView || view is AdapterView)
 			{
@@ -336,6 +357,8 @@ namespace AndroidHost
 					return string.IsNullOrWhiteSpace(t.Text) ? null : " \"" + t.Text.Trim().Replace("\n", "\\n") + "\"";
 				case Android.Webkit.WebView w:
 					return w.Url == null ? null : " <" + w.Url + ">";
+				case AndroidX.AppCompat.Widget.Toolbar t:
+					return t.NavigationIcon == null ? null : " [navigation]";
 				default:
 					return null;
 			}

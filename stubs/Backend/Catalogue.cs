@@ -90,6 +90,10 @@ namespace Backend
 		public List<string> Images { get; set; }
 		public List<OptionDef> Options { get; set; }
 		public List<ReviewDef> Reviews { get; set; }
+		/// <summary>Not on sale yet: its sizes have no stock and shoppers can ask to be emailed when it arrives.</summary>
+		public bool ComingSoon { get; set; }
+		/// <summary>Made to order with the shopper's own text, through the personalisation portal.</summary>
+		public bool Personalised { get; set; }
 
 		public string Dashed => ItemNumber.Substring(0, 3) + "-" + ItemNumber.Substring(3);
 		public double MinPrice => Options.Min(o => o.Price ?? Price);
@@ -165,7 +169,18 @@ namespace Backend
 
 		public static string ItemWebPath(ProductDef p)
 		{
-			return $"/style/{p.Style}/{p.ItemNumber}#{p.ItemNumber}";
+			return $"/style/{(IsConfigurable(p) ? p.Category : p.Style)}/{p.ItemNumber}#{p.ItemNumber}";
+		}
+
+		/// <summary>The catalogue address of an item; a configurable one is named under its category, which the app's ConfiguarablePDPDeptCat matches.</summary>
+		public static string ItemApiUrl(string api, ProductDef p)
+		{
+			return IsConfigurable(p) ? $"{api}/content/style/{p.Category}/{p.ItemNumber}" : $"{api}/item/{p.ItemNumber}";
+		}
+
+		public static bool IsConfigurable(ProductDef p)
+		{
+			return Catalogue.Departments.SelectMany(d => d.Categories).Any(k => k.Key == p.Category && k.Configurable);
 		}
 
 		public static string StockStatus(int stock)
@@ -251,7 +266,7 @@ namespace Backend
 				ConfiguarablePDPDeptCat = Catalogue.Departments.SelectMany(d => d.Categories).Where(k => k.Configurable).Select(k => k.Key).ToList(),
 				AvailableCMSStorefronts = CmsPages.Pages.Where(p => p.Id != "root").Select(p => StorefrontId(c, p.Id)).ToList(),
 				ExcludedCollectionMenuItems = new List<string>(),
-				AdScreenIdentifiers = new List<object>(),
+				AdScreenIdentifiers = new List<object> { new { ScreenName = "HomePage", AdUnitID = "/6499/app/homepage" }, new { ScreenName = "Checkout", AdUnitID = "/6499/app/checkout" } },
 				SupportedAdDimensions = new List<object>()
 			};
 		}
@@ -342,8 +357,8 @@ namespace Backend
 				foreach (var d in Catalogue.Departments.Where(d => products.Any(p => p.Department == d.Key)))
 				{
 					var keys = d.Categories.Where(k => products.Any(p => p.Category == k.Key)).ToList();
-					categories.Add(new { Name = d.Name, DisplayName = d.Name, NavType = "Header", Categories = new[] { new { Name = "All " + d.Name, DisplayName = "All " + d.Name, Url = $"/{mode}/{d.Key}", ApiUrl = $"{api}/{mode}/search?Keyword=*&filters=category-{string.Join("_category-", keys.Select(k => k.Key))}" } } });
-					categories.AddRange(keys.Select(k => new { Name = k.Name, DisplayName = k.Name, NavType = "Link", Url = $"/{mode}/{k.Key}", ApiUrl = $"{api}/{mode}/search?Keyword=*&filters=category-{k.Key}" }));
+					categories.Add(new { Name = d.Name, DisplayName = d.Name, NavType = "Header", Categories = new[] { new { Name = "All " + d.Name, DisplayName = "All " + d.Name, Url = $"/{mode}/{d.Key}", ApiUrl = $"{api}/{mode}/search?keyword=*&filters=category-{string.Join("_category-", keys.Select(k => k.Key))}" } } });
+					categories.AddRange(keys.Select(k => new { Name = k.Name, DisplayName = k.Name, NavType = "Link", Url = $"/{mode}/{k.Key}", ApiUrl = $"{api}/{mode}/search?keyword=*&filters=category-{k.Key}" }));
 				}
 				yield return new
 				{
@@ -604,7 +619,7 @@ namespace Backend
 					{
 						ApiDomain = api,
 						FreeTextSearchTerm = keyword,
-						SearchTerm = keyword ?? categoryName,
+						SearchTerm = keyword == "*" && mode != "" ? char.ToUpperInvariant(mode[0]) + mode.Substring(1) : keyword ?? categoryName,
 						TotalResults = total.ToString(),
 						PageIndex = (offset / PageSize + 1).ToString(),
 						PageTotal = pageTotal.ToString(),
@@ -686,7 +701,7 @@ namespace Backend
 		private static object SearchItem(HttpContext c, string cc, string lang, ProductDef p)
 		{
 			var api = CatalogueRoot(c, cc, lang);
-			object Colourway(ProductDef x) => new { ItemNumber = x.Dashed, Colour = x.Colour, Name = x.Name, Price = BarePriceText(x), SearchImage = x.Images.First(), SwatchImage = x.Images.First(), ApiUrl = $"{api}/item/{x.ItemNumber}", Url = ItemWebPath(x) };
+			object Colourway(ProductDef x) => new { ItemNumber = x.Dashed, Colour = x.Colour, Name = x.Name, Price = BarePriceText(x), SearchImage = x.Images.First(), SwatchImage = x.Images.First(), ApiUrl = ItemApiUrl(api, x), Url = ItemWebPath(x) };
 			return new
 			{
 				ItemNumber = p.Dashed,
@@ -705,11 +720,11 @@ namespace Backend
 				Composition = p.Composition,
 				SearchImage = p.Images.First(),
 				SwatchImage = p.Images.First(),
-				ApiUrl = $"{api}/item/{p.ItemNumber}",
+				ApiUrl = ItemApiUrl(api, p),
 				Url = ItemWebPath(p),
 				Ratings = p.Reviews.Count == 0 ? null : new { AverageOverallRating = p.Rating, TotalReviewCount = p.Reviews.Count },
 				ItemOptions = p.Options.Select(o => new { o.OptionNumber, o.Name, Price = Money("", o.Price ?? p.Price), OriginalPrice = p.WasPrice.HasValue ? Money("", p.WasPrice.Value) : null, Stock = new { Status = StockStatus(o.Stock), Text = StockText(o.Stock), Quantity = o.Stock } }).ToList(),
-				IsPersonalised = false
+				IsPersonalised = p.Personalised
 			};
 		}
 
@@ -723,7 +738,7 @@ namespace Backend
 				Price = Money(Catalogue.Currency.Symbol, price),
 				FormattedPrice = Money(Catalogue.Currency.Symbol, price),
 				OriginalPrice = p.WasPrice.HasValue ? Money(Catalogue.Currency.Symbol, p.WasPrice.Value) : null,
-				Stock = new { Status = StockStatus(o.Stock), Text = StockText(o.Stock), Quantity = o.Stock }
+				Stock = p.ComingSoon && o.Stock == 0 ? new { Status = "ComingSoon", Text = "Coming Soon", Quantity = 0 } : new { Status = StockStatus(o.Stock), Text = StockText(o.Stock), Quantity = o.Stock }
 			};
 		}
 
@@ -736,8 +751,8 @@ namespace Backend
 					ItemNumber = p.Dashed,
 					StyleName = p.Name,
 					SubStyleText = p.Colour,
-					IsComingSoon = false,
-					IsComingSoonEnabled = false,
+					IsComingSoon = p.ComingSoon,
+					IsComingSoonEnabled = p.ComingSoon,
 					Options = p.Options.Select(o => OptionNode(p, o)).ToList(),
 					SelectedOption = linkedOption == null ? null : p.Options.Where(o => o.OptionNumber == linkedOption).Select(o => OptionNode(p, o)).FirstOrDefault()
 				}
@@ -769,8 +784,9 @@ namespace Backend
 				Category = category.Name,
 				Description = p.Description,
 				Composition = p.Composition,
-				FulfilmentType = category.Configurable ? "Linked" : "Standard",
-				Personalisation = "N",
+				FulfilmentType = category.Configurable ? "Linked" : p.Personalised ? "P" : "Standard",
+				Personalisation = p.Personalised ? "Y" : "N",
+				PersonalisedGiftTheme = p.Personalised ? "1" : null,
 				PageReference = p.ItemNumber,
 				ImageUrl = p.Images.First(),
 				Price = p.MinPrice.ToString("0.00"),
@@ -785,12 +801,12 @@ namespace Backend
 						Colour = x.Colour,
 						ItemNumber = x.Dashed,
 						RawItemNumber = x.ItemNumber,
-						ApiUrl = $"{api}/item/{x.ItemNumber}",
+						ApiUrl = ItemApiUrl(api, x),
+						DDFulfiller = x.Personalised ? "CG" : null,
 						Url = ItemWebPath(x),
 						ImageUrl = x.Images.First(),
 						SwatchImageUrl = x.Images.First(),
 						AltImageImageURLs = x.Images.Skip(1).Select(f => Root(c) + "/cdn/images/AltItemShot/" + f).ToList(),
-						DescriptionSizingInfo = x.SizeGuide == null ? null : Catalogue.SizeGuides[x.SizeGuide].Title,
 						// The phone product page formats a colour's file names with the image type ("shotview", ...) and loads them as they are.
 						Media = new { ImageBaseUrl = Root(c) + "/cdn/images/", ValidImageTypes = new[] { "XXL", "XL", "ThumbNail", "ImageProductPage", "AltView" }, MediaItems = x.Images.Select((f, i) => new { FileName = Root(c) + "/cdn/images/{0}/" + f, Name = x.Dashed + "-" + (i + 1), Type = "image" }).ToList() },
 						Options = x.Options.Select(o => OptionNode(x, o)).ToList()
@@ -875,7 +891,7 @@ namespace Backend
 					ImageUrl = Root(c) + "/cdn/images/measure-" + p.SizeGuide + ".png",
 					Instructions = g.Instructions.Select((t, i) => new { Index = i + 1, Title = g.Measures.ElementAtOrDefault(i) ?? "Tip", Description = t }).ToList()
 				},
-				Logo = new { BackgroundColour = "#FFFFFF", ImageUrl = Root(c) + "/cdn/images/logo-" + Slug(p.Brand) + ".png" },
+				Logo = new { BackgroundColour = "FFFFFF", ImageUrl = Root(c) + "/cdn/images/logo-" + Slug(p.Brand) + ".png" },
 				Switches = new[] { new { Title = "cm", Value = "cm", Selected = true }, new { Title = "inches", Value = "in", Selected = false } },
 				SizeGuideTables = new[]
 				{
@@ -884,8 +900,9 @@ namespace Backend
 						Title = g.Title,
 						Id = "#table",
 						Description = "Body measurements in cm",
-						Rows = new[] { new { IsHeader = true, Cells = new[] { new { Title = "Size", Measurements = g.Measures.ToDictionary(m => m, m => m) } }.ToList() } }
-							.Concat(g.Rows.Select(r => new { IsHeader = false, Cells = new[] { new { Title = r[0], Measurements = g.Measures.Select((m, i) => (m, v: r[i + 1])).ToDictionary(x => x.m, x => x.v) } }.ToList() })).ToList()
+						// A row per size: the size's cell, then a cell per measure whose values are keyed by the switch titles.
+						Rows = new[] { new { IsHeader = true, Cells = new[] { "Size" }.Concat(g.Measures).Select(t => new { Title = t, Measurements = new Dictionary<string, string>() }).ToList() } }
+							.Concat(g.Rows.Select(r => new { IsHeader = false, Cells = new[] { new { Title = r[0], Measurements = new Dictionary<string, string>() } }.Concat(r.Skip(1).Select(v => new { Title = (string)null, Measurements = new Dictionary<string, string> { ["cm"] = v, ["inches"] = double.TryParse(v, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var cm) ? Math.Round(cm / 2.54, 1).ToString(System.Globalization.CultureInfo.InvariantCulture) : v } })).ToList() })).ToList()
 					}
 				}
 			});

@@ -245,7 +245,14 @@ namespace Backend
 					},
 					SizeMatches = p.Options.Select(Item).ToList(),
 					StyleMatches = Catalogue.Products.Where(x => x.Category == p.Category).Select(x => new { Title = x.Name, Price = x.Price, Url = ItemWebPath(x), ImageFileName = x.Images.First(), Selected = x == p }).ToList(),
-					PrimaryImagery = p.Images.Select(f => new { ImageUrl = $"{Root(c)}/cdn/images/{f}" }).ToList()
+					PrimaryImagery = p.Images.Select((f, i) => new { Key = "PrimaryImage", Sequence = (i + 1).ToString(), ImageFilename = f, ImageUrl = $"{Root(c)}/cdn/images/{f}", Image = $"{Root(c)}/cdn/images/{f}", ImageThumb = $"{Root(c)}/cdn/images/{f}?w=32&h=32", ImageZoom = $"{Root(c)}/cdn/images/{f}?w=256&h=256" }).ToList(),
+					// The configurator's option panes (CellType 0: dimensions) and its further-information pages.
+					Options = new[] { new { DisplayTitle = "Size", CellType = 0, CurrentSelection = option.Name, OptionSections = new[] { new { Title = "Size", Source = "SizeMatches", Items = p.Options.Select(Item).ToList() } } } },
+					ContentPages = new[]
+					{
+						new { PageTitle = "Description", PageImage = $"{Root(c)}/cdn/images/{p.Images.First()}", PageSections = new[] { new { PageSectionTitle = p.Name, PageSectionText = p.Description }, new { PageSectionTitle = "Composition", PageSectionText = p.Composition } } },
+						new { PageTitle = "Delivery", PageImage = (string)null, PageSections = p.Options.Select(o => new { PageSectionTitle = o.Name, PageSectionText = o.Stock > 0 ? "Delivered in 2 weeks" : "Made to order, 8 weeks" }).ToArray() }
+					}
 				}
 			});
 		}

@@ -254,6 +254,8 @@ namespace Backend
 						SizeDescription = o?.Name,
 						Price = price.ToString("0.00"),
 						Quantity = line.Quantity,
+						// The most this line may hold: the option's stock, within the bag's unit limit.
+						MaxQuantity = o == null ? line.Quantity : Math.Max(line.Quantity, Math.Min(o.Stock, Catalogue.Delivery.MaxUnits - s.Bag.Sum(x => x.Quantity) + line.Quantity)),
 						LineValue = (price * line.Quantity).ToString("0.00"),
 						Image = line.CustomImage ?? (p == null ? null : $"{Root(c)}/cdn/images/{p.Images.First()}"),
 						ItemCategory = p?.Category ?? "personalised",
@@ -455,7 +457,7 @@ namespace Backend
 
 		private static Transfer FindTransfer(HttpContext c)
 		{
-			var token = Query(c, "t") ?? c.Request.Cookies["t"];
+			var token = string.IsNullOrEmpty(Query(c, "t")) ? c.Request.Cookies["t"] : Query(c, "t");
 			lock (Gate)
 			{
 				return token != null && Transfers.TryGetValue(token, out var t) ? t : null;
@@ -587,7 +589,8 @@ namespace Backend
 				{
 					t.Session.Visitor.Customer = customer;
 				}
-				return Results.Redirect($"{Root(c)}/web/secure/account/myaccount?t={Query(c, "t")}");
+				// The token rides in the page cookie from here, so the account page has its plain address.
+				return Results.Redirect($"{Root(c)}/web/secure/account/myaccount");
 			});
 			app.MapGet("/web/secure/account/register", (HttpContext c) => FindTransfer(c) == null ? Results.Unauthorized() : Page(c, "Register",
 				$"<form method=\"post\" action=\"{Root(c)}/web/secure/account/register?t={Query(c, "t")}\"><input name=\"firstname\"/><input name=\"lastname\"/><input name=\"email\"/><input name=\"password\" type=\"password\"/><button type=\"submit\">Register</button></form>"));
@@ -610,7 +613,8 @@ namespace Backend
 					Customers.Customers.Add(customer);
 					t.Session.Visitor.Customer = customer;
 				}
-				return Results.Redirect($"{Root(c)}/web/secure/account/myaccount?t={Query(c, "t")}");
+				// The token rides in the page cookie from here, so the account page has its plain address.
+				return Results.Redirect($"{Root(c)}/web/secure/account/myaccount");
 			});
 			app.MapGet("/web/secure/account/myaccount/ordertracking", (HttpContext c) =>
 			{

@@ -1,10 +1,15 @@
 // J18, J19, J20, J23: the shopping bag, save for later, checkout and favourites.
 using System.Linq;
+using System.Net.Http;
+using System.Text.RegularExpressions;
 using Android.App;
 using Android.Views;
+using Android.Webkit;
 using Android.Widget;
+using AndroidHost;
 using NorviVio.Activities.Start;
 using TelmeZo;
+using TelmeZo.Models;
 using TelmeZo.Enumerations;
 using TotalPlatformCommon.Shared.Messages;
 using Xunit;
@@ -23,15 +28,17 @@ namespace Tests
 		void AddAndOpenBag(string itemNumber, string option)
 		{
 			app.ToHome();
+			AddWindow();
 			app.Publish(new AddToBagMessage(itemNumber, option, false, 1, null, null, SourceContextType.ProductPage, null, null));
-			System.Threading.Thread.Sleep(3000);
-			System.IO.File.WriteAllText("/tmp/jbag-probe.txt", app.Session.Invoke(() => $"cs={ClientSession.Current.CurrentSession} busy={ClientSession.Current.CurrentSession?.BagUpdateInProgress} vis={AndroidHost.AppSession.Find("shopping_bag")?.Visibility} checkout={ClientSession.Current.IsCheckoutEnabled}"));
-			app.Until(() => Bag.BagItems?.Any(i => i.BagItem.ItemNumber == itemNumber) == true && AppSessionShows("shopping_bag"), "the item is in the bag");
+			app.Until(() => Bag.BagItems?.Any(i => i.BagItem.ItemNumber.Replace("-", "") == itemNumber) == true && AppSessionShows("shopping_bag"), "the bag icon shows the item");
 			app.Session.Tap("shopping_bag");
 			app.Until(() => ItemRow(0)?.Contains(itemNumber.Insert(3, "-")), "the bag lists " + itemNumber);
 		}
 
-		static bool AppSessionShows(string idName) => AndroidHost.AppSession.Find(idName) is View v && v.Visibility == ViewStates.Visible;
+		// The app drops an add within a second of the one before.
+		void AddWindow() => app.Until(() => !(System.DateTime.Now - ClientSession.Current.LastTimeAddToBagOccured < System.TimeSpan.FromSeconds(1.1)), "a second since the last add");
+
+		static bool AppSessionShows(string idName) => AndroidRuntime.CurrentActivity.FindViewById(AndroidRuntime.CurrentActivity.Resources.GetIdentifier(idName, "id", null))?.Visibility == ViewStates.Visible;
 
 		string ItemRow(int position) => app.Session.Invoke(() =>
 		{
@@ -54,6 +61,52 @@ namespace Tests
 			app.Session.Tap("EditSizeTextView");
 			app.Session.Tap("RemoveItemTextView");
 			app.Until(() => Bag.IsBagEmpty && AppSessionShows("emptyBagLinearLayout"), "the bag shows empty");
+		}
+
+		[Fact]
+		public void J19_an_item_saved_for_later_leaves_the_bag_and_moves_back()
+		{
+			AddAndOpenBag("200001", "02");
+
+			app.Session.Tap("EditSizeTextView");
+			app.Session.Tap("SaveForLaterTextView");
+			app.Until(() => Bag.IsBagEmpty && Bag.SavedItems?.Count == 1 && AppSessionShows("MoveToBagSFLTextView"), "the item is saved for later");
+
+			AddWindow();
+			app.Session.Tap("MoveToBagSFLTextView");
+			app.Until(() => Bag.ItemQtyCount == 1 && Bag.SavedItems.Count == 0, "the item is back in the bag");
+		}
+
+		[Fact]
+		public void J20_checkout_hands_the_bag_to_the_web_checkout_and_the_placed_order_empties_it()
+		{
+			AddAndOpenBag("100003", "08");
+			app.Session.Tap("checkoutButton");
+			var web = app.Until(() => (app.TopFragment as NorviVio.Fragments.Web.CheckoutPhoneWebFragment)?.View.FindAll<WebView>().FirstOrDefault(w => w.Url?.Contains("/web/secure/checkout/delivery?t=") == true), "the checkout page loads");
+
+			// The web page's own part, as its browser would do it: place the order, then follow the redirect.
+			using var http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false });
+			string page = http.GetStringAsync(app.Session.Invoke(() => web.Url)).Result;
+			Assert.Contains("Ribbed Crew Neck T-Shirt", page);
+			var placed = http.PostAsync(Regex.Match(page, "action=\"([^\"]+)\"").Groups[1].Value, null).Result;
+			app.Session.Invoke(() => web.Navigate(placed.Headers.Location.ToString()));
+			app.Until(() => Bag.IsBagEmpty, "the app's bag is emptied after the order");
+
+			app.Session.Invoke(() => web.Navigate(Regex.Match(page, "id=\"continue\" href=\"([^\"]+)\"").Groups[1].Value));
+			app.Until(() => !(app.TopFragment is NorviVio.Fragments.Web.CheckoutPhoneWebFragment), "continue shopping closes the checkout");
+		}
+
+		[Fact]
+		public void J23_a_favourite_added_from_a_product_shows_in_the_favourites_list()
+		{
+			app.ToHome();
+			// What the product page's heart does (FavouritesDataContext.CreateShoppingListItem, then AddFavourite).
+			var favourites = app.Session.Invoke(() => TotalPlatformCommon.Shared.IoCContainer.Current.Resolve<TelmeZo.ViewModels.FavouritesDataContext>());
+			app.Session.Invoke(() => favourites.AddFavourite(new TelmeZo.Models.ShoppingList.ShoppingListItem("300-002", "01", "Arc Floor Lamp", null, "£90", "One size"), SourceContextType.ProductPage, null)).Wait(20000);
+			Assert.NotEqual(0, favourites.ActiveShoppingList);
+
+			app.Session.Tap("action_Favourites");
+			app.Until(() => app.TopFragment is NorviVio.Fragments.Favourites.Phone.FavouritesPhoneFragment f && f.View.FindAll<TextView>().Any(t => t.IsShown && t.Text == "Arc Floor Lamp"), "the favourites list shows the lamp");
 		}
 	}
 }

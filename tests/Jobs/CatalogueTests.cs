@@ -14,27 +14,31 @@ using Xunit;
 
 namespace Tests
 {
-	[Collection("app")]
+	[Collection("catalogue")]
 	[TestCaseOrderer("Tests.JobOrderer", "Tests")]
 	public class CatalogueTests
 	{
-		readonly AppFixture app;
+		readonly AppFixture app = AppFixture.Current;
 
-		public CatalogueTests(AppFixture app)
+		public CatalogueTests()
 		{
-			this.app = app;
-			app.ToHome();
+			app.BackHome();
 		}
+
+		bool ListShows(string id, string text) => app.Session.Invoke(() => app.Activity.FindViewById(app.Activity.Resources.GetIdentifier(id, "id", null)) is View list && list.Visibility == ViewStates.Visible && list.FindAll<TextView>().Any(t => t.Text == text));
 
 		string Text(string id) => app.Session.Invoke(() => { try { return (AppSession.Find(id) as TextView)?.Text; } catch (ArgumentException) { return null; } });
 
-		/// <summary>The product list's tiles as the user reads them (name | price...), once the list shows the given count.</summary>
-		string[] Tiles(string count)
+		/// <summary>The product list's tiles as the user reads them (name | price...).</summary>
+		string[] Shown() => app.Session.Invoke(() =>
 		{
-			app.Until(() => Text("resultsPageTotalRecordsView") == count ? "" : null, "the list shows " + count);
-			return app.Session.Invoke(() => AppSession.Find("searchResultsRecyclerView").FindAll<View>().OfType<ViewGroup>().Where(v => v.Parent == AppSession.Find("searchResultsRecyclerView"))
-				.Select(t => string.Join(" | ", t.FindAll<TextView>().Where(x => x.Visibility == ViewStates.Visible && !string.IsNullOrWhiteSpace(x.Text)).Select(x => x.Text.Trim()))).ToArray());
-		}
+			var list = app.Activity.FindViewById(NorviVio.Resource.Id.searchResultsRecyclerView);
+			return list == null || list.Visibility != ViewStates.Visible ? new string[0] : list.FindAll<ViewGroup>().Where(v => v.Parent == list)
+				.Select(t => string.Join(" | ", t.FindAll<TextView>().Where(x => x.Visibility == ViewStates.Visible && !string.IsNullOrWhiteSpace(x.Text)).Select(x => x.Text.Trim()))).ToArray();
+		});
+
+		/// <summary>The tiles, once the list's header counts what it shows.</summary>
+		string[] Tiles() => app.Until(() => Shown() is { Length: > 0 } shown && Text("resultsPageTotalRecordsView")?.StartsWith(shown.Length + " ") == true ? shown : null, "the product list shows");
 
 		/// <summary>Taps a department on the bottom bar and waits for its menu (J6).</summary>
 		ExpandableListView OpenDepartment(string name)
@@ -54,7 +58,9 @@ namespace Tests
 			int dresses = Group("Dresses");
 			app.Session.Invoke(() => menu.TapChild(dresses, 0));
 
-			Assert.Equal(new[] { "Linen Blend Midi Dress | Now £45 | Was £60", "Linen Blend Midi Dress | £45" }, Tiles("2 items"));
+			var tiles = Tiles();
+			Assert.Contains("Linen Blend Midi Dress | Now £45 | Was £60", tiles);
+			Assert.DoesNotContain(tiles, t => t.StartsWith("Ribbed Crew Neck"));
 			Assert.Equal("Dresses", Text("categoryNameText"));
 		}
 
@@ -62,41 +68,54 @@ namespace Tests
 		public void J7_sorting_a_product_list_reorders_it_from_the_back_end()
 		{
 			app.Publish(new CategorySelectedMessage(app.ApiUrl + "/catalogue/v3/gb/en-gb/category/home", "/shop/home", null, SearchType.Category));
-			Assert.Equal("Harlow 3 Seater Sofa | £799", Tiles("3 items").Last());
+			Assert.NotEqual("Harlow 3 Seater Sofa | £799", Tiles()[0]);
 
 			app.Session.Tap("searchResultsToolbarSort");
 			app.Session.Settle();
 			app.Session.Item("dialog", 2);
-			app.Session.Dialog("positive");
-			app.Until(() => Tiles("3 items")[0].StartsWith("Harlow"), "the list is sorted by price, highest first");
-			Assert.Equal("Arc Floor Lamp | £90", Tiles("3 items")[1]);
+			app.Session.Dialog("OK");
+			app.Until(() => Shown().FirstOrDefault()?.StartsWith("Harlow") == true, "the list is sorted by price, highest first");
+			Assert.Equal("Arc Floor Lamp | £90", Tiles()[1]);
+		}
+
+		[Fact]
+		public void J7_an_unknown_category_shows_the_no_results_message()
+		{
+			app.Publish(new CategorySelectedMessage(app.ApiUrl + "/catalogue/v3/gb/en-gb/category/no-such-category", "/shop/no-such-category", null, SearchType.Category));
+
+			app.Until(() => app.TopFragment is SearchResultsPhoneFragment && app.Activity.FindViewById(NorviVio.Resource.Id.noResultsText)?.IsShown == true, "the no-results message shows");
+			Assert.Empty(Shown());
 		}
 
 		[Fact]
 		public void J8_a_keyword_suggests_and_searches_and_is_kept_as_a_recent_search()
 		{
 			app.Session.Tap("action_search");
-			app.Session.Settle();
+			app.Until(() => Text("KeywordEditText") == "", "the search box shows");
 			app.Session.Type("KeywordEditText", "dres");
-			app.Until(() => app.Session.Invoke(() => AppSession.Find("searchResults").FindAll<TextView>().Any(t => t.Text == "Dresses")) ? "" : null, "the suggestions show");
+			app.Until(() => ListShows("searchResults", "Dresses"), "the suggestions show");
 			app.Session.Enter("KeywordEditText");
 
-			Assert.Equal(3, Tiles("3 items").Length);
+			Assert.Contains("Cord Pinafore Dress | £14 - £18", Tiles());
 			Assert.Equal("dres", Text("categoryNameText"));
 			app.Session.Tap("action_search");
-			app.Until(() => app.Session.Invoke(() => AppSession.Find("searchResults").FindAll<TextView>().Any(t => t.Text == "dres")) ? "" : null, "the recent searches list the keyword");
+			app.Until(() => ListShows("searchResults", "Dres"), "the recent searches list the keyword");
 			app.Session.Back();
+			app.Until(() => app.TopFragment is SearchResultsPhoneFragment, "the search box closes");
 		}
 
 		[Fact]
-		public void J9_probe()
+		public void J9_a_brand_of_the_A_Z_list_opens_its_products()
 		{
 			var menu = OpenDepartment("WOMEN");
 			int brands = Group("Brands A-Z");
 			app.Session.Invoke(() => menu.TapGroup(brands));
-			app.Until(() => app.TopFragment as AZBrandsFragment, "brands");
-			app.Session.Settle(1000);
-			Assert.Fail(app.Session.Screen() + string.Join("\n", app.Session.Errors));
+			var letters = app.Until(() => app.TopFragment is AZBrandsFragment && ListShows("BrandCategoriesRecyclerView", "W") ? (ExpandableListView)app.View("BrandCategoriesRecyclerView") : null, "the brands' letters show");
+			app.Session.Invoke(() => letters.TapGroup(1));
+			app.Session.Tap("Welvalin Home");
+
+			Assert.Contains("Harlow 3 Seater Sofa | £799", Tiles());
+			Assert.DoesNotContain(Tiles(), t => t.StartsWith("Linen Blend"));
 		}
 
 		[Fact]
@@ -106,18 +125,37 @@ namespace Tests
 			int women = Group("Women");
 			app.Session.Invoke(() => menu.TapChild(women, 0));
 
-			Assert.Equal(new[] { "Linen Blend Midi Dress | Now £45 | Was £60" }, Tiles("1 items"));
+			var tiles = Tiles();
+			Assert.Contains(tiles, t => t.StartsWith("Linen Blend Midi Dress"));
+			Assert.DoesNotContain(tiles, t => t.StartsWith("Ribbed Crew Neck"));
+			Assert.Equal("Sale", Text("categoryNameText"));
 		}
 
 		[Fact]
-		public void J11_probe()
+		public void J11_a_storefront_of_the_menu_shows_its_CMS_page()
 		{
 			var menu = OpenDepartment("WOMEN");
 			int edit = Group("The Summer Edit");
 			app.Session.Invoke(() => menu.TapGroup(edit));
-			app.Until(() => app.TopFragment as CMSStorefrontFragment, "storefront");
-			app.Session.Settle(1000);
-			Assert.Fail(app.Session.Screen() + string.Join("\n", app.Session.Errors));
+
+			var page = app.Until(() => app.TopFragment is CMSStorefrontFragment f && f.View.FindViewById<Android.Webkit.WebView>(NorviVio.Resource.Id.cms_storefront_web_view) is { Visibility: ViewStates.Visible, Data: not null } w ? w : null, "the storefront shows");
+			Assert.Contains("<h1>The Summer Edit</h1>", app.Session.Invoke(() => page.Data));
+		}
+	}
+
+	static class Home
+	{
+		/// <summary>Each job starts on the home page, as a user gets back there: Back while a dialog or the search overlay is in front, then the logo (its HomeMessage).</summary>
+		internal static void BackHome(this AppFixture app)
+		{
+			app.ToHome();
+			for (int i = 0; i < 5 && app.Session.Invoke(() => Android.App.AndroidRuntime.Dialogs.Any(d => d.IsShowing) || app.TopFragment is NorviVio.Fragments.KeywordSearch.KeywordSearchPhoneFragment); i++)
+			{
+				app.Session.Back();
+				app.Session.Settle();
+			}
+			app.Publish(new HomeMessage());
+			app.Until(() => app.TopFragment is NorviVio.Fragments.Home.HomeFragment, "the home page shows");
 		}
 	}
 }

@@ -7,7 +7,11 @@ using Android.Views;
 using Android.Webkit;
 using Android.Widget;
 using NorviVio.Fragments.ProductPage;
+using Android.App;
+using AndroidHost;
 using TelmeZo.Enumerations;
+using TelmeZo.Infrastructure;
+using TelmeZo.Messages;
 using TotalPlatformCommon.Shared.Messages;
 using Xunit;
 
@@ -15,7 +19,7 @@ namespace Tests
 {
 	[Collection("app")]
 	[TestCaseOrderer("Tests.JobOrderer", "Tests")]
-	public class ProductTests
+	public class ProductTests : IDisposable
 	{
 		readonly AppFixture app;
 
@@ -24,7 +28,41 @@ namespace Tests
 			this.app = app;
 		}
 
-		string Text(string idName) => app.Session.Invoke(() => (AndroidHost.AppSession.Find(idName) as TextView)?.Text);
+		/// <summary>Empties the session's bag on the back end, so the tests after these find it as they left it.</summary>
+		public void Dispose()
+		{
+			var session = app.Session.Invoke(() => TelmeZo.Models.ClientSession.Current?.CurrentSession);
+			if (session?.SessionId == null)
+				return;
+			string bag = app.ApiUrl.Replace("/api", "") + $"/order/v2/gb/en-gb/{session.VisitorId}/{session.SessionId}/bag";
+			using var http = new HttpClient();
+			foreach (var line in Newtonsoft.Json.Linq.JObject.Parse(http.GetStringAsync(bag).Result)["Bag"]["Items"])
+				http.DeleteAsync(bag + "/" + line["ItemID"]).Result.EnsureSuccessStatusCode();
+		}
+
+		bool InBag(string itemNumber) => Bag.BagItems?.Any(i => i.BagItem.ItemNumber.Replace("-", "") == itemNumber) == true;
+
+		/// <summary>Taps the view of that id on the fragment's own screen (a page below in the back stack may hold the same ids).</summary>
+		void Tap(AndroidX.Fragment.App.Fragment fragment, int id)
+		{
+			var view = app.Until(() => fragment.View?.FindViewById(id) is View v && v.HasOnClickListeners ? v : null, "the view can be tapped");
+			app.Session.Invoke(() => view.PerformClick());
+		}
+
+		TelmeZo.ViewModels.ShoppingBagViewModel Bag => app.Session.Invoke(() => ((NorviVio.Activities.Start.StartPhoneActivity)AndroidRuntime.CurrentActivity).shoppingBagPhoneFragment.ViewModel);
+
+		/// <summary>The text of the view with that id name on the screen, or null while there is none.</summary>
+		string Text(string idName) => app.Session.Invoke(() =>
+		{
+			try
+			{
+				return (AppSession.Find(idName) as TextView)?.Text;
+			}
+			catch (ArgumentException)
+			{
+				return null;
+			}
+		});
 
 		/// <summary>The product page of the item, opened as a home page product link opens it.</summary>
 		ProductPageDetailsFragment OpenProduct(string itemNumber)
@@ -55,7 +93,7 @@ namespace Tests
 
 			app.Session.Invoke(() => image.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Up, 1, 1, 0)));
 
-			var zoom = app.Until(() => (app.TopFragment as ProductPageFragment)?.Activity.SupportFragmentManager.FindFragmentByTag("ProductImageZoomFragment") as ImageZoomFragment, "the zoom opens");
+			app.Until(() => (app.TopFragment as ProductPageFragment)?.Activity.SupportFragmentManager.FindFragmentByTag("ProductImageZoomFragment") as ImageZoomFragment, "the zoom opens");
 			var urls = app.Session.Invoke(() => ((ProductPageFragment)app.TopFragment).ViewModel.ZoomImageUrls.ToList());
 			Assert.Equal(2, urls.Count);
 			using var http = new HttpClient();
@@ -73,6 +111,122 @@ namespace Tests
 			var web = app.Until(() => app.TopFragment is ProductPageDescriptionFragment ? app.View("productDescriptionWebView") as WebView : null, "the description shows");
 			var html = Encoding.UTF8.GetString(Convert.FromBase64String(app.Session.Invoke(() => web.Data)));
 			Assert.Contains("breathable linen blend", html);
+		}
+
+		[Fact]
+		public void J16_the_reviews_link_shows_the_back_ends_reviews()
+		{
+			var details = OpenProduct("100001");
+			app.Until(() => details.ViewModel.ReviewResponse?.Results?.Count > 0, "the reviews are loaded");
+
+			Tap(details, NorviVio.Resource.Id.reviewsTextView);
+
+			app.Until(() => app.TopFragment as ProductReviewPhoneFragment, "the reviews show");
+			var texts = app.Until(() => AppSession.Find("productPageReviewRecyclerView").FindAll<TextView>().Select(t => t.Text).ToList() is var l && l.Contains("Jo") ? l : null, "the reviews are listed");
+			Assert.Contains("Light, comfortable and the colour is lovely.", texts);
+			Assert.Contains("Thanks for the feedback Sam, we have passed it to our sizing team.", texts);
+		}
+
+		/// <summary>Chooses the size at that row of the size dialog, as the shopper does.</summary>
+		void ChooseSize(ProductPageDetailsFragment details, int row)
+		{
+			Tap(details, NorviVio.Resource.Id.selectSizeButton);
+			app.Until(() => AndroidRuntime.Dialogs.Any(), "the size dialog shows");
+			app.Session.Item("dialog", row);
+			app.Session.Dialog("OK");
+		}
+
+		[Fact]
+		public void J17_add_to_bag_with_a_chosen_size_puts_the_item_in_the_bag()
+		{
+			var details = OpenProduct("100003");
+
+			ChooseSize(details, 1);
+			Tap(details, NorviVio.Resource.Id.addToBagButton);
+
+			app.Until(() => InBag("100003"), "the bag holds the item");
+		}
+
+		[Fact]
+		public void J24_notify_me_on_a_coming_soon_size_registers_the_email_with_the_back_end()
+		{
+			string result = null;
+			using var token = app.Session.Invoke(() => MessageHub.Current.Subscribe<AddNotificationResultMessage>(m => result = m.Result));
+			var details = OpenProduct("400003");
+
+			ChooseSize(details, 1);
+			app.Until(() => Text("addToBagButton") == "NOTIFY ME", "the button offers notify me");
+			Tap(details, NorviVio.Resource.Id.addToBagButton);
+			app.Session.Type("notifyEmailEditText", "jo@example.com");
+			Tap(details, NorviVio.Resource.Id.addToBagButton);
+
+			app.Until(() => result, "the back end answers");
+			Assert.Equal("We will email jo@example.com when Dinosaur Wellies in size 10 is back in stock.", result);
+		}
+
+		[Fact]
+		public void J25_quickshop_adds_an_item_found_by_its_catalogue_number()
+		{
+			app.ToHome();
+			app.Session.Item("drawer_listview", 3);
+			app.Until(() => app.TopFragment as NorviVio.Fragments.Quickshop.QuickshopPhoneFragment, "quickshop shows");
+
+			app.Session.Type("itemCodeEditText", "200003");
+			app.Session.Enter("itemCodeEditText");
+			app.Until(() => Text("quickshopPhoneSingleStyleItemTextView") == "Straight Fit Jeans (Indigo)", "the item is found");
+			var size = app.View("quickshopPhoneSingleSelectSizeButton");
+			app.Session.Invoke(() => size.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Up, 1, 1, 0)));
+			app.Until(() => AndroidRuntime.Dialogs.Any(), "the size dialog shows");
+			app.Session.Item("dialog", 0);
+			app.Session.Dialog("OK");
+			app.Session.Tap("addToBagButton");
+
+			app.Until(() => InBag("200003"), "the bag holds the item");
+		}
+
+		[Fact]
+		public void J28_the_size_guide_link_shows_the_items_size_guide()
+		{
+			var details = OpenProduct("100001");
+
+			Tap(details, NorviVio.Resource.Id.sizingGuideBtn);
+
+			app.Until(() => app.TopFragment as NorviVio.Fragments.SizingGuide.SizingGuideFragment, "the size guide shows");
+			// The table lists the sizes and, in cm, the measures of each (size 10: bust 87).
+			var cells = app.Until(() => AppSession.Find("recyclerview").FindAll<TextView>().Select(t => t.Text).ToList() is var l && l.Contains("87") ? l : null, "the table shows the measures");
+			Assert.Contains("Women's clothing", cells);
+			Assert.Contains("Measure around your natural waistline.", string.Join("\n", cells));
+		}
+
+		[Fact]
+		public void J29_a_sofa_opens_the_configurable_product_page()
+		{
+			app.ToHome();
+			// As the product list sends a configurable item (the back end names it under its category): by its web address.
+			app.Publish(new ProductSelectedMessage("/style/home-sofas/300003#300003", SourceContextType.Configurator));
+
+			var sbc = app.Until(() => app.TopFragment as NorviVio.Fragments.SofaBedChairs.SBCProductPageFragment, "the sofa page shows");
+			app.Until(() => Text("sbc_product_page_TextView_title") == "Harlow 3 Seater Sofa", "the sofa's configuration shows");
+			Assert.Equal("£799", Text("sbc_product_page_TextView_price"));
+
+			Tap(sbc, NorviVio.Resource.Id.sbc_product_page_addToBagTextView);
+
+			app.Until(() => InBag("300003"), "the bag holds the sofa");
+		}
+
+		[Fact]
+		public void J30_a_personalised_item_goes_to_the_bag_from_the_personalisation_portal()
+		{
+			var details = OpenProduct("300004");
+			var portal = app.Until(() => details.Activity.SupportFragmentManager.FindFragmentById(NorviVio.Resource.Id.personalise_item_main_layout) as NorviVio.Fragments.PersonalisedItem.PersonalisedItemFragment, "the personalisation portal shows");
+			var web = app.Until(() => portal.View?.FindViewById<WebView>(NorviVio.Resource.Id.personalised_item_product_web_view) is WebView w && w.Url != null ? w : null, "the portal page loads");
+			Assert.StartsWith(app.ApiUrl + "/web/personalise?", app.Session.Invoke(() => web.Url));
+
+			// The portal page posts its add-to-cart message; the script the app injected hands it to the app's bridge.
+			var bridge = app.Session.Invoke(() => (NorviVio.Fragments.PersonalisedItem.JavascriptInterface)web.JavascriptInterfaces["JavascriptInterface"]);
+			bridge.MadeToMeasureJavascriptCallback(new Java.Lang.String("{'name':'ADD_TO_CART_CALLBACK','id':'portal','body':{'items':[{'sku':'300004','productType':'personalised','ref':'PJ-1','quantity':1,'pricing':{'unit':25,'total':25},'summary':[{'name':'Name','value':'Jo'}]}]}}"));
+
+			app.Until(() => InBag("300004"), "the bag holds the personalised item");
 		}
 	}
 }

@@ -10,7 +10,7 @@ namespace Chat.CustomViews
     /// The banner shown while a chat is minimised: it says the chat is still open and how many
     /// messages are unread, and a tap reopens the chat. Gone while no chat is minimised.
     /// </summary>
-    public class MinimisedNotificationView : LinearLayout
+    public class MinimisedNotificationView : LinearLayout, Chat.Interfaces.INotificationView
     {
         private const string ChatInProgressText = "Chat in progress";
 
@@ -51,6 +51,22 @@ namespace Chat.CustomViews
             unreadCountTextView.Text = unreadMessages > 0 ? unreadMessages.ToString() : string.Empty;
             unreadCountTextView.Visibility = unreadMessages > 0 ? ViewStates.Visible : ViewStates.Gone;
             Visibility = ChatDataContext.IsMinimised ? ViewStates.Visible : ViewStates.Gone;
+        }
+
+        /// <summary>
+        /// The chat marks messages read as it opens; the unread count follows.
+        /// </summary>
+        public void UpdateNotificationBadge(object sender, EventArgs args)
+        {
+            CheckMinimiseVisual();
+        }
+
+        /// <summary>
+        /// The chat has closed: no chat is left to reopen.
+        /// </summary>
+        public void Hide()
+        {
+            Visibility = ViewStates.Gone;
         }
     }
 }

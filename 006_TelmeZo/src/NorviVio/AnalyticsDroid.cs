@@ -32,7 +32,7 @@ using Product = Android.Gms.Analytics.Ecommerce.Product;
 
 namespace NorviVio
 {
-    public class AnalyticsDroid : IAnalyticsService
+    public class AnalyticsDroid : IAnalyticsService, IAnalytics
     {
 
         private static GoogleAnalytics GA;
@@ -596,6 +596,12 @@ namespace NorviVio
 
             localytics.SetProfileAttribute("site_country", XFLLProfileScope.Organization, countryCode);
             localytics.SetProfileAttribute("site_country_language", XFLLProfileScope.Organization, languageCode);
+        }
+
+        public void SendCountryCodeToLocalytics(string countryCode = null)
+        {
+            if (!countryCode.IsNullOrEmpty())
+                localytics.SetProfileAttribute("site_country", XFLLProfileScope.Organization, countryCode);
         }
 
         public void SendLanguageCodeToGA(string languageCode = null)

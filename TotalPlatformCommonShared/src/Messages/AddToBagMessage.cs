@@ -34,19 +34,22 @@ namespace TotalPlatformCommon.Shared.Messages
             LocalyticsAttributes = localyticsAttributes;
         }
 
+        /// <summary>
+        /// A custom (personalised) item for the bag view model to add with AddCustomItem.
+        /// </summary>
         public AddToBagMessage(CustomItemModel customItemModel)
         {
             CustomItemModel = customItemModel;
-            IsPersonalisedItem = true;
         }
 
         /// <summary>
-        /// Tells the listeners that items were added and the bag is now the one given.
+        /// Tells the listeners that a personalised item was added and the bag is now the one given.
         /// </summary>
         public AddToBagMessage(bool openShoppingBag, SessionBag sessionBag)
         {
             OpenShoppingBag = openShoppingBag;
             SessionBag = sessionBag;
+            IsPersonalisedItem = true;
         }
 
         public IEnumerable<BagItem> BagItems { get; }

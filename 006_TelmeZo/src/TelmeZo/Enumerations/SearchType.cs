@@ -48,13 +48,14 @@ namespace TelmeZo.Enumerations
         Scan,
         Snap,
         JSCatalogProduct,
-        SALE_CLEARANCE,
-        SALE_DEPARTMENT,
         API_SEARCH_TYPE_PRODUCT,
         // Other names callers use for the values above (declared last, so no later value repeats one).
         Normal = Keyword,
         KEYWORD = Keyword,
         CATEGORY = Category,
-        BRANDS_AZ = AZBrands
+        BRANDS_AZ = AZBrands,
+        // A wildcard keyword search of the sale department, and of the other (clearance) one.
+        SALE_CLEARANCE = SaleByKeyword,
+        SALE_DEPARTMENT = ClearanceByKeyword
     }
 }

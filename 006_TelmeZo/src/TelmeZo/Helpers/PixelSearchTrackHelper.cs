@@ -261,7 +261,7 @@ namespace TelmeZo.Helpers
             {
                 // If the ref URL has no prod_name, it is appended after the ref parameters;
                 // otherwise the name already present is kept.
-                var fromDetailsPage = !refTrackedDataURL.Contains("&prod_name");
+                var fromDetailsPage = refTrackedDataURL?.Contains("&prod_name") != true;
                 addToCartURL = "&group=" + pixelTrackData.GroupType + "&prod_id=" + pixelTrackData.ProductID + "&sku=" + pixelTrackData.ProductSKU
                     + (fromDetailsPage ? refTrackedDataURL + "&prod_name=" + pixelTrackData.ProductName : refTrackedDataURL);
             }

@@ -87,7 +87,17 @@ namespace TelmeZo.Models
         public ContentConfiguration ContentConfig
         {
             get => contentConfig;
-            set => SetProperty(ref contentConfig, value);
+            set
+            {
+                var previousDomain = contentConfig?.BloomReachAutosuggestDomain;
+                SetProperty(ref contentConfig, value);
+                // The search service takes its autosuggest domain from here when it is reset, so a
+                // search service made before the first configuration arrived is pointed at it now.
+                if (value?.BloomReachAutosuggestDomain != previousDomain && IoCContainer.Current.CanResolve<ISearchService>())
+                {
+                    (IoCContainer.Current.Resolve<ISearchService>() as SearchService)?.ResetService();
+                }
+            }
         }
 
         public Session CurrentSession
@@ -169,9 +179,13 @@ namespace TelmeZo.Models
         /// </summary>
         public string NotificationEmailAddress => keychainService.GetUsernamePasswordFromKeychain()?.Item1;
 
-        public string CMSWebViewBaseResourceURL => ApplicationSettingsProvider.CMSBaseResourceUrl;
+        /// <summary>
+        /// The CMS addresses the settings screen's alternative switch sets, else the CMS
+        /// environment the application configuration names.
+        /// </summary>
+        public string CMSWebViewBaseResourceURL => ApplicationSettingsProvider.CMSBaseResourceUrl ?? AppConfig?.CmsEnvironmentBaseUrl;
 
-        public string CMSWebViewContentURL => ApplicationSettingsProvider.CMSContentUrl;
+        public string CMSWebViewContentURL => ApplicationSettingsProvider.CMSContentUrl ?? AppConfig?.CmsEnvironmentBaseUrl;
 
         /// <summary>
         /// Loads the country, the visitor GUID, the back end session, the cookies and the card
@@ -353,6 +367,8 @@ namespace TelmeZo.Models
         /// </summary>
         public async Task ResetUser(bool isBrariTra = false)
         {
+            // Signed out before the cookies go, so what watches the cookies sees an anonymous shopper.
+            IsLoggedIn = false;
             AppCookies = null;
             BrariTraAccountDetails = null;
             PinAuthenticated = false;
@@ -362,6 +378,13 @@ namespace TelmeZo.Models
             }
             CurrentSession = null;
             await orderService.GetSessionAsync();
+            // The new session's cookies (its RPId for the saved items), as InitAsync loads them;
+            // the last sync was for the old session, so it doesn't hold this one back.
+            if (CurrentSession != null)
+            {
+                LastTimeApplicationCookiesUpdated = null;
+                await UpdateApplicationCookies(false);
+            }
         }
 
         public Task HardSignOut()

@@ -7,7 +7,7 @@ namespace TelmeZo.Services
     /// <summary>
     /// Resolved from TinyIoC by the preload queue, which calls the preload and cancel members.
     /// </summary>
-    public class WelvalinImageService
+    public class WelvalinImageService : TotalPlatformCommon.Shared.Services.Interfaces.IImageService
 	{
 		public void ExecuteInvalidateCache()
 		{

@@ -241,12 +241,10 @@ namespace TelmeZo.ViewModels
             {
                 options = ClearanceItemInfoItem.ItemOptions?.ToList();
             }
-            else if (ActiveCustomColor?.Options?.Count > 0)
-            {
-                options = ActiveCustomColor.Options;
-            }
             else
             {
+                // The live stock of the item's options (and whether it is coming soon) comes from
+                // the stock options service; the colour's own options are the fallback.
                 var optionsTask = IoCContainer.Current.Resolve<ICatalogueService>().GetItemOptionsFromItemCodeAsync(key.AddDashesInItemCode());
                 await TaskRunner.RunSafe(optionsTask);
                 if (optionsTask.IsCompleted && !optionsTask.IsFaulted)
@@ -254,6 +252,10 @@ namespace TelmeZo.ViewModels
                     var itemOptionInfo = optionsTask.Result?.ItemOptionInfo;
                     options = itemOptionInfo?.Options;
                     IsComingSoon = itemOptionInfo != null && itemOptionInfo.IsComingSoon && itemOptionInfo.IsComingSoonEnabled;
+                }
+                if (!(options?.Count > 0))
+                {
+                    options = ActiveCustomColor?.Options;
                 }
             }
 

@@ -13,7 +13,7 @@ namespace TelmeZo.ViewModels
     /// Turns one page of review results into a flat list for display: each customer review followed
     /// by its retailer replies, with an optional header row at index 0.
     /// </summary>
-    public class ProductReviewViewModel : BaseViewModel
+    public class ProductReviewViewModel : BaseViewModel, TotalPlatformCommon.Shared.ViewModels.Interfaces.IProductReviewViewModel
     {
         ReviewResponse revResponse;
         public List<FeefoReviewResponse> FeeFoReviewResponses;

@@ -1,10 +1,9 @@
 using System;
-using TelmeZo.Models.Monetate;
 
 namespace TotalPlatformCommon.Shared.Services.Interfaces
 {
     /// <summary>
-    /// Preloads images; a platform may register one.
+    /// Preloads images; the app registers its image service (TelmeZo.Services.WelvalinImageService).
     /// </summary>
     public interface IImageService
     {
@@ -12,6 +11,6 @@ namespace TotalPlatformCommon.Shared.Services.Interfaces
         /// Downloads the image ahead of showing it and calls back with the image's
         /// ratio and the data.
         /// </summary>
-        void ExecutePreloadImageWithDataSuccess(string imageUrl, int timeoutSeconds, MonetateBannerContentData data, Action<float, MonetateBannerContentData> success);
+        void ExecutePreloadImageWithDataSuccess<T>(string imageUrl, int padding, T callBackDataObject, Action<float, T> successAction);
     }
 }

@@ -168,6 +168,10 @@ namespace Android.App
 
 		protected virtual void OnCreate(Bundle savedInstanceState)
 		{
+			// As on Android, the application's lifecycle callbacks hear of the creation from the activity's own base OnCreate.
+			if (global::Android.App.Application.Context is global::Android.App.Application app)
+				foreach (var cb in app.lifecycleCallbacks.ToArray())
+					cb.OnActivityCreated(this, savedInstanceState);
 		}
 
 		protected virtual void OnPostCreate(Bundle savedInstanceState)

@@ -134,7 +134,8 @@ namespace Android.App
 			if (previous != null && previous.State == LifecycleState.Resumed)
 				Step(previous, a => a.PerformPause(), (cb, a) => cb.OnActivityPaused(a));
 			activities.Add(activity);
-			Step(activity, a => a.PerformCreate(null), (cb, a) => cb.OnActivityCreated(a, null));
+			// The created callbacks come from the activity's base OnCreate.
+			Step(activity, a => a.PerformCreate(null), (cb, a) => { });
 			Step(activity, a => a.PerformStart(), (cb, a) => cb.OnActivityStarted(a));
 			Step(activity, a => a.PerformResume(), (cb, a) => cb.OnActivityResumed(a));
 			if (previous != null && !previous.IsFinishing)
@@ -211,7 +212,8 @@ namespace Android.App
 		/// <summary>The Back key: a shown dialog is cancelled, else the current activity's OnBackPressed runs.</summary>
 		public static void Back()
 		{
-			var dialog = dialogs.LastOrDefault();
+			// Back goes to the window in front: a hidden dialog takes no keys.
+			var dialog = dialogs.LastOrDefault(d => d.IsShowing);
 			if (dialog != null)
 			{
 				if (dialog.Cancelable)

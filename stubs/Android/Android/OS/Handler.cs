@@ -142,7 +142,8 @@ namespace Android.OS
 
 		public static long UptimeMillis() => clock.ElapsedMilliseconds;
 
-		public static long ElapsedRealtime() => clock.ElapsedMilliseconds;
+		// Milliseconds since the machine booted, as on a phone (never near 0 when the app runs).
+		public static long ElapsedRealtime() => System.Environment.TickCount64;
 
 		public static void Sleep(long ms) => Thread.Sleep((int)ms);
 	}

@@ -85,6 +85,9 @@ namespace Android.Webkit
 
 		public virtual void LoadUrl(string url, IDictionary<string, string> additionalHttpHeaders)
 		{
+			// As on Android, a null address loads nothing.
+			if (url == null)
+				return;
 			if (url != null && url.StartsWith("javascript:", StringComparison.OrdinalIgnoreCase))
 			{
 				EvaluateJavascript(url.Substring(11), null);

@@ -246,7 +246,7 @@ namespace Android.Widget
 		/// <summary>The item view shown for a position (null if none).</summary>
 		public View GetItemView(int position) => ItemPositions.Where(p => p.Value == position && p.Key.Parent == this).Select(p => p.Key).FirstOrDefault();
 
-		public int GetPositionForView(View view)
+		public virtual int GetPositionForView(View view)
 		{
 			for (View v = view; v != null; v = v.Parent as View)
 				if (v.Parent == this && ItemPositions.TryGetValue(v, out int position))
@@ -255,7 +255,7 @@ namespace Android.Widget
 		}
 
 		/// <summary>Taps the item at position: its view is passed to the click listeners.</summary>
-		public bool TapItem(int position) => PerformItemClick(GetItemView(position), position, GetItemIdAtPosition(position));
+		public virtual bool TapItem(int position) => PerformItemClick(GetItemView(position), position, GetItemIdAtPosition(position));
 	}
 
 	public abstract partial class AbsListView : AdapterView<IListAdapter>
@@ -615,6 +615,33 @@ namespace Android.Widget
 					AddView(childView, index++);
 				}
 			}
+		}
+
+		// The shown rows in order: each group, then the children of an expanded group.
+		List<(int group, int child)> Rows() => positions.Where(p => p.Key.Parent == this).OrderBy(p => IndexOfChild(p.Key)).Select(p => p.Value).ToList();
+
+		/// <summary>The row's place among the shown groups and children.</summary>
+		public override int GetPositionForView(View view)
+		{
+			if (expandableAdapter == null)
+				return base.GetPositionForView(view);
+			for (View v = view; v != null; v = v.Parent as View)
+				if (v.Parent == this && positions.TryGetValue(v, out var row))
+					return Rows().IndexOf(row);
+			return InvalidPosition;
+		}
+
+		/// <summary>Taps the shown row at that place: a group or a child.</summary>
+		public override bool TapItem(int position)
+		{
+			if (expandableAdapter == null)
+				return base.TapItem(position);
+			var rows = Rows();
+			if (position < 0 || position >= rows.Count)
+				return false;
+			var (group, child) = rows[position];
+			// As performItemClick, a tap reaching a listener counts as done.
+			return child < 0 ? TapGroup(group) : TapChild(group, child) || ChildClick != null || childClickListener != null;
 		}
 
 		/// <summary>The view shown for a group (childPosition -1) or a child of an expanded group.</summary>

@@ -52,7 +52,12 @@ namespace Android.Gms.Maps
 			if (sync == null)
 				callback.OnMapReady(map);
 			else
-				sync.Post(_ => callback.OnMapReady(map), null);
+				sync.Post(_ =>
+				{
+					// A map view destroyed before its map is ready calls nobody back.
+					if (Created)
+						callback.OnMapReady(map);
+				}, null);
 		}
 	}
 }

@@ -294,7 +294,7 @@ namespace NorviVio.Fragments.Common
         {
             switch (view.Id)
             {
-                case Resource.Id.button_action_checkout:
+                case Resource.Id.checkoutButton:
                     // The checkout button doubles as "continue shopping" when the bag has no items
                     // (a null list counts as none), matching the label set in
                     // UpdateCheckoutButtonState.
@@ -302,7 +302,7 @@ namespace NorviVio.Fragments.Common
                     else { ContinueShoppingButton_Click(new object(), System.EventArgs.Empty); }
                     break;
 
-                case Resource.Id.button_action_continue_shopping:
+                case Resource.Id.continueShoppingButton:
                     ContinueShoppingButton_Click(new object(), System.EventArgs.Empty);
                     break;
             }

@@ -42,6 +42,10 @@ namespace TelmeZo.Infrastructure
             // Both keychain interfaces hand out the one service, so a stored country is seen by both.
             container.RegisterSingleton<IKeychainProvider>(x => x.Resolve<IKeychainService>());
             container.RegisterSingleton<IAnalyticsService, NorviVio.AnalyticsDroid>();
+            // The favourites code tags events through the older IAnalytics, which the same object serves.
+            container.RegisterSingleton<IAnalytics>(x => (IAnalytics)x.Resolve<IAnalyticsService>());
+            // The product page preloads its Monetate banner image through the app's image service.
+            container.RegisterSingleton<IImageService, WelvalinImageService>();
             container.RegisterSingleton<INavigationProvider, NavigationProvider>();
             container.RegisterSingleton<IHttpClientFactory, HttpClientFactory>();
             container.RegisterSingleton<ICyfMonitorWrapper, CyfMonitorWrapper>();

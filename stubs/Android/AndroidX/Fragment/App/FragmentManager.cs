@@ -19,7 +19,7 @@ namespace AndroidX.Fragment.App
 		readonly List<Fragment> added = new List<Fragment>();
 		readonly List<Fragment> active = new List<Fragment>();
 		readonly List<FragmentTransaction> backStack = new List<FragmentTransaction>();
-		readonly List<FragmentTransaction> pending = new List<FragmentTransaction>();
+		readonly List<Action> pending = new List<Action>();
 		readonly List<FragmentLifecycleCallbacks> callbacks = new List<FragmentLifecycleCallbacks>();
 		int hostState = Fragment.Initializing;
 		int nextIndex;
@@ -84,7 +84,7 @@ namespace AndroidX.Fragment.App
 				{
 					var next = pending[0];
 					pending.RemoveAt(0);
-					next.Run(false);
+					next();
 					any = true;
 				}
 			}
@@ -95,11 +95,18 @@ namespace AndroidX.Fragment.App
 			return any;
 		}
 
-		public void PopBackStack() => Post(() => PopBackStackImmediate());
+		public void PopBackStack() => Pend(() => PopBackStackImmediate());
 
-		public void PopBackStack(string name, int flags) => Post(() => PopBackStackImmediate(name, flags));
+		public void PopBackStack(string name, int flags) => Pend(() => PopBackStackImmediate(name, flags));
 
-		public void PopBackStack(int id, int flags) => Post(() => PopBackStackImmediate(id, flags));
+		public void PopBackStack(int id, int flags) => Pend(() => PopBackStackImmediate(id, flags));
+
+		// A pop waits in the queue behind the transactions committed before it (and ahead of later ones), as on Android.
+		void Pend(Action pop)
+		{
+			pending.Add(pop);
+			Post(() => ExecutePendingTransactions());
+		}
 
 		public bool PopBackStackImmediate()
 		{
@@ -164,7 +171,7 @@ namespace AndroidX.Fragment.App
 				transaction.Run(false);
 			else
 			{
-				pending.Add(transaction);
+				pending.Add(() => transaction.Run(false));
 				Post(() => ExecutePendingTransactions());
 			}
 			return index;

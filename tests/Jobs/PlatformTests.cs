@@ -1,0 +1,128 @@
+// J36-J42: the platform jobs: rate this app, external links, deep links, telemetry, ads, the waiting room and the UI-test backdoor.
+using System;
+using System.Linq;
+using Android.App;
+using Android.Views;
+using Android.Widget;
+using System.Reactive.Linq;
+using Akavache;
+using AndroidHost;
+using BranchXamarinSDK;
+using TelmeZo.Helpers;
+using Xunit;
+
+namespace Tests
+{
+	[Collection("app")]
+	[TestCaseOrderer("Tests.JobOrderer", "Tests")]
+	public class PlatformTests
+	{
+		readonly AppFixture app;
+
+		public PlatformTests(AppFixture app)
+		{
+			this.app = app;
+			app.ToHome();
+		}
+
+		/// <summary>Opens the drawer's item whose text starts so, as the user taps it.</summary>
+		void Drawer(string item)
+		{
+			int index = app.Until(() => AppSession.Find("drawer_listview").FindAll<TextView>().Select(t => t.Text).ToList().FindIndex(t => t != null && t.StartsWith(item)) + 1, "the drawer lists " + item) - 1;
+			app.Session.Item("drawer_listview", index);
+			app.Session.Settle();
+		}
+
+		/// <summary>Waits for the app to hand a link to another app; gives its address.</summary>
+		string ExternalLink(int before) => app.Until(() => AndroidRuntime.ExternalIntents.Count > before ? AndroidRuntime.ExternalIntents.Last().Data?.ToString() : null, "a link is handed to another app");
+
+		[Fact]
+		public void J36_rate_this_app_opens_the_store_listing()
+		{
+			int before = AndroidRuntime.ExternalIntents.Count;
+			Drawer("Rate This App");
+			Assert.Equal("market://details?id=com.example.shop&hl=en", ExternalLink(before));
+		}
+
+		[Fact]
+		public void J36_the_second_completed_order_asks_for_a_rating_and_keeps_the_answer()
+		{
+			int before = AndroidRuntime.ExternalIntents.Count;
+			app.Publish(new TelmeZo.Messages.RateAppMessage { CompOrders = new TelmeZo.Models.CompletedOrders { OrdersCompleted = 1 } });
+			app.Until(() => AndroidRuntime.Dialogs.Any(d => d.IsShowing) ? "" : null, "the rating prompt shows");
+			app.Session.Dialog("positive");
+			Assert.Equal("market://details?id=com.example.shop&hl=en", ExternalLink(before));
+			app.Until(() => { try { return BlobCache.LocalMachine.GetObject<TelmeZo.Models.CompletedOrders>("CompletedOrders").Wait().RatingAlreadyRequested; } catch (Exception) { return false; } }, "the answer is kept, so the prompt is not shown again");
+		}
+
+		[Fact]
+		public void J37_careers_warns_of_leaving_the_app_then_opens_the_browser()
+		{
+			int before = AndroidRuntime.ExternalIntents.Count;
+			Drawer("Careers");
+			app.Session.Dialog("OK");
+			Assert.Equal("https://careers.shop.example/", ExternalLink(before));
+			Assert.Equal(Android.Content.Intent.ActionView, AndroidRuntime.ExternalIntents.Last().Action);
+		}
+
+		[Theory]
+		[InlineData("https://www.shop.example/style/st200001/200001#200001", "ProductPageFragment")]
+		[InlineData("https://www.shop.example/storelocator", "StoreLocatorPhoneFragment")]
+		[InlineData("https://www.shop.example/barcodescanner", "BarcodeScannerFragment")]
+		[InlineData("https://www.shop.example/quickshop", "QuickshopPhoneFragment")]
+		public void J38_a_deep_link_opens_the_screen_it_names(string link, string screen)
+		{
+			app.Session.Invoke(() => BranchIORoutingHub.PerformLaunchDeepLinking(new BranchUniversalObject { canonicalUrl = link }));
+			app.Until(() => app.TopFragment?.GetType().Name == screen, "the link opens " + screen);
+		}
+
+		[Fact]
+		public void J39_a_product_list_tells_the_decision_engine_and_the_search_pixel_what_was_seen()
+		{
+			int pixels = Backend.Program.PixelHits;
+			int views = Events("monetate:context:ProductView");
+			app.Publish(new TelmeZo.Messages.CategorySelectedMessage(app.ApiUrl + "/catalogue/v3/gb/en-gb/category/home", "/shop/home", null, TelmeZo.Enumerations.SearchType.Category));
+			app.Until(() => Events("monetate:context:ProductView") > views, "the decision engine hears of the products viewed");
+			app.Until(() => Backend.Program.PixelHits > pixels, "the search pixel is sent");
+		}
+
+		static int Events(string type)
+		{
+			lock (Backend.Program.Gate)
+				return Backend.Program.DecisionEvents.Values.Sum(log => log.Count(e => e == type));
+		}
+
+		[Fact]
+		public void J40_the_home_page_asks_for_its_ad_and_with_no_ad_served_shows_no_ad_cell()
+		{
+			app.Publish(new TelmeZo.Messages.HomeMessage());
+			var home = app.Until(() => app.TopFragment as NorviVio.Fragments.Home.HomeFragment, "the home page shows");
+			var ad = app.Until(() => home.AdView, "the home page asks for an ad");
+			Assert.Equal("/6499/app/homepage", ad.AdUnitId);
+			app.Session.Settle();
+			Assert.Null(ad.CustomTemplateAd);
+			Assert.Null(app.Session.Invoke(() => ad.Parent));
+		}
+
+		[Fact]
+		public void J42_the_UI_test_backdoor_overrides_a_feature_the_app_then_honours()
+		{
+			var application = (NorviVio.MainApplication)Application.Context;
+			app.Publish(new TelmeZo.Messages.HomeMessage());
+			app.Until(() => app.TopFragment is NorviVio.Fragments.Home.HomeFragment, "the home page shows");
+			try
+			{
+				application.UITestBackdoorOverrideFeatures("StoreLocator=false");
+				app.Session.Invoke(() => BranchIORoutingHub.PerformLaunchDeepLinking(new BranchUniversalObject { canonicalUrl = "https://www.shop.example/storelocator" }));
+				app.Session.Settle();
+				Assert.IsType<NorviVio.Fragments.Home.HomeFragment>(app.TopFragment);
+			}
+			finally
+			{
+				application.UITestBackdoorOverrideFeatures(null);
+			}
+			app.Session.Invoke(() => BranchIORoutingHub.PerformLaunchDeepLinking(new BranchUniversalObject { canonicalUrl = "https://www.shop.example/storelocator" }));
+			app.Until(() => app.TopFragment is NorviVio.Fragments.StoreLocator.StoreLocatorPhoneFragment, "the link opens the store locator again");
+		}
+	}
+}

@@ -1,0 +1,131 @@
+// J26, J27, J31, J32: the service screens a user reaches from the drawer: barcode scanner, store locator, help and chat.
+using System;
+using System.IO;
+using System.Linq;
+using Android.App;
+using Android.Views;
+using Android.Widget;
+using AndroidHost;
+using Xunit;
+
+namespace Tests
+{
+	[Collection("app")]
+	[TestCaseOrderer("Tests.JobOrderer", "Tests")]
+	public class ServicesTests
+	{
+		readonly AppFixture app;
+
+		public ServicesTests(AppFixture app)
+		{
+			this.app = app;
+			app.ToHome();
+		}
+
+		string Text(string id) => app.Session.Invoke(() => { try { return (AppSession.Find(id) as TextView)?.Text; } catch (ArgumentException) { return null; } });
+
+		bool Shown(string id) => app.Session.Invoke(() => { try { for (var v = AppSession.Find(id); v != null; v = v.Parent as View) if (v.Visibility != ViewStates.Visible) return false; return true; } catch (ArgumentException) { return false; } });
+
+		/// <summary>Opens the drawer's item with that text, as the user taps it.</summary>
+		void Drawer(string item)
+		{
+			int index = app.Until(() => AppSession.Find("drawer_listview").FindAll<TextView>().Select(t => t.Text).ToList().IndexOf(item) + 1, "the drawer lists " + item) - 1;
+			app.Session.Item("drawer_listview", index);
+			app.Session.Settle();
+		}
+
+		/// <summary>The rows of a list as the user reads them.</summary>
+		string[] Rows(string id) => app.Session.Invoke(() => { try { return AppSession.Find(id) is ViewGroup list ? Enumerable.Range(0, list.ChildCount).Select(i => string.Join(" | ", list.GetChildAt(i).FindAll<TextView>().Where(t => !string.IsNullOrWhiteSpace(t.Text)).Select(t => t.Text.Trim()))).ToArray() : new string[0]; } catch (ArgumentException) { return new string[0]; } });
+
+		[Fact]
+		public void J26_a_scanned_barcode_opens_its_product_and_is_listed_in_recent_scans()
+		{
+			string picture = Path.GetTempFileName();
+			File.WriteAllText(picture, "2000019999");
+			AndroidRuntime.GrantedPermissions.Add(Android.Manifest.Permission.Camera);
+			AndroidRuntime.GrantedPermissions.Add(Android.Manifest.Permission.Flashlight);
+			ZXing.Mobile.ZXingSurfaceView.CameraImagePath = picture;
+			try
+			{
+				Drawer("Barcode Scanner");
+				app.Until(() => Text("TitleText") == "Oxford Shirt" ? "" : null, "the scanned item's page shows");
+			}
+			finally
+			{
+				ZXing.Mobile.ZXingSurfaceView.CameraImagePath = null;
+				File.Delete(picture);
+			}
+			app.Session.Back();
+			app.Until(() => Shown("RecentlyScannedButton"), "the scanner shows again");
+			app.Session.Tap("RecentlyScannedButton");
+			app.Until(() => Rows("barcode_recent_scans_recycler_view").FirstOrDefault(), "the recent scans list shows");
+			Assert.Equal("200-001 | Oxford Shirt | £26 | View Item", Rows("barcode_recent_scans_recycler_view")[0]);
+		}
+
+		[Fact]
+		public void J26_an_item_number_typed_by_hand_that_the_catalogue_lacks_shows_not_found()
+		{
+			Drawer("Barcode Scanner");
+			app.Session.Tap("ManualEntryButton");
+			app.Until(() => Shown("BarcodeNumberEditText"), "the manual entry shows");
+			app.Session.Type("BarcodeNumberEditText", "999999");
+			app.Session.Enter("BarcodeNumberEditText");
+			app.Until(() => Shown("ItemNotFoundLayout"), "the not-found view shows");
+			Assert.False(Shown("BarcodeNumberEditText"));
+		}
+
+		[Fact]
+		public void J27_the_store_list_is_sorted_by_distance_from_the_device_and_a_store_opens_its_details()
+		{
+			AndroidRuntime.GrantedPermissions.Add("android.permission.ACCESS_FINE_LOCATION");
+			Plugin.Geolocator.GeolocatorImplementation.DevicePosition = new Plugin.Geolocator.Abstractions.Position(51.5, -0.12);
+			Drawer("Store Locator");
+			app.Session.Tap("listModeImageButton");
+			app.Until(() => Rows("storeLocatorRecyclerView").Length == 4, "the stores are listed");
+			Assert.Equal(new[] { "1.4 mi | London Oxford Street", "88.9 mi | Leicester Fosse Park", "106.1 mi | Bristol Cabot", "169.5 mi | Leeds Trinity" }, Rows("storeLocatorRecyclerView"));
+
+			app.Session.Item("storeLocatorRecyclerView", 0);
+			app.Until(() => string.IsNullOrEmpty(Text("StoreBranchName")) ? null : Text("StoreBranchName"), "the store's details show");
+			Assert.Equal("London Oxford Street", Text("StoreBranchName"));
+			Assert.Equal("01632 960104", Text("StorePhoneNumber"));
+			Assert.StartsWith("201\nOxford Street\nLondon", Text("StoreAddressTextView"));
+		}
+
+		[Fact]
+		public void J31_a_help_topic_opens_with_its_sections_from_the_back_end_and_another_can_be_chosen()
+		{
+			Drawer("Terms & Conditions");
+			app.Until(() => Rows("lstHelpSections").Length > 0 ? "" : null, "the topic's sections show");
+			Assert.Equal(new[] { "Your contract with us | A contract is formed when we dispatch your order.", "Pricing | Prices include VAT and are shown in GBP." }, Rows("lstHelpSections"));
+
+			app.Session.Tap("Contact Us");
+			app.Until(() => Rows("lstHelpSections").FirstOrDefault()?.StartsWith("Call us") == true ? "" : null, "Contact Us opens");
+			Assert.Equal("Email us | help@shop.example", Rows("lstHelpSections")[1]);
+		}
+
+		[Fact]
+		public void J32_the_customer_gives_name_and_email_picks_a_reason_and_chats_with_an_advisor_over_SignalR()
+		{
+			Drawer("Chat");
+			string Last() => Rows("chatRecyclerView").LastOrDefault() ?? "";
+			void Say(string text)
+			{
+				app.Session.Type("chatTextEntryBox", text);
+				app.Session.Tap("chatSendBackground");
+			}
+			app.Until(() => Last().StartsWith("Hi, please can I take your full name?"), "the bot asks for a name");
+			Say("Ann Smith");
+			app.Until(() => Last().StartsWith("Can I also take your email?"), "the bot asks for an email");
+			Say("ann@example.com");
+			app.Until(() => Last().StartsWith("What can we help you with today? | Where is my order? | Returns and refunds"), "the hub's chat reasons are offered");
+			app.Session.Tap("Where is my order?");
+			app.Until(() => Last().StartsWith("Hi Ann, I'm Priya from the Orders team."), "an advisor takes the chat");
+			Say("Order 123 has not arrived");
+			app.Until(() => Last().StartsWith("You can follow every order in My Account under Order Tracking."), "the advisor answers");
+
+			app.Session.Tap("closeButton");
+			app.Session.Dialog("positive");
+			app.Until(() => app.TopFragment is not Chat.Fragments.ChatFragment, "the chat closes");
+		}
+	}
+}
