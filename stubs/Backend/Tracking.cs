@@ -66,7 +66,8 @@ namespace Backend
 				PreviousShoppingBagId = s.RebuildShoppingBag ? s.PreviousShoppingBagId : null,
 				RebuildShoppingBag = s.RebuildShoppingBag,
 				RPId = s.Visitor.RPId,
-				NPUI = false
+				// The card holder's flag: the signed-in customer has an account card.
+				NPUI = s.Visitor.Customer?.BrariTra != null
 			})));
 			app.MapPut(b + "{vid}/{sid}/resetRebuildFlag", (string vid, string sid) => WithSession(vid, sid, s =>
 			{

@@ -1,4 +1,4 @@
-// J21, J22, J34, J35: my account and sign-in, sign out, the contingency screen and the app settings.
+// J21, J22, J33, J34, J35: my account and sign-in, sign out, the account card's sign-in, the contingency screen and the app settings.
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
@@ -22,6 +22,13 @@ namespace Tests
 		public void J21_my_account_opens_the_web_sign_in_and_the_app_learns_the_customer_signed_in()
 		{
 			app.ToHome();
+			SignIn("sam@shop.example", "letmein2");
+			app.Until(() => ClientSession.Current.IsLoggedIn && ClientSession.Current.AppCookies?.FirstName == "Sam", "the app knows Sam signed in");
+		}
+
+		/// <summary>J21's path: my account's web sign-in, with the customer's details.</summary>
+		void SignIn(string email, string password)
+		{
 			app.Session.Item("drawer_listview", 0);
 			var web = app.Until(() => (app.TopFragment as BaseWebFragment)?.Tag == "MyAccountFragment" ? app.TopFragment.View.FindAll<WebView>().FirstOrDefault(w => w.Url?.Contains("/web/secure/account/") == true) : null, "the account page loads");
 
@@ -33,11 +40,9 @@ namespace Tests
 			string page = http.GetStringAsync(signIn.Headers.Location).Result;
 			// The person types their details: the app syncs its cookies at most once a second.
 			app.Until(() => !(System.DateTime.Now - ClientSession.Current.LastTimeApplicationCookiesUpdated < System.TimeSpan.FromSeconds(1.1)), "the customer has typed");
-			var form = new FormUrlEncodedContent(new Dictionary<string, string> { ["email"] = "sam@shop.example", ["password"] = "letmein2" });
+			var form = new FormUrlEncodedContent(new Dictionary<string, string> { ["email"] = email, ["password"] = password });
 			var signedIn = http.PostAsync(Regex.Match(page, "action=\"([^\"]+)\"").Groups[1].Value, form).Result;
 			app.Session.Invoke(() => web.Navigate(signedIn.Headers.Location.ToString()));
-
-			app.Until(() => ClientSession.Current.IsLoggedIn && ClientSession.Current.AppCookies?.FirstName == "Sam", "the app knows Sam signed in");
 		}
 
 		[Fact]
@@ -50,6 +55,37 @@ namespace Tests
 
 			app.Session.Tap("HomeSignoutLinkText");
 			app.Until(() => !ClientSession.Current.IsLoggedIn && ClientSession.Current.CurrentSession != null && !Shown("HomeSignoutLinkContainer"), "the customer is signed out with a new session");
+		}
+
+		[Fact]
+		public void J33_a_card_holder_without_a_card_enabled_taps_the_toolbar_card_and_gets_the_card_sign_in()
+		{
+			if (app.Session.Invoke(() => ClientSession.Current.IsLoggedIn))
+				J22_the_home_sign_out_bar_signs_the_customer_out();
+			// The app's UI-test backdoor service (what MainApplication.UITestBackdoorOverrideFeatures calls) switches the card
+			// feature on: the back end gives it to half the devices. Resolved afresh, as the settings' restart registers a new one.
+			var backdoor = app.Session.Invoke(() => TotalPlatformCommon.Shared.IoCContainer.Current.Resolve<TotalPlatformCommon.Shared.Services.Interfaces.IUITestBackdoorSetupService>());
+			backdoor.OverrideFeatures("BrariTra=true");
+			try
+			{
+				app.ToHome();
+				SignIn("alex@shop.example", "letmein1");
+				app.Until(() => ClientSession.Current.AppCookies?.NPUI == true, "the app knows Alex holds a card");
+				app.Session.Back();
+				app.Until(() => Shown("braritra_button"), "the toolbar shows the card button");
+
+				app.Session.Tap("braritra_button");
+				app.Until(() => AndroidRuntime.Dialogs.Any(d => d.IsShowing) ? "" : null, "the app asks to enable the card");
+				app.Session.Dialog("positive");
+				var web = app.Until(() => app.TopFragment is BrariTraWebFragment f && f.Tag == "BraritraWebViewFragment" ? f.WebView : null, "the card sign-in opens");
+				// The session is handed to the back end's web account pages, where the card's sign-in starts.
+				app.Until(() => web.Url?.Contains("/web/secure/account/myaccount?t=") == true, "the account pages load in the card's web view");
+			}
+			finally
+			{
+				backdoor.OverrideFeatures(string.Empty);
+			}
+			J22_the_home_sign_out_bar_signs_the_customer_out();
 		}
 
 		[Fact]
