@@ -565,6 +565,12 @@ namespace Backend
 				{
 					return Results.Redirect($"{Root(c)}/web/secure/account/login?t={q}");
 				}
+				if (!string.IsNullOrEmpty(q))
+				{
+					// A signed-in customer's hand-over: as after the login, the token rides in the page cookie and the account page has its plain address.
+					c.Response.Cookies.Append("t", q);
+					return Results.Redirect($"{Root(c)}/web/secure/account/myaccount");
+				}
 				var body = $"<p id=\"name\">{Html(customer.FirstName)} {Html(customer.LastName)} ({Html(customer.Email)})</p>"
 					+ $"<p><a id=\"orders\" href=\"{Root(c)}/web/secure/account/myaccount/ordertracking?t={q}\">Order tracking ({t.Session.Visitor.Orders.Count})</a></p>"
 					+ (customer.BrariTra != null ? $"<p><a id=\"card\" href=\"{Root(c)}/web/secure/account/myaccount/braritra/signin?t={q}\">Your account card</a></p>" : "")

@@ -78,8 +78,14 @@ namespace Tests
 				app.Until(() => AndroidRuntime.Dialogs.Any(d => d.IsShowing) ? "" : null, "the app asks to enable the card");
 				app.Session.Dialog("positive");
 				var web = app.Until(() => app.TopFragment is BrariTraWebFragment f && f.Tag == "BraritraWebViewFragment" ? f.WebView : null, "the card sign-in opens");
-				// The session is handed to the back end's web account pages, where the card's sign-in starts.
-				app.Until(() => web.Url?.Contains("/web/secure/account/myaccount?t=") == true, "the account pages load in the card's web view");
+				// The session is handed to the back end's web account pages; the browser's part (the hand-over's redirect) as the page does it.
+				string handOver = app.Until(() => web.Url?.Contains("/web/secure/account/myaccount?t=") == true ? web.Url : null, "the account pages load in the card's web view");
+				using var http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false });
+				app.Session.Invoke(() => web.Navigate(http.GetAsync(handOver).Result.Headers.Location.ToString()));
+
+				// Signed in on the account pages, the card web view goes on to the sign-in the message names, on the site's host.
+				var signIn = new System.Uri(app.Until(() => web.Url?.EndsWith("/secure/account/myaccount/braritra/signin") == true ? web.Url : null, "the card sign-in loads"));
+				Assert.Equal(new System.Uri(app.ApiUrl).Host, signIn.Host);
 			}
 			finally
 			{

@@ -130,8 +130,9 @@ namespace Tests
 		/// <summary>Chooses the size at that row of the size dialog, as the shopper does.</summary>
 		void ChooseSize(ProductPageDetailsFragment details, int row)
 		{
-			Tap(details, NorviVio.Resource.Id.selectSizeButton);
-			app.Until(() => AndroidRuntime.Dialogs.Any(), "the size dialog shows");
+			// A tap before the page has built its size dialog only builds it: the shopper taps again.
+			var button = app.Until(() => details.View?.FindViewById(NorviVio.Resource.Id.selectSizeButton) is View v && v.HasOnClickListeners ? v : null, "the view can be tapped");
+			app.Until(() => AndroidRuntime.Dialogs.Any() || !button.PerformClick(), "the size dialog shows");
 			app.Session.Item("dialog", row);
 			app.Session.Dialog("OK");
 		}
