@@ -124,7 +124,8 @@ namespace Tests
 		{
 			if (Activity is CountrySelectActivity)
 				ChooseCountry("United Kingdom");
-			Until(() => AndroidRuntime.CurrentActivity is NorviVio.Activities.Start.StartPhoneActivity, "the shell shows", 30000);
+			// The shell's menus act on the department bar, which comes with the navigation data.
+			Until(() => (AndroidRuntime.CurrentActivity as NorviVio.Activities.Start.StartPhoneActivity)?.SupportFragmentManager.FindFragmentByTag("NavigationBarFragment") != null, "the shell shows", 30000);
 			Session.Settle();
 		}
 	}
