@@ -45,9 +45,11 @@ namespace Tests
 		/// <summary>Taps the view of that id on the fragment's own screen (a page below in the back stack may hold the same ids).</summary>
 		void Tap(AndroidX.Fragment.App.Fragment fragment, int id)
 		{
-			var view = app.Until(() => fragment.View?.FindViewById(id) is View v && v.HasOnClickListeners ? v : null, "the view can be tapped");
+			var view = Tappable(fragment, id);
 			app.Session.Invoke(() => view.PerformClick());
 		}
+
+		View Tappable(AndroidX.Fragment.App.Fragment fragment, int id) => app.Until(() => fragment.View?.FindViewById(id) is View v && v.HasOnClickListeners ? v : null, "the view can be tapped");
 
 		TelmeZo.ViewModels.ShoppingBagViewModel Bag => app.Session.Invoke(() => ((NorviVio.Activities.Start.StartPhoneActivity)AndroidRuntime.CurrentActivity).shoppingBagPhoneFragment.ViewModel);
 
@@ -131,7 +133,7 @@ namespace Tests
 		void ChooseSize(ProductPageDetailsFragment details, int row)
 		{
 			// A tap before the page has built its size dialog only builds it: the shopper taps again.
-			var button = app.Until(() => details.View?.FindViewById(NorviVio.Resource.Id.selectSizeButton) is View v && v.HasOnClickListeners ? v : null, "the view can be tapped");
+			var button = Tappable(details, NorviVio.Resource.Id.selectSizeButton);
 			app.Until(() => AndroidRuntime.Dialogs.Any() || !button.PerformClick(), "the size dialog shows");
 			app.Session.Item("dialog", row);
 			app.Session.Dialog("OK");

@@ -25,6 +25,7 @@ namespace TotalPlatformCommon.Android.Providers.SupportProviders
             style = style ?? throw new ArgumentNullException(nameof(style));
 
             labelStyleApplicator.ApplyStyle(control, style);
+            // Only upper case has an Android switch; the other cases keep the text as given.
             control.SetAllCaps(style.TextCaseRequest == TextCaseRequest.Upper);
         }
     }

@@ -68,8 +68,8 @@ namespace Android.Views
 			return (m?.LeftMargin ?? 0, m?.TopMargin ?? 0, m?.RightMargin ?? 0, m?.BottomMargin ?? 0);
 		}
 
-		/// <summary>By default children are stacked on top of each other (as in a FrameLayout).</summary>
-		protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
+		/// <summary>Measures each shown child within the specs; gives the widest and tallest, margins included.</summary>
+		protected (int maxWidth, int maxHeight) MeasureChildrenStacked(int widthMeasureSpec, int heightMeasureSpec)
 		{
 			int maxWidth = 0, maxHeight = 0;
 			for (int i = 0; i < ChildCount; i++)
@@ -82,6 +82,13 @@ namespace Android.Views
 				maxWidth = Math.Max(maxWidth, child.MeasuredWidth + l + r);
 				maxHeight = Math.Max(maxHeight, child.MeasuredHeight + t + b);
 			}
+			return (maxWidth, maxHeight);
+		}
+
+		/// <summary>By default children are stacked on top of each other (as in a FrameLayout).</summary>
+		protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
+		{
+			var (maxWidth, maxHeight) = MeasureChildrenStacked(widthMeasureSpec, heightMeasureSpec);
 			SetMeasuredDimension(Resolve(maxWidth + PaddingLeft + PaddingRight, widthMeasureSpec, MinimumWidth), Resolve(maxHeight + PaddingTop + PaddingBottom, heightMeasureSpec, MinimumHeight));
 		}
 

@@ -256,7 +256,6 @@ namespace Android.Widget
 			base.ScrollTo(x, y);
 			if (changed)
 			{
-				ScrollChange?.Invoke(this, new ScrollChangeEventArgs(x, y));
 				ViewTreeObserver.DispatchOnScrollChanged();
 			}
 		}
@@ -272,8 +271,6 @@ namespace Android.Widget
 		}
 
 		public bool PageScroll(FocusSearchDirection direction) => FullScroll(direction);
-
-		public event EventHandler<ScrollChangeEventArgs> ScrollChange;
 	}
 
 	public partial class HorizontalScrollView : FrameLayout
@@ -305,7 +302,6 @@ namespace Android.Widget
 			base.ScrollTo(x, y);
 			if (changed)
 			{
-				ScrollChange?.Invoke(this, new ScrollChangeEventArgs(x, y));
 				ViewTreeObserver.DispatchOnScrollChanged();
 			}
 		}
@@ -319,20 +315,5 @@ namespace Android.Widget
 			ScrollTo(direction == FocusSearchDirection.Left ? 0 : Math.Max(0, (GetChildAt(0)?.Width ?? 0) - Width), ScrollY);
 			return true;
 		}
-
-		public event EventHandler<ScrollChangeEventArgs> ScrollChange;
-	}
-
-	public partial class ScrollChangeEventArgs : EventArgs
-	{
-		public ScrollChangeEventArgs(int scrollX, int scrollY)
-		{
-			ScrollX = scrollX;
-			ScrollY = scrollY;
-		}
-
-		public int ScrollX { get; }
-
-		public int ScrollY { get; }
 	}
 }

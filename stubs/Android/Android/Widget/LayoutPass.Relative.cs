@@ -12,17 +12,7 @@ namespace Android.Widget
 
 		protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
 		{
-			int maxWidth = 0, maxHeight = 0;
-			for (int i = 0; i < ChildCount; i++)
-			{
-				var child = GetChildAt(i);
-				if (child.Visibility == ViewStates.Gone)
-					continue;
-				MeasureChildWithMargins(child, widthMeasureSpec, 0, heightMeasureSpec, 0);
-				var (l, t, r, b) = Margins(child);
-				maxWidth = Math.Max(maxWidth, child.MeasuredWidth + l + r);
-				maxHeight = Math.Max(maxHeight, child.MeasuredHeight + t + b);
-			}
+			var (maxWidth, maxHeight) = MeasureChildrenStacked(widthMeasureSpec, heightMeasureSpec);
 			int width = Resolve(maxWidth + PaddingLeft + PaddingRight, widthMeasureSpec, MinimumWidth);
 			int provisional = MeasureSpec.GetMode(heightMeasureSpec) == MeasureSpecMode.Unspecified ? maxHeight + PaddingTop + PaddingBottom : MeasureSpec.GetSize(heightMeasureSpec);
 			Place(width, provisional);

@@ -56,7 +56,8 @@ namespace Android.Content.PM
 
 		public bool HasSystemFeature(string name) => Features.Contains(name);
 
-		static IEnumerable<Type> AppTypes()
+		/// <summary>The types of the loaded assemblies (those that load).</summary>
+		internal static IEnumerable<Type> AppTypes()
 		{
 			foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies())
 			{

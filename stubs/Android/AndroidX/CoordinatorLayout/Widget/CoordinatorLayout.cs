@@ -2,6 +2,7 @@
 // view group whose children can carry a Behavior in their LayoutParams; when a scrolling view inside
 // it scrolls, each child's behaviour is offered the nested scroll.
 using System;
+using System.Linq;
 using Android.Content;
 using Android.Runtime;
 using Android.Util;
@@ -92,24 +93,7 @@ namespace AndroidX.CoordinatorLayout.Widget
 			}
 
 			internal static Type FindType(string name)
-			{
-				foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies())
-				{
-					Type[] types;
-					try
-					{
-						types = assembly.GetTypes();
-					}
-					catch (System.Reflection.ReflectionTypeLoadException e)
-					{
-						types = e.Types;
-					}
-					foreach (var type in types)
-						if (type != null && string.Equals(type.FullName, name, StringComparison.OrdinalIgnoreCase) && typeof(Behavior).IsAssignableFrom(type))
-							return type;
-				}
-				return null;
-			}
+				=> Android.Content.PM.PackageManager.AppTypes().FirstOrDefault(type => string.Equals(type.FullName, name, StringComparison.OrdinalIgnoreCase) && typeof(Behavior).IsAssignableFrom(type));
 
 			public virtual bool OnStartNestedScroll(CoordinatorLayout coordinatorLayout, Java.Lang.Object child, View directTargetChild, View target, int axes)
 			{

@@ -377,24 +377,7 @@ namespace AndroidX.Fragment.App
 		}
 
 		static Type FindType(string name)
-		{
-			foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies())
-			{
-				Type[] types;
-				try
-				{
-					types = assembly.GetTypes();
-				}
-				catch (System.Reflection.ReflectionTypeLoadException e)
-				{
-					types = e.Types;
-				}
-				foreach (var type in types)
-					if (type != null && string.Equals(type.FullName, name, StringComparison.OrdinalIgnoreCase) && typeof(Fragment).IsAssignableFrom(type))
-						return type;
-			}
-			return null;
-		}
+			=> Android.Content.PM.PackageManager.AppTypes().FirstOrDefault(type => string.Equals(type.FullName, name, StringComparison.OrdinalIgnoreCase) && typeof(Fragment).IsAssignableFrom(type));
 
 		public partial interface IBackStackEntry
 		{
