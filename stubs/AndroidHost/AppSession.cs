@@ -29,6 +29,7 @@ namespace AndroidHost
 		public string Barcode;
 		public List<string> Grants = new List<string>();
 		public int SettleMs = 400;
+		public string Link;
 
 		/// <summary>The options of a command line, or null when it has one the host doesn't know.</summary>
 		public static HostOptions Parse(string[] args)
@@ -47,6 +48,7 @@ namespace AndroidHost
 					case "--barcode": options.Barcode = value; break;
 					case "--grant": options.Grants.Add(value); break;
 					case "--settle": options.SettleMs = int.Parse(value, CultureInfo.InvariantCulture); break;
+					case "--link": options.Link = value; break;
 					default: return null;
 				}
 				i++;
@@ -126,7 +128,11 @@ namespace AndroidHost
 				}
 				editor.Commit();
 				AndroidRuntime.StartApplication(applicationType);
-				AndroidRuntime.Launch(launcherType);
+				// A link starts the app as a browser hands it over: a VIEW intent for the activity whose filter takes it.
+				if (options.Link != null)
+					AndroidRuntime.Launch(null, new Intent(Intent.ActionView, Android.Net.Uri.Parse(options.Link)).AddCategory(Intent.CategoryBrowsable));
+				else
+					AndroidRuntime.Launch(launcherType);
 			});
 			return session;
 		}

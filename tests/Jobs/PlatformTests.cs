@@ -77,6 +77,15 @@ namespace Tests
 		}
 
 		[Fact]
+		public void J38_a_link_of_the_app_starts_its_splash_and_the_Branch_session_opens_the_linked_product()
+		{
+			// As the host's --link: the phone starts the app's activity whose filter takes the link.
+			app.Session.Invoke(() => AndroidRuntime.Launch(null, new Android.Content.Intent(Android.Content.Intent.ActionView, Android.Net.Uri.Parse("https://links.example/style/st200001/200001#200001")).AddCategory(Android.Content.Intent.CategoryBrowsable)));
+			Assert.IsType<NorviVio.Activities.SplashActivity>(app.Activity);
+			app.Until(() => app.TopFragment?.GetType().Name == "ProductPageFragment", "the link opens the product page", 30000);
+		}
+
+		[Fact]
 		public void J39_a_product_list_tells_the_decision_engine_and_the_search_pixel_what_was_seen()
 		{
 			int pixels = Backend.Program.PixelHits;

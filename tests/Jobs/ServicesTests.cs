@@ -42,8 +42,8 @@ namespace Tests
 		{
 			string picture = Path.GetTempFileName();
 			File.WriteAllText(picture, "2000019999");
+			// Only the camera waits for the person: the flashlight is granted at install.
 			AndroidRuntime.GrantedPermissions.Add(Android.Manifest.Permission.Camera);
-			AndroidRuntime.GrantedPermissions.Add(Android.Manifest.Permission.Flashlight);
 			ZXing.Mobile.ZXingSurfaceView.CameraImagePath = picture;
 			try
 			{
@@ -89,6 +89,35 @@ namespace Tests
 			Assert.Equal("London Oxford Street", Text("StoreBranchName"));
 			Assert.Equal("01632 960104", Text("StorePhoneNumber"));
 			Assert.StartsWith("201\nOxford Street\nLondon", Text("StoreAddressTextView"));
+		}
+
+		[Fact]
+		public void J27_without_a_location_grant_the_stores_are_listed_A_Z_without_distances()
+		{
+			AndroidRuntime.GrantedPermissions.Remove("android.permission.ACCESS_FINE_LOCATION");
+			Plugin.Geolocator.GeolocatorImplementation.DevicePosition = new Plugin.Geolocator.Abstractions.Position(51.5, -0.12);
+			Drawer("Store Locator");
+			app.Session.Tap("listModeImageButton");
+			app.Until(() => Rows("storeLocatorRecyclerView").Length == 4, "the stores are listed");
+			app.Session.Settle();
+			Assert.Equal(new[] { "Bristol Cabot", "Leeds Trinity", "Leicester Fosse Park", "London Oxford Street" }, Rows("storeLocatorRecyclerView"));
+		}
+
+		[Fact]
+		public void J27_the_town_search_lists_the_stores_by_distance_from_that_town_and_an_unknown_town_finds_none()
+		{
+			AndroidRuntime.GrantedPermissions.Remove("android.permission.ACCESS_FINE_LOCATION");
+			Drawer("Store Locator");
+			app.Session.Tap("listModeImageButton");
+			app.Until(() => Rows("storeLocatorRecyclerView").Length == 4, "the stores are listed");
+			app.Session.Type("storeSearchEditText", "Atlantis");
+			app.Session.Enter("storeSearchEditText");
+			app.Session.Settle();
+			Assert.Equal("Bristol Cabot", Rows("storeLocatorRecyclerView")[0]);
+			app.Session.Type("storeSearchEditText", "Leeds");
+			app.Session.Enter("storeSearchEditText");
+			app.Until(() => Rows("storeLocatorRecyclerView")[0].Contains(" mi | "), "the stores are listed by distance");
+			Assert.Equal(new[] { "0.3 mi | Leeds Trinity", "83.9 mi | Leicester Fosse Park", "167.8 mi | Bristol Cabot", "168.5 mi | London Oxford Street" }, Rows("storeLocatorRecyclerView"));
 		}
 
 		[Fact]

@@ -1,5 +1,5 @@
 // Stand-in for BranchXamarinSDK.Branch: the Branch session as an offline service. It keeps the key, the
-// identity, the request metadata and the events it is given; no link ever opens a session.
+// identity, the request metadata and the events it is given; the link that started the app opens the session.
 using System.Collections.Generic;
 
 namespace BranchXamarinSDK

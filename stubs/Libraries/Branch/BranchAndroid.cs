@@ -1,6 +1,8 @@
-// Stand-in for BranchXamarinSDK.BranchAndroid: starts the offline Branch session. With no link to open,
-// the session completes with an empty universal object, posted to the caller's thread as Branch does.
+// Stand-in for BranchXamarinSDK.BranchAndroid: starts the offline Branch session. It completes, posted to the
+// caller's thread as Branch does, with the link that started the activity as the universal object's
+// canonical URL (an empty object when no link started it).
 using System.Threading;
+using Android.App;
 using Android.Content;
 
 namespace BranchXamarinSDK
@@ -13,11 +15,12 @@ namespace BranchXamarinSDK
 		{
 			var branch = Branch.Instance;
 			branch.BranchKey = branchKey;
+			var buo = new BranchUniversalObject { canonicalUrl = (context as Activity)?.Intent?.DataString };
 			var synchronizationContext = SynchronizationContext.Current;
 			if (synchronizationContext != null)
-				synchronizationContext.Post(_ => callback?.InitSessionComplete(new BranchUniversalObject(), new BranchLinkProperties()), null);
+				synchronizationContext.Post(_ => callback?.InitSessionComplete(buo, new BranchLinkProperties()), null);
 			else
-				callback?.InitSessionComplete(new BranchUniversalObject(), new BranchLinkProperties());
+				callback?.InitSessionComplete(buo, new BranchLinkProperties());
 		}
 	}
 }

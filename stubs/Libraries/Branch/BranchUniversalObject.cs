@@ -1,4 +1,4 @@
-// Stand-in for BranchXamarinSDK.BranchUniversalObject: the content a Branch link opened (empty offline).
+// Stand-in for BranchXamarinSDK.BranchUniversalObject: the content a Branch link opened (its canonical URL).
 namespace BranchXamarinSDK
 {
 	public partial class BranchUniversalObject

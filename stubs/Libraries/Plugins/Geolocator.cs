@@ -1,6 +1,6 @@
 // Stand-in for Xam.Plugin.Geolocator (Plugin.Geolocator): the device's position comes from the host, which
 // sets DevicePosition (or the environment variable GEOLOCATOR_POSITION as "latitude,longitude"); with none
-// set the device has no position.
+// set the device has no position. Without the location permission the plugin asks for it and, refused, throws.
 using System;
 using System.Globalization;
 using System.Threading;
@@ -25,9 +25,12 @@ namespace Plugin.Geolocator
 
 		public bool IsGeolocationAvailable => DevicePosition != null;
 
-		/// <summary>The host's position, or null (as the plugin answers when no fix comes in time).</summary>
+		/// <summary>The host's position, or null (as the plugin answers when no fix comes in time). Without the location
+		/// permission the plugin requests it; the person's answer is the host's grant, so refused it throws Unauthorized.</summary>
 		public Task<Position> GetPositionAsync(TimeSpan? timeout = null, CancellationToken? token = null, bool includeHeading = false)
 		{
+			if (AndroidX.Core.Content.ContextCompat.CheckSelfPermission(Android.App.Application.Context, "android.permission.ACCESS_FINE_LOCATION") != Android.Content.PM.Permission.Granted)
+				return Task.FromException<Position>(new GeolocationException(GeolocationError.Unauthorized));
 			return Task.FromResult(DevicePosition == null ? null : new Position(DevicePosition) { Timestamp = DateTimeOffset.Now, Accuracy = DesiredAccuracy });
 		}
 

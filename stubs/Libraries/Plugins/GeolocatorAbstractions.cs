@@ -1,5 +1,5 @@
-// Stand-in for Xam.Plugin.Geolocator's Plugin.Geolocator.Abstractions: the geolocator interface and a
-// position.
+// Stand-in for Xam.Plugin.Geolocator's Plugin.Geolocator.Abstractions: the geolocator interface, a
+// position and the error the geolocator throws.
 using System;
 using System.Threading;
 using System.Threading.Tasks;
@@ -42,5 +42,17 @@ namespace Plugin.Geolocator.Abstractions
 		public double Accuracy { get; set; }
 
 		public DateTimeOffset Timestamp { get; set; }
+	}
+
+	public enum GeolocationError
+	{
+		Unauthorized
+	}
+
+	public partial class GeolocationException : Exception
+	{
+		public GeolocationException(GeolocationError error) : base("A geolocation error occurred: " + error)
+		{
+		}
 	}
 }

@@ -2,7 +2,7 @@
 // The camera is a device stand-in: it sees the picture the host names in CameraImagePath (a PGM/PPM
 // or PNG image, or a text file with a typed code, which is shown to it as a Code 128 barcode). While analysing,
 // each new picture is decoded with the served ZXing.Net and a barcode found goes to the result handler
-// on the camera's thread, as on a device.
+// on the camera's thread, as on a device. Without the CAMERA permission the camera does not open and sees nothing.
 using System;
 using System.IO;
 using System.Threading;
@@ -49,6 +49,8 @@ namespace ZXing.Mobile
 			if (options != null)
 				scanningOptions = options;
 			isAnalyzing = true;
+			if (!PlatformChecks.IsPermissionGranted(Context, Android.Manifest.Permission.Camera))
+				return;
 			var cancellation = scanning = new CancellationTokenSource();
 			Task.Run(() => AnalyseFrames(cancellation.Token));
 		}

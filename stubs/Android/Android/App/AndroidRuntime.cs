@@ -79,11 +79,11 @@ namespace Android.App
 			throw new InvalidOperationException(type.FullName + " has no constructor Android could call");
 		}
 
-		/// <summary>Starts the launcher activity (the host's first call after StartApplication).</summary>
+		/// <summary>Starts the launcher activity, or with an intent and no type the app's activity that takes it (the host's first call after StartApplication).</summary>
 		public static Activity Launch(Type activityType, Intent intent = null)
 		{
 			intent ??= new Intent(Intent.ActionMain).AddCategory(Intent.CategoryLauncher);
-			intent.ComponentType = activityType;
+			intent.ComponentType = activityType ?? Resolve(intent) ?? throw new ArgumentException("no activity of the app takes " + intent.Data);
 			startedIntents.Add(intent);
 			return LaunchNow(intent, null, -1);
 		}
@@ -94,6 +94,7 @@ namespace Android.App
 				throw new ArgumentNullException(nameof(intent));
 			startedIntents.Add(intent);
 			var caller = from as Activity ?? (from as ContextWrapper)?.BaseContext as Activity;
+			intent.ComponentType ??= Resolve(intent);
 			if (intent.ComponentType == null || !typeof(Activity).IsAssignableFrom(intent.ComponentType))
 			{
 				externalIntents.Add(intent);
@@ -102,6 +103,9 @@ namespace Android.App
 			}
 			Handler.PostToMain(() => LaunchNow(intent, caller, requestCode), 0);
 		}
+
+		// An intent without a class goes to the app's activity whose [IntentFilter] takes it, else to another app.
+		static Type Resolve(Intent intent) => Content.PM.PackageManager.Instance.QueryIntentActivities(intent, 0).FirstOrDefault()?.ActivityType;
 
 		/// <summary>Creates the intent's activity and runs it through OnCreate, OnStart and OnResume, pausing
 		/// and stopping the one it covers (flags ClearTop/SingleTop/ClearTask/NoHistory and the NoHistory of its [Activity] are followed).</summary>
@@ -223,12 +227,12 @@ namespace Android.App
 			CurrentActivity?.OnBackPressed();
 		}
 
-		/// <summary>Answers a permission request: every permission in Granted is granted, others denied.</summary>
+		/// <summary>The dangerous permissions the person allows; a permission request is answered as PackageManager.CheckPermission answers.</summary>
 		public static ISet<string> GrantedPermissions { get; } = new HashSet<string>();
 
 		internal static void RequestPermissions(Activity activity, string[] permissions, int requestCode)
 		{
-			var results = permissions.Select(p => GrantedPermissions.Contains(p) ? Content.PM.Permission.Granted : Content.PM.Permission.Denied).ToArray();
+			var results = permissions.Select(p => Content.PM.PackageManager.Instance.CheckPermission(p, null)).ToArray();
 			Handler.PostToMain(() => activity.OnRequestPermissionsResult(requestCode, permissions, results), 0);
 		}
 

@@ -1,7 +1,9 @@
 // Stand-in for Android.Locations: Location (distance on the WGS84 ellipsoid, as Android computes it), Address,
-// and Geocoder, which has no geocoding service here (as on a device without one: IOException).
+// and Geocoder, whose geocoding service knows the places of data/places.csv (name, latitude, longitude) by name.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Threading.Tasks;
 using Android.Content;
 
@@ -94,11 +96,18 @@ namespace Android.Locations
 		{
 		}
 
-		public static bool IsPresent => false;
+		public static bool IsPresent => true;
 
-		public IList<Address> GetFromLocation(double latitude, double longitude, int maxResults) => throw new Java.IO.IOException("Service not Available");
+		/// <summary>No street addresses are known: no address for a point.</summary>
+		public IList<Address> GetFromLocation(double latitude, double longitude, int maxResults) => new List<Address>();
 
-		public IList<Address> GetFromLocationName(string locationName, int maxResults) => throw new Java.IO.IOException("Service not Available");
+		/// <summary>The known place named as the name's first part ("Leeds, United Kingdom"); none for an unknown name.</summary>
+		public IList<Address> GetFromLocationName(string locationName, int maxResults) => File.ReadLines(Path.Combine(AppContext.BaseDirectory, "data", "places.csv")).Skip(1)
+			.Select(line => line.Split(','))
+			.Where(place => string.Equals(place[0], locationName.Split(',')[0].Trim(), StringComparison.OrdinalIgnoreCase))
+			.Take(maxResults)
+			.Select(place => new Address(Java.Util.Locale.Default) { Latitude = double.Parse(place[1], System.Globalization.CultureInfo.InvariantCulture), Longitude = double.Parse(place[2], System.Globalization.CultureInfo.InvariantCulture) })
+			.ToList();
 
 		public Task<IList<Address>> GetFromLocationNameAsync(string locationName, int maxResults) => Task.Run(() => GetFromLocationName(locationName, maxResults));
 

@@ -370,8 +370,8 @@ namespace NorviVio.Fragments.Home
         }
 
         /// <summary>
-        /// The flag is cleared before the deep link runs, so UpdateUI, SetupUIAsync and OnResume
-        /// calling this again do not repeat the navigation.
+        /// The flag is cleared before the deep link runs, so UpdateUI and OnResume calling this
+        /// again do not repeat the navigation.
         /// </summary>
         private void RecheckBranch()
         {
@@ -667,7 +667,6 @@ namespace NorviVio.Fragments.Home
 
             ourSocialNetworksTextView?.Translate();
             callChargesTextView?.Translate();
-            RecheckBranch();
         }
 
         private void InitialiseCMSWebView()

@@ -32,6 +32,7 @@ namespace Android.Content.PM
 					i.VersionName = (string)manifest.Attribute(android + "versionName") ?? i.VersionName;
 					if (int.TryParse((string)manifest.Attribute(android + "versionCode"), out int code))
 						i.VersionCode = code;
+					i.RequestedPermissions = manifest.Elements("uses-permission").Select(e => (string)e.Attribute(android + "name")).ToList();
 					break;
 				}
 				return info = i;
@@ -75,9 +76,11 @@ namespace Android.Content.PM
 			}
 		}
 
-		/// <summary>The app's activities whose [IntentFilter] takes the intent's action.</summary>
+		/// <summary>The app's activities whose [IntentFilter] takes the intent: its action and categories, and its data's scheme, host and path.</summary>
 		public IList<ResolveInfo> QueryIntentActivities(Intent intent, PackageInfoFlags flags) => AppTypes()
-			.Where(t => typeof(Android.App.Activity).IsAssignableFrom(t) && t.GetCustomAttributes<Android.App.IntentFilterAttribute>(false).Any(f => f.Actions != null && f.Actions.Contains(intent.Action)))
+			.Where(t => typeof(Android.App.Activity).IsAssignableFrom(t) && t.GetCustomAttributes<Android.App.IntentFilterAttribute>(false).Any(f => f.Actions != null && f.Actions.Contains(intent.Action)
+				&& intent.Categories.All(c => f.Categories?.Contains(c) == true)
+				&& (intent.Data == null ? f.DataScheme == null : f.DataScheme == intent.Data.Scheme && (f.DataHost == null || string.Equals(f.DataHost, intent.Data.Host, StringComparison.OrdinalIgnoreCase)) && (f.DataPaths == null || f.DataPaths.Contains(intent.Data.Path)))))
 			.Select(t => new ResolveInfo { ActivityType = t })
 			.ToList();
 
@@ -126,7 +129,15 @@ namespace Android.Content.PM
 
 		public ApplicationInfo GetApplicationInfo(string packageName, int flags) => GetApplicationInfo(packageName, (PackageInfoFlags)flags);
 
-		public Permission CheckPermission(string permName, string packageName) => Android.App.AndroidRuntime.GrantedPermissions.Contains(permName) ? Permission.Granted : Permission.Denied;
+		// Android's runtime ("dangerous") permissions wait for the person (the host's grants); the others the app
+		// requests in its manifest are granted at install.
+		static readonly ISet<string> dangerous = ("READ_CALENDAR WRITE_CALENDAR CAMERA READ_CONTACTS WRITE_CONTACTS GET_ACCOUNTS ACCESS_FINE_LOCATION ACCESS_COARSE_LOCATION "
+			+ "ACCESS_BACKGROUND_LOCATION ACCESS_MEDIA_LOCATION RECORD_AUDIO READ_PHONE_STATE READ_PHONE_NUMBERS CALL_PHONE ANSWER_PHONE_CALLS READ_CALL_LOG WRITE_CALL_LOG "
+			+ "USE_SIP PROCESS_OUTGOING_CALLS BODY_SENSORS SEND_SMS RECEIVE_SMS READ_SMS RECEIVE_WAP_PUSH RECEIVE_MMS READ_EXTERNAL_STORAGE WRITE_EXTERNAL_STORAGE "
+			+ "ACTIVITY_RECOGNITION READ_MEDIA_IMAGES READ_MEDIA_VIDEO READ_MEDIA_AUDIO POST_NOTIFICATIONS BLUETOOTH_SCAN BLUETOOTH_CONNECT BLUETOOTH_ADVERTISE NEARBY_WIFI_DEVICES")
+			.Split(' ').Select(p => "android.permission." + p).ToHashSet();
+
+		public Permission CheckPermission(string permName, string packageName) => Android.App.AndroidRuntime.GrantedPermissions.Contains(permName) || (!dangerous.Contains(permName) && Info.RequestedPermissions.Contains(permName)) ? Permission.Granted : Permission.Denied;
 
 		public partial class NameNotFoundException : Android.Util.AndroidRuntimeException
 		{
@@ -155,6 +166,8 @@ namespace Android.Content.PM
 		public string VersionName { get; set; }
 
 		public int VersionCode { get; set; }
+
+		public IList<string> RequestedPermissions { get; set; } = new List<string>();
 
 		public long LongVersionCode => VersionCode;
 

@@ -46,9 +46,10 @@ namespace AndroidX.Fragment.App
 			SupportFragmentManager.DispatchState(Fragment.Started);
 		}
 
-		protected override void OnResume()
+		// As in AndroidX, the fragments resume after the activity's own OnResume.
+		protected override void OnPostResume()
 		{
-			base.OnResume();
+			base.OnPostResume();
 			SupportFragmentManager.DispatchState(Fragment.Resumed);
 		}
 
