@@ -65,6 +65,18 @@ namespace Tests
 		}
 
 		[Fact]
+		public void J6_back_from_a_product_list_shows_the_department_menu_again()
+		{
+			var menu = OpenDepartment("WOMEN");
+			int dresses = Group("Dresses");
+			app.Session.Invoke(() => menu.TapChild(dresses, 0));
+			Tiles();
+
+			app.Session.Back();
+			app.Until(() => app.TopFragment is NavigationDetailsFragment && ListShows("navigation_details_list_view", "Dresses") && app.Activity.FindViewById(NorviVio.Resource.Id.navigation_details_loading_spinner)?.IsShown != true, "the menu shows again");
+		}
+
+		[Fact]
 		public void J7_sorting_a_product_list_reorders_it_from_the_back_end()
 		{
 			app.Publish(new CategorySelectedMessage(app.ApiUrl + "/catalogue/v3/gb/en-gb/category/home", "/shop/home", null, SearchType.Category));
@@ -102,6 +114,17 @@ namespace Tests
 			app.Until(() => ListShows("searchResults", "Dres"), "the recent searches list the keyword");
 			app.Session.Back();
 			app.Until(() => app.TopFragment is SearchResultsPhoneFragment, "the search box closes");
+		}
+
+		[Fact]
+		public void J8_a_keyword_with_no_match_shows_the_no_results_message()
+		{
+			app.Session.Tap("action_search");
+			app.Until(() => Text("KeywordEditText") == "", "the search box shows");
+			app.Session.Type("KeywordEditText", "zzqqx");
+			app.Session.Enter("KeywordEditText");
+
+			app.Until(() => app.TopFragment is SearchResultsPhoneFragment && app.Activity.FindViewById(NorviVio.Resource.Id.noResultsText)?.IsShown == true, "the no-results message shows");
 		}
 
 		[Fact]

@@ -547,8 +547,8 @@ namespace TelmeZo.ViewModels
                 SetSearchTitle(searchTask?.Result?.SEO?.FooterTitle);
 
                 // A Looks item as the first result opens that item directly instead of showing a
-                // list. First() assumes the list is not empty.
-                if (searchTask.Result.Search.SearchResults?.Items?.First()?.SearchType == SearchType.Looks)
+                // list.
+                if (searchTask.Result.Search.SearchResults?.Items?.FirstOrDefault()?.SearchType == SearchType.Looks)
                 {
                     DetectedOneSearchItem(searchTask.Result.Search.SearchResults.Items.First());
                 }
@@ -743,9 +743,11 @@ namespace TelmeZo.ViewModels
             {
                 SetupModels(Search, searchType);
 
-                // Setting the status here overrides the LoadedNoResults value set above whenever a
-                // results block is present, even an empty one.
-                Status = SearchStatus.LoadedResults;
+                // An empty results block keeps the LoadedNoResults value set above.
+                if (totalResults > 0)
+                {
+                    Status = SearchStatus.LoadedResults;
+                }
 
                 BaseUrl = Search.SearchResults.BaseUrl;
                 SearchImageBaseUrl = Search.SearchResults.SearchImageBaseUrl;

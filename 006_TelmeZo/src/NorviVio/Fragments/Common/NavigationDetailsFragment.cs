@@ -95,10 +95,11 @@ namespace NorviVio.Fragments.Common
 
             // The column click event is wired only when an adapter already exists.
             // CreateNewAdapter wires new adapters itself, so this covers a restart with the
-            // existing adapter.
+            // existing adapter, which is given to the rebuilt list again.
             if (adapter != null)
             {
                 adapter.NavigationDetailsColumnsChildClicked += Adapter_OnChildClick;
+                SetUpAdapter();
             }
         }
 
