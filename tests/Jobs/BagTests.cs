@@ -104,9 +104,13 @@ namespace Tests
 			var favourites = app.Session.Invoke(() => TotalPlatformCommon.Shared.IoCContainer.Current.Resolve<TelmeZo.ViewModels.FavouritesDataContext>());
 			app.Session.Invoke(() => favourites.AddFavourite(new TelmeZo.Models.ShoppingList.ShoppingListItem("300-002", "01", "Arc Floor Lamp", null, "£90", "One size"), SourceContextType.ProductPage, null)).Wait(20000);
 			Assert.NotEqual(0, favourites.ActiveShoppingList);
+			// The first heart of a shopper who hasn't signed in asks to sign in.
+			app.Until(() => AndroidRuntime.Dialogs.Any(d => d.IsShowing && d.Window.DecorView.FindViewById(NorviVio.Resource.Id.signIn) != null), "the sign-in alert shows");
+			app.Session.Tap("cancel");
 
 			app.Session.Tap("action_Favourites");
 			app.Until(() => app.TopFragment is NorviVio.Fragments.Favourites.Phone.FavouritesPhoneFragment f && f.View.FindAll<TextView>().Any(t => t.IsShown && t.Text == "Arc Floor Lamp"), "the favourites list shows the lamp");
+			app.Until(() => AppSession.Find("notificationTitle").IsShown, "the sign-in notice shows in its notice cell");
 		}
 	}
 }

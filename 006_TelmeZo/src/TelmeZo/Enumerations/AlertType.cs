@@ -10,9 +10,6 @@ namespace TelmeZo.Enumerations
         SignInRegister,
         FavouritesFull,
         Error,
-        ExceededFavourites,
-        FavouritesExceeded,
-        ProcessDeletingSelectedItems,
-        SignIn
+        ProcessDeletingSelectedItems
     }
 }

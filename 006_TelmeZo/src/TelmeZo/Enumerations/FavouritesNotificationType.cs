@@ -10,9 +10,6 @@ namespace TelmeZo.Enumerations
         RemoveItemNotification,
         ExceededNotification,
         SignInNotification,
-        FavouritesContent,
-        BottomtNotificationMessage,
-        TopNotificationMessage,
-        VIPTitle
+        FavouritesContent
     }
 }

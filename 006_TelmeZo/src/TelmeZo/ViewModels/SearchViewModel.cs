@@ -1285,7 +1285,7 @@ namespace TelmeZo.ViewModels
                 {
                     MessageHub.Current.PublishAsync(new DisplayAlertMessage()
                     {
-                        AlertType = AlertType.FavouritesExceeded
+                        AlertType = AlertType.FavouritesFull
                     });
                     Analytics.TrackEvent("Favourites", "Exceeded Max Items Alert Shown", "PLP");
                 }

@@ -60,9 +60,10 @@ namespace NorviVio.Adapters.Favourites.Phone
             {
                 switch (favouritesNotificationType)
                 {
-                    case FavouritesNotificationType.TopNotificationMessage:
-                    case FavouritesNotificationType.BottomtNotificationMessage:
-                    case FavouritesNotificationType.VIPTitle:
+                    case FavouritesNotificationType.EmptyFavouritesNotification:
+                    case FavouritesNotificationType.RemoveItemNotification:
+                    case FavouritesNotificationType.ExceededNotification:
+                    case FavouritesNotificationType.SignInNotification:
                         return new FavouritesNotificationViewHolder(LayoutInflater.From(parent.Context).Inflate(Resource.Layout.Favourites_Notification_CellLayout, parent, false), FavouritesPageViewModel);
                     case FavouritesNotificationType.FavouritesContent:
                         return new FavouritesPhoneViewHolder(LayoutInflater.From(parent.Context).Inflate(Resource.Layout.Favourites_PhoneItemLayout, parent, false), AddToBagFromFavourites,
@@ -129,9 +130,10 @@ namespace NorviVio.Adapters.Favourites.Phone
                         }
 
                         break;
-                    case FavouritesNotificationType.BottomtNotificationMessage:
-                    case FavouritesNotificationType.TopNotificationMessage:
-                    case FavouritesNotificationType.VIPTitle:
+                    case FavouritesNotificationType.EmptyFavouritesNotification:
+                    case FavouritesNotificationType.RemoveItemNotification:
+                    case FavouritesNotificationType.ExceededNotification:
+                    case FavouritesNotificationType.SignInNotification:
                         if (holder is FavouritesNotificationViewHolder notificationHolderView)
                         {
                             // Notice rows are told only their cell type and draw their content

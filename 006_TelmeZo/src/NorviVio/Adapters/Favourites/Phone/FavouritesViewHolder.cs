@@ -650,7 +650,7 @@ namespace NorviVio.Adapters.Favourites.Phone
 
              switch (AlertType)
              {
-                case AlertType.SignIn:
+                case AlertType.SignInRegister:
                 {
                     SetContentView(Resource.Layout.layout_favourites_alert_sign_in_register);
                     var signInTitle = FindViewById<TextView>(Resource.Id.title);
@@ -672,7 +672,7 @@ namespace NorviVio.Adapters.Favourites.Phone
                     registerButton.Click += SignInRegister_Click;
                 }
                 break;
-                case AlertType.ExceededFavourites:
+                case AlertType.FavouritesFull:
                 {
                     SetContentView(Resource.Layout.layout_favourites_alert_manage_favourites);
 
