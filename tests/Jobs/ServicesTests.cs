@@ -127,5 +127,28 @@ namespace Tests
 			app.Session.Dialog("positive");
 			app.Until(() => app.TopFragment is not Chat.Fragments.ChatFragment, "the chat closes");
 		}
+
+		[Fact]
+		public void J32_the_chat_list_draws_what_the_UI_thread_was_told_while_the_hub_changes_the_messages()
+		{
+			Drawer("Chat");
+			app.Until(() => Rows("chatRecyclerView").Length > 0, "the bot's first message shows");
+			// The hub's thread adds the advisor's typing bubble, and takes it away while a frame binds the list.
+			System.Threading.Tasks.Task.Run(() => Chat.ChatDataContext.Messages.Add(new Chat.Models.BotMessage { IsTypingIdentifier = true })).Wait();
+			app.Until(() => Rows("chatRecyclerView").Length > 1, "the typing bubble shows");
+			app.Session.Invoke(() =>
+			{
+				var list = (AndroidX.RecyclerView.Widget.RecyclerView)AppSession.Find("chatRecyclerView");
+				var adapter = list.GetAdapter();
+				int last = adapter.ItemCount - 1;
+				var holder = adapter.CreateViewHolder(list, adapter.GetItemViewType(last));
+				System.Threading.Tasks.Task.Run(() => Chat.ChatDataContext.Messages.RemoveAt(last)).Wait();
+				adapter.BindViewHolder(holder, last);
+			});
+
+			app.Session.Tap("closeButton");
+			app.Session.Dialog("positive");
+			app.Until(() => app.TopFragment is not Chat.Fragments.ChatFragment, "the chat closes");
+		}
 	}
 }

@@ -9,10 +9,10 @@ using Chat.Models;
 namespace Chat.Adapters
 {
     /// <summary>
-    /// The message list of the chat screen, read straight from ChatDataContext.Messages: the
-    /// customer's messages on one side, the bot's and advisor's replies on the other. A reply that
-    /// asks for a chat reason lists the reasons under its text; tapping one answers the question,
-    /// once.
+    /// The message list of the chat screen, a copy of ChatDataContext.Messages taken on the UI
+    /// thread: the customer's messages on one side, the bot's and advisor's replies on the other. A
+    /// reply that asks for a chat reason lists the reasons under its text; tapping one answers the
+    /// question, once.
     /// </summary>
     public class ChatAdapter : RecyclerView.Adapter
     {
@@ -20,11 +20,22 @@ namespace Chat.Adapters
         private const int ResponseMessageViewType = 1;
         private const string TimeFormat = "HH:mm";
 
-        public override int ItemCount => ChatDataContext.Messages?.Count ?? 0;
+        private List<BotMessage> messages = ChatDataContext.Messages?.ToList() ?? new List<BotMessage>();
+
+        public override int ItemCount => messages.Count;
+
+        /// <summary>
+        /// Copies the messages as they stand; called on the UI thread, as the hub's thread changes them.
+        /// </summary>
+        public void Refresh()
+        {
+            messages = ChatDataContext.Messages?.ToList() ?? new List<BotMessage>();
+            NotifyDataSetChanged();
+        }
 
         public override int GetItemViewType(int position)
         {
-            return ChatDataContext.Messages[position].isUserMessage ? CustomerMessageViewType : ResponseMessageViewType;
+            return messages[position].isUserMessage ? CustomerMessageViewType : ResponseMessageViewType;
         }
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
@@ -45,7 +56,7 @@ namespace Chat.Adapters
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
         {
             var messageHolder = (ChatMessageViewHolder)holder;
-            var message = ChatDataContext.Messages[position];
+            var message = messages[position];
 
             messageHolder.BodyTextView.Text = message.IsTypingIdentifier ? ChatTextConstants.TypingText : message.Text;
             if (messageHolder.TimeTextView != null)

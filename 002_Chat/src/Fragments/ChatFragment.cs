@@ -120,7 +120,7 @@ namespace Chat.Fragments
             Activity?.RunOnUiThread(() =>
             {
                 contentView.Visibility = ViewStates.Gone;
-                chatAdapter?.NotifyDataSetChanged();
+                chatAdapter?.Refresh();
                 // An empty or null list gives -1 or 0. The null case falls back to position 0.
                 chatRecyclerView.SmoothScrollToPosition(ChatDataContext.Messages?.Count - 1 ?? 0);
             });
