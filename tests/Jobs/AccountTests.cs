@@ -113,6 +113,26 @@ namespace Tests
 		}
 
 		[Fact]
+		public void J34_with_the_back_end_down_the_contingency_screen_asks_for_time_and_offers_no_update()
+		{
+			app.ToHome();
+			var provider = app.Session.Invoke(() => TotalPlatformCommon.Shared.IoCContainer.Current.Resolve<TotalPlatformCommon.Shared.Providers.SupportProviders.Interfaces.IContingencyModeProvider>());
+			try
+			{
+				// What the splash does when the back end doesn't answer.
+				app.Session.Invoke(() => provider.ForceState(TelmeZo.Enumerations.ContingencyState.ApiUnavailable));
+				app.Until(() => Shown("contingency_error_textview"), "the contingency screen shows");
+				Assert.Contains("technical difficulties", app.Session.Invoke(() => ((Android.Widget.TextView)AppSession.Find("contingency_error_textview")).Text));
+				Assert.False(app.Session.Invoke(() => Shown("contingency_update_button")));
+			}
+			finally
+			{
+				app.Session.Invoke(() => provider.RemoveForcedState());
+			}
+			app.Until(() => !Shown("contingency_error_textview"), "the contingency screen goes");
+		}
+
+		[Fact]
 		public void J35_app_settings_done_restarts_the_app_through_the_splash()
 		{
 			app.ToHome();

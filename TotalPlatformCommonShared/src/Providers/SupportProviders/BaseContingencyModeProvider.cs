@@ -31,15 +31,18 @@ namespace TotalPlatformCommon.Shared.Providers.SupportProviders
         {
             get
             {
-                if (forcedState.HasValue)
-                {
-                    return forcedState.Value;
-                }
                 if (!connectivity.IsConnected)
                 {
                     return ContingencyState.NetworkUnavailable;
                 }
-                return clientSession.ContentConfig?.ContingencyMode == true ? ContingencyState.ApiConfiguredAsContingency : ContingencyState.Normal;
+                var config = clientSession.ContentConfig;
+                if (!forcedState.HasValue && config?.ContingencyMode != true)
+                {
+                    return ContingencyState.Normal;
+                }
+                // In the screen's terms: a configured contingency with a redirect is an update to
+                // open; a forced state (the API unavailable, a server error) or none asks for time.
+                return config?.ContingencyMode == true && !string.IsNullOrEmpty(config.ContingencyRedirect) ? ContingencyState.Upgrade : ContingencyState.MoreTime;
             }
         }
 
