@@ -86,6 +86,14 @@ namespace Tests
 			app.Until(() => Backend.Program.PixelHits > pixels, "the search pixel is sent");
 		}
 
+		[Fact]
+		public void J39_the_product_page_asks_for_recommendations_for_its_product()
+		{
+			int details = Events("monetate:context:ProductDetailView");
+			app.Publish(new TotalPlatformCommon.Shared.Messages.ProductSelectedMessage(null, "100001", null, null, null, null, null, null, TelmeZo.Enumerations.SourceContextType.ProductLanding));
+			app.Until(() => Events("monetate:context:ProductDetailView") > details, "the recommendation request names the product");
+		}
+
 		static int Events(string type)
 		{
 			lock (Backend.Program.Gate)

@@ -442,7 +442,7 @@ namespace TelmeZo.Services
 
             // A product detail event is sent only for product and quickview pages, and only when a
             // product code is given.
-            if (pageType == MonetatePageType.product || pageType == MonetatePageType.quickview)
+            if (pageType == MonetatePageType.productPage || pageType == MonetatePageType.quickview)
             {
                 if (productCode != null)
                 {

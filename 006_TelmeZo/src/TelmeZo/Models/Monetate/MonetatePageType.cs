@@ -9,7 +9,6 @@ namespace TelmeZo.Models.Monetate
         shoppingBag,
         homepage,
         searchResults,
-        quickview,
-        product
+        quickview
     }
 }
