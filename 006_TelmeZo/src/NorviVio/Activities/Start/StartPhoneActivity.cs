@@ -470,6 +470,11 @@ namespace NorviVio.Activities.Start
 			TrackOrdersButton.Visibility = orderTrackingDisplayOnNavBar && ClientSession.Current.FeatureEnabled("OrderTracking") ? ViewStates.Visible : ViewStates.Gone;
 		}
 
+		public void ExpandToolbar()
+		{
+			appbarLayout.SetExpanded(true);
+		}
+
 
 		// Runs on both pause and resume: any open card screen, or a PIN screen that has nested
 		// content, is dropped and a fresh PIN prompt is published, so card details are not shown
