@@ -52,6 +52,8 @@ namespace Tests
 			var stored = IoCContainer.Current.Resolve<IKeychainService>().GetUserPreferredCountry().Result;
 			Assert.Equal("gb", stored.CountryCode);
 			app.Until(() => AndroidRuntime.Activities.All(a => a is not CountrySelectActivity), "the picker is gone");
+			// The app shows its screens (the contingency screen, dialogs) over the activity Xamarin.Essentials names: the resumed one.
+			Assert.Same(app.Activity, app.Session.Invoke(() => Xamarin.Essentials.Platform.CurrentActivity));
 		}
 
 		[Fact]

@@ -148,10 +148,11 @@ namespace AndroidHost
 
 		// The person's commands: each runs on the UI thread; a target that isn't on the screen throws.
 
-		/// <summary>Taps the view with that id name, or else the one showing that text (or its nearest clickable ancestor), or else for "navigation" the toolbar's navigation button.</summary>
+		/// <summary>Taps, as a finger does, the first view a person sees (in screen order) with that id name, or else showing that text,
+		/// or else for "navigation" the toolbar's navigation button: a touch down and up at its middle, dispatched to its window.</summary>
 		public void Tap(string target) => Invoke(() =>
 		{
-			var views = Roots().SelectMany(r => r.FindAll<View>()).ToList();
+			var views = Roots().SelectMany(Seen).ToList();
 			var view = views.FirstOrDefault(v => IdName(v) == target)
 				?? views.FirstOrDefault(v => v is TextView tv && string.Equals(tv.Text?.Trim(), target.Trim('"'), StringComparison.OrdinalIgnoreCase))
 				?? (target == "navigation" ? null : throw new ArgumentException("no view " + target + " on the screen"));
@@ -164,17 +165,39 @@ namespace AndroidHost
 				activity.OnOptionsItemSelected(new MenuItem(Android.Resource.Id.Home, null));
 				return;
 			}
-			for (var v = view; v != null; v = v.Parent as View)
+			// The view's middle in its window's coordinates.
+			float x = view.Width / 2f, y = view.Height / 2f;
+			var root = view;
+			for (; root.Parent is View parent; root = parent)
 			{
-				if (v.HasOnClickListeners)
-				{
-					if (!v.Enabled)
-						throw new InvalidOperationException(target + " is disabled");
-					v.PerformClick();
-					return;
-				}
+				x += root.Left + root.TranslationX - parent.ScrollX;
+				y += root.Top + root.TranslationY - parent.ScrollY;
 			}
-			view.PerformClick();
+			long down = Android.OS.SystemClock.UptimeMillis();
+			root.DispatchTouchEvent(new MotionEvent(MotionEventActions.Down, x, y) { Under = view });
+			root.DispatchTouchEvent(MotionEvent.Obtain(down, down + 80, MotionEventActions.Up, x, y, 0));
+		});
+
+		// The views of a window a person sees, in screen order: shown ones, not inside a closed drawer.
+		static IEnumerable<View> Seen(View root) => root.FindAll<View>().Where(v =>
+		{
+			for (var p = v; p.Parent is View parent; p = parent)
+				if (parent is AndroidX.DrawerLayout.Widget.DrawerLayout drawers && ((p.LayoutParameters as AndroidX.DrawerLayout.Widget.DrawerLayout.LayoutParams)?.Gravity ?? 0) != 0 && !drawers.IsDrawerOpen(p))
+					return false;
+			return true;
+		});
+
+		/// <summary>Calls a method the app exports for UI-test tooling ([Export] on the current activity, else on the
+		/// Application), with the argument as a string if one is given, as that tooling does; gives what it returns.</summary>
+		public object InvokeExported(string method, string argument) => Invoke(() =>
+		{
+			foreach (object target in new object[] { AndroidRuntime.CurrentActivity, Application.Context })
+			{
+				var exported = target?.GetType().GetMethods().FirstOrDefault(m => m.GetCustomAttribute<Java.Interop.ExportAttribute>() is Java.Interop.ExportAttribute e && (e.Name ?? m.Name) == method && m.GetParameters().Length == (argument == null ? 0 : 1));
+				if (exported != null)
+					return exported.Invoke(target, argument == null ? null : new object[] { argument });
+			}
+			throw new ArgumentException("the app exports no method " + method);
 		});
 
 		public void Type(string idName, string text) => Invoke(() =>

@@ -9,7 +9,7 @@ namespace AndroidHost
 	public static class Program
 	{
 		const string Usage = "usage: AndroidHost [--app ASSEMBLY] [--pref KEY=VALUE]... [--data DIR] [--locale LANG-COUNTRY] [--location LAT,LON] [--barcode IMAGE] [--grant PERMISSION]... [--settle MS]\n"
-			+ "commands: tap <id|text|navigation>, type <id> <text>, enter <id>, item <listId|dialog> <index>, back, dialog <button>, wait [ms], screen, quit";
+			+ "commands: tap <id|text|navigation>, type <id> <text>, enter <id>, item <listId|dialog> <index>, back, dialog <button>, invoke <method> [arg], wait [ms], screen, quit";
 
 		public static int Main(string[] args)
 		{
@@ -60,6 +60,7 @@ namespace AndroidHost
 					case "item": session.Item(a[0], int.Parse(a[1], CultureInfo.InvariantCulture)); break;
 					case "back": session.Back(); break;
 					case "dialog": session.Dialog(string.Join(" ", a)); break;
+					case "invoke": Console.WriteLine("= " + session.InvokeExported(a[0], a.Length > 1 ? a[1] : null)); break;
 					default: Console.WriteLine(Usage); break;
 				}
 			}

@@ -107,19 +107,18 @@ namespace Tests
 		[Fact]
 		public void J42_the_UI_test_backdoor_overrides_a_feature_the_app_then_honours()
 		{
-			var application = (NorviVio.MainApplication)Application.Context;
 			app.Publish(new TelmeZo.Messages.HomeMessage());
 			app.Until(() => app.TopFragment is NorviVio.Fragments.Home.HomeFragment, "the home page shows");
 			try
 			{
-				application.UITestBackdoorOverrideFeatures("StoreLocator=false");
+				app.Session.InvokeExported("UITestBackdoorOverrideFeatures", "StoreLocator=false");
 				app.Session.Invoke(() => BranchIORoutingHub.PerformLaunchDeepLinking(new BranchUniversalObject { canonicalUrl = "https://www.shop.example/storelocator" }));
 				app.Session.Settle();
 				Assert.IsType<NorviVio.Fragments.Home.HomeFragment>(app.TopFragment);
 			}
 			finally
 			{
-				application.UITestBackdoorOverrideFeatures(null);
+				app.Session.InvokeExported("UITestBackdoorOverrideFeatures", "");
 			}
 			app.Session.Invoke(() => BranchIORoutingHub.PerformLaunchDeepLinking(new BranchUniversalObject { canonicalUrl = "https://www.shop.example/storelocator" }));
 			app.Until(() => app.TopFragment is NorviVio.Fragments.StoreLocator.StoreLocatorPhoneFragment, "the link opens the store locator again");

@@ -91,9 +91,9 @@ namespace Tests
 		public void J14_tapping_the_image_opens_the_zoom_on_the_back_ends_images()
 		{
 			OpenProduct("100001");
-			var image = app.Until(() => app.View("imgHolder"), "the product image shows");
+			app.Until(() => app.View("imgHolder"), "the product image shows");
 
-			app.Session.Invoke(() => image.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Up, 1, 1, 0)));
+			app.Session.Tap("imgHolder");
 
 			app.Until(() => (app.TopFragment as ProductPageFragment)?.Activity.SupportFragmentManager.FindFragmentByTag("ProductImageZoomFragment") as ImageZoomFragment, "the zoom opens");
 			var urls = app.Session.Invoke(() => ((ProductPageFragment)app.TopFragment).ViewModel.ZoomImageUrls.ToList());
@@ -133,8 +133,8 @@ namespace Tests
 		void ChooseSize(ProductPageDetailsFragment details, int row)
 		{
 			// A tap before the page has built its size dialog only builds it: the shopper taps again.
-			var button = Tappable(details, NorviVio.Resource.Id.selectSizeButton);
-			app.Until(() => AndroidRuntime.Dialogs.Any() || !button.PerformClick(), "the size dialog shows");
+			Tappable(details, NorviVio.Resource.Id.selectSizeButton);
+			app.Until(() => AndroidRuntime.Dialogs.Any() || app.Session.Invoke(() => { app.Session.Tap("selectSizeButton"); return false; }), "the size dialog shows");
 			app.Session.Item("dialog", row);
 			app.Session.Dialog("OK");
 		}
@@ -148,6 +148,9 @@ namespace Tests
 			Tap(details, NorviVio.Resource.Id.addToBagButton);
 
 			app.Until(() => InBag("100003"), "the bag holds the item");
+			// The closed bag drawer's row has a size button of the same id: a tap takes the one the shopper sees.
+			app.Until(() => ((ViewGroup)app.View("itemsInBagRecyclerView")).ChildCount > 0, "the bag drawer lists the item");
+			ChooseSize(details, 2);
 		}
 
 		[Fact]
@@ -177,8 +180,7 @@ namespace Tests
 			app.Session.Type("itemCodeEditText", "200003");
 			app.Session.Enter("itemCodeEditText");
 			app.Until(() => Text("quickshopPhoneSingleStyleItemTextView") == "Straight Fit Jeans (Indigo)", "the item is found");
-			var size = app.View("quickshopPhoneSingleSelectSizeButton");
-			app.Session.Invoke(() => size.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Up, 1, 1, 0)));
+			app.Session.Tap("quickshopPhoneSingleSelectSizeButton");
 			app.Until(() => AndroidRuntime.Dialogs.Any(), "the size dialog shows");
 			app.Session.Item("dialog", 0);
 			app.Session.Dialog("OK");

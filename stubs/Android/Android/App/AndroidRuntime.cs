@@ -126,7 +126,8 @@ namespace Android.App
 				OnChanged();
 				return existing;
 			}
-			var previous = CurrentActivity;
+			// The one in front pauses first, also when it is finishing (as an activity that starts another and finishes).
+			var previous = activities.LastOrDefault();
 			var activity = (Activity)Create(intent.ComponentType);
 			activity.Intent = intent;
 			activity.Caller = caller;
@@ -186,20 +187,22 @@ namespace Android.App
 			Handler.PostToMain(() => FinishNow(activity), 0);
 		}
 
-		/// <summary>Pauses, stops and destroys the activity, resumes the one below and gives it the result.</summary>
+		/// <summary>Pauses the activity, gives the one below the result and resumes it, then stops and destroys the activity (Android's order).</summary>
 		public static void FinishNow(Activity activity)
 		{
 			bool wasTop = activities.LastOrDefault() == activity;
-			Destroy(activity);
-			var below = CurrentActivity;
+			var below = activities.LastOrDefault(a => a != activity && !a.IsFinishing);
 			if (below != null && wasTop)
 			{
+				if (activity.State == LifecycleState.Resumed)
+					Step(activity, a => a.PerformPause(), (cb, a) => cb.OnActivityPaused(a));
 				if (activity.RequestCode >= 0 && activity.Caller == below)
 					below.DeliverResult(activity.RequestCode, activity.ResultCode, activity.ResultData);
 				Bring(below);
 			}
 			else if (below != null && activity.RequestCode >= 0 && activity.Caller != null && !activity.Caller.IsFinishing)
 				activity.Caller.DeliverResult(activity.RequestCode, activity.ResultCode, activity.ResultData);
+			Destroy(activity);
 			OnChanged();
 		}
 

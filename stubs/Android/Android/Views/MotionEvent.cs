@@ -1,4 +1,4 @@
-// Stand-in for Android.Views.MotionEvent: a touch event made by the host (action, position, time).
+// Stand-in for Android.Views.MotionEvent: a touch event made by the host (action, position, time, and the view under the finger).
 using System;
 
 namespace Android.Views
@@ -46,6 +46,14 @@ namespace Android.Views
 		public long EventTime { get; private set; }
 
 		public long DownTime { get; private set; }
+
+		/// <summary>The view under the finger, which the host names (the stand-in's layouts are not the app's real ones).</summary>
+		public View Under { get; set; }
+
+		/// <summary>The event in a child's coordinates, as a view group hands it down.</summary>
+		internal MotionEvent Offset(float dx, float dy) => new MotionEvent(Action, X + dx, Y + dy) { RawX = RawX, RawY = RawY, DownTime = DownTime, EventTime = EventTime, Under = Under };
+
+		internal MotionEvent With(MotionEventActions action) => new MotionEvent(action, X, Y) { RawX = RawX, RawY = RawY, DownTime = DownTime, EventTime = EventTime, Under = Under };
 
 		public void Recycle()
 		{

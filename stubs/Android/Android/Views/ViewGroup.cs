@@ -1,7 +1,8 @@
 // Stand-in for Android.Views.ViewGroup: a view holding child views (add, remove, index, search), with the
-// layout parameter classes. Layout is not computed; children keep the parameters they are given.
+// layout parameter classes, and the routing of touches to the child under the finger.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
 using Android.Runtime;
 using Android.Util;
@@ -172,17 +173,41 @@ namespace Android.Views
 				child.DispatchAttached(attached);
 		}
 
+		View touchTarget;
+		bool disallowIntercept;
+
+		/// <summary>As Android: a down goes to the child under the finger if it takes it, which then gets the rest of
+		/// the gesture, unless this group intercepts; with no child taking it, this view handles it. The stand-in's
+		/// layouts are not the app's real ones, so the view under the finger is the one the host names (MotionEvent.Under).</summary>
 		public override bool DispatchTouchEvent(MotionEvent e)
 		{
-			if (OnInterceptTouchEvent(e))
+			if (e.Action == MotionEventActions.Down)
+			{
+				touchTarget = null;
+				disallowIntercept = false;
+			}
+			bool intercepted = (e.Action == MotionEventActions.Down || touchTarget != null) && !disallowIntercept && OnInterceptTouchEvent(e);
+			var under = e.Action == MotionEventActions.Down && !intercepted ? children.FirstOrDefault(c => c == e.Under || (c as ViewGroup)?.Contains(e.Under) == true) : null;
+			if (under != null && under.Visibility == ViewStates.Visible && under.DispatchTouchEvent(e.Offset(ScrollX - under.Left - under.TranslationX, ScrollY - under.Top - under.TranslationY)))
+			{
+				touchTarget = under;
+				return true;
+			}
+			if (touchTarget == null)
 				return base.DispatchTouchEvent(e);
-			return base.DispatchTouchEvent(e);
+			var target = touchTarget;
+			if (intercepted || e.Action == MotionEventActions.Up || e.Action == MotionEventActions.Cancel)
+				touchTarget = null;
+			var offset = e.Offset(ScrollX - target.Left - target.TranslationX, ScrollY - target.Top - target.TranslationY);
+			return target.DispatchTouchEvent(intercepted ? offset.With(MotionEventActions.Cancel) : offset);
 		}
 
 		public virtual bool OnInterceptTouchEvent(MotionEvent ev) => false;
 
 		public virtual void RequestDisallowInterceptTouchEvent(bool disallowIntercept)
 		{
+			this.disallowIntercept = disallowIntercept;
+			(Parent as ViewGroup)?.RequestDisallowInterceptTouchEvent(disallowIntercept);
 		}
 
 		public static int GetChildMeasureSpec(int spec, int padding, int childDimension)
