@@ -60,6 +60,8 @@ namespace Tests
 		public void J3_the_splash_loads_the_configuration_from_the_back_end_and_opens_the_shell()
 		{
 			app.ToHome();
+			// The first start's home page shows the back end's CMS page in its web view.
+			app.Until(() => app.TopFragment is NorviVio.Fragments.Home.HomeFragment home && home.View.FindViewById<Android.Webkit.WebView>(NorviVio.Resource.Id.cmsWebView).Data?.Contains("<body") == true, "the home page's CMS content shows");
 
 			var session = ClientSession.Current;
 			Assert.Equal(app.ApiUrl + "/cdn/", session.AppConfig.CdnUrl);

@@ -437,9 +437,11 @@ namespace NorviVio.Fragments.Home
             if (clientSession.FeatureIncluded("CMSWebView"))
             {
                 // && binds tighter than ||, so a pending Branch deep link forces a full reload
-                // even when the CMS content is not initialised or not updated.
+                // even when the CMS content is not initialised or not updated. A web view that has
+                // loaded nothing yet takes the content even when an overlapping InitAsync run (after
+                // the cookies changed) has already marked it unchanged.
                 if (ViewModel.cmsHomepage?.Initialised == true
-                    && ViewModel.cmsHomepage?.ContentUpdated == true
+                    && (ViewModel.cmsHomepage?.ContentUpdated == true || cmsWebView.Url == null)
                     || TelmeZo.Helpers.BranchIORoutingHub.IsFromBranchDeeplink)
                 {
                     Activity.RunOnUiThread(delegate
