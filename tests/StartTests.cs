@@ -52,12 +52,16 @@ namespace Tests
 			var stored = IoCContainer.Current.Resolve<IKeychainService>().GetUserPreferredCountry().Result;
 			Assert.Equal("gb", stored.CountryCode);
 			app.Until(() => AndroidRuntime.Activities.All(a => a is not CountrySelectActivity), "the picker is gone");
+			// The app shows its screens (the contingency screen, dialogs) over the activity Xamarin.Essentials names: the resumed one.
+			Assert.Same(app.Activity, app.Session.Invoke(() => Xamarin.Essentials.Platform.CurrentActivity));
 		}
 
 		[Fact]
 		public void J3_the_splash_loads_the_configuration_from_the_back_end_and_opens_the_shell()
 		{
 			app.ToHome();
+			// The first start's home page shows the back end's CMS page in its web view.
+			app.Until(() => app.TopFragment is NorviVio.Fragments.Home.HomeFragment home && home.View.FindViewById<Android.Webkit.WebView>(NorviVio.Resource.Id.cmsWebView).Data?.Contains("<body") == true, "the home page's CMS content shows");
 
 			var session = ClientSession.Current;
 			Assert.Equal(app.ApiUrl + "/cdn/", session.AppConfig.CdnUrl);
