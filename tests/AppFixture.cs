@@ -58,21 +58,7 @@ namespace Tests
 			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
 			listener.Stop();
 			string apiUrl = $"http://127.0.0.1:{port}/api";
-			new Thread(() => Backend.Program.Main(new[] { "--urls", $"http://127.0.0.1:{port}" })) { IsBackground = true, Name = "back end" }.Start();
-			using (var http = new HttpClient { Timeout = TimeSpan.FromSeconds(2) })
-			{
-				for (long end = Environment.TickCount64 + 30000; ; Thread.Sleep(100))
-				{
-					try
-					{
-						http.GetAsync(apiUrl + "/cdn/translations.json").Result.EnsureSuccessStatusCode();
-						break;
-					}
-					catch (Exception) when (Environment.TickCount64 < end)
-					{
-					}
-				}
-			}
+			StartBackend(new[] { "--urls", $"http://127.0.0.1:{port}" }, apiUrl + "/cdn/translations.json");
 			string dataDirectory = Path.Combine(Path.GetTempPath(), "telmezo-tests-" + Guid.NewGuid().ToString("N"));
 			AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { Directory.Delete(dataDirectory, true); } catch (IOException) { } };
 			// With a locale the app doesn't serve, the country picker shows.
@@ -80,6 +66,50 @@ namespace Tests
 			session.Settle();
 			return (apiUrl, session);
 		}
+
+		static void StartBackend(string[] args, string probe)
+		{
+			new Thread(() => Backend.Program.Main(args)) { IsBackground = true, Name = "back end" }.Start();
+			using (var http = new HttpClient { Timeout = TimeSpan.FromSeconds(2) })
+			{
+				for (long end = Environment.TickCount64 + 30000; ; Thread.Sleep(100))
+				{
+					try
+					{
+						http.GetAsync(probe).Result.EnsureSuccessStatusCode();
+						break;
+					}
+					catch (Exception) when (Environment.TickCount64 < end)
+					{
+					}
+				}
+			}
+		}
+
+		static readonly Lazy<string> site = new Lazy<string>(() =>
+		{
+			// The back end's web site on the default HTTP port of a loopback address of its own (the app builds page addresses from
+			// the hand-over's host alone); the same back end's data, as the server runs in this process.
+			for (; ; )
+			{
+				string address = "127.0.0." + Random.Shared.Next(2, 255);
+				try
+				{
+					var listener = new TcpListener(IPAddress.Parse(address), 80);
+					listener.Start();
+					listener.Stop();
+				}
+				catch (SocketException)
+				{
+					continue;
+				}
+				StartBackend(new[] { "--site", "http://" + address }, "http://" + address + "/cdn/translations.json");
+				return "http://" + address;
+			}
+		});
+
+		/// <summary>The web site's address, its server started on first use (for the tests that go through its pages: port 80).</summary>
+		public string Site => site.Value;
 
 		public Activity Activity => Session.Invoke(() => AndroidRuntime.CurrentActivity);
 
@@ -109,6 +139,9 @@ namespace Tests
 				Thread.Sleep(50);
 			}
 		}
+
+		/// <summary>The shown web view once its page holds that text.</summary>
+		public Android.Webkit.WebView Page(string text) => Until(() => AndroidRuntime.CurrentActivity.Window.DecorView.FindAll<Android.Webkit.WebView>().FirstOrDefault(w => w.Data?.Contains(text) == true), "the page shows " + text);
 
 		/// <summary>J2's steps on the picker: taps the named country's row, then the confirmation button.</summary>
 		public void ChooseCountry(string name)

@@ -148,12 +148,15 @@ namespace AndroidHost
 
 		// The person's commands: each runs on the UI thread; a target that isn't on the screen throws.
 
-		/// <summary>Taps the view with that id name, or else the one showing that text (or its nearest clickable ancestor), or else for "navigation" the toolbar's navigation button.</summary>
+		/// <summary>Taps the view with that id name, or else a shown web page's link or button with that text, or else the view showing that text (or its nearest clickable ancestor), or else for "navigation" the toolbar's navigation button.</summary>
 		public void Tap(string target) => Invoke(() =>
 		{
 			var views = Roots().SelectMany(r => r.FindAll<View>()).ToList();
-			var view = views.FirstOrDefault(v => IdName(v) == target)
-				?? views.FirstOrDefault(v => v is TextView tv && string.Equals(tv.Text?.Trim(), target.Trim('"'), StringComparison.OrdinalIgnoreCase))
+			var view = views.FirstOrDefault(v => IdName(v) == target);
+			// A shown web page's link or button, before the views' texts.
+			if (view == null && WebPage.Tap(views.OfType<Android.Webkit.WebView>(), target))
+				return;
+			view ??= views.FirstOrDefault(v => v is TextView tv && string.Equals(tv.Text?.Trim(), target.Trim('"'), StringComparison.OrdinalIgnoreCase))
 				?? (target == "navigation" ? null : throw new ArgumentException("no view " + target + " on the screen"));
 			if (view == null)
 			{
@@ -179,6 +182,10 @@ namespace AndroidHost
 
 		public void Type(string idName, string text) => Invoke(() =>
 		{
+			// Else a shown web page's field of that name.
+			var views = Roots().SelectMany(r => r.FindAll<View>()).ToList();
+			if (!views.Any(v => IdName(v) == idName) && WebPage.Type(views.OfType<Android.Webkit.WebView>(), idName, text))
+				return;
 			var field = Find(idName) as TextView ?? throw new ArgumentException(idName + " is not a text field");
 			field.RequestFocus();
 			field.Text = text ?? "";
@@ -310,6 +317,8 @@ namespace AndroidHost
 				text.Append(new string(' ', depth * 2)).Append(view.GetType().Name).Append(id == null ? "" : " #" + id).Append(label ?? "").AppendLine(view.Enabled ? "" : " (disabled)");
 			if (closedDrawer)
 				return;
+			if (view is Android.Webkit.WebView page)
+				WebPage.Print(page, depth + 1, text);
 			int inner = shown ? depth + 1 : depth;
 			if (view is RecyclerView || view is AdapterView)
 			{

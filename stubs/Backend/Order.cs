@@ -1,4 +1,4 @@
-// Stand-in for the retailer's order service (/Order/v2/{cc}/{lang}/: session, bag, checkout and account hand-over) and the web checkout and account pages the app's WebView opens.
+// Stand-in for the retailer's order service (/Order/v2/{cc}/{lang}/: session, bag, checkout and account hand-over) and the web site's checkout and account pages (at the root of the site address, Site.cs) the app's WebView opens.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -436,7 +436,7 @@ namespace Backend
 			return Json(Bag(c, s));
 		}
 
-		/// <summary>checkout/app and account/app: 302 to the web page on this server that takes the session over.</summary>
+		/// <summary>checkout/app and account/app: 302 to the site's page that takes the session over.</summary>
 		private static IResult HandOver(HttpContext c, SessionState s, string kind, JsonNode data)
 		{
 			var token = NewId();
@@ -452,7 +452,7 @@ namespace Backend
 				};
 			}
 			var target = kind == "checkout" ? "secure/checkout/delivery" : "secure/account/myaccount";
-			return Results.Redirect($"{Root(c)}/web/{target}?t={token}", false, false);
+			return Results.Redirect($"{Site(c)}/{target}?t={token}", false, false);
 		}
 
 		private static Transfer FindTransfer(HttpContext c)
@@ -477,7 +477,7 @@ namespace Backend
 
 		private static void MapWeb(WebApplication app)
 		{
-			app.MapGet("/web/secure/checkout/delivery", (HttpContext c) =>
+			app.MapGet("/secure/checkout/delivery", (HttpContext c) =>
 			{
 				var t = FindTransfer(c);
 				if (t == null)
@@ -500,7 +500,7 @@ namespace Backend
 				var token = Query(c, "t");
 				if (bag.ItemCount > 0)
 				{
-					body.Append($"<form method=\"post\" action=\"{Root(c)}/web/secure/checkout/complete?t={token}\"><button type=\"submit\" id=\"placeorder\">Place order</button></form>");
+					body.Append($"<form method=\"post\" action=\"{Root(c)}/secure/checkout/complete?t={token}\"><button type=\"submit\" id=\"placeorder\">Place order</button></form>");
 				}
 				else
 				{
@@ -509,7 +509,7 @@ namespace Backend
 				body.Append($"<p><a id=\"bag\" href=\"{Html(t.ShoppingBagUrl)}\">Edit bag</a> <a id=\"continue\" href=\"{Html(t.ContinueShoppingUrl)}\">Continue shopping</a> <a id=\"home\" href=\"{Html(t.HomeUrl)}\">Home</a></p>");
 				return Page(c, "Checkout", body.ToString());
 			});
-			app.MapPost("/web/secure/checkout/complete", (HttpContext c) =>
+			app.MapPost("/secure/checkout/complete", (HttpContext c) =>
 			{
 				var t = FindTransfer(c);
 				if (t == null)
@@ -522,7 +522,7 @@ namespace Backend
 				{
 					if (t.Session.Bag.Count == 0)
 					{
-						return Results.Redirect($"{Root(c)}/web/secure/checkout/delivery?t={Query(c, "t")}");
+						return Results.Redirect($"{Root(c)}/secure/checkout/delivery?t={Query(c, "t")}");
 					}
 					foreach (var line in t.Session.Bag)
 					{
@@ -537,9 +537,9 @@ namespace Backend
 					t.Session.Bag.Clear();
 				}
 				var reference = t.Session.Visitor.Customer?.Email ?? t.Session.Visitor.Id;
-				return Results.Redirect($"{Root(c)}/web/secure/checkout/complete?t={Query(c, "t")}&or={number}#a={Uri.EscapeDataString(reference)}&or={number}");
+				return Results.Redirect($"{Root(c)}/secure/checkout/complete?t={Query(c, "t")}&or={number}#a={Uri.EscapeDataString(reference)}&or={number}");
 			});
-			app.MapGet("/web/secure/checkout/complete", (HttpContext c) =>
+			app.MapGet("/secure/checkout/complete", (HttpContext c) =>
 			{
 				var t = FindTransfer(c);
 				var order = t?.Session.Visitor.Orders.FirstOrDefault(o => o.Number.Equals(Query(c, "or"), StringComparison.OrdinalIgnoreCase));
@@ -548,11 +548,11 @@ namespace Backend
 					return Results.NotFound();
 				}
 				var body = $"<p id=\"order\">Order {order.Number} placed, total {Money(Catalogue.Currency.Symbol, order.Total)}.</p><ul>{string.Join("", order.Lines.Select(l => $"<li>{Html(l)}</li>"))}</ul>"
-					+ (t.Session.Visitor.Customer == null ? $"<p><a id=\"register\" href=\"{Root(c)}/web/secure/account/register?t={Query(c, "t")}\">Create an account</a></p>" : "")
+					+ (t.Session.Visitor.Customer == null ? $"<p><a id=\"register\" href=\"{Root(c)}/secure/account/register?t={Query(c, "t")}\">Create an account</a></p>" : "")
 					+ $"<p><a id=\"continue\" href=\"{Html(t.ContinueShoppingUrl)}\">Continue shopping</a> <a id=\"home\" href=\"{Html(t.HomeUrl)}\">Home</a></p>";
 				return Page(c, "Thank you", body);
 			});
-			app.MapGet("/web/secure/account/myaccount", (HttpContext c) =>
+			app.MapGet("/secure/account/myaccount", (HttpContext c) =>
 			{
 				var t = FindTransfer(c);
 				if (t == null)
@@ -563,22 +563,22 @@ namespace Backend
 				var customer = t.Session.Visitor.Customer;
 				if (customer == null)
 				{
-					return Results.Redirect($"{Root(c)}/web/secure/account/login?t={q}");
+					return Results.Redirect($"{Root(c)}/secure/account/login?t={q}");
 				}
 				if (!string.IsNullOrEmpty(q))
 				{
 					// A signed-in customer's hand-over: as after the login, the token rides in the page cookie and the account page has its plain address.
 					c.Response.Cookies.Append("t", q);
-					return Results.Redirect($"{Root(c)}/web/secure/account/myaccount");
+					return Results.Redirect($"{Root(c)}/secure/account/myaccount");
 				}
 				var body = $"<p id=\"name\">{Html(customer.FirstName)} {Html(customer.LastName)} ({Html(customer.Email)})</p>"
-					+ $"<p><a id=\"orders\" href=\"{Root(c)}/web/secure/account/myaccount/ordertracking?t={q}\">Order tracking ({t.Session.Visitor.Orders.Count})</a></p>"
-					+ (customer.BrariTra != null ? $"<p><a id=\"card\" href=\"{Root(c)}/web/secure/account/myaccount/braritra/signin?t={q}\">Your account card</a></p>" : "")
-					+ $"<p><a id=\"logout\" href=\"{Root(c)}/web/secure/account/logout?t={q}\">Sign out</a> <a id=\"home\" href=\"{Html(t.HomeUrl)}\">Home</a></p>";
+					+ $"<p><a id=\"orders\" href=\"{Root(c)}/secure/account/myaccount/ordertracking?t={q}\">Order tracking ({t.Session.Visitor.Orders.Count})</a></p>"
+					+ (customer.BrariTra != null ? $"<p><a id=\"card\" href=\"{Root(c)}/secure/account/myaccount/braritra/signin?t={q}\">Your account card</a></p>" : "")
+					+ $"<p><a id=\"logout\" href=\"{Root(c)}/secure/account/logout?t={q}\">Sign out</a> <a id=\"home\" href=\"{Html(t.HomeUrl)}\">Home</a></p>";
 				return Page(c, "My Account", body);
 			});
-			app.MapGet("/web/secure/account/login", (HttpContext c) => LoginPage(c, null));
-			app.MapPost("/web/secure/account/login", async (HttpContext c) =>
+			app.MapGet("/secure/account/login", (HttpContext c) => LoginPage(c, null));
+			app.MapPost("/secure/account/login", async (HttpContext c) =>
 			{
 				var t = FindTransfer(c);
 				if (t == null)
@@ -596,11 +596,11 @@ namespace Backend
 					t.Session.Visitor.Customer = customer;
 				}
 				// The token rides in the page cookie from here, so the account page has its plain address.
-				return Results.Redirect($"{Root(c)}/web/secure/account/myaccount");
+				return Results.Redirect($"{Root(c)}/secure/account/myaccount");
 			});
-			app.MapGet("/web/secure/account/register", (HttpContext c) => FindTransfer(c) == null ? Results.Unauthorized() : Page(c, "Register",
-				$"<form method=\"post\" action=\"{Root(c)}/web/secure/account/register?t={Query(c, "t")}\"><input name=\"firstname\"/><input name=\"lastname\"/><input name=\"email\"/><input name=\"password\" type=\"password\"/><button type=\"submit\">Register</button></form>"));
-			app.MapPost("/web/secure/account/register", async (HttpContext c) =>
+			app.MapGet("/secure/account/register", (HttpContext c) => FindTransfer(c) == null ? Results.Unauthorized() : Page(c, "Register",
+				$"<form method=\"post\" action=\"{Root(c)}/secure/account/register?t={Query(c, "t")}\"><input name=\"firstname\"/><input name=\"lastname\"/><input name=\"email\"/><input name=\"password\" type=\"password\"/><button type=\"submit\">Register</button></form>"));
+			app.MapPost("/secure/account/register", async (HttpContext c) =>
 			{
 				var t = FindTransfer(c);
 				if (t == null)
@@ -620,30 +620,30 @@ namespace Backend
 					t.Session.Visitor.Customer = customer;
 				}
 				// The token rides in the page cookie from here, so the account page has its plain address.
-				return Results.Redirect($"{Root(c)}/web/secure/account/myaccount");
+				return Results.Redirect($"{Root(c)}/secure/account/myaccount");
 			});
-			app.MapGet("/web/secure/account/myaccount/ordertracking", (HttpContext c) =>
+			app.MapGet("/secure/account/myaccount/ordertracking", (HttpContext c) =>
 			{
 				var t = FindTransfer(c);
 				if (t?.Session.Visitor.Customer == null)
 				{
-					return t == null ? Results.Unauthorized() : Results.Redirect($"{Root(c)}/web/secure/account/login?t={Query(c, "t")}");
+					return t == null ? Results.Unauthorized() : Results.Redirect($"{Root(c)}/secure/account/login?t={Query(c, "t")}");
 				}
 				var orders = t.Session.Visitor.Orders;
 				var body = orders.Count == 0 ? "<p>You have no orders.</p>" : "<ul>" + string.Join("", orders.Select(o => $"<li>{o.Number} {o.Placed:dd MMM yyyy} {Money(Catalogue.Currency.Symbol, o.Total)} - {(DateTime.UtcNow - o.Placed).TotalHours switch { < 1 => "Processing", < 24 => "Dispatched", _ => "Delivered" }}</li>")) + "</ul>";
 				return Page(c, "Order Tracking", body + $"<p><a href=\"{Html(t.HomeUrl)}\">Home</a></p>");
 			});
-			app.MapGet("/web/secure/account/myaccount/braritra/signin", (HttpContext c) =>
+			app.MapGet("/secure/account/myaccount/braritra/signin", (HttpContext c) =>
 			{
 				var t = FindTransfer(c);
 				var card = t?.Session.Visitor.Customer?.BrariTra;
 				if (card == null)
 				{
-					return t == null ? Results.Unauthorized() : Results.Redirect($"{Root(c)}/web/secure/account/login?t={Query(c, "t")}");
+					return t == null ? Results.Unauthorized() : Results.Redirect($"{Root(c)}/secure/account/login?t={Query(c, "t")}");
 				}
 				return Page(c, "Account card", $"<p id=\"account\">{Html(card.AccountNumber)}</p><p id=\"credit\">{Money(Catalogue.Currency.Symbol, (double)card.AvailableCredit)} available</p><p><a href=\"{AppScheme}account\">Back to the app</a></p>");
 			});
-			app.MapGet("/web/secure/account/logout", (HttpContext c) =>
+			app.MapGet("/secure/account/logout", (HttpContext c) =>
 			{
 				var t = FindTransfer(c);
 				if (t == null)
@@ -665,8 +665,8 @@ namespace Backend
 				return Results.Unauthorized();
 			}
 			var body = (error == null ? "" : $"<p class=\"error\">{Html(error)}</p>")
-				+ $"<form method=\"post\" action=\"{Root(c)}/web/secure/account/login?t={Query(c, "t")}\"><input name=\"email\" type=\"email\"/><input name=\"password\" type=\"password\"/><button type=\"submit\">Sign in</button></form>"
-				+ $"<p><a href=\"{Root(c)}/web/secure/account/register?t={Query(c, "t")}\">Register</a></p>";
+				+ $"<form method=\"post\" action=\"{Root(c)}/secure/account/login?t={Query(c, "t")}\"><input name=\"email\" type=\"email\"/><input name=\"password\" type=\"password\"/><button type=\"submit\">Sign in</button></form>"
+				+ $"<p><a href=\"{Root(c)}/secure/account/register?t={Query(c, "t")}\">Register</a></p>";
 			return Page(c, "Sign In", body);
 		}
 	}

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Text.Json;
 using System.Text.RegularExpressions;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
@@ -24,6 +25,12 @@ namespace Backend
 		public static void Main(string[] args)
 		{
 			var builder = WebApplication.CreateBuilder(args);
+			// The web site's address (--site http://127.0.0.5): the server listens there too, on the default port the app's page addresses imply.
+			SiteUrl = builder.Configuration["site"]?.TrimEnd('/');
+			if (SiteUrl != null)
+			{
+				builder.WebHost.UseUrls(builder.Configuration["urls"] + ";" + SiteUrl);
+			}
 			builder.Services.ConfigureHttpJsonOptions(o => o.SerializerOptions.PropertyNamingPolicy = null);
 			builder.Logging.AddFilter("Microsoft.AspNetCore", LogLevel.Warning);
 			var app = builder.Build();
@@ -41,6 +48,7 @@ namespace Backend
 			MapCms(app);
 			MapDecisions(app);
 			MapChat(app);
+			MapSite(app);
 			app.Run();
 		}
 

@@ -1,8 +1,6 @@
 // J21, J22, J33, J34, J35: my account and sign-in, sign out, the account card's sign-in, the contingency screen and the app settings.
 using System.Collections.Generic;
 using System.Linq;
-using System.Net.Http;
-using System.Text.RegularExpressions;
 using Android.App;
 using Android.Webkit;
 using AndroidHost;
@@ -21,28 +19,48 @@ namespace Tests
 		[Fact]
 		public void J21_my_account_opens_the_web_sign_in_and_the_app_learns_the_customer_signed_in()
 		{
+			if (app.Session.Invoke(() => ClientSession.Current.IsLoggedIn))
+				J22_the_home_sign_out_bar_signs_the_customer_out();
 			app.ToHome();
-			SignIn("sam@shop.example", "letmein2");
-			app.Until(() => ClientSession.Current.IsLoggedIn && ClientSession.Current.AppCookies?.FirstName == "Sam", "the app knows Sam signed in");
-		}
-
-		/// <summary>J21's path: my account's web sign-in, with the customer's details.</summary>
-		void SignIn(string email, string password)
-		{
-			app.Session.Item("drawer_listview", 0);
-			var web = app.Until(() => (app.TopFragment as BaseWebFragment)?.Tag == "MyAccountFragment" ? app.TopFragment.View.FindAll<WebView>().FirstOrDefault(w => w.Url?.Contains("/web/secure/account/") == true) : null, "the account page loads");
-
+			OpenSignIn();
 			Assert.False(app.Session.Invoke(() => ClientSession.Current.IsLoggedIn));
 
-			// The web page's own part, as its browser would do it: the sign-in form is posted, then the redirect followed.
-			using var http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false });
-			var signIn = http.GetAsync(app.Session.Invoke(() => web.Url)).Result;
-			string page = http.GetStringAsync(signIn.Headers.Location).Result;
-			// The person types their details: the app syncs its cookies at most once a second.
+			SignIn("sam@shop.example", "wrong");
+			app.Page("The email address or password is not correct.");
+			SignIn("sam@shop.example", "letmein2");
+			app.Until(() => ClientSession.Current.IsLoggedIn && ClientSession.Current.AppCookies?.FirstName == "Sam" && (AppSession.Find("HomeSignoutUsersNameTextView") as Android.Widget.TextView)?.Text == "SAM", "the app knows Sam signed in");
+		}
+
+		/// <summary>J21's way in: my account in the drawer, which shows the site's sign-in page.</summary>
+		void OpenSignIn()
+		{
+			_ = app.Site;
+			app.Session.Item("drawer_listview", 0);
+			app.Page("Sign in</button>");
+		}
+
+		/// <summary>J21's sign-in page: the customer types their details and taps Sign in.</summary>
+		void SignIn(string email, string password)
+		{
+			// The app syncs its cookies at most once a second.
 			app.Until(() => !(System.DateTime.Now - ClientSession.Current.LastTimeApplicationCookiesUpdated < System.TimeSpan.FromSeconds(1.1)), "the customer has typed");
-			var form = new FormUrlEncodedContent(new Dictionary<string, string> { ["email"] = email, ["password"] = password });
-			var signedIn = http.PostAsync(Regex.Match(page, "action=\"([^\"]+)\"").Groups[1].Value, form).Result;
-			app.Session.Invoke(() => web.Navigate(signedIn.Headers.Location.ToString()));
+			app.Session.Type("email", email);
+			app.Session.Type("password", password);
+			app.Session.Tap("Sign in");
+		}
+
+		[Fact]
+		public void J21_order_tracking_shows_the_signed_in_customers_orders_page()
+		{
+			if (!app.Session.Invoke(() => ClientSession.Current.IsLoggedIn))
+				J21_my_account_opens_the_web_sign_in_and_the_app_learns_the_customer_signed_in();
+			_ = app.Site;
+			app.Session.Back();
+			app.Until(() => AppSession.Find("action_trackorders").Enabled, "the home page shows");
+
+			app.Session.Tap("action_trackorders");
+			var web = app.Page("You have no orders.");
+			Assert.Equal(app.Site + "/secure/account/MyAccount/OrderTracking", app.Session.Invoke(() => web.Url));
 		}
 
 		[Fact]
@@ -69,6 +87,7 @@ namespace Tests
 			try
 			{
 				app.ToHome();
+				OpenSignIn();
 				SignIn("alex@shop.example", "letmein1");
 				app.Until(() => ClientSession.Current.AppCookies?.NPUI == true, "the app knows Alex holds a card");
 				app.Session.Back();
@@ -78,14 +97,10 @@ namespace Tests
 				app.Until(() => AndroidRuntime.Dialogs.Any(d => d.IsShowing) ? "" : null, "the app asks to enable the card");
 				app.Session.Dialog("positive");
 				var web = app.Until(() => app.TopFragment is BrariTraWebFragment f && f.Tag == "BraritraWebViewFragment" ? f.WebView : null, "the card sign-in opens");
-				// The session is handed to the back end's web account pages; the browser's part (the hand-over's redirect) as the page does it.
-				string handOver = app.Until(() => web.Url?.Contains("/web/secure/account/myaccount?t=") == true ? web.Url : null, "the account pages load in the card's web view");
-				using var http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false });
-				app.Session.Invoke(() => web.Navigate(http.GetAsync(handOver).Result.Headers.Location.ToString()));
 
-				// Signed in on the account pages, the card web view goes on to the sign-in the message names, on the site's host.
-				var signIn = new System.Uri(app.Until(() => web.Url?.EndsWith("/secure/account/myaccount/braritra/signin") == true ? web.Url : null, "the card sign-in loads"));
-				Assert.Equal(new System.Uri(app.ApiUrl).Host, signIn.Host);
+				// The session is handed to the site's account pages; signed in there, the card web view goes on to the sign-in the message names, on the site's host.
+				app.Until(() => web.Data?.Contains("40012345") == true, "the card sign-in loads");
+				Assert.Equal(app.Site + "/secure/account/myaccount/braritra/signin", app.Session.Invoke(() => web.Url));
 			}
 			finally
 			{

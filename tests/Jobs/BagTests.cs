@@ -1,10 +1,7 @@
 // J18, J19, J20, J23: the shopping bag, save for later, checkout and favourites.
 using System.Linq;
-using System.Net.Http;
-using System.Text.RegularExpressions;
 using Android.App;
 using Android.Views;
-using Android.Webkit;
 using Android.Widget;
 using AndroidHost;
 using NorviVio.Activities.Start;
@@ -80,19 +77,15 @@ namespace Tests
 		[Fact]
 		public void J20_checkout_hands_the_bag_to_the_web_checkout_and_the_placed_order_empties_it()
 		{
+			_ = app.Site;
 			AddAndOpenBag("100003", "08");
 			app.Session.Tap("checkoutButton");
-			var web = app.Until(() => (app.TopFragment as NorviVio.Fragments.Web.CheckoutPhoneWebFragment)?.View.FindAll<WebView>().FirstOrDefault(w => w.Url?.Contains("/web/secure/checkout/delivery?t=") == true), "the checkout page loads");
+			app.Page("Ribbed Crew Neck T-Shirt");
 
-			// The web page's own part, as its browser would do it: place the order, then follow the redirect.
-			using var http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false });
-			string page = http.GetStringAsync(app.Session.Invoke(() => web.Url)).Result;
-			Assert.Contains("Ribbed Crew Neck T-Shirt", page);
-			var placed = http.PostAsync(Regex.Match(page, "action=\"([^\"]+)\"").Groups[1].Value, null).Result;
-			app.Session.Invoke(() => web.Navigate(placed.Headers.Location.ToString()));
+			app.Session.Tap("Place order");
 			app.Until(() => Bag.IsBagEmpty, "the app's bag is emptied after the order");
 
-			app.Session.Invoke(() => web.Navigate(Regex.Match(page, "id=\"continue\" href=\"([^\"]+)\"").Groups[1].Value));
+			app.Session.Tap("Continue shopping");
 			app.Until(() => !(app.TopFragment is NorviVio.Fragments.Web.CheckoutPhoneWebFragment), "continue shopping closes the checkout");
 		}
 

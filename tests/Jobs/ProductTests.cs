@@ -231,5 +231,18 @@ namespace Tests
 
 			app.Until(() => InBag("300004"), "the bag holds the personalised item");
 		}
+
+		[Fact]
+		public void J30_the_portal_finish_puts_the_personalised_item_in_the_bag()
+		{
+			OpenProduct("300004");
+			app.Page("Finish</a>");
+
+			app.Session.Tap("Finish");
+			// The callback answers with the session's bag, which the app reads by a script; no script runs here, so the app sees the bag as it next refreshes it.
+			app.Page("\"SessionId\"");
+			app.Session.Invoke(() => Bag.RefreshSessionBag()).Wait(20000);
+			Assert.True(app.Session.Invoke(() => InBag("300004")));
+		}
 	}
 }

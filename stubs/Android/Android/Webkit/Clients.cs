@@ -135,6 +135,7 @@ namespace Android.Webkit
 		HostLookup = -2,
 		Connect = -6,
 		Timeout = -8,
+		UnsupportedScheme = -10,
 		FileNotFound = -14,
 	}
 

@@ -1,8 +1,14 @@
-// Stand-in for Android.Webkit.WebView: keeps the URL or data it loads, its history, settings, JavaScript
-// interfaces and the scripts it is asked to run, and calls its WebViewClient/WebChromeClient back as a page
-// starts and finishes. No page is fetched or rendered; scripts run through ScriptEvaluator if the host sets one.
+// Stand-in for Android.Webkit.WebView: fetches the pages it loads over HTTP with the CookieManager's cookies (and
+// stores the cookies of the answers back), offers redirects and link taps to its WebViewClient first, keeps its
+// history, the page's source and title, settings, JavaScript interfaces and the scripts it is asked to run, and calls
+// its WebViewClient/WebChromeClient back as a page starts, fails and finishes. Nothing is rendered; scripts run through
+// ScriptEvaluator if the host sets one.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using Android.Content;
 using Android.Graphics;
 using Android.Runtime;
@@ -18,6 +24,9 @@ namespace Android.Webkit
 		readonly Dictionary<string, Java.Lang.Object> javascriptInterfaces = new Dictionary<string, Java.Lang.Object>();
 		readonly List<string> scripts = new List<string>();
 		int index = -1;
+		// Counts the loads begun: a load's late steps do nothing once a newer one has begun.
+		int loads;
+		static readonly HttpClient http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false, UseCookies = false }) { Timeout = TimeSpan.FromSeconds(20) };
 
 		public WebView(Context context) : base(context)
 		{
@@ -53,7 +62,7 @@ namespace Android.Webkit
 
 		public int Progress { get; private set; }
 
-		/// <summary>The data of the last LoadData/LoadDataWithBaseURL (null after a LoadUrl).</summary>
+		/// <summary>The page's source: the data of the last LoadData/LoadDataWithBaseURL or the body of the fetched page.</summary>
 		public string Data { get; private set; }
 
 		public string DataMimeType { get; private set; }
@@ -94,39 +103,112 @@ namespace Android.Webkit
 				return;
 			}
 			LastHeaders = additionalHttpHeaders;
-			Data = null;
-			Open(url, true);
+			Load(url, additionalHttpHeaders, null, true);
 		}
 
-		public void LoadData(string data, string mimeType, string encoding)
-		{
-			Data = data;
-			DataMimeType = mimeType;
-			Open("data:" + mimeType + "," + data, true);
-		}
+		public void LoadData(string data, string mimeType, string encoding) => Show("data:" + mimeType + "," + data, data, mimeType);
 
-		public void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl)
-		{
-			Data = data;
-			DataMimeType = mimeType;
-			Open(baseUrl ?? "about:blank", true);
-		}
+		public void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl) => Show(baseUrl ?? "about:blank", data, mimeType);
 
-		/// <summary>A navigation from the page (a link tapped): the client may take it over, else it loads.</summary>
-		public bool Navigate(string url)
+		/// <summary>A navigation from the page: a link tapped (the client may take it over, else it loads) or a form posted (as on Android, a post is not offered to the client).</summary>
+		public bool Navigate(string url, byte[] postData = null)
 		{
-			if (WebViewClient != null)
-			{
-				var request = new WebResourceRequest(Android.Net.Uri.Parse(url), true, true);
-				if (WebViewClient.ShouldOverrideUrlLoading(this, request))
-					return false;
-			}
-			Data = null;
-			Open(url, true);
+			if (postData == null && Offered(url))
+				return false;
+			Load(url, null, postData, true);
 			return true;
 		}
 
-		void Open(string url, bool push)
+		bool Offered(string url) => WebViewClient != null && WebViewClient.ShouldOverrideUrlLoading(this, new WebResourceRequest(Android.Net.Uri.Parse(url), true, true));
+
+		void Show(string url, string data, string mimeType)
+		{
+			int load = ++loads;
+			Progress = 0;
+			Android.OS.Handler.PostToMain(() =>
+			{
+				if (load != loads)
+					return;
+				WebViewClient?.OnPageStarted(this, url, null);
+				Commit(load, url, true, data, mimeType);
+			}, 0);
+		}
+
+		// As on Android, the page callbacks come later from the UI thread's queue, never from inside the load call;
+		// the page is fetched off the UI thread, and each redirect is offered to the client before it is followed.
+		void Load(string url, IDictionary<string, string> headers, byte[] postData, bool push)
+		{
+			int load = ++loads;
+			Progress = 0;
+			Android.OS.Handler.PostToMain(() =>
+			{
+				if (load != loads)
+					return;
+				WebViewClient?.OnPageStarted(this, url, null);
+				if (url == "about:blank")
+				{
+					Commit(load, url, push, "", "text/html");
+					return;
+				}
+				var request = new WebResourceRequest(Android.Net.Uri.Parse(url), true, false);
+				if (!url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) && !url.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
+				{
+					WebViewClient?.OnReceivedError(this, request, new WebResourceError(ClientError.UnsupportedScheme, "net::ERR_UNKNOWN_URL_SCHEME"));
+					Commit(load, url, push, null, null);
+					return;
+				}
+				var message = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, url);
+				message.Headers.TryAddWithoutValidation("User-Agent", Settings.UserAgentString);
+				if (CookieManager.Instance.GetCookie(url) is string cookie)
+					message.Headers.TryAddWithoutValidation("Cookie", cookie);
+				foreach (var header in headers ?? new Dictionary<string, string>())
+					message.Headers.TryAddWithoutValidation(header.Key, header.Value);
+				if (postData != null)
+					message.Content = new ByteArrayContent(postData) { Headers = { { "Content-Type", "application/x-www-form-urlencoded" } } };
+				Task.Run(async () =>
+				{
+					try
+					{
+						using var response = await http.SendAsync(message);
+						string body = await response.Content.ReadAsStringAsync();
+						Android.OS.Handler.PostToMain(() => Answered(load, url, push, request, response, body), 0);
+					}
+					catch (Exception e) when (e is HttpRequestException || e is TaskCanceledException)
+					{
+						Android.OS.Handler.PostToMain(() =>
+						{
+							if (load != loads)
+								return;
+							WebViewClient?.OnReceivedError(this, request, new WebResourceError(ClientError.Connect, e.Message));
+							Commit(load, url, push, null, null);
+						}, 0);
+					}
+				});
+			}, 0);
+		}
+
+		void Answered(int load, string url, bool push, IWebResourceRequest request, HttpResponseMessage response, string body)
+		{
+			if (load != loads)
+				return;
+			if (response.Headers.TryGetValues("Set-Cookie", out var cookies))
+				foreach (string cookie in cookies)
+					CookieManager.Instance.SetCookie(url, cookie);
+			int status = (int)response.StatusCode;
+			if (status >= 300 && status < 400 && response.Headers.Location != null)
+			{
+				string target = new Uri(new Uri(url), response.Headers.Location).AbsoluteUri;
+				if (!Offered(target))
+					Load(target, null, null, push);
+				return;
+			}
+			if (status >= 400)
+				WebViewClient?.OnReceivedHttpError(this, request, new WebResourceResponse(response.Content.Headers.ContentType?.MediaType, "utf-8", status, response.ReasonPhrase, response.Headers.ToDictionary(h => h.Key, h => h.Value.First()), null));
+			Commit(load, url, push, body, response.Content.Headers.ContentType?.MediaType);
+		}
+
+		// The page is shown: it takes its place in the history, then the page finishes (a turn of the queue later).
+		void Commit(int load, string url, bool push, string data, string mimeType)
 		{
 			if (push)
 			{
@@ -135,34 +217,30 @@ namespace Android.Webkit
 				history.Add(url);
 				index = history.Count - 1;
 			}
-			Progress = 0;
-			// As on Android, the page callbacks come later from the UI thread's queue, never
-			// from inside the load call.
+			else if (index >= 0)
+				history[index] = url;
+			Data = data;
+			DataMimeType = mimeType;
+			Title = data == null ? url : Regex.Match(data, "<title>(.*?)</title>", RegexOptions.IgnoreCase | RegexOptions.Singleline) is { Success: true } m ? System.Net.WebUtility.HtmlDecode(m.Groups[1].Value.Trim()) : url;
+			WebChromeClient?.OnReceivedTitle(this, Title);
 			Android.OS.Handler.PostToMain(() =>
 			{
-				if (Url != url)
+				if (load != loads)
 					return;
-				WebViewClient?.OnPageStarted(this, url, null);
-				Android.OS.Handler.PostToMain(() =>
-				{
-					if (Url != url)
-						return;
-					Progress = 100;
-					WebChromeClient?.OnProgressChanged(this, 100);
-					WebViewClient?.OnPageFinished(this, url);
-				}, 0);
+				Progress = 100;
+				WebChromeClient?.OnProgressChanged(this, 100);
+				WebViewClient?.OnPageFinished(this, url);
 			}, 0);
 		}
 
 		public void Reload()
 		{
 			if (Url != null)
-				Open(Url, false);
+				Load(Url, null, null, false);
 		}
 
-		public void StopLoading()
-		{
-		}
+		// The load in progress is dropped.
+		public void StopLoading() => loads++;
 
 		public bool CanGoBack() => index > 0;
 
@@ -173,7 +251,7 @@ namespace Android.Webkit
 			if (!CanGoBack())
 				return;
 			index--;
-			Open(history[index], false);
+			Load(history[index], null, null, false);
 		}
 
 		public void GoForward()
@@ -181,7 +259,7 @@ namespace Android.Webkit
 			if (!CanGoForward())
 				return;
 			index++;
-			Open(history[index], false);
+			Load(history[index], null, null, false);
 		}
 
 		public void ClearHistory()
@@ -221,6 +299,7 @@ namespace Android.Webkit
 
 		public void Destroy()
 		{
+			loads++;
 			history.Clear();
 			index = -1;
 		}
