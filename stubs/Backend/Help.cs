@@ -74,6 +74,7 @@ namespace Backend
 				["DeliveryCharge"] = Catalogue.Delivery.Charge.ToString("0.00"),
 				["FreeOver"] = Catalogue.Delivery.FreeOver.ToString("0"),
 				["WebRoot"] = Root(c) + "/web/",
+				["SiteRoot"] = Site(c) + "/",
 				["CurrencyCode"] = Catalogue.Currency.Code,
 				["CustomerServiceTel"] = "01632960000"
 			};

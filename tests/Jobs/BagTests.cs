@@ -84,6 +84,7 @@ namespace Tests
 
 			app.Session.Tap("Place order");
 			app.Until(() => Bag.IsBagEmpty, "the app's bag is emptied after the order");
+			app.Page("placed, total");
 
 			app.Session.Tap("Continue shopping");
 			app.Until(() => !(app.TopFragment is NorviVio.Fragments.Web.CheckoutPhoneWebFragment), "continue shopping closes the checkout");

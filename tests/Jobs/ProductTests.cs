@@ -221,9 +221,8 @@ namespace Tests
 		public void J30_a_personalised_item_goes_to_the_bag_from_the_personalisation_portal()
 		{
 			var details = OpenProduct("300004");
-			var portal = app.Until(() => details.Activity.SupportFragmentManager.FindFragmentById(NorviVio.Resource.Id.personalise_item_main_layout) as NorviVio.Fragments.PersonalisedItem.PersonalisedItemFragment, "the personalisation portal shows");
-			var web = app.Until(() => portal.View?.FindViewById<WebView>(NorviVio.Resource.Id.personalised_item_product_web_view) is WebView w && w.Url != null ? w : null, "the portal page loads");
-			Assert.StartsWith(app.ApiUrl + "/web/personalise?", app.Session.Invoke(() => web.Url));
+			// The portal this product page shows (one a product page opened before may still be at its callback).
+			var web = app.Until(() => (details.Activity.SupportFragmentManager.FindFragmentById(NorviVio.Resource.Id.personalise_item_main_layout) as NorviVio.Fragments.PersonalisedItem.PersonalisedItemFragment)?.View?.FindViewById<WebView>(NorviVio.Resource.Id.personalised_item_product_web_view) is WebView w && w.Url?.StartsWith(app.ApiUrl + "/web/personalise?") == true ? w : null, "the portal page loads");
 
 			// The portal page posts its add-to-cart message; the script the app injected hands it to the app's bridge.
 			var bridge = app.Session.Invoke(() => (NorviVio.Fragments.PersonalisedItem.JavascriptInterface)web.JavascriptInterfaces["JavascriptInterface"]);

@@ -169,7 +169,7 @@ namespace Android.Webkit
 				{
 					try
 					{
-						using var response = await http.SendAsync(message);
+						var response = await http.SendAsync(message);
 						string body = await response.Content.ReadAsStringAsync();
 						Android.OS.Handler.PostToMain(() => Answered(load, url, push, request, response, body), 0);
 					}
