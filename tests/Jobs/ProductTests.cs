@@ -238,10 +238,10 @@ namespace Tests
 			app.Page("Finish</a>");
 
 			app.Session.Tap("Finish");
-			// The callback answers with the session's bag, which the app reads by a script; no script runs here, so the app sees the bag as it next refreshes it.
+			// The callback answers with the session's bag, which the app reads by a script; no script runs here, so the app sees it as it next fetches the bag.
 			app.Page("\"SessionId\"");
-			app.Session.Invoke(() => Bag.RefreshSessionBag()).Wait(20000);
-			Assert.True(app.Session.Invoke(() => InBag("300004")));
+			var bag = app.Session.Invoke(() => TotalPlatformCommon.Shared.IoCContainer.Current.Resolve<TelmeZo.Services.Interfaces.IOrderService>().GetBagAsync()).Result;
+			Assert.Contains(bag.Items, i => i.ItemNumber == "300-004");
 		}
 	}
 }

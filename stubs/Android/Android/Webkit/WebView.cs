@@ -1,8 +1,8 @@
 // Stand-in for Android.Webkit.WebView: fetches the pages it loads over HTTP with the CookieManager's cookies (and
 // stores the cookies of the answers back), offers redirects and link taps to its WebViewClient first, keeps its
-// history, the page's source and title, settings, JavaScript interfaces and the scripts it is asked to run, and calls
-// its WebViewClient/WebChromeClient back as a page starts, fails and finishes. Nothing is rendered; scripts run through
-// ScriptEvaluator if the host sets one.
+// history, the page's source and title, settings and JavaScript interfaces, and calls its WebViewClient/WebChromeClient
+// back as a page starts, fails and finishes. Nothing is rendered and no script runs (there is no script engine here):
+// EvaluateJavascript answers null.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -22,7 +22,6 @@ namespace Android.Webkit
 	{
 		readonly List<string> history = new List<string>();
 		readonly Dictionary<string, Java.Lang.Object> javascriptInterfaces = new Dictionary<string, Java.Lang.Object>();
-		readonly List<string> scripts = new List<string>();
 		int index = -1;
 		// Counts the loads begun: a load's late steps do nothing once a newer one has begun.
 		int loads;
@@ -44,10 +43,6 @@ namespace Android.Webkit
 		{
 		}
 
-		/// <summary>Runs a script for EvaluateJavascript (the host's page engine, if any); without one a script's
-		/// value is "null", as for a page whose script returns nothing.</summary>
-		public static Func<WebView, string, string> ScriptEvaluator { get; set; }
-
 		public WebSettings Settings { get; } = new WebSettings();
 
 		public WebViewClient WebViewClient { get; private set; }
@@ -67,14 +62,7 @@ namespace Android.Webkit
 
 		public string DataMimeType { get; private set; }
 
-		public IDictionary<string, string> LastHeaders { get; private set; }
-
 		public IReadOnlyDictionary<string, Java.Lang.Object> JavascriptInterfaces => javascriptInterfaces;
-
-		/// <summary>Every script given to EvaluateJavascript or loaded as a javascript: URL.</summary>
-		public IReadOnlyList<string> Scripts => scripts;
-
-		public IReadOnlyList<string> History => history;
 
 		public float Scale => 1f;
 
@@ -102,7 +90,6 @@ namespace Android.Webkit
 				EvaluateJavascript(url.Substring(11), null);
 				return;
 			}
-			LastHeaders = additionalHttpHeaders;
 			Load(url, additionalHttpHeaders, null, true);
 		}
 
@@ -306,10 +293,9 @@ namespace Android.Webkit
 
 		public void EvaluateJavascript(string script, IValueCallback resultCallback)
 		{
-			scripts.Add(script);
-			string value = ScriptEvaluator?.Invoke(this, script) ?? "null";
+			// A script's value as JSON: with no script engine, "null", as for a script that returns nothing.
 			if (resultCallback != null)
-				Android.OS.Handler.PostToMain(() => resultCallback.OnReceiveValue(new Java.Lang.String(value)), 0);
+				Android.OS.Handler.PostToMain(() => resultCallback.OnReceiveValue(new Java.Lang.String("null")), 0);
 		}
 
 		public static void SetWebContentsDebuggingEnabled(bool enabled)
