@@ -223,15 +223,27 @@ namespace Tests
 		public void J30_a_personalised_item_goes_to_the_bag_from_the_personalisation_portal()
 		{
 			var details = OpenProduct("300004");
-			var portal = app.Until(() => details.Activity.SupportFragmentManager.FindFragmentById(NorviVio.Resource.Id.personalise_item_main_layout) as NorviVio.Fragments.PersonalisedItem.PersonalisedItemFragment, "the personalisation portal shows");
-			var web = app.Until(() => portal.View?.FindViewById<WebView>(NorviVio.Resource.Id.personalised_item_product_web_view) is WebView w && w.Url != null ? w : null, "the portal page loads");
-			Assert.StartsWith(app.ApiUrl + "/web/personalise?", app.Session.Invoke(() => web.Url));
+			// The portal this product page shows (one a product page opened before may still be at its callback).
+			var web = app.Until(() => (details.Activity.SupportFragmentManager.FindFragmentById(NorviVio.Resource.Id.personalise_item_main_layout) as NorviVio.Fragments.PersonalisedItem.PersonalisedItemFragment)?.View?.FindViewById<WebView>(NorviVio.Resource.Id.personalised_item_product_web_view) is WebView w && w.Url?.StartsWith(app.ApiUrl + "/web/personalise?") == true ? w : null, "the portal page loads");
 
 			// The portal page posts its add-to-cart message; the script the app injected hands it to the app's bridge.
 			var bridge = app.Session.Invoke(() => (NorviVio.Fragments.PersonalisedItem.JavascriptInterface)web.JavascriptInterfaces["JavascriptInterface"]);
 			bridge.MadeToMeasureJavascriptCallback(new Java.Lang.String("{'name':'ADD_TO_CART_CALLBACK','id':'portal','body':{'items':[{'sku':'300004','productType':'personalised','ref':'PJ-1','quantity':1,'pricing':{'unit':25,'total':25},'summary':[{'name':'Name','value':'Jo'}]}]}}"));
 
 			app.Until(() => InBag("300004"), "the bag holds the personalised item");
+		}
+
+		[Fact]
+		public void J30_the_portal_finish_puts_the_personalised_item_in_the_bag()
+		{
+			OpenProduct("300004");
+			app.Page("Finish</a>");
+
+			app.Session.Tap("Finish");
+			// The callback answers with the session's bag, which the app reads by a script; no script runs here, so the app sees it as it next fetches the bag.
+			app.Page("\"SessionId\"");
+			var bag = app.Session.Invoke(() => TotalPlatformCommon.Shared.IoCContainer.Current.Resolve<TelmeZo.Services.Interfaces.IOrderService>().GetBagAsync()).Result;
+			Assert.Contains(bag.Items, i => i.ItemNumber == "300-004");
 		}
 	}
 }
