@@ -53,7 +53,7 @@ namespace Tests
 			app.Session.Back();
 			app.Until(() => Shown("HomeSignoutLinkText"), "the home page shows the sign-out bar");
 
-			app.Session.Tap("HomeSignoutLinkText");
+			app.Session.Tap("Sign out");
 			app.Until(() => !ClientSession.Current.IsLoggedIn && ClientSession.Current.CurrentSession != null && !Shown("HomeSignoutLinkContainer"), "the customer is signed out with a new session");
 		}
 

@@ -71,6 +71,7 @@ namespace Tests
 			app.Session.Tap("EditSizeTextView");
 			app.Session.Tap("SaveForLaterTextView");
 			app.Until(() => Bag.IsBagEmpty && Bag.SavedItems?.Count == 1 && AppSessionShows("MoveToBagSFLTextView"), "the item is saved for later");
+			Assert.Equal("Blue Oxford Shirt is saved for later", app.Session.Invoke(() => ((TextView)AndroidHost.AppSession.Find("popupMessage")).Text));
 
 			AddWindow();
 			app.Session.Tap("MoveToBagSFLTextView");
@@ -90,7 +91,8 @@ namespace Tests
 			Assert.Contains("Ribbed Crew Neck T-Shirt", page);
 			var placed = http.PostAsync(Regex.Match(page, "action=\"([^\"]+)\"").Groups[1].Value, null).Result;
 			app.Session.Invoke(() => web.Navigate(placed.Headers.Location.ToString()));
-			app.Until(() => Bag.IsBagEmpty, "the app's bag is emptied after the order");
+			app.Until(() => Bag.IsBagEmpty && AppSessionShows("emptyBagLinearLayout"), "the app's bag is emptied after the order");
+			Assert.False(app.Session.Invoke(() => AndroidRuntime.CurrentActivity.FindViewById(NorviVio.Resource.Id.orderTotalValueTextView).IsShown));
 
 			app.Session.Invoke(() => web.Navigate(Regex.Match(page, "id=\"continue\" href=\"([^\"]+)\"").Groups[1].Value));
 			app.Until(() => !(app.TopFragment is NorviVio.Fragments.Web.CheckoutPhoneWebFragment), "continue shopping closes the checkout");

@@ -85,6 +85,21 @@ namespace Tests
 
 			app.Until(() => app.TopFragment is SearchResultsPhoneFragment && app.Activity.FindViewById(NorviVio.Resource.Id.noResultsText)?.IsShown == true, "the no-results message shows");
 			Assert.Empty(Shown());
+			Assert.Equal("Sorry, we found no results", Text("noResultsText"));
+		}
+
+		[Fact]
+		public void J7_the_filter_lists_all_its_groups_and_a_colour_filters_the_list()
+		{
+			app.Publish(new CategorySelectedMessage(app.ApiUrl + "/catalogue/v3/gb/en-gb/category/women-dresses", "/shop/women-dresses", null, SearchType.Category));
+			Assert.Equal(2, Tiles().Length);
+
+			app.Session.Tap("searchResultsToolbarFilter");
+			app.Until(() => ListShows("FilterOptionsRecyclerView", "Navy (1)") && AppSession.Find("FilterCategoriesRecyclerView").FindAll<TextView>().Any(t => t.Text.Trim() == "Price"), "the filter lists its groups and the colours");
+			app.Session.Item("FilterOptionsRecyclerView", 0);
+			app.Until(() => Text("ViewResultsButton") == "VIEW 1 RESULTS", "the filter counts the navy dresses");
+			app.Session.Tap("ViewResultsButton");
+			app.Until(() => Shown().Length == 1, "the list shows the navy dress only");
 		}
 
 		[Fact]
@@ -100,6 +115,7 @@ namespace Tests
 			Assert.Equal("dres", Text("categoryNameText"));
 			app.Session.Tap("action_search");
 			app.Until(() => ListShows("searchResults", "Dres"), "the recent searches list the keyword");
+			Assert.Equal("Recent searches", Text("recent_searches_text"));
 			app.Session.Back();
 			app.Until(() => app.TopFragment is SearchResultsPhoneFragment, "the search box closes");
 		}
@@ -129,6 +145,20 @@ namespace Tests
 			Assert.Contains(tiles, t => t.StartsWith("Linen Blend Midi Dress"));
 			Assert.DoesNotContain(tiles, t => t.StartsWith("Ribbed Crew Neck"));
 			Assert.Equal("Sale", Text("categoryNameText"));
+		}
+
+		[Fact]
+		public void J10_the_clearance_keyword_box_searches_on_the_keyboards_action_key()
+		{
+			var menu = OpenDepartment("CLEARANCE");
+			app.Session.Invoke(() => menu.TapChild(Group("Women"), 0));
+			app.Until(() => Text("categoryNameText") == "Clearance", "the clearance list shows");
+
+			app.Session.Type("searchResultsHeaderSearchEditText", "crew");
+			app.Session.Enter("searchResultsHeaderSearchEditText");
+
+			app.Until(() => Text("categoryNameText") == "crew", "the clearance list shows the keyword's results");
+			Assert.Contains(Tiles(), t => t.StartsWith("Ribbed Crew Neck"));
 		}
 
 		[Fact]

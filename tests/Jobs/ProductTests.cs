@@ -108,7 +108,7 @@ namespace Tests
 		{
 			OpenProduct("100001");
 
-			app.Session.Tap("descriptionHeaderTextView");
+			app.Session.Tap("Description");
 
 			var web = app.Until(() => app.TopFragment is ProductPageDescriptionFragment ? app.View("productDescriptionWebView") as WebView : null, "the description shows");
 			var html = Encoding.UTF8.GetString(Convert.FromBase64String(app.Session.Invoke(() => web.Data)));
@@ -121,6 +121,7 @@ namespace Tests
 			var details = OpenProduct("100001");
 			app.Until(() => details.ViewModel.ReviewResponse?.Results?.Count > 0, "the reviews are loaded");
 
+			Assert.Equal("Reviews", Text("reviewsTextView"));
 			Tap(details, NorviVio.Resource.Id.reviewsTextView);
 
 			app.Until(() => app.TopFragment as ProductReviewPhoneFragment, "the reviews show");
@@ -160,11 +161,16 @@ namespace Tests
 			ChooseSize(details, 1);
 			app.Until(() => Text("addToBagButton") == "NOTIFY ME", "the button offers notify me");
 			Tap(details, NorviVio.Resource.Id.addToBagButton);
+			app.Session.Type("notifyEmailEditText", "jo@");
+			Assert.Null(Text("notifyEmailError"));
+			Tap(details, NorviVio.Resource.Id.addToBagButton);
+			Assert.Equal("Please enter a valid email address", Text("notifyEmailError"));
 			app.Session.Type("notifyEmailEditText", "jo@example.com");
 			Tap(details, NorviVio.Resource.Id.addToBagButton);
 
 			app.Until(() => result, "the back end answers");
 			Assert.Equal("We will email jo@example.com when Dinosaur Wellies in size 10 is back in stock.", result);
+			Assert.StartsWith("Thank you", Text("thankyouTextView"));
 		}
 
 		[Fact]
@@ -177,6 +183,9 @@ namespace Tests
 			app.Session.Type("itemCodeEditText", "200003");
 			app.Session.Enter("itemCodeEditText");
 			app.Until(() => Text("quickshopPhoneSingleStyleItemTextView") == "Straight Fit Jeans (Indigo)", "the item is found");
+			Assert.Null(Text("quickshopPersonalisedWarningTitle"));
+			app.Session.Tap("addToBagButton");
+			Assert.Equal("Please select a size", Text("noSizeMessage"));
 			var size = app.View("quickshopPhoneSingleSelectSizeButton");
 			app.Session.Invoke(() => size.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Up, 1, 1, 0)));
 			app.Until(() => AndroidRuntime.Dialogs.Any(), "the size dialog shows");
