@@ -68,6 +68,7 @@ namespace Tests
 			app.Session.Tap("EditSizeTextView");
 			app.Session.Tap("SaveForLaterTextView");
 			app.Until(() => Bag.IsBagEmpty && Bag.SavedItems?.Count == 1 && AppSessionShows("MoveToBagSFLTextView"), "the item is saved for later");
+			Assert.Equal("Blue Oxford Shirt is saved for later", app.Session.Invoke(() => ((TextView)AndroidHost.AppSession.Find("popupMessage")).Text));
 
 			AddWindow();
 			app.Session.Tap("MoveToBagSFLTextView");
@@ -83,7 +84,8 @@ namespace Tests
 			app.Page("Ribbed Crew Neck T-Shirt");
 
 			app.Session.Tap("Place order");
-			app.Until(() => Bag.IsBagEmpty, "the app's bag is emptied after the order");
+			app.Until(() => Bag.IsBagEmpty && AppSessionShows("emptyBagLinearLayout"), "the app's bag is emptied after the order");
+			Assert.False(app.Session.Invoke(() => AndroidRuntime.CurrentActivity.FindViewById(NorviVio.Resource.Id.orderTotalValueTextView).IsShown));
 			app.Page("placed, total");
 
 			app.Session.Tap("Continue shopping");
