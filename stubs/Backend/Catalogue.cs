@@ -218,7 +218,11 @@ namespace Backend
 			app.MapGet(b + "content/style/{style}/{code}", (HttpContext c, string cc, string lang, string style, string code) => FindProduct(code) is { } p ? Json(new { Content = ProductContent(c, cc, lang, p) }) : Results.NotFound());
 			app.MapGet("/pixel/{**rest}", (HttpContext c) =>
 			{
-				System.Threading.Interlocked.Increment(ref PixelHits);
+				// A hit counts with its account, as the pixel service records it.
+				if (c.Request.Query.ContainsKey("acct_id"))
+				{
+					System.Threading.Interlocked.Increment(ref PixelHits);
+				}
 				return Results.Bytes(Png(1, 1, "pixel"), "image/png");
 			});
 			app.MapGet("/cdn/images/{type}/{file}", (HttpContext c, string file) => Results.Bytes(Png(ParseInt(Query(c, "w"), 64), ParseInt(Query(c, "h"), 64), Clean(file)), "image/png"));
@@ -242,7 +246,7 @@ namespace Backend
 				HelpUrl = root + "/web/help/",
 				ChatsonUrl = root + "/chat/",
 				ChatOfflineMessage = ChatOfflineText(),
-				BloomReachPixelTrackDomain = root + "/pixel/track?",
+				BloomReachPixelTrackDomain = root + "/pixel/track",
 				WebRootUrl = root + "/web/",
 				DecisionEngineUrl = root + "/decide/" + decisions.Account,
 				IntelRecFeedBaseUrl = root + "/decide/feed/",
@@ -309,7 +313,7 @@ namespace Backend
 				ApiUrl = $"{api}/navigation/{d.Key}",
 				TextColor = d.TextColor,
 				NewInEnabled = Catalogue.Products.Any(p => p.Department == d.Key && p.NewIn),
-				NavHeaderInfo = new { NewInTitle = "New In " + d.Name, NewInLink = $"{api}/category/{d.Key}_newin-true" },
+				NavHeaderInfo = new { NewInTitle = "New In " + d.Name, NewInLink = $"category/{d.Key}_newin-true", HasNewIn = Catalogue.Products.Any(p => p.Department == d.Key && p.NewIn) },
 				Categories = withCategories ? CategoryNodes(c, cc, lang, d) : new List<object>()
 			};
 		}
@@ -341,7 +345,7 @@ namespace Backend
 			return mode == "sale" ? p.Sale : p.Clearance;
 		}
 
-		/// <summary>The Sale and Clearance departments of the menu, each while any product is in it: a header per department with a link per category, all wildcard keyword searches of that mode.</summary>
+		/// <summary>The Sale and Clearance departments of the menu, each while any product is in it: the link to its store front (the mode's setup), then a header per department with a link per category, all wildcard keyword searches of that mode.</summary>
 		private static IEnumerable<object> ReductionDepartments(HttpContext c, string cc, string lang, bool withCategories, string only = null)
 		{
 			var api = CatalogueRoot(c, cc, lang);
@@ -353,7 +357,7 @@ namespace Backend
 					continue;
 				}
 				var name = char.ToUpperInvariant(mode[0]) + mode.Substring(1);
-				var categories = new List<object>();
+				var categories = new List<object> { new { Name = "Shop All " + name, DisplayName = "Shop All " + name, NavType = "Link", Url = "/" + mode, ApiUrl = $"{api}/{mode}/setup/" } };
 				foreach (var d in Catalogue.Departments.Where(d => products.Any(p => p.Department == d.Key)))
 				{
 					var keys = d.Categories.Where(k => products.Any(p => p.Category == k.Key)).ToList();
@@ -604,7 +608,8 @@ namespace Backend
 			}
 
 			var categoryName = Catalogue.Departments.SelectMany(d => d.Categories).FirstOrDefault(k => k.Key == categoryKey)?.Name
-				?? Catalogue.Departments.FirstOrDefault(d => d.Key == categoryKey)?.Name;
+				?? Catalogue.Departments.FirstOrDefault(d => d.Key == categoryKey)?.Name
+				?? Catalogue.Products.FirstOrDefault(p => categoryKey == "all" && filters.GetValueOrDefault("brand")?.Contains(Slug(p.Brand)) == true)?.Brand;
 			var suggestions = total == 0 && words.Length > 0 ? Vocabulary().Where(v => words.Any(w => Distance(v, w) <= 2)).Take(3).Select((v, i) => new { Rank = (i + 1).ToString(), Value = v }).ToList() : null;
 			var current = Build(filters, sort, offset);
 			var response = new
@@ -638,7 +643,7 @@ namespace Backend
 						BannerContent = new
 						{
 							ContentText = categoryName == null ? null : $"{total} {categoryName}",
-							QuickFilters = searchFilters.Count == 0 ? null : candidates.Select(p => p.Colour).Distinct().Take(4).Select(colour => new { Title = colour, FilterUrl = Build(Toggle("colour", Slug(colour)), sort, 0) }).ToList()
+							QuickFilters = searchFilters.Count == 0 || spec == null || mode != "" ? null : candidates.Select(p => p.Colour).Distinct().Take(4).Select(colour => new { Title = colour, FilterUrl = Build(Toggle("colour", Slug(colour)), sort, 0).Replace(api + "/category", "/shop") }).ToList()
 						},
 						Items = page.Select(p => SearchItem(c, cc, lang, p)).ToList(),
 						BaseUrl = api,

@@ -247,7 +247,7 @@ namespace Backend
 					items.Add(new
 					{
 						ItemID = line.ItemID,
-						ItemNumber = p?.Dashed ?? line.ItemNumber,
+						ItemNumber = line.ItemNumber,
 						OptionNo = line.OptionNo,
 						Description = line.CustomDescription ?? p?.Name,
 						AlternativeDescription = p == null ? null : $"{p.Colour} {p.Name}",

@@ -270,7 +270,7 @@ namespace Backend
 						return new
 						{
 							ListId = x.l.ListId,
-							ItemNumber = p.Dashed,
+							ItemNumber = p.ItemNumber,
 							OptionCode = x.i.Option,
 							SizeDescription = o?.Name,
 							ItemDescription = p.Name,

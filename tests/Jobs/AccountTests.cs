@@ -62,35 +62,24 @@ namespace Tests
 		{
 			if (app.Session.Invoke(() => ClientSession.Current.IsLoggedIn))
 				J22_the_home_sign_out_bar_signs_the_customer_out();
-			// The app's UI-test backdoor service (what MainApplication.UITestBackdoorOverrideFeatures calls) switches the card
-			// feature on: the back end gives it to half the devices. Resolved afresh, as the settings' restart registers a new one.
-			var backdoor = app.Session.Invoke(() => TotalPlatformCommon.Shared.IoCContainer.Current.Resolve<TotalPlatformCommon.Shared.Services.Interfaces.IUITestBackdoorSetupService>());
-			backdoor.OverrideFeatures("BrariTra=true");
-			try
-			{
-				app.ToHome();
-				SignIn("alex@shop.example", "letmein1");
-				app.Until(() => ClientSession.Current.AppCookies?.NPUI == true, "the app knows Alex holds a card");
-				app.Session.Back();
-				app.Until(() => Shown("braritra_button"), "the toolbar shows the card button");
+			app.ToHome();
+			SignIn("alex@shop.example", "letmein1");
+			app.Until(() => ClientSession.Current.AppCookies?.NPUI == true, "the app knows Alex holds a card");
+			app.Session.Back();
+			app.Until(() => Shown("braritra_button"), "the toolbar shows the card button");
 
-				app.Session.Tap("braritra_button");
-				app.Until(() => AndroidRuntime.Dialogs.Any(d => d.IsShowing) ? "" : null, "the app asks to enable the card");
-				app.Session.Dialog("positive");
-				var web = app.Until(() => app.TopFragment is BrariTraWebFragment f && f.Tag == "BraritraWebViewFragment" ? f.WebView : null, "the card sign-in opens");
-				// The session is handed to the back end's web account pages; the browser's part (the hand-over's redirect) as the page does it.
-				string handOver = app.Until(() => web.Url?.Contains("/web/secure/account/myaccount?t=") == true ? web.Url : null, "the account pages load in the card's web view");
-				using var http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false });
-				app.Session.Invoke(() => web.Navigate(http.GetAsync(handOver).Result.Headers.Location.ToString()));
+			app.Session.Tap("braritra_button");
+			app.Until(() => AndroidRuntime.Dialogs.Any(d => d.IsShowing) ? "" : null, "the app asks to enable the card");
+			app.Session.Dialog("positive");
+			var web = app.Until(() => app.TopFragment is BrariTraWebFragment f && f.Tag == "BraritraWebViewFragment" ? f.WebView : null, "the card sign-in opens");
+			// The session is handed to the back end's web account pages; the browser's part (the hand-over's redirect) as the page does it.
+			string handOver = app.Until(() => web.Url?.Contains("/web/secure/account/myaccount?t=") == true ? web.Url : null, "the account pages load in the card's web view");
+			using var http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false });
+			app.Session.Invoke(() => web.Navigate(http.GetAsync(handOver).Result.Headers.Location.ToString()));
 
-				// Signed in on the account pages, the card web view goes on to the sign-in the message names, on the site's host.
-				var signIn = new System.Uri(app.Until(() => web.Url?.EndsWith("/secure/account/myaccount/braritra/signin") == true ? web.Url : null, "the card sign-in loads"));
-				Assert.Equal(new System.Uri(app.ApiUrl).Host, signIn.Host);
-			}
-			finally
-			{
-				backdoor.OverrideFeatures(string.Empty);
-			}
+			// Signed in on the account pages, the card web view goes on to the sign-in the message names, on the site's host.
+			var signIn = new System.Uri(app.Until(() => web.Url?.EndsWith("/secure/account/myaccount/braritra/signin") == true ? web.Url : null, "the card sign-in loads"));
+			Assert.Equal(new System.Uri(app.ApiUrl).Host, signIn.Host);
 			J22_the_home_sign_out_bar_signs_the_customer_out();
 		}
 

@@ -1,4 +1,6 @@
 // J18, J19, J20, J23: the shopping bag, save for later, checkout and favourites.
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Text.RegularExpressions;
@@ -97,7 +99,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J23_a_favourite_added_from_a_product_shows_in_the_favourites_list()
+		public void J23_a_favourite_added_from_a_product_shows_in_the_favourites_list_and_after_a_restart()
 		{
 			app.ToHome();
 			// What the product page's heart does (FavouritesDataContext.CreateShoppingListItem, then AddFavourite).
@@ -107,6 +109,19 @@ namespace Tests
 
 			app.Session.Tap("action_Favourites");
 			app.Until(() => app.TopFragment is NorviVio.Fragments.Favourites.Phone.FavouritesPhoneFragment f && f.View.FindAll<TextView>().Any(t => t.IsShown && t.Text == "Arc Floor Lamp"), "the favourites list shows the lamp");
+
+			// The app restarts: the phone's host starts it again on (a copy of) its data, and the list still holds the lamp.
+			string phone = Directory.GetParent(app.Session.Invoke(() => Application.Context.CacheDir.AbsolutePath)).FullName, data = phone + "-restarted";
+			foreach (var file in Directory.GetFiles(phone, "*", SearchOption.AllDirectories))
+				File.Copy(file, Directory.CreateDirectory(Path.GetDirectoryName(file.Replace(phone, data))).FullName + "/" + Path.GetFileName(file));
+			var start = new ProcessStartInfo("dotnet", new[] { typeof(AppSession).Assembly.Location, "--pref", "pref_baseapiurl=" + app.ApiUrl, "--data", data, "--locale", "fr-FR" }) { RedirectStandardInput = true, RedirectStandardOutput = true };
+			using var host = Process.Start(start);
+			host.StandardInput.Write("wait 1000\ntap action_Favourites\nwait 1000\nquit\n");
+			host.StandardInput.Close();
+			string screen = host.StandardOutput.ReadToEnd();
+			host.WaitForExit();
+			Directory.Delete(data, true);
+			Assert.Contains("| 300-002", screen.Substring(screen.IndexOf("> tap action_Favourites")));
 		}
 	}
 }

@@ -65,6 +65,27 @@ namespace Tests
 		}
 
 		[Fact]
+		public void J6_a_department_with_new_items_heads_its_menu_with_New_In()
+		{
+			var menu = OpenDepartment("WOMEN");
+			Assert.Equal(0, Group("New In Women"));
+			app.Session.Invoke(() => menu.TapGroup(0));
+
+			Assert.Equal(new[] { "Ribbed Crew Neck T-Shirt | £18", "Linen Blend Midi Dress | £45" }, Tiles().OrderByDescending(t => t));
+		}
+
+		[Fact]
+		public void J7_a_colour_chip_above_the_list_filters_it()
+		{
+			app.Publish(new CategorySelectedMessage(app.ApiUrl + "/catalogue/v3/gb/en-gb/category/women", "/shop/women", null, SearchType.Category));
+			Tiles();
+			app.Until(() => ListShows("QuickLinksRecyclerView", "Navy"), "the colour chips show");
+
+			app.Session.Item("QuickLinksRecyclerView", 0);
+			app.Until(() => Shown() is { Length: 1 } shown && shown[0] == "Linen Blend Midi Dress | Now £45 | Was £60", "the list holds the navy dress only");
+		}
+
+		[Fact]
 		public void J7_sorting_a_product_list_reorders_it_from_the_back_end()
 		{
 			app.Publish(new CategorySelectedMessage(app.ApiUrl + "/catalogue/v3/gb/en-gb/category/home", "/shop/home", null, SearchType.Category));
@@ -97,7 +118,7 @@ namespace Tests
 			app.Session.Enter("KeywordEditText");
 
 			Assert.Contains("Cord Pinafore Dress | £14 - £18", Tiles());
-			Assert.Equal("dres", Text("categoryNameText"));
+			Assert.Equal("Dres", Text("categoryNameText"));
 			app.Session.Tap("action_search");
 			app.Until(() => ListShows("searchResults", "Dres"), "the recent searches list the keyword");
 			app.Session.Back();
@@ -116,6 +137,7 @@ namespace Tests
 
 			Assert.Contains("Harlow 3 Seater Sofa | £799", Tiles());
 			Assert.DoesNotContain(Tiles(), t => t.StartsWith("Linen Blend"));
+			Assert.Equal("Welvalin Home", Text("categoryNameText"));
 		}
 
 		[Fact]
@@ -128,6 +150,23 @@ namespace Tests
 			var tiles = Tiles();
 			Assert.Contains(tiles, t => t.StartsWith("Linen Blend Midi Dress"));
 			Assert.DoesNotContain(tiles, t => t.StartsWith("Ribbed Crew Neck"));
+			Assert.Equal("Sale", Text("categoryNameText"));
+		}
+
+		[Fact]
+		public void J10_the_sale_menu_opens_the_sale_store_front_whose_department_search_lists_its_products()
+		{
+			var menu = OpenDepartment("SALE");
+			app.Session.Invoke(() => menu.TapGroup(Group("Shop All Sale")));
+			app.Until(() => app.TopFragment is NorviVio.Fragments.SaleClearance.SaleClearanceStoreFrontFragment, "the sale store front shows");
+
+			app.Session.Tap("department_filter_view");
+			app.Until(() => Android.App.AndroidRuntime.Dialogs.Any(d => d.IsShowing), "the departments are offered");
+			app.Session.Item("dialog", 0);
+			app.Session.Dialog("OK");
+			app.Session.Tap("search_btn");
+
+			Assert.Equal(new[] { "Linen Blend Midi Dress | Now £45 | Was £60" }, Tiles());
 			Assert.Equal("Sale", Text("categoryNameText"));
 		}
 
@@ -145,11 +184,12 @@ namespace Tests
 
 	static class Home
 	{
-		/// <summary>Each job starts on the home page, as a user gets back there: Back while a dialog or the search overlay is in front, then the logo (its HomeMessage).</summary>
+		/// <summary>Each job starts on the home page, as a user gets back there: Back while a dialog, the search overlay or the bag's drawer is in front, then the logo (its HomeMessage).</summary>
 		internal static void BackHome(this AppFixture app)
 		{
 			app.ToHome();
-			for (int i = 0; i < 5 && app.Session.Invoke(() => Android.App.AndroidRuntime.Dialogs.Any(d => d.IsShowing) || app.TopFragment is NorviVio.Fragments.KeywordSearch.KeywordSearchPhoneFragment); i++)
+			for (int i = 0; i < 5 && app.Session.Invoke(() => Android.App.AndroidRuntime.Dialogs.Any(d => d.IsShowing) || app.TopFragment is NorviVio.Fragments.KeywordSearch.KeywordSearchPhoneFragment
+				|| ((AndroidX.DrawerLayout.Widget.DrawerLayout)AppSession.Find("drawer_layout")).IsDrawerOpen((int)GravityFlags.End)); i++)
 			{
 				app.Session.Back();
 				app.Session.Settle();

@@ -84,6 +84,7 @@ namespace Tests
 			Assert.Equal("Linen Blend Midi Dress", Text("TitleText"));
 			Assert.Equal("100-001", Text("ItemNumberText"));
 			Assert.Equal("£45", Text("PriceText"));
+			app.Until(() => Text("WasPriceText") == "Was £60", "the reduced dress shows its was-price");
 			Assert.Equal("Colour Navy", Text("colourHeaderTextView"));
 		}
 
@@ -148,6 +149,7 @@ namespace Tests
 			Tap(details, NorviVio.Resource.Id.addToBagButton);
 
 			app.Until(() => InBag("100003"), "the bag holds the item");
+			app.Until(() => Text("overlay_text_title"), "the popover offers the bag and checkout");
 		}
 
 		[Fact]
@@ -204,14 +206,20 @@ namespace Tests
 		[Fact]
 		public void J29_a_sofa_opens_the_configurable_product_page()
 		{
-			app.ToHome();
+			app.BackHome();
 			// As the product list sends a configurable item (the back end names it under its category): by its web address.
 			app.Publish(new ProductSelectedMessage("/style/home-sofas/300003#300003", SourceContextType.Configurator));
 
 			var sbc = app.Until(() => app.TopFragment as NorviVio.Fragments.SofaBedChairs.SBCProductPageFragment, "the sofa page shows");
 			app.Until(() => Text("sbc_product_page_TextView_title") == "Harlow 3 Seater Sofa", "the sofa's configuration shows");
 			Assert.Equal("£799", Text("sbc_product_page_TextView_price"));
+			app.Until(() => sbc.View.FindViewById(NorviVio.Resource.Id.welvalin_loading_spinner) == null, "the spinner clears");
 
+			// The size pane, then back to the sofa.
+			app.Session.Item("sbc_product_page_options_listView", 0);
+			app.Until(() => app.TopFragment is NorviVio.Fragments.SofaBedChairs.SBCOptionsFragment, "the sizes show");
+			app.Session.Back();
+			app.Until(() => app.TopFragment == sbc, "the sofa page shows again");
 			Tap(sbc, NorviVio.Resource.Id.sbc_product_page_addToBagTextView);
 
 			app.Until(() => InBag("300003"), "the bag holds the sofa");

@@ -1,4 +1,4 @@
-// J4-J5: the shell around every screen (department bar, drawer menu, toolbar) and the home page.
+// J2, J4-J5: the shell around every screen (department bar, drawer menu, toolbar), the drawer's country picker and the home page.
 using System;
 using System.Linq;
 using Android.Views;
@@ -26,6 +26,25 @@ namespace Tests
 
 		string[] Items(string listId) => app.Session.Invoke(() => app.Activity.FindViewById(app.Activity.Resources.GetIdentifier(listId, "id", null)) is ViewGroup list && list.IsShown
 			? Enumerable.Range(0, list.ChildCount).Select(i => string.Join(" | ", list.GetChildAt(i).FindAll<TextView>().Select(t => t.Text))).ToArray() : new string[0]);
+
+		[Fact]
+		public void J2_the_drawers_country_picker_lists_the_served_countries_and_Ireland_restarts_in_its_settings()
+		{
+			void Choose(string country, string code)
+			{
+				int index = app.Until(() => Array.IndexOf(Items("drawer_listview"), "Country / Region") + 1, "the drawer lists Country / Region") - 1;
+				int started = app.Session.Invoke(() => Android.App.AndroidRuntime.StartedIntents.Count);
+				app.Session.Item("drawer_listview", index);
+				app.ChooseCountry(country);
+				app.Until(() => Android.App.AndroidRuntime.StartedIntents.Skip(started).Any(i => i.ComponentType == typeof(NorviVio.Activities.Start.StartPhoneActivity)), "the app restarts");
+				app.ToHome();
+				Assert.Contains($"/catalogue/v3/{code}/", app.Session.Invoke(() => TelmeZo.Models.ClientSession.Current.catalogueService.BaseAddress.ToString()));
+			}
+
+			Choose("Ireland", "ie");
+			Assert.Equal("Ireland", app.Session.Invoke(() => ((TextView)AppSession.Find("countryTextView")).Text));
+			Choose("United Kingdom", "gb");
+		}
 
 		[Fact]
 		public void J4_the_bar_shows_the_back_end_departments_and_the_logo_returns_home()

@@ -19,6 +19,7 @@ using TinyIoC;
 using TotalPlatformCommon.Shared;
 using TotalPlatformCommon.Shared.Configuration;
 using TotalPlatformCommon.Shared.Enumerations;
+using TotalPlatformCommon.Shared.Messages;
 using TotalPlatformCommon.Shared.Providers;
 using TotalPlatformCommon.Shared.Providers.Interfaces;
 using TotalPlatformCommon.Shared.Services.Interfaces;
@@ -208,6 +209,9 @@ namespace TelmeZo.Models
             if (CurrentSession != null)
             {
                 await UpdateApplicationCookies(false);
+                // The shopper's state with this session: what follows it (the favourites, which the
+                // start-up preload asked for before the session existed) loads again.
+                MessageHub.Current.Publish(new LoginStateChangeMessage(IsLoggedIn));
             }
 
             BrariTraAccountDetails = keychainService.GetBrariTraAccountDetailsResponse();

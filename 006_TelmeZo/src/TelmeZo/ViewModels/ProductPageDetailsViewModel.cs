@@ -141,9 +141,9 @@ namespace TelmeZo.ViewModels
         }
 
         /// <summary>
-        /// The price before the reduction of the chosen size; null when it was not reduced.
+        /// The price before the reduction of the chosen size (else the colour's first); null when it was not reduced.
         /// </summary>
-        public string WasPrice => IsReduced ? ActiveOption.OriginalPriceFormattedString() : null;
+        public string WasPrice => IsReduced ? PricedOption.OriginalPriceFormattedString() : null;
 
         public bool IsSpecialEventItem => IsReduced && !IsInternational;
 
@@ -159,7 +159,12 @@ namespace TelmeZo.ViewModels
 
         public IImage SharePlaceHolder => Svg("ShareIcon", 24, 24);
 
-        private bool IsReduced => !string.IsNullOrWhiteSpace(ActiveOption?.OriginalPrice) && ActiveOption.OriginalPriceFormattedString() != ActiveOption.CurrentPriceformattedString();
+        private bool IsReduced => !string.IsNullOrWhiteSpace(PricedOption?.OriginalPrice) && PricedOption.OriginalPriceFormattedString() != PricedOption.CurrentPriceformattedString();
+
+        /// <summary>
+        /// The chosen size; before one is chosen, the first size of the colour.
+        /// </summary>
+        private ItemInfoOption PricedOption => ActiveOption ?? ActiveCustomColor?.Options?.FirstOrDefault();
 
         private static bool IsInternational => IoCContainer.Current.Resolve<IInternationalService>().IsInternational;
 
