@@ -643,7 +643,7 @@ namespace Backend
 						BannerContent = new
 						{
 							ContentText = categoryName == null ? null : $"{total} {categoryName}",
-							QuickFilters = searchFilters.Count == 0 || spec == null || mode != "" ? null : candidates.Select(p => p.Colour).Distinct().Take(4).Select(colour => new { Title = colour, FilterUrl = Build(Toggle("colour", Slug(colour)), sort, 0).Replace(api + "/category", "/shop") }).ToList()
+							QuickFilters = searchFilters.Count == 0 || spec == null || mode != "" ? null : matched.Select(p => p.Colour).Distinct().Take(4).Select(colour => new { Title = colour, FilterUrl = Build(Toggle("colour", Slug(colour)), sort, 0).Replace(api + "/category", "/shop") }).ToList()
 						},
 						Items = page.Select(p => SearchItem(c, cc, lang, p)).ToList(),
 						BaseUrl = api,
