@@ -80,32 +80,21 @@ namespace Tests
 		{
 			if (app.Session.Invoke(() => ClientSession.Current.IsLoggedIn))
 				J22_the_home_sign_out_bar_signs_the_customer_out();
-			// The app's UI-test backdoor service (what MainApplication.UITestBackdoorOverrideFeatures calls) switches the card
-			// feature on: the back end gives it to half the devices. Resolved afresh, as the settings' restart registers a new one.
-			var backdoor = app.Session.Invoke(() => TotalPlatformCommon.Shared.IoCContainer.Current.Resolve<TotalPlatformCommon.Shared.Services.Interfaces.IUITestBackdoorSetupService>());
-			backdoor.OverrideFeatures("BrariTra=true");
-			try
-			{
-				app.ToHome();
-				OpenSignIn();
-				SignIn("alex@shop.example", "letmein1");
-				app.Until(() => ClientSession.Current.AppCookies?.NPUI == true, "the app knows Alex holds a card");
-				app.Session.Back();
-				app.Until(() => Shown("braritra_button"), "the toolbar shows the card button");
+			app.ToHome();
+			OpenSignIn();
+			SignIn("alex@shop.example", "letmein1");
+			app.Until(() => ClientSession.Current.AppCookies?.NPUI == true, "the app knows Alex holds a card");
+			app.Session.Back();
+			app.Until(() => Shown("braritra_button"), "the toolbar shows the card button");
 
-				app.Session.Tap("braritra_button");
-				app.Until(() => AndroidRuntime.Dialogs.Any(d => d.IsShowing) ? "" : null, "the app asks to enable the card");
-				app.Session.Dialog("positive");
-				var web = app.Until(() => app.TopFragment is BrariTraWebFragment f && f.Tag == "BraritraWebViewFragment" ? f.WebView : null, "the card sign-in opens");
+			app.Session.Tap("braritra_button");
+			app.Until(() => AndroidRuntime.Dialogs.Any(d => d.IsShowing) ? "" : null, "the app asks to enable the card");
+			app.Session.Dialog("positive");
+			var web = app.Until(() => app.TopFragment is BrariTraWebFragment f && f.Tag == "BraritraWebViewFragment" ? f.WebView : null, "the card sign-in opens");
 
-				// The session is handed to the site's account pages; signed in there, the card web view goes on to the sign-in the message names, on the site's host.
-				app.Until(() => web.Data?.Contains("40012345") == true, "the card sign-in loads");
-				Assert.Equal(app.Site + "/secure/account/myaccount/braritra/signin", app.Session.Invoke(() => web.Url));
-			}
-			finally
-			{
-				backdoor.OverrideFeatures(string.Empty);
-			}
+			// The session is handed to the site's account pages; signed in there, the card web view goes on to the sign-in the message names, on the site's host.
+			app.Until(() => web.Data?.Contains("40012345") == true, "the card sign-in loads");
+			Assert.Equal(app.Site + "/secure/account/myaccount/braritra/signin", app.Session.Invoke(() => web.Url));
 			J22_the_home_sign_out_bar_signs_the_customer_out();
 		}
 
