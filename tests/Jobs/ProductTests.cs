@@ -260,7 +260,7 @@ namespace Tests
 			// The callback answers with the session's bag, which the app reads by a script; no script runs here, so the app sees it as it next fetches the bag.
 			app.Page("\"SessionId\"");
 			var bag = app.Session.Invoke(() => TotalPlatformCommon.Shared.IoCContainer.Current.Resolve<TelmeZo.Services.Interfaces.IOrderService>().GetBagAsync()).Result;
-			Assert.Contains(bag.Items, i => i.ItemNumber == "300-004");
+			Assert.Contains(bag.Items, i => i.ItemNumber == "300004");
 		}
 	}
 }
