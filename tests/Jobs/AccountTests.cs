@@ -51,8 +51,13 @@ namespace Tests
 			if (!app.Session.Invoke(() => ClientSession.Current.IsLoggedIn))
 				J21_my_account_opens_the_web_sign_in_and_the_app_learns_the_customer_signed_in();
 			app.Session.Back();
-			app.Until(() => Shown("HomeSignoutLinkText"), "the home page shows the sign-out bar");
+			SignOut();
+		}
 
+		/// <summary>J22's tap: the home page's sign-out bar.</summary>
+		void SignOut()
+		{
+			app.Until(() => Shown("HomeSignoutLinkText"), "the home page shows the sign-out bar");
 			app.Session.Tap("HomeSignoutLinkText");
 			app.Until(() => !ClientSession.Current.IsLoggedIn && ClientSession.Current.CurrentSession != null && !Shown("HomeSignoutLinkContainer"), "the customer is signed out with a new session");
 		}
@@ -80,7 +85,9 @@ namespace Tests
 			// Signed in on the account pages, the card web view goes on to the sign-in the message names, on the site's host.
 			var signIn = new System.Uri(app.Until(() => web.Url?.EndsWith("/secure/account/myaccount/braritra/signin") == true ? web.Url : null, "the card sign-in loads"));
 			Assert.Equal(new System.Uri(app.ApiUrl).Host, signIn.Host);
-			J22_the_home_sign_out_bar_signs_the_customer_out();
+			// Home by the logo (Back would go back through the card web view's pages), then signed out.
+			app.BackHome();
+			SignOut();
 		}
 
 		[Fact]
