@@ -69,8 +69,13 @@ namespace Tests
 			if (!app.Session.Invoke(() => ClientSession.Current.IsLoggedIn))
 				J21_my_account_opens_the_web_sign_in_and_the_app_learns_the_customer_signed_in();
 			app.Session.Back();
-			app.Until(() => Shown("HomeSignoutLinkText"), "the home page shows the sign-out bar");
+			SignOut();
+		}
 
+		/// <summary>J22's tap: the home page's sign-out bar.</summary>
+		void SignOut()
+		{
+			app.Until(() => Shown("HomeSignoutLinkText"), "the home page shows the sign-out bar");
 			app.Session.Tap("Sign out");
 			app.Until(() => !ClientSession.Current.IsLoggedIn && ClientSession.Current.CurrentSession != null && !Shown("HomeSignoutLinkContainer"), "the customer is signed out with a new session");
 		}
@@ -95,7 +100,9 @@ namespace Tests
 			// The session is handed to the site's account pages; signed in there, the card web view goes on to the sign-in the message names, on the site's host.
 			app.Until(() => web.Data?.Contains("40012345") == true, "the card sign-in loads");
 			Assert.Equal(app.Site + "/secure/account/myaccount/braritra/signin", app.Session.Invoke(() => web.Url));
-			J22_the_home_sign_out_bar_signs_the_customer_out();
+			// Home by the logo (Back would go back through the card web view's pages), then signed out.
+			app.BackHome();
+			SignOut();
 		}
 
 		[Fact]
