@@ -202,7 +202,7 @@ namespace Tests
 			app.Session.Type("searchResultsHeaderSearchEditText", "crew");
 			app.Session.Enter("searchResultsHeaderSearchEditText");
 
-			app.Until(() => Text("categoryNameText") == "crew", "the clearance list shows the keyword's results");
+			app.Until(() => Text("categoryNameText") == "Crew", "the clearance list shows the keyword's results");
 			Assert.Contains(Tiles(), t => t.StartsWith("Ribbed Crew Neck"));
 		}
 

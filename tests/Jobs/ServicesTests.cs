@@ -118,8 +118,8 @@ namespace Tests
 			app.Session.Enter("storeSearchEditText");
 			app.Until(() => Rows("storeLocatorRecyclerView")[0].Contains(" mi | "), "the stores are listed by distance");
 			Assert.Equal(new[] { "0.3 mi | Leeds Trinity", "83.9 mi | Leicester Fosse Park", "167.8 mi | Bristol Cabot", "168.5 mi | London Oxford Street" }, Rows("storeLocatorRecyclerView"));
-			// Leave the store locator: back on it in search mode, StoreLocatorBaseFragment.OnStart zooms a map it dropped with its view (first-commit behaviour).
-			app.Session.Back();
+			// The search's x ends search mode: back on a store locator in search mode, StoreLocatorBaseFragment.OnStart zooms a map it dropped with its view (first-commit behaviour).
+			app.Session.Tap("removeImageButton");
 			app.Session.Settle();
 		}
 
