@@ -49,7 +49,7 @@ namespace Tests
 			app.Session.Invoke(() => view.PerformClick());
 		}
 
-		View Tappable(AndroidX.Fragment.App.Fragment fragment, int id) => app.Until(() => fragment.View?.FindViewById(id) is View v && v.HasOnClickListeners ? v : null, "the view can be tapped");
+		View Tappable(AndroidX.Fragment.App.Fragment fragment, int id) => app.Until(() => fragment.View?.FindViewById(id) is View v && v.HasOnClickListeners && v.IsShown ? v : null, "the view can be tapped");
 
 		TelmeZo.ViewModels.ShoppingBagViewModel Bag => app.Session.Invoke(() => ((NorviVio.Activities.Start.StartPhoneActivity)AndroidRuntime.CurrentActivity).shoppingBagPhoneFragment.ViewModel);
 
