@@ -66,10 +66,8 @@ namespace AndroidHost
 						line.Append(" [link \"" + Label(n) + "\"] ");
 						break;
 					case "button":
-						line.Append(" [button \"" + Label(n) + "\"] ");
-						break;
-					case "input" when n.GetAttributeValue("type", "text") is "submit" or "button":
-						line.Append(" [button \"" + n.GetAttributeValue("value", "Submit") + "\"] ");
+					case "input" when IsInputButton(n):
+						line.Append(" [button \"" + ButtonLabel(n) + "\"] ");
 						break;
 					case "input" when n.GetAttributeValue("type", "text") == "hidden":
 						break;
@@ -102,12 +100,18 @@ namespace AndroidHost
 
 		static string Label(HtmlNode n) => Regex.Replace(HtmlEntity.DeEntitize(n.InnerText), "\\s+", " ").Trim();
 
+		static bool IsField(HtmlNode n) => n.Name is "input" or "textarea" or "select";
+
+		static bool IsInputButton(HtmlNode n) => n.Name == "input" && n.GetAttributeValue("type", "") is "submit" or "button";
+
+		static string ButtonLabel(HtmlNode n) => n.Name == "input" ? n.GetAttributeValue("value", "Submit") : Label(n);
+
 		/// <summary>Types into the field of that name on a shown page; false when no page has one.</summary>
 		public static bool Type(IEnumerable<WebView> webs, string name, string text)
 		{
 			foreach (var web in webs)
 			{
-				if (Body(web)?.Descendants().Any(n => n.Name is "input" or "textarea" or "select" && n.GetAttributeValue("name", "") == name) == true)
+				if (Body(web)?.Descendants().Any(n => IsField(n) && n.GetAttributeValue("name", "") == name) == true)
 				{
 					Fields(web)[name] = text ?? "";
 					return true;
@@ -122,8 +126,8 @@ namespace AndroidHost
 			target = target.Trim('"');
 			foreach (var web in webs)
 			{
-				var hit = Body(web)?.Descendants().FirstOrDefault(n => (n.Name is "a" or "button" || n.Name == "input" && n.GetAttributeValue("type", "") is "submit" or "button")
-					&& (string.Equals(n.Name == "input" ? n.GetAttributeValue("value", "Submit") : Label(n), target, StringComparison.OrdinalIgnoreCase) || n.Id == target));
+				var hit = Body(web)?.Descendants().FirstOrDefault(n => (n.Name is "a" or "button" || IsInputButton(n))
+					&& (string.Equals(ButtonLabel(n), target, StringComparison.OrdinalIgnoreCase) || n.Id == target));
 				if (hit == null)
 					continue;
 				var page = new Uri(web.Url);
@@ -134,7 +138,7 @@ namespace AndroidHost
 				}
 				var form = hit.AncestorsAndSelf("form").FirstOrDefault() ?? throw new InvalidOperationException(target + " is in no form");
 				var fields = Fields(web);
-				var values = form.Descendants().Where(n => n.Name is "input" or "textarea" or "select" && n.GetAttributeValue("name", "") != "" && (n == hit || n.Name != "input" || !(n.GetAttributeValue("type", "") is "submit" or "button")))
+				var values = form.Descendants().Where(n => IsField(n) && n.GetAttributeValue("name", "") != "" && (n == hit || !IsInputButton(n)))
 					.Select(n => Uri.EscapeDataString(n.GetAttributeValue("name", "")) + "=" + Uri.EscapeDataString(fields.GetValueOrDefault(n.GetAttributeValue("name", "")) ?? HtmlEntity.DeEntitize(n.GetAttributeValue("value", ""))));
 				string query = string.Join("&", values);
 				var action = new Uri(page, HtmlEntity.DeEntitize(form.GetAttributeValue("action", web.Url)));

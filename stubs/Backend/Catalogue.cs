@@ -305,6 +305,7 @@ namespace Backend
 		private static object DepartmentNode(HttpContext c, string cc, string lang, DepartmentDef d, bool withCategories)
 		{
 			var api = CatalogueRoot(c, cc, lang);
+			var newIn = Catalogue.Products.Any(p => p.Department == d.Key && p.NewIn);
 			return new
 			{
 				Name = d.Name,
@@ -312,8 +313,8 @@ namespace Backend
 				Url = "/" + d.Key,
 				ApiUrl = $"{api}/navigation/{d.Key}",
 				TextColor = d.TextColor,
-				NewInEnabled = Catalogue.Products.Any(p => p.Department == d.Key && p.NewIn),
-				NavHeaderInfo = new { NewInTitle = "New In " + d.Name, NewInLink = $"category/{d.Key}_newin-true", HasNewIn = Catalogue.Products.Any(p => p.Department == d.Key && p.NewIn) },
+				NewInEnabled = newIn,
+				NavHeaderInfo = new { NewInTitle = "New In " + d.Name, NewInLink = $"category/{d.Key}_newin-true", HasNewIn = newIn },
 				Categories = withCategories ? CategoryNodes(c, cc, lang, d) : new List<object>()
 			};
 		}

@@ -220,6 +220,7 @@ namespace Backend
 				Url = ItemWebPath(p),
 				ImageFileName = p.Images.First()
 			};
+			object Imagery(string key, string f, int i) => new { Key = key, Sequence = (i + 1).ToString(), ImageFilename = f, ImageUrl = $"{Root(c)}/cdn/images/{f}", Image = $"{Root(c)}/cdn/images/{f}", ImageThumb = $"{Root(c)}/cdn/images/{f}?w=32&h=32", ImageZoom = $"{Root(c)}/cdn/images/{f}?w=256&h=256" };
 			return Json(new
 			{
 				Currency = Catalogue.Currency,
@@ -245,8 +246,8 @@ namespace Backend
 					},
 					SizeMatches = p.Options.Select(Item).ToList(),
 					StyleMatches = Catalogue.Products.Where(x => x.Category == p.Category).Select(x => new { Title = x.Name, Price = x.Price, Url = ItemWebPath(x), ImageFileName = x.Images.First(), Selected = x == p }).ToList(),
-					ItemImagery = new[] { new { Key = "SideTabSwatchImage", Sequence = "1", ImageFilename = p.Images.First(), ImageUrl = $"{Root(c)}/cdn/images/{p.Images.First()}", Image = $"{Root(c)}/cdn/images/{p.Images.First()}", ImageThumb = $"{Root(c)}/cdn/images/{p.Images.First()}?w=32&h=32", ImageZoom = $"{Root(c)}/cdn/images/{p.Images.First()}?w=256&h=256" } },
-					PrimaryImagery = p.Images.Select((f, i) => new { Key = "PrimaryImage", Sequence = (i + 1).ToString(), ImageFilename = f, ImageUrl = $"{Root(c)}/cdn/images/{f}", Image = $"{Root(c)}/cdn/images/{f}", ImageThumb = $"{Root(c)}/cdn/images/{f}?w=32&h=32", ImageZoom = $"{Root(c)}/cdn/images/{f}?w=256&h=256" }).ToList(),
+					ItemImagery = new[] { Imagery("SideTabSwatchImage", p.Images.First(), 0) },
+					PrimaryImagery = p.Images.Select((f, i) => Imagery("PrimaryImage", f, i)).ToList(),
 					// The configurator's option panes (CellType 0: dimensions) and its further-information pages.
 					Options = new[] { new { DisplayTitle = "Size", CellType = 0, CurrentSelection = option.Name, OptionSections = new[] { new { Title = "Size", Source = "SizeMatches", Items = p.Options.Select(Item).ToList() } } } },
 					ContentPages = new[]

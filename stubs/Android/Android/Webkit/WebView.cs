@@ -108,7 +108,11 @@ namespace Android.Webkit
 
 		bool Offered(string url) => WebViewClient != null && WebViewClient.ShouldOverrideUrlLoading(this, new WebResourceRequest(Android.Net.Uri.Parse(url), true, true));
 
-		void Show(string url, string data, string mimeType)
+		void Show(string url, string data, string mimeType) => Begin(url, load => Commit(load, url, true, data, mimeType));
+
+		// As on Android, the page callbacks come later from the UI thread's queue, never from inside the load call:
+		// a load begins, and unless a newer one has begun by then, the page starts and the load goes on.
+		void Begin(string url, Action<int> started)
 		{
 			int load = ++loads;
 			Progress = 0;
@@ -117,62 +121,53 @@ namespace Android.Webkit
 				if (load != loads)
 					return;
 				WebViewClient?.OnPageStarted(this, url, null);
-				Commit(load, url, true, data, mimeType);
+				started(load);
 			}, 0);
 		}
 
-		// As on Android, the page callbacks come later from the UI thread's queue, never from inside the load call;
-		// the page is fetched off the UI thread, and each redirect is offered to the client before it is followed.
-		void Load(string url, IDictionary<string, string> headers, byte[] postData, bool push)
+		// The page is fetched off the UI thread, and each redirect is offered to the client before it is followed.
+		void Load(string url, IDictionary<string, string> headers, byte[] postData, bool push) => Begin(url, load =>
 		{
-			int load = ++loads;
-			Progress = 0;
-			Android.OS.Handler.PostToMain(() =>
+			if (url == "about:blank")
 			{
-				if (load != loads)
-					return;
-				WebViewClient?.OnPageStarted(this, url, null);
-				if (url == "about:blank")
+				Commit(load, url, push, "", "text/html");
+				return;
+			}
+			var request = new WebResourceRequest(Android.Net.Uri.Parse(url), true, false);
+			if (!url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) && !url.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
+			{
+				WebViewClient?.OnReceivedError(this, request, new WebResourceError(ClientError.UnsupportedScheme, "net::ERR_UNKNOWN_URL_SCHEME"));
+				Commit(load, url, push, null, null);
+				return;
+			}
+			var message = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, url);
+			message.Headers.TryAddWithoutValidation("User-Agent", Settings.UserAgentString);
+			if (CookieManager.Instance.GetCookie(url) is string cookie)
+				message.Headers.TryAddWithoutValidation("Cookie", cookie);
+			foreach (var header in headers ?? new Dictionary<string, string>())
+				message.Headers.TryAddWithoutValidation(header.Key, header.Value);
+			if (postData != null)
+				message.Content = new ByteArrayContent(postData) { Headers = { { "Content-Type", "application/x-www-form-urlencoded" } } };
+			Task.Run(async () =>
+			{
+				try
 				{
-					Commit(load, url, push, "", "text/html");
-					return;
+					var response = await http.SendAsync(message);
+					string body = await response.Content.ReadAsStringAsync();
+					Android.OS.Handler.PostToMain(() => Answered(load, url, push, request, response, body), 0);
 				}
-				var request = new WebResourceRequest(Android.Net.Uri.Parse(url), true, false);
-				if (!url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) && !url.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
+				catch (Exception e) when (e is HttpRequestException || e is TaskCanceledException)
 				{
-					WebViewClient?.OnReceivedError(this, request, new WebResourceError(ClientError.UnsupportedScheme, "net::ERR_UNKNOWN_URL_SCHEME"));
-					Commit(load, url, push, null, null);
-					return;
+					Android.OS.Handler.PostToMain(() =>
+					{
+						if (load != loads)
+							return;
+						WebViewClient?.OnReceivedError(this, request, new WebResourceError(ClientError.Connect, e.Message));
+						Commit(load, url, push, null, null);
+					}, 0);
 				}
-				var message = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, url);
-				message.Headers.TryAddWithoutValidation("User-Agent", Settings.UserAgentString);
-				if (CookieManager.Instance.GetCookie(url) is string cookie)
-					message.Headers.TryAddWithoutValidation("Cookie", cookie);
-				foreach (var header in headers ?? new Dictionary<string, string>())
-					message.Headers.TryAddWithoutValidation(header.Key, header.Value);
-				if (postData != null)
-					message.Content = new ByteArrayContent(postData) { Headers = { { "Content-Type", "application/x-www-form-urlencoded" } } };
-				Task.Run(async () =>
-				{
-					try
-					{
-						var response = await http.SendAsync(message);
-						string body = await response.Content.ReadAsStringAsync();
-						Android.OS.Handler.PostToMain(() => Answered(load, url, push, request, response, body), 0);
-					}
-					catch (Exception e) when (e is HttpRequestException || e is TaskCanceledException)
-					{
-						Android.OS.Handler.PostToMain(() =>
-						{
-							if (load != loads)
-								return;
-							WebViewClient?.OnReceivedError(this, request, new WebResourceError(ClientError.Connect, e.Message));
-							Commit(load, url, push, null, null);
-						}, 0);
-					}
-				});
-			}, 0);
-		}
+			});
+		});
 
 		void Answered(int load, string url, bool push, IWebResourceRequest request, HttpResponseMessage response, string body)
 		{
