@@ -34,6 +34,14 @@ namespace Tests
 			app.Session.Settle();
 		}
 
+		/// <summary>The store locator from the drawer, in its list mode, once the stores are listed.</summary>
+		void StoreList()
+		{
+			Drawer("Store Locator");
+			app.Session.Tap("listModeImageButton");
+			app.Until(() => Rows("storeLocatorRecyclerView").Length == 4, "the stores are listed");
+		}
+
 		/// <summary>The rows of a list as the user reads them.</summary>
 		string[] Rows(string id) => app.Session.Invoke(() => { try { return AppSession.Find(id) is ViewGroup list ? Enumerable.Range(0, list.ChildCount).Select(i => string.Join(" | ", list.GetChildAt(i).FindAll<TextView>().Where(t => !string.IsNullOrWhiteSpace(t.Text)).Select(t => t.Text.Trim()))).ToArray() : new string[0]; } catch (ArgumentException) { return new string[0]; } });
 
@@ -79,9 +87,8 @@ namespace Tests
 		{
 			AndroidRuntime.GrantedPermissions.Add("android.permission.ACCESS_FINE_LOCATION");
 			Plugin.Geolocator.GeolocatorImplementation.DevicePosition = new Plugin.Geolocator.Abstractions.Position(51.5, -0.12);
-			Drawer("Store Locator");
-			app.Session.Tap("listModeImageButton");
-			app.Until(() => Rows("storeLocatorRecyclerView").Length == 4, "the stores are listed");
+			StoreList();
+			app.Until(() => Rows("storeLocatorRecyclerView")[0].Contains(" mi | "), "the stores are listed by distance");
 			Assert.Equal(new[] { "1.4 mi | London Oxford Street", "88.9 mi | Leicester Fosse Park", "106.1 mi | Bristol Cabot", "169.5 mi | Leeds Trinity" }, Rows("storeLocatorRecyclerView"));
 
 			app.Session.Item("storeLocatorRecyclerView", 0);
@@ -96,9 +103,7 @@ namespace Tests
 		{
 			AndroidRuntime.GrantedPermissions.Remove("android.permission.ACCESS_FINE_LOCATION");
 			Plugin.Geolocator.GeolocatorImplementation.DevicePosition = new Plugin.Geolocator.Abstractions.Position(51.5, -0.12);
-			Drawer("Store Locator");
-			app.Session.Tap("listModeImageButton");
-			app.Until(() => Rows("storeLocatorRecyclerView").Length == 4, "the stores are listed");
+			StoreList();
 			app.Session.Settle();
 			Assert.Equal(new[] { "Bristol Cabot", "Leeds Trinity", "Leicester Fosse Park", "London Oxford Street" }, Rows("storeLocatorRecyclerView"));
 		}
@@ -107,9 +112,7 @@ namespace Tests
 		public void J27_the_town_search_lists_the_stores_by_distance_from_that_town_and_an_unknown_town_finds_none()
 		{
 			AndroidRuntime.GrantedPermissions.Remove("android.permission.ACCESS_FINE_LOCATION");
-			Drawer("Store Locator");
-			app.Session.Tap("listModeImageButton");
-			app.Until(() => Rows("storeLocatorRecyclerView").Length == 4, "the stores are listed");
+			StoreList();
 			app.Session.Type("storeSearchEditText", "Atlantis");
 			app.Session.Enter("storeSearchEditText");
 			app.Session.Settle();
