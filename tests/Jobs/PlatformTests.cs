@@ -86,6 +86,19 @@ namespace Tests
 		}
 
 		[Fact]
+		public void J38_an_account_link_before_the_splash_has_run_starts_the_app_and_opens_My_Account()
+		{
+			// As the host's --link on a cold start: the link starts the shell, and the splash has set nothing up.
+			app.Session.Invoke(() =>
+			{
+				TelmeZo.Models.ClientSession.Current.AppConfig = null;
+				AndroidRuntime.Launch(null, new Android.Content.Intent(Android.Content.Intent.ActionView, Android.Net.Uri.Parse("valbelia://phone/account")).AddCategory(Android.Content.Intent.CategoryBrowsable));
+			});
+			app.Until(() => app.TopFragment?.Tag == "MyAccountFragment", "the link opens My Account", 30000);
+			app.Session.Back();
+		}
+
+		[Fact]
 		public void J39_a_product_list_tells_the_decision_engine_and_the_search_pixel_what_was_seen()
 		{
 			int pixels = Backend.Program.PixelHits;

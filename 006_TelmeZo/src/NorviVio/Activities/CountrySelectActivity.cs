@@ -298,6 +298,8 @@ namespace NorviVio.Activities
             ClientSession.Current.Country = selectedCountry;
             Intent splashIntent = new Intent(this, typeof(SplashActivity));
             splashIntent.PutExtra("refreshCache", userInitiatedSelector);
+            // A link that started the app goes on with it.
+            splashIntent.SetAction(Intent.Action).SetData(Intent.Data);
             SetResult(Result.Ok);
             StartActivity(splashIntent);
             // Finish before the transition override so the fade applies to leaving this screen.

@@ -245,6 +245,8 @@ namespace NorviVio.Activities
 					FindViewById<ImageView>(Resource.Id.welvalinLogo).SetLayerType(LayerType.None, null);
 					var type = GetAppActivityType();
 					var intent = new Intent(Android.App.Application.Context, type);
+					// The link that started the app goes on to the start screen, which handles its own.
+					intent.SetAction(Intent?.Action).SetData(Intent?.Data);
 					StartActivity(intent);
 					OverridePendingTransition(Android.Resource.Animation.FadeIn, Android.Resource.Animation.FadeOut);
 				}

@@ -141,6 +141,12 @@ namespace Android.App
 			activities.Add(activity);
 			// The created callbacks come from the activity's base OnCreate.
 			Step(activity, a => a.PerformCreate(null), (cb, a) => { });
+			// An activity that finishes in OnCreate goes straight to OnDestroy, as Android documents.
+			if (activity.IsFinishing)
+			{
+				OnChanged();
+				return activity;
+			}
 			Step(activity, a => a.PerformStart(), (cb, a) => cb.OnActivityStarted(a));
 			Step(activity, a => a.PerformResume(), (cb, a) => cb.OnActivityResumed(a));
 			if (previous != null && !previous.IsFinishing)
@@ -174,7 +180,7 @@ namespace Android.App
 			activity.IsFinishing = true;
 			if (activity.State == LifecycleState.Resumed)
 				Step(activity, a => a.PerformPause(), (cb, a) => cb.OnActivityPaused(a));
-			if (activity.State == LifecycleState.Paused || activity.State == LifecycleState.Started || activity.State == LifecycleState.Created)
+			if (activity.State == LifecycleState.Paused || activity.State == LifecycleState.Started)
 				Step(activity, a => a.PerformStop(), (cb, a) => cb.OnActivityStopped(a));
 			if (activity.State != LifecycleState.Destroyed)
 				Step(activity, a => a.PerformDestroy(), (cb, a) => cb.OnActivityDestroyed(a));

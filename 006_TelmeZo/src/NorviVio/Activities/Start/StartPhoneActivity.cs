@@ -250,6 +250,17 @@ namespace NorviVio.Activities.Start
 
 			base.OnCreate(savedInstanceState);
 
+			// A link can start this screen before the app is set up: the app starts as from its
+			// launcher, and the link comes back here through the country selector and the splash.
+			// The bag made with the layout lets go of add-to-bag, as when the screen pauses.
+			if (ClientSession.Current.AppConfig == null)
+			{
+				((ShoppingBagPhoneFragment)SupportFragmentManager.FindFragmentById(Resource.Id.left_drawer_bag))?.ViewModel?.Dispose(true);
+				StartActivity(new Intent(Intent).SetClass(this, typeof(CountrySelectActivity)));
+				Finish();
+				return;
+			}
+
 			ActionsEnabled = true;
 			// HACK: To guarantee splash screen is correct style
 			splashViewStyleApplicator.ApplyStyle(this, "SplashView", Resource.Id.startSplashRelativeLayout, Resource.Id.welvalinLoadingSpinner, null);
@@ -386,6 +397,11 @@ namespace NorviVio.Activities.Start
 				{
 					_contingencyModeProvider.ShowOrHideIfNeeded();
 				}
+				if (myAccountLinkPending)
+				{
+					myAccountLinkPending = false;
+					MessageHub.Current.PublishAsync(new MyAccountMessage(MyAccountMessageInstruction.Open));
+				}
 				Localytics.SetInAppMessageDisplayActivity(this);
 				MainApplication.DisableInAppMessaging = false;
 
@@ -412,6 +428,9 @@ namespace NorviVio.Activities.Start
 		}
 
 		public bool CanShowContingency { get; private set; }
+
+		// Set by an account link; My Account opens once the session and the navigation bar exist.
+		private bool myAccountLinkPending;
 
 		protected override void OnResume()
 		{
@@ -2852,7 +2871,7 @@ shoppingBagPhoneFragment?.ViewModel?.Dispose(true);
 							DrawerToggle.DrawerIndicatorEnabled = true;
 							break;
 						case "account":
-							MessageHub.Current.PublishAsync(new MyAccountMessage(MyAccountMessageInstruction.Open));
+							myAccountLinkPending = true;
 							break;
 					}
 				}
