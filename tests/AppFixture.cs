@@ -59,6 +59,8 @@ namespace Tests
 			listener.Stop();
 			string apiUrl = $"http://127.0.0.1:{port}/api";
 			StartBackend(new[] { "--urls", $"http://127.0.0.1:{port}" }, apiUrl + "/cdn/translations.json");
+			// The chat's advisors answer at any hour, so the chat tests run whatever the clock says.
+			(Backend.Program.ChatConfig.Opens, Backend.Program.ChatConfig.Closes) = ("00:00", "1.00:00");
 			string dataDirectory = Path.Combine(Path.GetTempPath(), "telmezo-tests-" + Guid.NewGuid().ToString("N"));
 			AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { Directory.Delete(dataDirectory, true); } catch (IOException) { } };
 			// With a locale the app doesn't serve, the country picker shows.
