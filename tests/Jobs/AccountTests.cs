@@ -144,12 +144,17 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J35_app_settings_done_restarts_the_app_through_the_splash()
+		public void J35_a_settings_row_ticks_at_a_tap_and_done_restarts_the_app_through_the_splash()
 		{
 			app.ToHome();
 			app.Session.Item("drawer_listview", 15);
 			app.Until(() => AndroidRuntime.CurrentActivity is NorviVio.SettingsActivity, "the settings screen shows");
 			int started = app.Session.Invoke(() => AndroidRuntime.StartedIntents.Count);
+
+			// A finger on a row ticks its box, and again unticks it (the later tests' launches keep their cache).
+			app.Session.Tap("Clear cache on launch");
+			Assert.True(app.Session.Invoke(() => Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(app.Activity).GetBoolean("pref_clearcache", false)));
+			app.Session.Tap("Clear cache on launch");
 
 			app.Session.Item("list", 2);
 			app.Until(() => AndroidRuntime.StartedIntents.Skip(started).Any(i => i.ComponentType == typeof(NorviVio.Activities.SplashActivity)), "the splash starts again");

@@ -221,6 +221,11 @@ namespace Tests
 
 			Assert.Equal(new[] { "Linen Blend Midi Dress | Now £45 | Was £60" }, Tiles());
 			Assert.Equal("Sale", Text("categoryNameText"));
+
+			// Back to the store front: the answered dialog went with its choice.
+			app.Session.Back();
+			app.Until(() => app.TopFragment is NorviVio.Fragments.SaleClearance.SaleClearanceStoreFrontFragment, "the sale store front shows again");
+			Assert.False(app.Session.Invoke(() => Android.App.AndroidRuntime.Dialogs.Any(d => d.IsShowing)));
 		}
 
 		[Fact]

@@ -231,6 +231,12 @@ namespace Tests
 			app.Until(() => app.TopFragment is NorviVio.Fragments.SofaBedChairs.SBCOptionsFragment, "the sizes show");
 			app.Session.Back();
 			app.Until(() => app.TopFragment == sbc, "the sofa page shows again");
+			// The further-information rows come after the list's header: a finger on DELIVERY opens the delivery page (its section: the size).
+			app.Until(() => sbc.View.FindAll<TextView>().Any(t => t.Text == "DELIVERY"), "the further-information rows show");
+			app.Session.Tap("DELIVERY");
+			app.Until(() => app.TopFragment is NorviVio.Fragments.SofaBedChairs.SBCFurtherInfoFragment f && f.View.FindAll<TextView>().Any(t => t.Text == "3 Seater"), "the delivery page shows");
+			app.Session.Back();
+			app.Until(() => app.TopFragment == sbc, "the sofa page shows again");
 			Tap(sbc, NorviVio.Resource.Id.sbc_product_page_addToBagTextView);
 
 			app.Until(() => InBag("300003"), "the bag holds the sofa");

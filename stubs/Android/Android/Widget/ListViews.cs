@@ -1,6 +1,7 @@
 // Stand-in for Android.Widget's adapter views (AdapterView, AbsListView, ListView, ExpandableListView, Spinner):
 // the view asks its adapter for every item view (all items are "on screen"), keeps the checked/selected
-// position, and the host taps an item through PerformItemClick (or a group/child of an expandable list).
+// position, and the host taps an item through PerformItemClick (or a group/child of an expandable list); as on
+// Android, a list's headers come first in the item positions and a touch on a row is a click on its item.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -210,9 +211,9 @@ namespace Android.Widget
 
 		public override int LastVisiblePosition => Count - 1;
 
-		public Java.Lang.Object GetItemAtPosition(int position) => adapter == null || position < 0 ? null : adapter.GetItem(position);
+		public Java.Lang.Object GetItemAtPosition(int position) => adapter == null || position < HeaderCount ? null : adapter.GetItem(position - HeaderCount);
 
-		public long GetItemIdAtPosition(int position) => adapter == null || position < 0 ? InvalidPosition : adapter.GetItemId(position);
+		public long GetItemIdAtPosition(int position) => adapter == null || position < HeaderCount ? InvalidPosition : adapter.GetItemId(position - HeaderCount);
 
 		public Java.Lang.Object SelectedItem => GetItemAtPosition(SelectedItemPosition);
 
@@ -230,7 +231,7 @@ namespace Android.Widget
 					continue;
 				if (view.Parent is ViewGroup p)
 					p.RemoveView(view);
-				ItemPositions[view] = i;
+				ItemPositions[view] = HeaderCount + i;
 				AddView(view, index++);
 			}
 			if (EmptyView != null)
@@ -303,6 +304,21 @@ namespace Android.Widget
 		}
 
 		public void ClearChoices() => checkedPositions.Clear();
+
+		// The view a finger went down on.
+		View touched;
+
+		/// <summary>As Android: a touch on a row that none of its views takes is a click on its item, if that item is enabled.</summary>
+		public override bool OnTouchEvent(MotionEvent e)
+		{
+			if (e.Action == MotionEventActions.Down)
+				touched = e.Under;
+			else if (e.Action == MotionEventActions.Up && GetPositionForView(touched) is int position && position != InvalidPosition && IsItemEnabled(position))
+				TapItem(position);
+			return true;
+		}
+
+		internal virtual bool IsItemEnabled(int position) => Adapter.IsEnabled(position);
 
 		public override bool PerformItemClick(View view, int position, long id)
 		{
@@ -419,6 +435,7 @@ namespace Android.Widget
 	{
 		readonly List<View> headers = new List<View>();
 		readonly List<View> footers = new List<View>();
+		readonly HashSet<View> unselectable = new HashSet<View>();
 
 		public ListView(Context context) : base(context)
 		{
@@ -459,11 +476,19 @@ namespace Android.Widget
 		public void AddHeaderView(View v)
 		{
 			headers.Add(v);
+			ItemPositions[v] = headers.Count - 1;
 			AddView(v, headers.Count - 1);
 		}
 
-		/// <summary>A header with its item data and whether it can be selected; it counts in the item positions like any header.</summary>
-		public void AddHeaderView(View v, Java.Lang.Object data, bool isSelectable) => AddHeaderView(v);
+		/// <summary>A header with its item data and whether it can be selected; it counts in the item positions like any header, and a touch doesn't click one that can't be selected.</summary>
+		public void AddHeaderView(View v, Java.Lang.Object data, bool isSelectable)
+		{
+			AddHeaderView(v);
+			if (!isSelectable)
+				unselectable.Add(v);
+		}
+
+		internal override bool IsItemEnabled(int position) => position < headers.Count ? !unselectable.Contains(headers[position]) : base.IsItemEnabled(position - headers.Count);
 
 		public void AddFooterView(View v)
 		{
@@ -629,6 +654,15 @@ namespace Android.Widget
 				if (v.Parent == this && positions.TryGetValue(v, out var row))
 					return Rows().IndexOf(row);
 			return InvalidPosition;
+		}
+
+		// A group, or a child its adapter lets be selected.
+		internal override bool IsItemEnabled(int position)
+		{
+			if (expandableAdapter == null)
+				return base.IsItemEnabled(position);
+			var (group, child) = Rows()[position];
+			return child < 0 || expandableAdapter.IsChildSelectable(group, child);
 		}
 
 		/// <summary>Taps the shown row at that place: a group or a child.</summary>

@@ -1,13 +1,14 @@
 // Stand-in for AndroidX.Fragment.App.DialogFragment (Xamarin.AndroidX.Fragment): a fragment that shows
-// the dialog it makes in OnCreateDialog while it is started.
+// the dialog it makes in OnCreateDialog while it is started, and goes when that dialog is dismissed.
 using System;
 using Android.App;
+using Android.Content;
 using Android.OS;
 using Android.Runtime;
 
 namespace AndroidX.Fragment.App
 {
-	public partial class DialogFragment : Fragment
+	public partial class DialogFragment : Fragment, IDialogInterfaceOnDismissListener
 	{
 		public DialogFragment()
 		{
@@ -63,7 +64,15 @@ namespace AndroidX.Fragment.App
 			{
 				Dialog = OnCreateDialog(null);
 				Dialog?.SetCancelable(Cancelable);
+				Dialog?.SetOnDismissListener(this);
 			}
+		}
+
+		/// <summary>As Android: the dialog dismissed while its view lives (a button, Back) dismisses the fragment.</summary>
+		public virtual void OnDismiss(IDialogInterface dialog)
+		{
+			if (dialog == Dialog)
+				DismissInternal(true);
 		}
 
 		public override void OnStart()
@@ -83,8 +92,9 @@ namespace AndroidX.Fragment.App
 			base.OnDestroyView();
 			if (Dialog != null)
 			{
-				Dialog.Dismiss();
+				var dialog = Dialog;
 				Dialog = null;
+				dialog.Dismiss();
 			}
 		}
 	}
