@@ -1,34 +1,23 @@
 // Stand-in for what a WebView shows and how a person uses it: the page of a shown WebView printed as text, links, form
-// fields by name and buttons (parsed with HtmlAgilityPack; no script runs), typing into its fields, and taps on its links
-// (followed) and buttons (their form posted with its fields).
+// fields by name and buttons (from the WebView's one parsed document, as its scripts left it), typing into its fields
+// (into that document, where the page's scripts read them), and taps on its links (followed) and buttons (their form
+// submitted, as a script's submit() does).
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Text;
 using System.Text.RegularExpressions;
+using AngleSharp.Dom;
+using AngleSharp.Html.Dom;
 using Android.Webkit;
-using HtmlAgilityPack;
 
 namespace AndroidHost
 {
 	static class WebPage
 	{
-		// What the person typed into a page's fields, by field name; keyed by the page's source as fetched, so a new page starts empty.
-		static readonly ConditionalWeakTable<string, Dictionary<string, string>> typed = new ConditionalWeakTable<string, Dictionary<string, string>>();
-
 		static readonly HashSet<string> Blocks = new HashSet<string> { "p", "div", "h1", "h2", "h3", "h4", "li", "tr", "ul", "ol", "table", "form", "br", "pre", "section", "header", "footer" };
 
-		static HtmlNode Body(WebView web)
-		{
-			if (web.Data == null || web.DataMimeType?.Contains("html") != true)
-				return null;
-			var document = new HtmlDocument();
-			document.LoadHtml(web.Data);
-			return document.DocumentNode.SelectSingleNode("//body") ?? document.DocumentNode;
-		}
-
-		static Dictionary<string, string> Fields(WebView web) => typed.GetValue(web.Data, _ => new Dictionary<string, string>());
+		static IElement Body(WebView web) => web.Document?.Body;
 
 		/// <summary>Prints the page under its WebView: its title, then its lines of text with [link], [field] and [button] marks.</summary>
 		public static void Print(WebView web, int depth, StringBuilder text)
@@ -36,53 +25,48 @@ namespace AndroidHost
 			if (web.Data == null)
 				return;
 			var lines = new List<string> { "page \"" + web.Title + "\"" };
-			var body = Body(web);
-			if (body == null)
-				lines.AddRange(web.Data.Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0));
-			else
-			{
-				var line = new StringBuilder();
-				Walk(body, line, lines, Fields(web));
-				Flush(line, lines);
-			}
-			foreach (string line in lines)
-				text.Append(new string(' ', depth * 2)).AppendLine(line);
+			var line = new StringBuilder();
+			if (Body(web) != null)
+				Walk(Body(web), line, lines);
+			Flush(line, lines);
+			foreach (string l in lines)
+				text.Append(new string(' ', depth * 2)).AppendLine(l);
 		}
 
-		static void Walk(HtmlNode node, StringBuilder line, List<string> lines, Dictionary<string, string> fields)
+		static void Walk(INode node, StringBuilder line, List<string> lines)
 		{
 			foreach (var n in node.ChildNodes)
 			{
-				switch (n.Name)
+				switch (n)
 				{
-					case "#text":
-						line.Append(HtmlEntity.DeEntitize(n.InnerText));
+					case IText t:
+						line.Append(t.Data);
 						break;
-					case "#comment":
-					case "script":
-					case "style":
+					case IHtmlScriptElement:
+					case IHtmlStyleElement:
 						break;
-					case "a":
-						line.Append(" [link \"" + Label(n) + "\"] ");
+					case IHtmlAnchorElement a:
+						line.Append(" [link \"" + Label(a) + "\"] ");
 						break;
-					case "button":
-					case "input" when IsInputButton(n):
-						line.Append(" [button \"" + ButtonLabel(n) + "\"] ");
+					case IHtmlElement e when IsButton(e):
+						line.Append(" [button \"" + ButtonLabel(e) + "\"] ");
 						break;
-					case "input" when n.GetAttributeValue("type", "text") == "hidden":
+					case IHtmlInputElement i when i.Type == "hidden":
 						break;
-					case "input":
-					case "textarea":
-					case "select":
-						string name = n.GetAttributeValue("name", "");
-						string value = fields.GetValueOrDefault(name) ?? n.GetAttributeValue("value", "");
-						line.Append(" [field " + name + " \"" + (n.GetAttributeValue("type", "") == "password" ? new string('*', value.Length) : value) + "\"] ");
+					case IHtmlInputElement i:
+						line.Append(" [field " + i.Name + " \"" + (i.Type == "password" ? new string('*', i.Value.Length) : i.Value) + "\"] ");
 						break;
-					default:
-						bool block = Blocks.Contains(n.Name);
+					case IHtmlTextAreaElement f:
+						line.Append(" [field " + f.Name + " \"" + f.Value + "\"] ");
+						break;
+					case IHtmlSelectElement f:
+						line.Append(" [field " + f.Name + " \"" + f.Value + "\"] ");
+						break;
+					case IElement e:
+						bool block = Blocks.Contains(e.LocalName);
 						if (block)
 							Flush(line, lines);
-						Walk(n, line, lines, fields);
+						Walk(e, line, lines);
 						if (block)
 							Flush(line, lines);
 						break;
@@ -98,23 +82,28 @@ namespace AndroidHost
 			line.Clear();
 		}
 
-		static string Label(HtmlNode n) => Regex.Replace(HtmlEntity.DeEntitize(n.InnerText), "\\s+", " ").Trim();
+		static string Label(IElement n) => Regex.Replace(n.TextContent, "\\s+", " ").Trim();
 
-		static bool IsField(HtmlNode n) => n.Name is "input" or "textarea" or "select";
+		static bool IsButton(IElement n) => n is IHtmlButtonElement || n is IHtmlInputElement { Type: "submit" or "button" };
 
-		static bool IsInputButton(HtmlNode n) => n.Name == "input" && n.GetAttributeValue("type", "") is "submit" or "button";
-
-		static string ButtonLabel(HtmlNode n) => n.Name == "input" ? n.GetAttributeValue("value", "Submit") : Label(n);
+		static string ButtonLabel(IElement n) => n is IHtmlInputElement i ? i.GetAttribute("value") ?? "Submit" : Label(n);
 
 		/// <summary>Types into the field of that name on a shown page; false when no page has one.</summary>
 		public static bool Type(IEnumerable<WebView> webs, string name, string text)
 		{
 			foreach (var web in webs)
 			{
-				if (Body(web)?.Descendants().Any(n => IsField(n) && n.GetAttributeValue("name", "") == name) == true)
+				switch (Body(web)?.Descendants<IHtmlElement>().FirstOrDefault(n => n.GetAttribute("name") == name && n is IHtmlInputElement or IHtmlTextAreaElement or IHtmlSelectElement))
 				{
-					Fields(web)[name] = text ?? "";
-					return true;
+					case IHtmlInputElement i:
+						i.Value = text ?? "";
+						return true;
+					case IHtmlTextAreaElement f:
+						f.Value = text ?? "";
+						return true;
+					case IHtmlSelectElement f:
+						f.Value = text ?? "";
+						return true;
 				}
 			}
 			return false;
@@ -126,26 +115,14 @@ namespace AndroidHost
 			target = target.Trim('"');
 			foreach (var web in webs)
 			{
-				var hit = Body(web)?.Descendants().FirstOrDefault(n => (n.Name is "a" or "button" || IsInputButton(n))
+				var hit = Body(web)?.Descendants<IHtmlElement>().FirstOrDefault(n => (n is IHtmlAnchorElement || IsButton(n))
 					&& (string.Equals(ButtonLabel(n), target, StringComparison.OrdinalIgnoreCase) || n.Id == target));
 				if (hit == null)
 					continue;
-				var page = new Uri(web.Url);
-				if (hit.Name == "a")
-				{
-					web.Navigate(new Uri(page, HtmlEntity.DeEntitize(hit.GetAttributeValue("href", ""))).AbsoluteUri);
-					return true;
-				}
-				var form = hit.AncestorsAndSelf("form").FirstOrDefault() ?? throw new InvalidOperationException(target + " is in no form");
-				var fields = Fields(web);
-				var values = form.Descendants().Where(n => IsField(n) && n.GetAttributeValue("name", "") != "" && (n == hit || !IsInputButton(n)))
-					.Select(n => Uri.EscapeDataString(n.GetAttributeValue("name", "")) + "=" + Uri.EscapeDataString(fields.GetValueOrDefault(n.GetAttributeValue("name", "")) ?? HtmlEntity.DeEntitize(n.GetAttributeValue("value", ""))));
-				string query = string.Join("&", values);
-				var action = new Uri(page, HtmlEntity.DeEntitize(form.GetAttributeValue("action", web.Url)));
-				if (form.GetAttributeValue("method", "get").Equals("post", StringComparison.OrdinalIgnoreCase))
-					web.Navigate(action.AbsoluteUri, Encoding.UTF8.GetBytes(query));
+				if (hit is IHtmlAnchorElement a)
+					web.Navigate(a.Href);
 				else
-					web.Navigate(new UriBuilder(action) { Query = query }.Uri.AbsoluteUri);
+					_ = ((hit as IHtmlButtonElement)?.Form ?? (hit as IHtmlInputElement)?.Form ?? throw new InvalidOperationException(target + " is in no form")).SubmitAsync(hit);
 				return true;
 			}
 			return false;

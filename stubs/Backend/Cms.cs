@@ -83,9 +83,14 @@ namespace Backend
 				{
 					return Results.BadRequest();
 				}
+				// Done sends the typed name back to the portal, which then loads the callback as Finish does.
+				if (Query(c, "text") != null)
+				{
+					return Results.Redirect(callback);
+				}
 				var name = Query(c, "name") ?? "your item";
 				var price = Query(c, "price");
-				return Page(c, "Personalise " + name, (price == null ? "" : $"<p>{Html(Catalogue.Currency.Symbol + price)}</p>") + $"<form method=\"get\" action=\"{Html(callback)}\"><input name=\"text\" maxlength=\"20\"/><button type=\"submit\">Done</button></form><p><a id=\"done\" href=\"{Html(callback)}\">Finish</a></p>");
+				return Page(c, "Personalise " + name, (price == null ? "" : $"<p>{Html(Catalogue.Currency.Symbol + price)}</p>") + $"<form method=\"get\"><input type=\"hidden\" name=\"callback\" value=\"{Html(callback)}\"/><input name=\"text\" maxlength=\"20\"/><button type=\"submit\">Done</button></form><p><a id=\"done\" href=\"{Html(callback)}\">Finish</a></p>");
 			});
 			app.MapGet("/web/{page}", (HttpContext c, string page) => CmsHtml(c, "gb", "en-gb", Clean(page), null));
 			app.MapGet("/cms/service/fragment/{brand}/{lang}/{**rest}", (HttpContext c, string brand, string lang, string rest) =>

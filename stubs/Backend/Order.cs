@@ -665,7 +665,7 @@ namespace Backend
 				return Results.Unauthorized();
 			}
 			var body = (error == null ? "" : $"<p class=\"error\">{Html(error)}</p>")
-				+ $"<form method=\"post\" action=\"{Root(c)}/secure/account/login?t={Query(c, "t")}\"><input name=\"email\" type=\"email\"/><input name=\"password\" type=\"password\"/><button type=\"submit\">Sign in</button></form>"
+				+ $"<form name=\"userlogin\" method=\"post\" action=\"{Root(c)}/secure/account/login?t={Query(c, "t")}\"><input id=\"Email\" name=\"email\" type=\"email\"/><input id=\"Password\" name=\"password\" type=\"password\"/><button type=\"submit\">Sign in</button></form>"
 				+ $"<p><a href=\"{Root(c)}/secure/account/register?t={Query(c, "t")}\">Register</a></p>";
 			return Page(c, "Sign In", body);
 		}

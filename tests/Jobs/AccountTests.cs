@@ -29,6 +29,8 @@ namespace Tests
 			app.Page("The email address or password is not correct.");
 			SignIn("sam@shop.example", "letmein2");
 			app.Until(() => ClientSession.Current.IsLoggedIn && ClientSession.Current.AppCookies?.FirstName == "Sam" && (AppSession.Find("HomeSignoutUsersNameTextView") as Android.Widget.TextView)?.Text == "SAM", "the app knows Sam signed in");
+			// The app read the typed e-mail from the sign-in page by a script, and keeps it for the next sign-in.
+			app.Until(() => (TotalPlatformCommon.Shared.IoCContainer.Current.Resolve<TelmeZo.IKeychainService>() as NorviVio.KeychainService).GetUsernamePasswordFromKeychain()?.Item1 == "sam@shop.example", "the app keeps the typed e-mail");
 		}
 
 		/// <summary>J21's way in: my account in the drawer, which shows the site's sign-in page.</summary>

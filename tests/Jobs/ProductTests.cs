@@ -112,8 +112,7 @@ namespace Tests
 			app.Session.Tap("Description");
 
 			var web = app.Until(() => app.TopFragment is ProductPageDescriptionFragment ? app.View("productDescriptionWebView") as WebView : null, "the description shows");
-			var html = Encoding.UTF8.GetString(Convert.FromBase64String(app.Session.Invoke(() => web.Data)));
-			Assert.Contains("breathable linen blend", html);
+			app.Until(() => web.Document?.Body.TextContent.Contains("breathable linen blend") == true, "the description's text shows");
 		}
 
 		[Fact]
@@ -257,10 +256,8 @@ namespace Tests
 			app.Page("Finish</a>");
 
 			app.Session.Tap("Finish");
-			// The callback answers with the session's bag, which the app reads by a script; no script runs here, so the app sees it as it next fetches the bag.
-			app.Page("\"SessionId\"");
-			var bag = app.Session.Invoke(() => TotalPlatformCommon.Shared.IoCContainer.Current.Resolve<TelmeZo.Services.Interfaces.IOrderService>().GetBagAsync()).Result;
-			Assert.Contains(bag.Items, i => i.ItemNumber == "300004");
+			// The callback answers with the session's bag, which the app reads from the page by a script.
+			app.Until(() => InBag("300004"), "the bag holds the personalised item");
 		}
 	}
 }

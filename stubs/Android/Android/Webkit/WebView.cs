@@ -1,14 +1,24 @@
 // Stand-in for Android.Webkit.WebView: fetches the pages it loads over HTTP with the CookieManager's cookies (and
 // stores the cookies of the answers back), offers redirects and link taps to its WebViewClient first, keeps its
 // history, the page's source and title, settings and JavaScript interfaces, and calls its WebViewClient/WebChromeClient
-// back as a page starts, fails and finishes. Nothing is rendered and no script runs (there is no script engine here):
-// EvaluateJavascript answers null.
+// back as a page starts, fails and finishes. Nothing is rendered. A shown page is parsed once into a DOM with its
+// scripts run (the served AngleSharp.Js: AngleSharp's DOM with the Jint interpreter), a JSON or plain-text answer
+// inside <pre> as the browser shows it; the host prints and types into that one document. `javascript:` addresses and
+// EvaluateJavascript run against it (the callback gets the value as JSON, "null" when the script fails); an added
+// interface is window.<name>, its [JavascriptInterface] methods called with Java.Lang.String arguments off the UI
+// thread; alert() goes to WebChromeClient.OnJsAlert; a form's submit() posts it as a tapped button does. A few lines
+// of glue add what AngleSharp lacks: innerText (the text content), a named form as a property of document, and images
+// complete at once (none is fetched or drawn).
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
-using System.Text.RegularExpressions;
+using System.Threading;
 using System.Threading.Tasks;
+using AngleSharp;
+using AngleSharp.Dom;
+using AngleSharp.Scripting;
+using Jint;
 using Android.Content;
 using Android.Graphics;
 using Android.Runtime;
@@ -26,6 +36,8 @@ namespace Android.Webkit
 		// Counts the loads begun: a load's late steps do nothing once a newer one has begun.
 		int loads;
 		static readonly HttpClient http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false, UseCookies = false }) { Timeout = TimeSpan.FromSeconds(20) };
+		static readonly JsScriptingService scripting = new JsScriptingService();
+		IBrowsingContext browsing;
 
 		public WebView(Context context) : base(context)
 		{
@@ -62,6 +74,9 @@ namespace Android.Webkit
 
 		public string DataMimeType { get; private set; }
 
+		/// <summary>The shown page's document, parsed once with its scripts run: what the person sees, types into and the scripts read.</summary>
+		public IDocument Document { get; private set; }
+
 		public IReadOnlyDictionary<string, Java.Lang.Object> JavascriptInterfaces => javascriptInterfaces;
 
 		public float Scale => 1f;
@@ -93,7 +108,7 @@ namespace Android.Webkit
 			Load(url, additionalHttpHeaders, null, true);
 		}
 
-		public void LoadData(string data, string mimeType, string encoding) => Show("data:" + mimeType + "," + data, data, mimeType);
+		public void LoadData(string data, string mimeType, string encoding) => Show("data:" + mimeType + "," + data, encoding == "base64" ? System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(data)) : data, mimeType);
 
 		public void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl) => Show(baseUrl ?? "about:blank", data, mimeType);
 
@@ -203,7 +218,8 @@ namespace Android.Webkit
 				history[index] = url;
 			Data = data;
 			DataMimeType = mimeType;
-			Title = data == null ? url : Regex.Match(data, "<title>(.*?)</title>", RegexOptions.IgnoreCase | RegexOptions.Singleline) is { Success: true } m ? System.Net.WebUtility.HtmlDecode(m.Groups[1].Value.Trim()) : url;
+			Document = data == null ? null : Parse(url, mimeType?.Contains("html") != false ? data : "<html><head></head><body><pre>" + System.Net.WebUtility.HtmlEncode(data) + "</pre></body></html>");
+			Title = string.IsNullOrEmpty(Document?.Title) ? url : Document.Title;
 			WebChromeClient?.OnReceivedTitle(this, Title);
 			Android.OS.Handler.PostToMain(() =>
 			{
@@ -286,11 +302,86 @@ namespace Android.Webkit
 			index = -1;
 		}
 
-		public void EvaluateJavascript(string script, IValueCallback resultCallback)
+		// The script runs a turn of the UI thread's queue later, against the page shown then; its value comes back as JSON.
+		public void EvaluateJavascript(string script, IValueCallback resultCallback) => Android.OS.Handler.PostToMain(() =>
 		{
-			// A script's value as JSON: with no script engine, "null", as for a script that returns nothing.
-			if (resultCallback != null)
-				Android.OS.Handler.PostToMain(() => resultCallback.OnReceiveValue(new Java.Lang.String("null")), 0);
+			string json = "null";
+			if (Document != null)
+			{
+				var engine = scripting.GetOrCreateJint(Document);
+				try
+				{
+					var value = new Jint.Native.Json.JsonSerializer(engine).Serialize(engine.Evaluate(script));
+					json = value.IsString() ? value.ToString() : "null";
+				}
+				catch (Exception)
+				{
+				}
+			}
+			resultCallback?.OnReceiveValue(new Java.Lang.String(json));
+		}, 0);
+
+		// The page is parsed (off the UI thread, where its scripts run): as it begins, the window gets the glue, alert() and the
+		// interfaces; once it is parsed, its named forms are properties of document.
+		IDocument Parse(string url, string html)
+		{
+			if (browsing == null)
+			{
+				browsing = BrowsingContext.New(Configuration.Default.With(scripting).With(new Submitter(this)));
+				var parser = browsing.GetService<AngleSharp.Html.Parser.IHtmlParser>();
+				parser.AddEventListener(EventNames.Parsing, (sender, e) => Prepare(scripting.GetOrCreateJint(((AngleSharp.Html.Dom.Events.HtmlParseEvent)e).Document)));
+				parser.AddEventListener(EventNames.Parsed, (sender, e) => scripting.GetOrCreateJint(((AngleSharp.Html.Dom.Events.HtmlParseEvent)e).Document)
+					.Execute("for (var i = 0; i < document.forms.length; i++) if (document.forms[i].name) document[document.forms[i].name] = document.forms[i];"));
+			}
+			return Task.Run(() => browsing.OpenAsync(request => request.Content(html).Address(url.StartsWith("http", StringComparison.OrdinalIgnoreCase) ? url : "about:blank"))).Result;
+		}
+
+		void Prepare(Jint.Engine engine)
+		{
+			engine.Execute("Object.defineProperty(HTMLElement.prototype, 'innerText', { get: function () { return this.textContent; }, set: function (v) { this.textContent = v; } });"
+				+ "Object.defineProperty(HTMLImageElement.prototype, 'complete', { get: function () { return true; } });");
+			string url = Url;
+			engine.SetValue("alert", new Action<string>(message => Android.OS.Handler.PostToMain(() => WebChromeClient?.OnJsAlert(this, url, message, new JsResult()), 0)));
+			foreach (var added in javascriptInterfaces)
+			{
+				var bridge = new Jint.Native.JsObject(engine);
+				foreach (var method in added.Value.GetType().GetMethods().Where(m => m.IsDefined(typeof(JavascriptInterfaceAttribute), true)))
+					bridge.Set(method.Name, new Jint.Runtime.Interop.ClrFunction(engine, method.Name, (self, arguments) =>
+					{
+						var values = method.GetParameters().Select((parameter, i) => i < arguments.Length && !arguments[i].IsNull() && !arguments[i].IsUndefined() ? new Java.Lang.String(arguments[i].ToString()) : null).ToArray<object>();
+						return Jint.Native.JsValue.FromObject(engine, Task.Run(() => method.Invoke(added.Value, values)).Result);
+					}));
+				engine.SetValue(added.Key, bridge);
+			}
+		}
+
+		// A form is sent as a tapped link goes: a GET form is a navigation offered to the client, a POST form is posted.
+		void Submit(AngleSharp.Io.DocumentRequest request)
+		{
+			byte[] body = null;
+			if (request.Method == AngleSharp.Io.HttpMethod.Post)
+			{
+				var bytes = new System.IO.MemoryStream();
+				request.Body.CopyTo(bytes);
+				body = bytes.ToArray();
+			}
+			Android.OS.Handler.PostToMain(() => Navigate(request.Target.Href, body), 0);
+		}
+
+		// What a page's forms and scripts navigate by.
+		sealed class Submitter : AngleSharp.Browser.INavigationHandler
+		{
+			readonly WebView web;
+
+			public Submitter(WebView web) => this.web = web;
+
+			public bool SupportsProtocol(string protocol) => protocol is "http" or "https";
+
+			public Task<IDocument> NavigateAsync(AngleSharp.Io.DocumentRequest request, CancellationToken cancel)
+			{
+				web.Submit(request);
+				return Task.FromResult<IDocument>(null);
+			}
 		}
 
 		public static void SetWebContentsDebuggingEnabled(bool enabled)
