@@ -378,6 +378,8 @@ namespace AndroidHost
 
 		static string ItemText(View v)
 		{
+			if (v is CompoundButton c)
+				return (c.Text?.Trim() + (c.Checked ? " [x]" : " [ ]")).Trim();
 			if (v is TextView tv && !string.IsNullOrWhiteSpace(tv.Text))
 				return tv.Text.Trim();
 			return null;

@@ -1,7 +1,7 @@
 // Stand-in for Android.Preferences: default shared preferences, and the preference screens of a
 // PreferenceFragment read from the app's Resources/xml files (PreferenceScreen, PreferenceCategory,
 // EditTextPreference, ListPreference, CheckBoxPreference/SwitchPreference, Preference), shown as a list of
-// title/summary rows. The host taps a row (PerformClick) or sets a value (ChangeValue) as a person would.
+// title/summary rows, a check box's row with its box ticked or not. The host taps a row (PerformClick) or sets a value (ChangeValue) as a person would.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -324,7 +324,11 @@ namespace Android.Preferences
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
 		{
 			list = new ListView(Activity) { Id = Android.Resource.Id.List };
-			list.ItemClick += (s, e) => (list.GetItemAtPosition(e.Position) as Row)?.Preference.PerformClick();
+			list.ItemClick += (s, e) =>
+			{
+				(list.GetItemAtPosition(e.Position) as Row)?.Preference.PerformClick();
+				(list.Adapter as BaseAdapter)?.NotifyDataSetChanged();
+			};
 			Refresh();
 			return list;
 		}
@@ -375,6 +379,8 @@ namespace Android.Preferences
 				row.AddView(new TextView(context) { Id = Android.Resource.Id.Title, Text = p.Title });
 				if (!(p is PreferenceGroup))
 					row.AddView(new TextView(context) { Id = Android.Resource.Id.Summary, Text = p.Summary });
+				if (p is CheckBoxPreference box)
+					row.AddView(new CheckBox(context) { Checked = box.Checked, Clickable = false });
 				return row;
 			}
 		}
