@@ -81,6 +81,8 @@ namespace Backend
 		public string Fit { get; set; }
 		public double Price { get; set; }
 		public double? WasPrice { get; set; }
+		/// <summary>The prices it has had, by date (yyyy-MM-dd), oldest first: a reduced item's tiles show the first as its original price.</summary>
+		public Dictionary<string, double> PriceHistory { get; set; }
 		public bool NewIn { get; set; }
 		public bool Sale { get; set; }
 		public bool Clearance { get; set; }
@@ -108,6 +110,10 @@ namespace Backend
 		public string Name { get; set; }
 		public int Stock { get; set; }
 		public double? Price { get; set; }
+		/// <summary>Dimensions in cm, for the sofa configurator.</summary>
+		public int Height { get; set; }
+		public int Width { get; set; }
+		public int Depth { get; set; }
 	}
 
 	public sealed partial class ReviewDef
@@ -155,6 +161,8 @@ namespace Backend
 		};
 
 		public static int PixelHits;
+		/// <summary>The category the last category page's pixel named.</summary>
+		public static string PixelCategory;
 
 		public static string CatalogueRoot(HttpContext context, string cc, string lang)
 		{
@@ -205,7 +213,7 @@ namespace Backend
 			app.MapGet(b + "search", (HttpContext c, string cc, string lang) => Search(c, cc, lang, "", null, Query(c, "keyword"), Query(c, "filters")));
 			app.MapGet(b + "{mode:regex(^(sale|clearance)$)}/search", (HttpContext c, string cc, string lang, string mode) => Search(c, cc, lang, mode.ToLowerInvariant(), null, Query(c, "keyword"), Query(c, "filters")));
 			app.MapGet(b + "{mode:regex(^(sale|clearance)$)}/setup/{seg?}", (HttpContext c, string cc, string lang, string mode, string seg) => SaleSetup(c, cc, lang, mode.ToLowerInvariant(), seg == null ? null : Clean(seg)));
-			app.MapGet(b + "{mode:regex(^(sale|clearance)$)}/category/{**spec}", (HttpContext c, string cc, string lang, string mode, string spec) => Search(c, cc, lang, mode.ToLowerInvariant(), Clean(spec), null, null));
+			app.MapGet(b + "{mode:regex(^(sale|clearance)$)}/category/{**spec}", (HttpContext c, string cc, string lang, string mode, string spec) => Search(c, cc, lang, mode.ToLowerInvariant(), Clean(spec), Query(c, "keyword"), null));
 			app.MapGet(b + "brands/all", (HttpContext c, string cc, string lang) => Json(Brands(c, cc, lang)));
 			app.MapGet(b + "autocomplete", (HttpContext c, string cc, string lang) => Suggestions(c, cc, lang, Query(c, "word")));
 			app.MapGet("/search/v2/{cc}/{lang}/autocomplete", (HttpContext c, string cc, string lang) => Suggestions(c, cc, lang, Query(c, "word")));
@@ -221,6 +229,7 @@ namespace Backend
 				// A hit counts with its account, as the pixel service records it.
 				if (c.Request.Query.ContainsKey("acct_id"))
 				{
+					PixelCategory = Query(c, "cat") ?? PixelCategory;
 					System.Threading.Interlocked.Increment(ref PixelHits);
 				}
 				return Results.Bytes(Png(1, 1, "pixel"), "image/png");
@@ -331,7 +340,8 @@ namespace Backend
 					nodes.Add(new { Name = k.Name, DisplayName = k.Name, NavType = "Category", Url = "/shop/" + k.Key, ApiUrl = $"{api}/navigation/{d.Key}/{k.Key}" });
 				}
 			}
-			nodes.Add(new { Name = "Shop All " + d.Name, DisplayName = "Shop All " + d.Name, NavType = "Link", Url = "/shop/" + d.Key, ApiUrl = $"{api}/category/{d.Key}" });
+			// The page's address carries the "category-" marker the search pixel takes the category from (the text up to the next '-').
+			nodes.Add(new { Name = "Shop All " + d.Name, DisplayName = "Shop All " + d.Name, NavType = "Link", Url = $"/shop/category-{d.Key}-all", ApiUrl = $"{api}/category/{d.Key}" });
 			nodes.Add(new { Name = "Brands A-Z", DisplayName = "Brands A-Z", NavType = "Link", Url = "/brands/all", ApiUrl = $"{api}/brands/all" });
 			var storefront = CmsPages.DepartmentStorefronts.GetValueOrDefault(d.Key);
 			if (storefront != null)
@@ -346,7 +356,7 @@ namespace Backend
 			return mode == "sale" ? p.Sale : p.Clearance;
 		}
 
-		/// <summary>The Sale and Clearance departments of the menu, each while any product is in it: the link to its store front (the mode's setup), then a header per department with a link per category, all wildcard keyword searches of that mode.</summary>
+		/// <summary>The Sale and Clearance departments of the menu, each while any product is in it: the link to its store front (the mode's setup), then a header per department with a link per category, all wildcard keyword searches of that mode; a header's first link (the department's store-front choice) ends in the department's key.</summary>
 		private static IEnumerable<object> ReductionDepartments(HttpContext c, string cc, string lang, bool withCategories, string only = null)
 		{
 			var api = CatalogueRoot(c, cc, lang);
@@ -362,7 +372,7 @@ namespace Backend
 				foreach (var d in Catalogue.Departments.Where(d => products.Any(p => p.Department == d.Key)))
 				{
 					var keys = d.Categories.Where(k => products.Any(p => p.Category == k.Key)).ToList();
-					categories.Add(new { Name = d.Name, DisplayName = d.Name, NavType = "Header", Categories = new[] { new { Name = "All " + d.Name, DisplayName = "All " + d.Name, Url = $"/{mode}/{d.Key}", ApiUrl = $"{api}/{mode}/search?keyword=*&filters=category-{string.Join("_category-", keys.Select(k => k.Key))}" } } });
+					categories.Add(new { Name = d.Name, DisplayName = d.Name, NavType = "Header", Categories = new[] { new { Name = "All " + d.Name, DisplayName = "All " + d.Name, Url = $"/{mode}/{d.Key}", ApiUrl = $"{api}/{mode}/category/{d.Key}?keyword=*" } } });
 					categories.AddRange(keys.Select(k => new { Name = k.Name, DisplayName = k.Name, NavType = "Link", Url = $"/{mode}/{k.Key}", ApiUrl = $"{api}/{mode}/search?keyword=*&filters=category-{k.Key}" }));
 				}
 				yield return new
@@ -561,7 +571,7 @@ namespace Backend
 				{
 					parts.Add("srt-" + o);
 				}
-				var q = (mode == "" ? "/search" : $"/{mode}/search") + "?keyword=" + Uri.EscapeDataString(keyword);
+				var q = (mode == "" ? "/search" : $"/{mode}/search") + "?Keyword=" + Uri.EscapeDataString(keyword);
 				return api + q + (parts.Count > 0 ? "&filters=" + string.Join("_", parts) : "") + (mode == "" ? "&DirectPIDEnabled=true" : "");
 			}
 			string WebUrl(string apiUrl) => apiUrl.Replace(api, Root(c) + "/web").Replace("/category/", "/shop/");
@@ -608,9 +618,10 @@ namespace Backend
 				}
 			}
 
-			var categoryName = Catalogue.Departments.SelectMany(d => d.Categories).FirstOrDefault(k => k.Key == categoryKey)?.Name
-				?? Catalogue.Departments.FirstOrDefault(d => d.Key == categoryKey)?.Name
-				?? Catalogue.Products.FirstOrDefault(p => categoryKey == "all" && filters.GetValueOrDefault("brand")?.Contains(Slug(p.Brand)) == true)?.Brand;
+			// A brand's page (one brand chosen) is named after the brand, whatever its category.
+			var categoryName = Catalogue.Products.FirstOrDefault(p => filters.GetValueOrDefault("brand") is { Count: 1 } brand && brand.Contains(Slug(p.Brand)))?.Brand
+				?? Catalogue.Departments.SelectMany(d => d.Categories).FirstOrDefault(k => k.Key == categoryKey)?.Name
+				?? Catalogue.Departments.FirstOrDefault(d => d.Key == categoryKey)?.Name;
 			var suggestions = total == 0 && words.Length > 0 ? Vocabulary().Where(v => words.Any(w => Distance(v, w) <= 2)).Take(3).Select((v, i) => new { Rank = (i + 1).ToString(), Value = v }).ToList() : null;
 			var current = Build(filters, sort, offset);
 			var response = new
@@ -721,6 +732,7 @@ namespace Backend
 				WasPrice = p.WasPrice.HasValue ? Money(Catalogue.Currency.Symbol, p.WasPrice.Value) : null,
 				IsDiscount = p.Discounted,
 				FurtherReductions = p.Clearance ? "true" : "false",
+				History = p.PriceHistory == null ? null : new { PriceHistory = p.PriceHistory.Select(h => new { Date = h.Key, Price = Money("", h.Value) }).ToList() },
 				NewIn = p.NewIn ? "true" : "false",
 				ItemFit = p.Fit,
 				Composition = p.Composition,
@@ -960,6 +972,10 @@ namespace Backend
 			return Json(new { response = new { q = word, numfound = products.Count, suggestions = terms.Select(t => new { q = t, dq = t }).ToList(), products } });
 		}
 
+		/// <summary>
+		/// A mode's store-front setup: one node of the mode whose categories are its departments (each a wildcard search whose last path segment is the department's key,
+		/// which the app asks setup/{key} for), with a department's categories as its sub categories. setup/{key} gives the same for the department holding the key.
+		/// </summary>
 		private static IResult SaleSetup(HttpContext c, string cc, string lang, string mode, string seg)
 		{
 			var api = CatalogueRoot(c, cc, lang);
@@ -967,7 +983,7 @@ namespace Backend
 			var departments = Catalogue.Departments.Where(d => Catalogue.Products.Any(p => p.Department == d.Key && In(p))).ToList();
 			if (seg != null)
 			{
-				departments = departments.Where(d => d.Key == seg).ToList();
+				departments = departments.Where(d => d.Key == seg || d.Categories.Any(k => k.Key == seg)).ToList();
 				if (departments.Count == 0)
 				{
 					return Results.NotFound();
@@ -978,16 +994,8 @@ namespace Backend
 				Name = d.Name,
 				DisplayName = d.Name,
 				Url = $"/{mode}/{d.Key}",
-				ApiUrl = $"{api}/{mode}/setup/{d.Key}",
-				Categories = d.Categories.Where(k => Catalogue.Products.Any(p => p.Category == k.Key && In(p))).Select(k => new
-				{
-					Name = k.Name,
-					DisplayName = k.Name,
-					NavType = "Link",
-					Url = $"/{mode}/{k.Key}",
-					ApiUrl = $"{api}/{mode}/search?keyword=*&filters=category-{k.Key}",
-					SubCategories = Catalogue.Products.Where(p => p.Category == k.Key && In(p)).Select(p => p.Brand).Distinct().Select(x => new { Name = Slug(x), DisplayName = x, ApiUrl = $"{api}/{mode}/search?keyword=*&filters=brand-{Slug(x)}_category-{k.Key}" }).ToList()
-				}).ToList()
+				ApiUrl = $"{api}/{mode}/category/{d.Key}?keyword=*",
+				SubCategories = d.Categories.Where(k => Catalogue.Products.Any(p => p.Category == k.Key && In(p))).Select(k => new { Name = k.Name, DisplayName = k.Name, ApiUrl = $"{api}/{mode}/category/{k.Key}?keyword=*" }).ToList()
 			}).ToList();
 			var storefront = new
 			{
@@ -996,10 +1004,11 @@ namespace Backend
 					Img = $"{Root(c)}/cdn/images/{mode}-{d.Key}.png",
 					ImgOrientation = "Landscape",
 					ImageSizes = new[] { "640x320" },
-					Map = new[] { new { Shape = "rect", Coords = "0,0,640,320", Alt = $"{d.Name} {mode}", ApiUrl = $"{api}/{mode}/search?keyword=*&filters=category-{string.Join("_category-", d.Categories.Select(k => k.Key))}" } }
+					Map = new[] { new { Shape = "rect", Coords = "0,0,640,320", Alt = $"{d.Name} {mode}", ApiUrl = $"{api}/{mode}/search?Keyword=*&filters=category-{string.Join("_category-", d.Categories.Select(k => k.Key))}" } }
 				}).ToList()
 			};
-			return Json(new { Departments = nodes, Storefront = storefront });
+			var name = char.ToUpperInvariant(mode[0]) + mode.Substring(1);
+			return Json(new { Departments = new[] { new { Name = name, DisplayName = name, Url = "/" + mode, ApiUrl = $"{api}/{mode}/setup/", Categories = nodes } }, Storefront = storefront });
 		}
 
 		/// <summary>A PNG of one flat colour taken from the file name, so every image the app asks for exists and differs.</summary>

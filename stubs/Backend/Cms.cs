@@ -128,7 +128,7 @@ namespace Backend
 			switch (block.Kind)
 			{
 				case "category": return $"{api}/category/{block.Target}";
-				case "keyword": return $"{api}/search?keyword={Uri.EscapeDataString(block.Target)}&DirectPIDEnabled=true";
+				case "keyword": return $"{api}/search?Keyword={Uri.EscapeDataString(block.Target)}&DirectPIDEnabled=true";
 				case "product": return $"{api}/item/{block.Target}";
 				default: return BlockLink(c, block);
 			}
@@ -198,7 +198,7 @@ namespace Backend
 			return Json(Storefront(c, cc, lang, page));
 		}
 
-		/// <summary>Configurator content for a linked (sofa) item: the selected size and the other sizes with their prices and stock.</summary>
+		/// <summary>Configurator content for a linked (sofa) item: the selected size and the other sizes with their dimensions, prices, stock and delivery time (which the app words itself).</summary>
 		private static IResult SofaContent(HttpContext c, string cc, string lang, string url)
 		{
 			var code = (url ?? "").Split('#', '?')[0].TrimEnd('/').Split('/').LastOrDefault();
@@ -215,8 +215,11 @@ namespace Backend
 				Title = o.Name,
 				Sequence = i + 1,
 				Price = o.Price ?? p.Price,
+				Height = o.Height,
+				Width = o.Width,
+				Depth = o.Depth,
 				DeliveryWeeks = o.Stock > 0 ? 2 : 8,
-				DeliveryDesc = o.Stock > 0 ? "Delivered in 2 weeks" : "Made to order, 8 weeks",
+				DeliveryDesc = o.Stock > 0 ? "2 weeks" : "8 weeks",
 				Url = ItemWebPath(p),
 				ImageFileName = p.Images.First()
 			};
@@ -233,15 +236,18 @@ namespace Backend
 					{
 						ItemNumber = p.ItemNumber,
 						OptionCode = option.OptionNumber,
-						Style = p.Style,
+						Style = p.Name,
 						Size = option.Name,
 						Colour = p.Colour,
 						Title = p.Name,
 						PageTitle = p.Name,
 						Description = p.Description,
 						Price = option.Price ?? p.Price,
+						Height = option.Height,
+						Width = option.Width,
+						Depth = option.Depth,
 						DeliveryWeeks = option.Stock > 0 ? 2 : 8,
-						DeliveryDesc = option.Stock > 0 ? "Delivered in 2 weeks" : "Made to order, 8 weeks",
+						DeliveryDesc = option.Stock > 0 ? "2 weeks" : "8 weeks",
 						CurrentUrl = ItemWebPath(p)
 					},
 					SizeMatches = p.Options.Select(Item).ToList(),

@@ -180,6 +180,18 @@ namespace Tests
 		}
 
 		[Fact]
+		public void J9_a_brand_banner_of_the_A_Z_page_opens_the_page_of_its_brand()
+		{
+			var menu = OpenDepartment("WOMEN");
+			app.Session.Invoke(() => menu.TapGroup(Group("Brands A-Z")));
+			app.Until(() => app.TopFragment is AZBrandsFragment && app.Session.Invoke(() => ((ViewGroup)app.View("BrandsBannerRecyclerView")).ChildCount) == 2, "the women's brand banners show");
+			app.Session.Item("BrandsBannerRecyclerView", 1);
+
+			Assert.Equal(new[] { "Leather Loafers | £55" }, Tiles());
+			Assert.Equal("Norva", Text("categoryNameText"));
+		}
+
+		[Fact]
 		public void J10_the_sale_department_lists_the_reduced_products()
 		{
 			var menu = OpenDepartment("SALE");
@@ -212,6 +224,11 @@ namespace Tests
 			var menu = OpenDepartment("SALE");
 			app.Session.Invoke(() => menu.TapGroup(Group("Shop All Sale")));
 			app.Until(() => app.TopFragment is NorviVio.Fragments.SaleClearance.SaleClearanceStoreFrontFragment, "the sale store front shows");
+			// The whole sale first, then back to the store front for one department.
+			app.Session.Tap("search_btn");
+			Assert.Contains("Zip Through Hoodie | Original £20 | Now £15", Tiles());
+			app.Session.Back();
+			app.Until(() => app.TopFragment is NorviVio.Fragments.SaleClearance.SaleClearanceStoreFrontFragment, "the sale store front shows again");
 
 			app.Session.Tap("department_filter_view");
 			app.Until(() => Android.App.AndroidRuntime.Dialogs.Any(d => d.IsShowing), "the departments are offered");
@@ -219,7 +236,7 @@ namespace Tests
 			app.Session.Dialog("OK");
 			app.Session.Tap("search_btn");
 
-			Assert.Equal(new[] { "Linen Blend Midi Dress | Now £45 | Was £60" }, Tiles());
+			Assert.Equal(new[] { "Linen Blend Midi Dress | Original £60 | Now £45" }, Tiles());
 			Assert.Equal("Sale", Text("categoryNameText"));
 		}
 

@@ -99,13 +99,17 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J39_a_product_list_tells_the_decision_engine_and_the_search_pixel_what_was_seen()
+		public void J39_a_category_page_tells_the_decision_engine_and_the_search_pixel_what_was_seen()
 		{
-			int pixels = Backend.Program.PixelHits;
+			app.BackHome();
+			Backend.Program.PixelCategory = null;
 			int views = Events("monetate:context:ProductView");
-			app.Publish(new TelmeZo.Messages.CategorySelectedMessage(app.ApiUrl + "/catalogue/v3/gb/en-gb/category/home", "/shop/home", null, TelmeZo.Enumerations.SearchType.Category));
+			// The women's menu, then its Shop All link.
+			app.Session.Item("navigation_bar_recycler_view", app.Until(() => AppSession.Find("navigation_bar_recycler_view").FindAll<TextView>().Select(t => t.Text).ToList().IndexOf("WOMEN") + 1, "the bar shows WOMEN") - 1);
+			var menu = app.Until(() => app.TopFragment as NorviVio.Fragments.Common.NavigationDetailsFragment is { } f && f.ViewModel.SecondaryNavigationItems?.Count > 0 ? f : null, "the women menu loads");
+			app.Session.Invoke(() => ((ExpandableListView)AppSession.Find("navigation_details_list_view")).TapGroup(menu.ViewModel.SecondaryNavigationItems.FindIndex(i => i.Text == "Shop All Women")));
 			app.Until(() => Events("monetate:context:ProductView") > views, "the decision engine hears of the products viewed");
-			app.Until(() => Backend.Program.PixelHits > pixels, "the search pixel is sent");
+			app.Until(() => Backend.Program.PixelCategory == "home|women|women", "the category pixel names the category");
 		}
 
 		[Fact]

@@ -179,6 +179,14 @@ namespace Tests
 		}
 
 		[Fact]
+		public void J25_the_home_bars_Quickshop_tile_opens_quickshop()
+		{
+			app.BackHome();
+			app.Session.Tap("quickshopBackgroundImageView");
+			app.Until(() => app.TopFragment as NorviVio.Fragments.Quickshop.QuickshopPhoneFragment, "quickshop shows");
+		}
+
+		[Fact]
 		public void J25_quickshop_adds_an_item_found_by_its_catalogue_number()
 		{
 			app.ToHome();
@@ -224,11 +232,14 @@ namespace Tests
 			var sbc = app.Until(() => app.TopFragment as NorviVio.Fragments.SofaBedChairs.SBCProductPageFragment, "the sofa page shows");
 			app.Until(() => Text("sbc_product_page_TextView_title") == "Harlow 3 Seater Sofa", "the sofa's configuration shows");
 			Assert.Equal("£799", Text("sbc_product_page_TextView_price"));
+			Assert.Equal("in 2 weeks", Text("sbc_product_page_item_delivery_time"));
+			Assert.Equal("214cm", Text("sbc_further_info_pane_header_widthTextViewValue"));
 			app.Until(() => sbc.View.FindViewById(NorviVio.Resource.Id.welvalin_loading_spinner) == null, "the spinner clears");
 
 			// The size pane, then back to the sofa.
 			app.Session.Item("sbc_product_page_options_listView", 0);
 			app.Until(() => app.TopFragment is NorviVio.Fragments.SofaBedChairs.SBCOptionsFragment, "the sizes show");
+			Assert.Equal("Harlow 3 Seater Sofa", Text("SBCStyleTextView"));
 			app.Session.Back();
 			app.Until(() => app.TopFragment == sbc, "the sofa page shows again");
 			Tap(sbc, NorviVio.Resource.Id.sbc_product_page_addToBagTextView);
