@@ -115,6 +115,8 @@ namespace Tests
 				app.Session.Invoke(() => Plugin.Connectivity.CrossConnectivity.SetConnected(false));
 				app.Until(() => (AndroidRuntime.CurrentActivity as AndroidX.Fragment.App.FragmentActivity)?.SupportFragmentManager.Fragments.Any(f => f is NorviVio.Fragments.Contingency.ContingencyPhoneFragment && f.IsVisible), "the contingency screen shows");
 				Assert.Contains("internet connection", app.Session.Invoke(() => ((Android.Widget.TextView)AppSession.Find("contingency_error_textview")).Text));
+				// No card, so no card overlay.
+				Assert.False(app.Session.Invoke(() => Shown("braritra_container_drawable")));
 			}
 			finally
 			{

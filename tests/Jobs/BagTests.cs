@@ -32,6 +32,8 @@ namespace Tests
 			app.Until(() => Bag.BagItems?.Any(i => i.BagItem.ItemNumber.Replace("-", "") == itemNumber) == true && AppSessionShows("shopping_bag"), "the bag icon shows the item");
 			app.Session.Tap("shopping_bag");
 			app.Until(() => ItemRow(0)?.Contains(itemNumber.Insert(3, "-")), "the bag lists " + itemNumber);
+			// The bag button opens the drawer by a message sent after the tap; the rows may list the item before it opens.
+			app.Until(() => ((AndroidX.DrawerLayout.Widget.DrawerLayout)AppSession.Find("drawer_layout")).IsDrawerOpen((int)GravityFlags.End), "the bag's drawer opens");
 		}
 
 		// The app drops an add within a second of the one before.

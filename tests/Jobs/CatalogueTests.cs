@@ -193,12 +193,16 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J10_the_clearance_keyword_box_searches_on_the_keyboards_action_key()
+		public void J10_the_clearance_keyword_box_searches_each_keyword_on_the_keyboards_action_key()
 		{
 			var menu = OpenDepartment("CLEARANCE");
 			app.Session.Invoke(() => menu.TapChild(Group("Women"), 0));
 			app.Until(() => Text("categoryNameText") == "Clearance", "the clearance list shows");
 
+			app.Session.Type("searchResultsHeaderSearchEditText", "sofa");
+			app.Session.Enter("searchResultsHeaderSearchEditText");
+			app.Until(() => Text("categoryNameText") == "Sofa" && Text("resultsPageTotalRecordsView") == "0 items", "the clearance list shows no sofa");
+			// A second keyword searches for itself.
 			app.Session.Type("searchResultsHeaderSearchEditText", "crew");
 			app.Session.Enter("searchResultsHeaderSearchEditText");
 
@@ -212,6 +216,7 @@ namespace Tests
 			var menu = OpenDepartment("SALE");
 			app.Session.Invoke(() => menu.TapGroup(Group("Shop All Sale")));
 			app.Until(() => app.TopFragment is NorviVio.Fragments.SaleClearance.SaleClearanceStoreFrontFragment, "the sale store front shows");
+			Assert.False(app.Session.Invoke(() => app.Activity.FindViewById(NorviVio.Resource.Id.search_clearnance_filter_loading).IsShown));
 
 			app.Session.Tap("department_filter_view");
 			app.Until(() => Android.App.AndroidRuntime.Dialogs.Any(d => d.IsShowing), "the departments are offered");
@@ -232,6 +237,7 @@ namespace Tests
 
 			var page = app.Until(() => app.TopFragment is CMSStorefrontFragment f && f.View.FindViewById<Android.Webkit.WebView>(NorviVio.Resource.Id.cms_storefront_web_view) is { Visibility: ViewStates.Visible, Data: not null } w ? w : null, "the storefront shows");
 			Assert.Contains("<h1>The Summer Edit</h1>", app.Session.Invoke(() => page.Data));
+			Assert.False(app.Session.Invoke(() => app.TopFragment.View.FindViewById(NorviVio.Resource.Id.errorTitle).IsShown));
 		}
 	}
 

@@ -229,6 +229,8 @@ namespace Tests
 			// The size pane, then back to the sofa.
 			app.Session.Item("sbc_product_page_options_listView", 0);
 			app.Until(() => app.TopFragment is NorviVio.Fragments.SofaBedChairs.SBCOptionsFragment, "the sizes show");
+			// Its title row is a header, not a size to pick.
+			app.Until(() => (((AndroidX.RecyclerView.Widget.RecyclerView)AppSession.Find("optionsRecyclerView")).FindViewHolderForAdapterPosition(0) as NorviVio.Adapters.SofasBedsChairs.SBCSectionHeaderViewHolder)?.SectionHeader.Text == "Size", "the sizes show under their title");
 			app.Session.Back();
 			app.Until(() => app.TopFragment == sbc, "the sofa page shows again");
 			Tap(sbc, NorviVio.Resource.Id.sbc_product_page_addToBagTextView);

@@ -82,6 +82,10 @@ namespace NorviVio.Adapters.SofasBedsChairs
                     return new SBCSectionHeaderViewHolder(inflater.Inflate(Resource.Layout.SBCHeadboardHeaderItem, parent, false));
                 case (int)CellType.SectionSeparator:
                     return new SBCSectionHeaderViewHolder(inflater.Inflate(Resource.Layout.SBCSeparatorHeaderItem, parent, false));
+                case (int)CellType.SectionHeader:
+                    return new SBCSectionHeaderViewHolder(inflater.Inflate(Resource.Layout.SBCSectionHeaderItem, parent, false));
+                case (int)CellType.FabricSectionHeader:
+                    return new SBCSectionHeaderViewHolder(inflater.Inflate(Resource.Layout.SBCFabricSectionHeaderItem, parent, false));
                 case (int)CellType.Fabric:
                     return new SBCFabricViewHolder(inflater.Inflate(Resource.Layout.SBCFabricHeaderItem, parent, false));
                 case (int)CellType.Option:

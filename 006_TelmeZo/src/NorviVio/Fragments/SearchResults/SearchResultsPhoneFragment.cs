@@ -306,7 +306,7 @@ namespace NorviVio.Fragments.SearchResults
                 searchKeywordClearTextIcon.Visibility = ViewStates.Gone;
                 searchKeywordEditText.Text = "";
                 // "*" is the keyword used when the box is empty; the search action swaps it into
-                // CurrentApiUrl.
+                // InitialApiUrl.
                 ViewModel.InitialKeyword = "*";
             }
         }
@@ -329,10 +329,10 @@ namespace NorviVio.Fragments.SearchResults
 
                 ViewModel.InitialKeyword = searchKeywordEditText.Text.IsNullOrEmpty() ? "*" : searchKeywordEditText.Text;
                 ViewModel.ClearResults();
-                // The new search is started without awaiting it. The "*" in CurrentApiUrl is
+                // The new search is started without awaiting it. The "*" in InitialApiUrl is
                 // replaced by the keyword, so the URL must hold "*" for the keyword to take
                 // effect.
-                ViewModel.GetResultsAsync(ViewModel.CurrentApiUrl.Replace("*", ViewModel.InitialKeyword), searchType: SearchType.Keyword, source: SourceContextType.BelowInputField).ConfigureAwait(false);
+                ViewModel.GetResultsAsync(ViewModel.InitialApiUrl.Replace("*", ViewModel.InitialKeyword), searchType: SearchType.Keyword, source: SourceContextType.BelowInputField).ConfigureAwait(false);
 
                 e.Handled = true;
             }
