@@ -36,6 +36,9 @@ namespace Tests
 		/// <summary>Waits for the app to hand a link to another app; gives its address.</summary>
 		string ExternalLink(int before) => app.Until(() => AndroidRuntime.ExternalIntents.Count > before ? AndroidRuntime.ExternalIntents.Last().Data?.ToString() : null, "a link is handed to another app");
 
+		/// <summary>Starts the app's activity whose intent filter takes the link, as the host's --link does.</summary>
+		static void Link(string uri) => AndroidRuntime.Launch(null, new Android.Content.Intent(Android.Content.Intent.ActionView, Android.Net.Uri.Parse(uri)).AddCategory(Android.Content.Intent.CategoryBrowsable));
+
 		[Fact]
 		public void J36_rate_this_app_opens_the_store_listing()
 		{
@@ -79,10 +82,32 @@ namespace Tests
 		[Fact]
 		public void J38_a_link_of_the_app_starts_its_splash_and_the_Branch_session_opens_the_linked_product()
 		{
-			// As the host's --link: the phone starts the app's activity whose filter takes the link.
-			app.Session.Invoke(() => AndroidRuntime.Launch(null, new Android.Content.Intent(Android.Content.Intent.ActionView, Android.Net.Uri.Parse("https://links.example/style/st200001/200001#200001")).AddCategory(Android.Content.Intent.CategoryBrowsable)));
+			app.Session.Invoke(() => Link("https://links.example/style/st200001/200001#200001"));
 			Assert.IsType<NorviVio.Activities.SplashActivity>(app.Activity);
 			app.Until(() => app.TopFragment?.GetType().Name == "ProductPageFragment", "the link opens the product page", 30000);
+		}
+
+		[Fact]
+		public void J38_a_product_link_on_a_cold_start_syncs_the_cookies_of_the_session_it_starts()
+		{
+			// As the host's --link on a kept data dir: the product's request comes before the session exists.
+			var session = TelmeZo.Models.ClientSession.Current;
+			DateTime? started = null;
+			session.PropertyChanged += (s, e) => started ??= e.PropertyName == "CurrentSession" && session.CurrentSession != null ? DateTime.Now : null;
+			app.Session.Invoke(() =>
+			{
+				session.CurrentSession = null;
+				session.LastTimeApplicationCookiesUpdated = null;
+				Link("https://links.example/style/st200001/200001#200001");
+			});
+			app.Until(() => session.LastTimeApplicationCookiesUpdated >= started, "the new session's cookies are fetched", 30000);
+		}
+
+		[Fact]
+		public void J38_a_link_to_an_unknown_product_shows_the_error_page()
+		{
+			app.Session.Invoke(() => Link("https://links.example/product/nothing#999999"));
+			app.Until(() => (app.TopFragment as NorviVio.Fragments.ProductPage.ProductPageFragment)?.View.FindAll<NorviVio.Platform.Controls.ErrorPage>().Any() == true, "the error page shows", 30000);
 		}
 
 		[Fact]
@@ -92,7 +117,7 @@ namespace Tests
 			app.Session.Invoke(() =>
 			{
 				TelmeZo.Models.ClientSession.Current.AppConfig = null;
-				AndroidRuntime.Launch(null, new Android.Content.Intent(Android.Content.Intent.ActionView, Android.Net.Uri.Parse("valbelia://phone/account")).AddCategory(Android.Content.Intent.CategoryBrowsable));
+				Link("valbelia://phone/account");
 			});
 			app.Until(() => app.TopFragment?.Tag == "MyAccountFragment", "the link opens My Account", 30000);
 			app.Session.Back();
@@ -106,6 +131,18 @@ namespace Tests
 			app.Publish(new TelmeZo.Messages.CategorySelectedMessage(app.ApiUrl + "/catalogue/v3/gb/en-gb/category/home", "/shop/home", null, TelmeZo.Enumerations.SearchType.Category));
 			app.Until(() => Events("monetate:context:ProductView") > views, "the decision engine hears of the products viewed");
 			app.Until(() => Backend.Program.PixelHits > pixels, "the search pixel is sent");
+		}
+
+		[Fact]
+		public void J39_the_home_page_view_reaches_the_search_pixel()
+		{
+			// Back home from a page that sends no pixel (the pages left on the stack send theirs again as it empties).
+			app.Publish(new TelmeZo.Messages.HomeMessage());
+			app.Until(() => app.TopFragment is NorviVio.Fragments.Home.HomeFragment, "the home page shows");
+			Drawer("Store Locator");
+			int pixels = Backend.Program.PixelHits;
+			app.Publish(new TelmeZo.Messages.HomeMessage());
+			app.Until(() => Backend.Program.PixelHits > pixels, "the home page's pixel is sent");
 		}
 
 		[Fact]

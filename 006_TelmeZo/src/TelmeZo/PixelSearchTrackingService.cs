@@ -173,9 +173,9 @@ namespace TelmeZo
                     break;
             }
 
-            // Homepage pixels are still sent with an empty specific part. Only Other, or an unset
-            // type, with no data is skipped.
-            shouldTrackPixel = !trackSpecificDataURL.IsNullOrEmpty() || (pixelTrackData.PixelTrackType != PixelTrackType.Other && pixelTrackData.PixelTrackType != default(PixelTrackType));
+            // Homepage pixels are still sent with an empty specific part. Only Other with no data
+            // is skipped.
+            shouldTrackPixel = !trackSpecificDataURL.IsNullOrEmpty() || pixelTrackData.PixelTrackType != PixelTrackType.Other;
         }
 
         private bool DataMeetsRequirements(PixelTrackData pixelTrackData) => CountryIsGB() && HasKeyPixelData(pixelTrackData);

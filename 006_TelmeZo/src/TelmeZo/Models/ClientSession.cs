@@ -283,6 +283,12 @@ namespace TelmeZo.Models
                 // The earlier sync failing does not stop this one.
             }
 
+            // Without a session there is nothing to sync.
+            if (CurrentSession == null)
+            {
+                return;
+            }
+
             var cookies = await trackingService.GetApplicationsCookies();
             if (cookies != null && (AppCookies == null || !AppCookies.Equals(cookies) || AppCookies.NPUI != cookies.NPUI))
             {

@@ -300,6 +300,7 @@ namespace NorviVio.Activities.Start
 						BaseUrl = "https://api.shop.example/api",
 						FlagImgUrl = "https://cdn.shop.example/International/flags/UK.png"
 					};
+					country.SelectedLanguage = country.Languages[0];
 				}
 				ClientSession.Current.Country = country;						
 			}

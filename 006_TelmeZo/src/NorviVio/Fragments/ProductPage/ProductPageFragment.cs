@@ -161,6 +161,7 @@ namespace NorviVio.Fragments.ProductPage
 
             ViewModel.WatchProperty("ContentProcessed", this.LoadProduct);
             ViewModel.WatchProperty("BannerContent", SetupMonetateBanner);
+            ViewModel.WatchProperty("NoContentFound", ShowNoContentError);
 
             // This is a Clearance product and basic details added from CAR page were used to show placeholder details on this screen,
             // but real details will be fetched from ContentApi in background thread. So replace placeholder details with actual product details
@@ -260,6 +261,7 @@ namespace NorviVio.Fragments.ProductPage
                 "ContentProcessed",
                 this.LoadProduct);
             ViewModel.UnwatchProperty("BannerContent", SetupMonetateBanner);
+            ViewModel.UnwatchProperty("NoContentFound", ShowNoContentError);
         }
 
         /// <inheritdoc/>
@@ -327,6 +329,13 @@ namespace NorviVio.Fragments.ProductPage
                 // Need to call navigate to back page so that page doesn't get stuck
                 this.Activity?.OnBackPressed();
             }
+        }
+
+        private void ShowNoContentError()
+        {
+            // Without the product's content the error page replaces the page, on the UI thread as
+            // the watch can fire from a background thread.
+            this.Activity?.RunOnUiThread(() => RootConstraintLayout.ShowErrorPage(GetType().Name, "PDP Detail fragment view model failed to initialise", ViewModel.LeadProduct));
         }
 
         private void LoadStyleWith()
