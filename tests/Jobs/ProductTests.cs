@@ -2,7 +2,6 @@
 using System;
 using System.Linq;
 using System.Net.Http;
-using System.Text;
 using Android.Views;
 using Android.Webkit;
 using Android.Widget;
