@@ -939,12 +939,11 @@ namespace Backend
 					Active = brands.Any(x => x.StartsWith(l, StringComparison.OrdinalIgnoreCase)),
 					BrandLabels = brands.Where(x => x.StartsWith(l, StringComparison.OrdinalIgnoreCase)).Select(x => new { Name = x, Property = Slug(x), ApiUrl = $"{api}/category/all_brand-{Slug(x)}" }).ToList()
 				}).Where(d => d.Active).ToList(),
-				BrandCategory = Catalogue.Departments.Select((d, i) => new
+				BrandCategory = new[] { (Name: "All", Key: "all") }.Concat(Catalogue.Departments.Select(d => (d.Name, d.Key))).Select(d => new
 				{
 					Name = d.Name,
 					Url = "/" + d.Key,
-					IsActive = i == 0,
-					CategoryBanner = Catalogue.Products.Where(p => p.Department == d.Key).Select(p => p.Brand).Distinct().Select(x => new { Name = x, Url = $"{api}/category/{d.Key}_brand-{Slug(x)}", Image = Root(c) + "/cdn/images/brand-" + Slug(x) + ".png" }).ToList()
+					CategoryBanner = Catalogue.Products.Where(p => d.Key == "all" || p.Department == d.Key).Select(p => p.Brand).Distinct().Select(x => new { Name = x, Url = $"{api}/category/{d.Key}_brand-{Slug(x)}", Image = Root(c) + "/cdn/images/brand-" + Slug(x) + ".png" }).ToList()
 				}).ToList(),
 				AlphabetGroup = new Dictionary<string, string> { ["A-M"] = "ABCDEFGHIJKLM", ["N-Z"] = "NOPQRSTUVWXYZ" }
 			};

@@ -182,13 +182,19 @@ namespace Tests
 		[Fact]
 		public void J9_a_brand_banner_of_the_A_Z_page_opens_the_page_of_its_brand()
 		{
-			var menu = OpenDepartment("WOMEN");
-			app.Session.Invoke(() => menu.TapGroup(Group("Brands A-Z")));
-			app.Until(() => app.TopFragment is AZBrandsFragment && app.Session.Invoke(() => ((ViewGroup)app.View("BrandsBannerRecyclerView")).ChildCount) == 2, "the women's brand banners show");
-			app.Session.Item("BrandsBannerRecyclerView", 1);
+			// Every brand's banners show whichever department opens the page, and a banner lists its brand across the departments.
+			foreach (var (department, banner, brand, products) in new[] { ("HOME", 1, "Norva", new[] { "Leather Loafers", "Straight Fit Jeans" }), ("MEN", 2, "Welvalin Home", new[] { "Harlow 3 Seater Sofa" }) })
+			{
+				app.BackHome();
+				var menu = OpenDepartment(department);
+				app.Session.Invoke(() => menu.TapGroup(Group("Brands A-Z")));
+				app.Until(() => app.TopFragment is AZBrandsFragment && app.Session.Invoke(() => ((ViewGroup)app.View("BrandsBannerRecyclerView")).ChildCount) == 3, "every brand's banner shows");
+				app.Session.Item("BrandsBannerRecyclerView", banner);
 
-			Assert.Equal(new[] { "Leather Loafers | £55" }, Tiles());
-			Assert.Equal("Norva", Text("categoryNameText"));
+				var tiles = Tiles();
+				Assert.All(products, p => Assert.Contains(tiles, t => t.StartsWith(p)));
+				Assert.Equal(brand, Text("categoryNameText"));
+			}
 		}
 
 		[Fact]
