@@ -136,6 +136,8 @@ namespace Tests
 			Tappable(details, NorviVio.Resource.Id.selectSizeButton);
 			app.Until(() => AndroidRuntime.Dialogs.Any() || app.Session.Invoke(() => { app.Session.Tap("selectSizeButton"); return false; }), "the size dialog shows");
 			app.Session.Item("dialog", row);
+			// Only the chosen row shows as ticked.
+			Assert.Equal(new[] { row }, app.Session.Invoke(() => ((AlertDialog)AndroidRuntime.Dialogs.Last(d => d.IsShowing)).ListView.FindAll<RadioButton>().Select((r, i) => r.Checked ? i : -1).Where(i => i >= 0).ToArray()));
 			app.Session.Dialog("OK");
 		}
 
@@ -244,6 +246,8 @@ namespace Tests
 			app.Until(() => app.TopFragment == sbc, "the sofa page shows again");
 			// The further-information rows come after the list's header: a finger on DELIVERY opens the delivery page (its section: the size).
 			app.Until(() => sbc.View.FindAll<TextView>().Any(t => t.Text == "DELIVERY"), "the further-information rows show");
+			// The header isn't an item: as a finger, an item there does nothing.
+			Assert.Throws<InvalidOperationException>(() => app.Session.Item("sbc_product_page_further_info_listView", 0));
 			app.Session.Tap("DELIVERY");
 			app.Until(() => app.TopFragment is NorviVio.Fragments.SofaBedChairs.SBCFurtherInfoFragment f && f.View.FindAll<TextView>().Any(t => t.Text == "3 Seater"), "the delivery page shows");
 			app.Session.Back();

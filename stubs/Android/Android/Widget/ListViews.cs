@@ -298,9 +298,12 @@ namespace Android.Widget
 				checkedPositions.Add(position);
 			else
 				checkedPositions.Remove(position);
-			var view = GetItemView(position);
-			if (view is ICheckable c)
-				c.Checked = value;
+			// As Android's layout after it: every shown row takes its checked state (a checkable row) or activated state.
+			foreach (var item in ItemPositions.Where(p => p.Key.Parent == this))
+				if (item.Key is ICheckable c)
+					c.Checked = IsItemChecked(item.Value);
+				else
+					item.Key.Activated = IsItemChecked(item.Value);
 		}
 
 		public void ClearChoices() => checkedPositions.Clear();
@@ -317,6 +320,9 @@ namespace Android.Widget
 				TapItem(position);
 			return true;
 		}
+
+		/// <summary>As a finger: a row whose item isn't enabled does nothing.</summary>
+		public override bool TapItem(int position) => IsItemEnabled(position) && base.TapItem(position);
 
 		internal virtual bool IsItemEnabled(int position) => Adapter.IsEnabled(position);
 
