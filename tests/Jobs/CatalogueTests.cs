@@ -229,25 +229,54 @@ namespace Tests
 			app.Session.Invoke(() => menu.TapGroup(Group("Shop All Sale")));
 			app.Until(() => app.TopFragment is NorviVio.Fragments.SaleClearance.SaleClearanceStoreFrontFragment, "the sale store front shows");
 			Assert.False(app.Session.Invoke(() => app.Activity.FindViewById(NorviVio.Resource.Id.search_clearnance_filter_loading).IsShown));
-			// The whole sale first, then back to the store front for one department.
+
+			// Men with "jeans": no reduced jeans. Then that results page's own box, the store front with another keyword, and a plain Search: each asks for its own keyword.
+			Choose(1, "jeans");
+			app.Session.Enter("search_keyword_editext");
+			app.Until(() => app.TopFragment is SearchResultsPhoneFragment && app.Activity.FindViewById(NorviVio.Resource.Id.noResultsText)?.IsShown == true, "the sale lists no men's jeans");
+			app.Session.Type("searchResultsHeaderSearchEditText", "oxford");
+			app.Session.Enter("searchResultsHeaderSearchEditText");
+			Assert.StartsWith("Oxford Shirt |", Tiles().Single());
+			BackToStoreFront();
+			Choose(1, "oxford");
+			app.Session.Enter("search_keyword_editext");
+			Assert.StartsWith("Oxford Shirt |", Tiles().Single());
+			BackToStoreFront();
+			Choose(1, "");
+			app.Session.Tap("search_btn");
+			Assert.StartsWith("Oxford Shirt |", Tiles().Single());
+
+			// The whole sale, then back to the store front for Women.
+			BackToStoreFront();
+			app.Session.Tap("clear_btn");
 			app.Session.Tap("search_btn");
 			Assert.Contains("Zip Through Hoodie | Original £20 | Now £15", Tiles());
-			app.Session.Back();
-			app.Until(() => app.TopFragment is NorviVio.Fragments.SaleClearance.SaleClearanceStoreFrontFragment, "the sale store front shows again");
-
-			app.Session.Tap("department_filter_view");
-			app.Until(() => Android.App.AndroidRuntime.Dialogs.Any(d => d.IsShowing), "the departments are offered");
-			app.Session.Item("dialog", 0);
-			app.Session.Dialog("OK");
+			BackToStoreFront();
+			Choose(0, "");
 			app.Session.Tap("search_btn");
 
 			Assert.Equal(new[] { "Linen Blend Midi Dress | Original £60 | Now £45" }, Tiles());
 			Assert.Equal("Sale", Text("categoryNameText"));
 
 			// Back to the store front: the answered dialog went with its choice.
-			app.Session.Back();
-			app.Until(() => app.TopFragment is NorviVio.Fragments.SaleClearance.SaleClearanceStoreFrontFragment, "the sale store front shows again");
+			BackToStoreFront();
 			Assert.False(app.Session.Invoke(() => Android.App.AndroidRuntime.Dialogs.Any(d => d.IsShowing)));
+
+			void BackToStoreFront()
+			{
+				app.Session.Back();
+				app.Until(() => app.TopFragment is NorviVio.Fragments.SaleClearance.SaleClearanceStoreFrontFragment, "the sale store front shows again");
+			}
+
+			// The department chosen in the store front's dialog and the keyword typed in its box.
+			void Choose(int department, string keyword)
+			{
+				app.Session.Tap("department_filter_view");
+				app.Until(() => Android.App.AndroidRuntime.Dialogs.Any(d => d.IsShowing), "the departments are offered");
+				app.Session.Item("dialog", department);
+				app.Session.Dialog("OK");
+				app.Session.Type("search_keyword_editext", keyword);
+			}
 		}
 
 		[Fact]

@@ -486,13 +486,14 @@ namespace TelmeZo.ViewModels {
 				return;
 			}
 
+			var departmentApiUrl = selectedDepartment?.ApiUrl;
 			if (!NewSale) {
 				GenerateAPIURL ();
 			} else if(!string.IsNullOrEmpty (keywordTerm) && selectedDepartment != null) {
-				// In this mode, the department's own address gets its "*" placeholder swapped for
-				// the keyword. This changes the shared Category object, so a later call finds no
-				// "*" left to replace.
-				selectedDepartment.ApiUrl = selectedDepartment.ApiUrl.Replace ("*", keywordTerm);
+				// In this mode, the search goes to the department's address with its "*"
+				// placeholder swapped for the keyword. The shared Category keeps its "*" for the
+				// next search.
+				departmentApiUrl = selectedDepartment.ApiUrl.Replace ("*", keywordTerm);
 			}
 		
 			// Applying the selection commits it. The popup backup is dropped, so a later
@@ -504,8 +505,8 @@ namespace TelmeZo.ViewModels {
 			// Results are requested only when there is a keyword. A department-only search changes
 			// the address and summary but fires nothing.
 			if (GetResults != null && !keywordTerm.IsNullOrEmpty ()) {
-				if (selectedDepartment != null && !selectedDepartment.ApiUrl.IsNullOrEmpty ()) {
-					GetResults (selectedDepartment.ApiUrl, true, SearchType);
+				if (selectedDepartment != null && !departmentApiUrl.IsNullOrEmpty ()) {
+					GetResults (departmentApiUrl, true, SearchType);
 				} else {
 					GetResults (GenerateNonDepartmentSearch (), true, SearchType);
 				}

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Android.App;
 using Android.Content;
 using Android.Graphics;
@@ -329,10 +330,10 @@ namespace NorviVio.Fragments.SearchResults
 
                 ViewModel.InitialKeyword = searchKeywordEditText.Text.IsNullOrEmpty() ? "*" : searchKeywordEditText.Text;
                 ViewModel.ClearResults();
-                // The new search is started without awaiting it. The "*" in InitialApiUrl is
-                // replaced by the keyword, so the URL must hold "*" for the keyword to take
-                // effect.
-                ViewModel.GetResultsAsync(ViewModel.InitialApiUrl.Replace("*", ViewModel.InitialKeyword), searchType: SearchType.Keyword, source: SourceContextType.BelowInputField).ConfigureAwait(false);
+                // The new search is started without awaiting it. The keyword= value of
+                // InitialApiUrl ("*", or the keyword the page opened with) is replaced by the
+                // keyword.
+                ViewModel.GetResultsAsync(Regex.Replace(ViewModel.InitialApiUrl, "(?<=keyword=)[^&]*", _ => ViewModel.InitialKeyword, RegexOptions.IgnoreCase), searchType: SearchType.Keyword, source: SourceContextType.BelowInputField).ConfigureAwait(false);
 
                 e.Handled = true;
             }
