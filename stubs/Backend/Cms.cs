@@ -83,9 +83,10 @@ namespace Backend
 				{
 					return Results.BadRequest();
 				}
-				// Done sends the typed name back to the portal, which then loads the callback as Finish does.
+				// Done sends the typed name back to the portal, which hands it to the order service for that callback, then loads the callback as Finish does.
 				if (Query(c, "text") != null)
 				{
+					PortalTexts[callback] = Query(c, "text");
 					return Results.Redirect(callback);
 				}
 				var name = Query(c, "name") ?? "your item";

@@ -599,7 +599,7 @@ namespace Backend
 				return Results.Redirect($"{Root(c)}/secure/account/myaccount");
 			});
 			app.MapGet("/secure/account/register", (HttpContext c) => FindTransfer(c) == null ? Results.Unauthorized() : Page(c, "Register",
-				$"<form method=\"post\" action=\"{Root(c)}/secure/account/register?t={Query(c, "t")}\"><input name=\"firstname\"/><input name=\"lastname\"/><input name=\"email\"/><input name=\"password\" type=\"password\"/><button type=\"submit\">Register</button></form>"));
+				$"<form method=\"post\" action=\"{Root(c)}/secure/account/register?t={Query(c, "t")}\"><input name=\"firstname\"/><input name=\"lastname\"/><input id=\"Email\" name=\"email\"/><input id=\"Password\" name=\"password\" type=\"password\"/><button type=\"submit\">Register</button></form>"));
 			app.MapPost("/secure/account/register", async (HttpContext c) =>
 			{
 				var t = FindTransfer(c);
@@ -641,7 +641,7 @@ namespace Backend
 				{
 					return t == null ? Results.Unauthorized() : Results.Redirect($"{Root(c)}/secure/account/login?t={Query(c, "t")}");
 				}
-				return Page(c, "Account card", $"<p id=\"account\">{Html(card.AccountNumber)}</p><p id=\"credit\">{Money(Catalogue.Currency.Symbol, (double)card.AvailableCredit)} available</p><p><a href=\"{AppScheme}account\">Back to the app</a></p>");
+				return Page(c, "Account card", $"<p id=\"account\">{Html(card.AccountNumber)}</p><p id=\"credit\">{Money(Catalogue.Currency.Symbol, (double)card.AvailableCredit)} available</p><p><a href=\"{Root(c)}/secure/account/MyAccount/braritra/BrariTraHome\">Back to the app</a></p>");
 			});
 			app.MapGet("/secure/account/logout", (HttpContext c) =>
 			{

@@ -25,13 +25,25 @@ namespace Tests
 			OpenSignIn();
 			Assert.False(app.Session.Invoke(() => ClientSession.Current.IsLoggedIn));
 
+			// A new customer registers from the sign-in page; the app keeps the typed e-mail as after a sign-in.
+			string email = $"{System.Guid.NewGuid():N}@shop.example";
+			app.Session.Tap("Register");
+			app.Page("Register</button>");
+			SignIn(email, "letmein3", "Register");
+			app.Until(() => KeptEmail() == email, "the app keeps the registered e-mail");
+			app.BackHome();
+			SignOut();
+			OpenSignIn();
+
 			SignIn("sam@shop.example", "wrong");
 			app.Page("The email address or password is not correct.");
 			SignIn("sam@shop.example", "letmein2");
 			app.Until(() => ClientSession.Current.IsLoggedIn && ClientSession.Current.AppCookies?.FirstName == "Sam" && (AppSession.Find("HomeSignoutUsersNameTextView") as Android.Widget.TextView)?.Text == "SAM", "the app knows Sam signed in");
 			// The app read the typed e-mail from the sign-in page by a script, and keeps it for the next sign-in.
-			app.Until(() => (TotalPlatformCommon.Shared.IoCContainer.Current.Resolve<TelmeZo.IKeychainService>() as NorviVio.KeychainService).GetUsernamePasswordFromKeychain()?.Item1 == "sam@shop.example", "the app keeps the typed e-mail");
+			app.Until(() => KeptEmail() == "sam@shop.example", "the app keeps the typed e-mail");
 		}
+
+		static string KeptEmail() => (TotalPlatformCommon.Shared.IoCContainer.Current.Resolve<TelmeZo.IKeychainService>() as NorviVio.KeychainService).GetUsernamePasswordFromKeychain()?.Item1;
 
 		/// <summary>J21's way in: my account in the drawer, which shows the site's sign-in page.</summary>
 		void OpenSignIn()
@@ -41,14 +53,14 @@ namespace Tests
 			app.Page("Sign in</button>");
 		}
 
-		/// <summary>J21's sign-in page: the customer types their details and taps Sign in.</summary>
-		void SignIn(string email, string password)
+		/// <summary>J21's sign-in page: the customer types their details and taps Sign in (or the register page's Register).</summary>
+		void SignIn(string email, string password, string button = "Sign in")
 		{
 			// The app syncs its cookies at most once a second.
 			app.Until(() => !(System.DateTime.Now - ClientSession.Current.LastTimeApplicationCookiesUpdated < System.TimeSpan.FromSeconds(1.1)), "the customer has typed");
 			app.Session.Type("email", email);
 			app.Session.Type("password", password);
-			app.Session.Tap("Sign in");
+			app.Session.Tap(button);
 		}
 
 		[Fact]

@@ -276,6 +276,17 @@ namespace Tests
 			app.Session.Tap("Finish");
 			// The callback answers with the session's bag, which the app reads from the page by a script.
 			app.Until(() => InBag("300004"), "the bag holds the personalised item");
+
+			// Done with a typed name: each name reaches its own line's fields.
+			foreach (var name in new[] { "Ava", "Noor" })
+			{
+				OpenProduct("300004");
+				app.Page("Finish</a>");
+				app.Session.Type("text", name);
+				app.Session.Tap("Done");
+				app.Until(() => Bag.BagItems?.Any(i => i.BagItem.CustomItemFields?.Any(f => f.Value == name) == true) == true, "the bag holds " + name + "'s cushion");
+			}
+			Assert.Equal(new[] { "", "Name: Ava", "Name: Noor" }, Bag.BagItems.Select(i => string.Join(", ", i.BagItem.CustomItemFields.Select(f => $"{f.Field}: {f.Value}"))));
 		}
 	}
 }
