@@ -29,7 +29,8 @@ namespace Backend
 			app.MapGet("/order/v2/{cc}/{lang}/{vid}/{sid}/UpdatePersonalisedItem", (HttpContext c, string vid, string sid) => WithSession(vid, sid, s =>
 			{
 				// The app writes the callback's "&" as "%26" to carry it inside the portal address; a portal may hand it back so.
-				var q = QueryHelpers.ParseQuery(Uri.UnescapeDataString(c.Request.QueryString.Value ?? ""));
+				var query = Uri.UnescapeDataString(c.Request.QueryString.Value ?? "");
+				var q = QueryHelpers.ParseQuery(query);
 				var p = FindProduct(q["itemid"].ToString());
 				if (p == null)
 				{
@@ -38,7 +39,7 @@ namespace Backend
 				lock (Gate)
 				{
 					var option = p.Options.FirstOrDefault(o => o.OptionNumber == q["option"].ToString()) ?? p.Options.First();
-					s.Bag.Add(new BagLine { ItemID = s.NextLineId++, ItemNumber = p.ItemNumber, OptionNo = option.OptionNumber, Quantity = 1, CustomDescription = $"{p.Name} (personalised)", CustomFields = PortalTexts.TryRemove(Root(c) + c.Request.Path + Uri.UnescapeDataString(c.Request.QueryString.Value ?? ""), out var text) ? new JsonArray(new JsonObject { ["Field"] = "Name", ["Value"] = text }) : new JsonArray() });
+					s.Bag.Add(new BagLine { ItemID = s.NextLineId++, ItemNumber = p.ItemNumber, OptionNo = option.OptionNumber, Quantity = 1, CustomDescription = $"{p.Name} (personalised)", CustomFields = PortalTexts.TryRemove(Root(c) + c.Request.Path + query, out var text) ? new JsonArray(new JsonObject { ["Field"] = "Name", ["Value"] = text }) : new JsonArray() });
 				}
 				return Json(new { VisitorId = s.Visitor.Id, SessionId = s.Id, Bag = Bag(c, s) });
 			}));
