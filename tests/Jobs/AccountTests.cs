@@ -163,9 +163,15 @@ namespace Tests
 		public void J35_a_settings_row_ticks_at_a_tap_and_done_restarts_the_app_through_the_splash()
 		{
 			app.ToHome();
+			// Opened over a results page, which Done's restart does not draw again.
+			app.Session.Tap("action_search");
+			app.Until(() => app.Activity.FindViewById(NorviVio.Resource.Id.KeywordEditText)?.IsShown == true, "the search box shows");
+			app.Session.Type("KeywordEditText", "lamp");
+			app.Session.Enter("KeywordEditText");
+			app.Until(() => (app.Activity.FindViewById(NorviVio.Resource.Id.resultsPageTotalRecordsView) as Android.Widget.TextView)?.Text == "1 item", "the results show");
 			app.Session.Item("drawer_listview", 15);
 			app.Until(() => AndroidRuntime.CurrentActivity is NorviVio.SettingsActivity, "the settings screen shows");
-			int started = app.Session.Invoke(() => AndroidRuntime.StartedIntents.Count);
+			int started = app.Session.Invoke(() => AndroidRuntime.StartedIntents.Count), errors = app.Session.Errors.Count;
 
 			// A finger on a row ticks its box, and again unticks it (the later tests' launches keep their cache).
 			app.Session.Tap("Clear cache on launch");
@@ -175,6 +181,7 @@ namespace Tests
 			app.Session.Item("list", 2);
 			app.Until(() => AndroidRuntime.StartedIntents.Skip(started).Any(i => i.ComponentType == typeof(NorviVio.Activities.SplashActivity)), "the splash starts again");
 			app.ToHome();
+			Assert.Equal(errors, app.Session.Errors.Count);
 		}
 
 		static bool Shown(string idName) => AndroidRuntime.CurrentActivity.FindViewById(AndroidRuntime.CurrentActivity.Resources.GetIdentifier(idName, "id", null)) is Android.Views.View v && v.IsShown;

@@ -208,7 +208,9 @@ namespace Android.App
 					Step(activity, a => a.PerformPause(), (cb, a) => cb.OnActivityPaused(a));
 				if (activity.RequestCode >= 0 && activity.Caller == below)
 					below.DeliverResult(activity.RequestCode, activity.ResultCode, activity.ResultData);
-				Bring(below);
+				// One that finishes in OnActivityResult is not resumed: the activity it starts comes in front.
+				if (!below.IsFinishing)
+					Bring(below);
 			}
 			else if (below != null && activity.RequestCode >= 0 && activity.Caller != null && !activity.Caller.IsFinishing)
 				activity.Caller.DeliverResult(activity.RequestCode, activity.ResultCode, activity.ResultData);
