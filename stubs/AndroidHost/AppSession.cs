@@ -155,7 +155,8 @@ namespace AndroidHost
 		// The person's commands: each runs on the UI thread; a target that isn't on the screen throws.
 
 		/// <summary>Taps, as a finger does, the first view a person sees (in screen order) with that id name, or else a shown web page's link or button with that text,
-		/// or else the view showing that text, or else for "navigation" the toolbar's navigation button: a touch down and up at its middle, dispatched to its window.</summary>
+		/// or else the view showing that text, or else the words a TextView's ClickableSpan covers (the finger on them), or else for "navigation" the toolbar's
+		/// navigation button: a touch down and up at its middle, dispatched to its window.</summary>
 		public void Tap(string target) => Invoke(() =>
 		{
 			var views = Roots().SelectMany(Seen).ToList();
@@ -164,6 +165,7 @@ namespace AndroidHost
 			if (view == null && WebPage.Tap(views.OfType<Android.Webkit.WebView>(), target))
 				return;
 			view ??= views.FirstOrDefault(v => v is TextView tv && string.Equals(tv.Text?.Trim(), target.Trim('"'), StringComparison.OrdinalIgnoreCase))
+				?? views.FirstOrDefault(v => LinkedWords(v, target) >= 0)
 				?? (target == "navigation" ? null : throw new ArgumentException("no view " + target + " on the screen"));
 			if (view == null)
 			{
@@ -174,8 +176,15 @@ namespace AndroidHost
 				activity.OnOptionsItemSelected(new MenuItem(Android.Resource.Id.Home, null));
 				return;
 			}
-			// The view's middle in its window's coordinates.
+			// The view's middle, or the middle of the linked words it shows, in its window's coordinates.
 			float x = view.Width / 2f, y = view.Height / 2f;
+			int words = LinkedWords(view, target);
+			if (words >= 0 && view is TextView text)
+			{
+				var layout = text.Layout;
+				x = text.CompoundPaddingLeft + layout.GetPrimaryHorizontal(words);
+				y = text.CompoundPaddingTop + layout.GetLineTop(layout.GetLineForOffset(words)) + text.LineHeight / 2f;
+			}
 			var root = view;
 			for (; root.Parent is View parent; root = parent)
 			{
@@ -186,6 +195,14 @@ namespace AndroidHost
 			root.DispatchTouchEvent(new MotionEvent(MotionEventActions.Down, x, y) { Under = view });
 			root.DispatchTouchEvent(MotionEvent.Obtain(down, down + 80, MotionEventActions.Up, x, y, 0));
 		});
+
+		// The middle of those words in a TextView's text when a ClickableSpan covers them, else -1.
+		static int LinkedWords(View view, string words)
+		{
+			var text = (view as TextView)?.TextFormatted as Android.Text.ISpanned;
+			int start = text?.ToString().IndexOf(words, StringComparison.OrdinalIgnoreCase) ?? -1;
+			return start >= 0 && text.GetSpans(start, start + words.Length, null).Any(s => s is Android.Text.Style.ClickableSpan && text.GetSpanStart(s) <= start && text.GetSpanEnd(s) >= start + words.Length) ? start + words.Length / 2 : -1;
+		}
 
 		// The views of a window a person sees, in screen order: shown ones, not inside a closed drawer.
 		static IEnumerable<View> Seen(View root) => root.FindAll<View>().Where(v =>

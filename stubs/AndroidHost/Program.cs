@@ -9,7 +9,7 @@ namespace AndroidHost
 	public static class Program
 	{
 		const string Usage = "usage: AndroidHost [--app ASSEMBLY] [--pref KEY=VALUE]... [--data DIR] [--locale LANG-COUNTRY] [--location LAT,LON] [--barcode IMAGE] [--grant PERMISSION]... [--settle MS] [--link URI]\n"
-			+ "commands: tap <id|text|navigation|web link or button>, type <id|web field> <text>, enter <id>, item <listId|dialog> <index>, back, dialog <button>, invoke <method> [arg], wait [ms], screen, quit";
+			+ "commands: tap <id|text|linked words|navigation|web link or button>, type <id|web field> <text>, enter <id>, item <listId|dialog> <index>, back, dialog <button>, invoke <method> [arg], wait [ms], screen, quit";
 
 		public static int Main(string[] args)
 		{

@@ -193,6 +193,17 @@ namespace Tests
 			app.Session.Item("drawer_listview", 3);
 			app.Until(() => app.TopFragment as NorviVio.Fragments.Quickshop.QuickshopPhoneFragment, "quickshop shows");
 
+			// An unknown number's row: its Remove Item link removes it; another's Try Again puts its number back in the box.
+			foreach (var (number, link) in new[] { ("99", "Remove Item"), ("98", "Try Again") })
+			{
+				app.Session.Type("itemCodeEditText", number);
+				app.Session.Enter("itemCodeEditText");
+				app.Until(() => Text("quickshopPhoneUnknownSmaller") == $"Item number ({number}) not recognised", number + " is not recognised");
+				app.Session.Tap(link);
+				app.Until(() => Text("quickshopPhoneUnknownSmaller") == null, "the row is removed");
+			}
+			Assert.Equal("98", Text("itemCodeEditText"));
+
 			app.Session.Type("itemCodeEditText", "200003");
 			app.Session.Enter("itemCodeEditText");
 			app.Until(() => Text("quickshopPhoneSingleStyleItemTextView") == "Straight Fit Jeans (Indigo)", "the item is found");

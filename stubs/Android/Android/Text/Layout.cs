@@ -1,6 +1,7 @@
 // Stand-in for Android.Text.Layout and TextPaint: the line layout of a TextView's text (lines split at
-// new lines; no measuring) and the paint used for text.
+// new lines; no measuring: each character half the text size wide) and the paint used for text.
 using System;
+using System.Linq;
 using Android.Graphics;
 
 namespace Android.Text
@@ -35,6 +36,14 @@ namespace Android.Text
 		public int GetLineBottom(int line) => (line + 1) * view.LineHeight;
 
 		public float GetLineWidth(int line) => lines[line].Length * view.TextSize * 0.5f;
+
+		public int GetLineForOffset(int offset) => view.Text.Take(offset).Count(c => c == '\n');
+
+		public int GetLineForVertical(int vertical) => Math.Clamp(vertical / view.LineHeight, 0, LineCount - 1);
+
+		public float GetPrimaryHorizontal(int offset) => (offset - GetLineStart(GetLineForOffset(offset))) * view.TextSize * 0.5f;
+
+		public int GetOffsetForHorizontal(int line, float horiz) => GetLineStart(line) + Math.Clamp((int)Math.Round(horiz / (view.TextSize * 0.5f)), 0, lines[line].Length);
 
 		public int Height => LineCount * view.LineHeight;
 

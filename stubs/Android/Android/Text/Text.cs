@@ -1,5 +1,5 @@
 // Stand-in for Android.Text's text interfaces and events: ISpanned/ISpannable/IEditable, ITextWatcher,
-// TextChanged/AfterTextChanged event arguments, input types, input filters, TextUtils and Html.FromHtml (to plain text).
+// TextChanged/AfterTextChanged event arguments, input types, input filters, TextUtils and Html.FromHtml (to plain text with its links).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -169,8 +169,21 @@ namespace Android.Text
 		public const int FromHtmlModeLegacy = 0;
 		public const int FromHtmlModeCompact = 63;
 
-		/// <summary>The text of an HTML fragment: tags dropped, &lt;br&gt; and block ends as new lines, entities decoded.</summary>
-		public static ISpanned FromHtml(string source) => new SpannableString(ToPlain(source));
+		/// <summary>The text of an HTML fragment: tags dropped, &lt;br&gt; and block ends as new lines, entities decoded;
+		/// each &lt;a href&gt; kept as a URLSpan over its text (marked \u0001...\u0002 through ToPlain).</summary>
+		public static ISpanned FromHtml(string source)
+		{
+			var hrefs = new List<string>();
+			string plain = ToPlain(source == null ? null : Regex.Replace(source, @"<a\s[^>]*?href\s*=\s*[""']([^""']*)[""'][^>]*>(.*?)<\s*/\s*a\s*>", m => { hrefs.Add(WebUtility.HtmlDecode(m.Groups[1].Value)); return "\u0001" + m.Groups[2].Value + "\u0002"; }, RegexOptions.IgnoreCase | RegexOptions.Singleline));
+			var spanned = new SpannableString(Regex.Replace(plain, "[\u0001\u0002]", ""));
+			int i = 0;
+			foreach (Match m in Regex.Matches(plain, "\u0001([^\u0002]*)\u0002"))
+			{
+				int start = m.Index - 2 * i;
+				spanned.SetSpan(new Style.URLSpan(hrefs[i++]), start, start + m.Groups[1].Length, SpanTypes.ExclusiveExclusive);
+			}
+			return spanned;
+		}
 
 		public static ISpanned FromHtml(string source, FromHtmlOptions flags) => FromHtml(source);
 

@@ -1,5 +1,5 @@
 // Stand-in for Android.Widget.TextView: keeps its text (plain or with spans), hint, colours, size, typeface,
-// gravity, lines and listeners; raises the text-changed events when the text is set and the editor action
+// gravity, lines, movement method and listeners; raises the text-changed events when the text is set and the editor action
 // when the host presses the IME action (OnEditorAction), then the Enter key if the action is left unhandled.
 using System;
 using System.Collections.Generic;
@@ -333,6 +333,9 @@ namespace Android.Widget
 		public void SetImeActionLabel(ICharSequence label, ImeAction actionId) => ImeOptions = actionId;
 
 		public IMovementMethod MovementMethod { get; set; }
+
+		/// <summary>As Android: the movement method gets the touch too (a LinkMovementMethod clicks the link under the finger).</summary>
+		public override bool OnTouchEvent(MotionEvent e) => base.OnTouchEvent(e) | (Enabled && MovementMethod?.OnTouchEvent(this, text as ISpannable, e) == true);
 
 		public bool LinksClickable { get; set; } = true;
 

@@ -1,5 +1,5 @@
 // Stand-in for Android.Text.Style: the spans set on SpannableStrings, as plain values (size, colour, style),
-// and the bases for the app's own spans (ClickableSpan, ReplacementSpan, MetricAffectingSpan).
+// the links Html.FromHtml keeps (URLSpan) and the bases for the app's own spans (ClickableSpan, ReplacementSpan, MetricAffectingSpan).
 using System;
 using Android.Graphics;
 using Android.Runtime;
@@ -44,10 +44,23 @@ namespace Android.Text.Style
 		{
 		}
 
-		/// <summary>A tap on the spanned text (the host calls it for a link it lists).</summary>
+		/// <summary>A tap on the spanned text (a TextView's LinkMovementMethod calls it).</summary>
 		public abstract void OnClick(View widget);
 
 		public override void UpdateDrawState(TextPaint ds) => ds.UnderlineText = true;
+	}
+
+	/// <summary>A link Html.FromHtml keeps: a tap opens its address with a VIEW intent from the widget's context.</summary>
+	public partial class URLSpan : ClickableSpan
+	{
+		public URLSpan(string url)
+		{
+			URL = url;
+		}
+
+		public string URL { get; }
+
+		public override void OnClick(View widget) => widget.Context.StartActivity(new Content.Intent(Content.Intent.ActionView, Net.Uri.Parse(URL)));
 	}
 
 	public abstract partial class ReplacementSpan : MetricAffectingSpan
