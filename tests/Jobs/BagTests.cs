@@ -52,13 +52,27 @@ namespace Tests
 		{
 			AddAndOpenBag("100001", "12");
 			Assert.Contains("Linen Blend Midi Dress", ItemRow(0));
+			// Closing the bag reverts each row's edits; the sizes still read their names ("One Size", not "01").
+			AddWindow();
+			app.Publish(new AddToBagMessage("300002", "01", false, 1, null, null, SourceContextType.ProductPage, null, null));
+			app.Until(() => ItemRow(1)?.Contains("300-002") == true && AppSessionShows("shopping_bag"), "the bag lists the lamp");
+			for (int i = 0; i < 2; i++)
+			{
+				app.Session.Back();
+				app.Session.Tap("shopping_bag");
+				app.Session.Settle();
+				Assert.Contains("| One Size |", ItemRow(1));
+			}
 
 			app.Session.Tap("EditSizeTextView");
 			app.Session.Tap("SelectQuantityButton");
 			app.Session.Item("dialog", 1);
 			app.Session.Dialog("positive");
-			app.Until(() => Bag.ItemQtyCount == 2 && ItemRow(0).Contains("£90"), "the bag holds 2 at £90");
+			app.Until(() => Bag.ItemQtyCount == 3 && ItemRow(0).Contains("£90"), "the bag holds 2 dresses at £90 and the lamp");
 
+			app.Session.Tap("EditSizeTextView");
+			app.Session.Tap("RemoveItemTextView");
+			app.Until(() => ItemRow(0)?.Contains("300-002") == true, "the dress leaves the bag");
 			app.Session.Tap("EditSizeTextView");
 			app.Session.Tap("RemoveItemTextView");
 			app.Until(() => Bag.IsBagEmpty && AppSessionShows("emptyBagLinearLayout"), "the bag shows empty");

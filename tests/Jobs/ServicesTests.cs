@@ -106,6 +106,12 @@ namespace Tests
 			StoreList();
 			app.Session.Settle();
 			Assert.Equal(new[] { "Bristol Cabot", "Leeds Trinity", "Leicester Fosse Park", "London Oxford Street" }, Rows("storeLocatorRecyclerView"));
+
+			// Store Types: Fashion, then All lists every store again, then Home.
+			string[] Filter(int row) { app.Session.Tap("storeTypesButton"); app.Session.Item("dialog", row); app.Session.Dialog("positive"); app.Session.Settle(); return Rows("storeLocatorRecyclerView"); }
+			Assert.Equal(new[] { "Bristol Cabot", "Leeds Trinity", "London Oxford Street" }, Filter(1));
+			Assert.Equal(new[] { "Bristol Cabot", "Leeds Trinity", "Leicester Fosse Park", "London Oxford Street" }, Filter(0));
+			Assert.Equal(new[] { "Leeds Trinity", "Leicester Fosse Park" }, Filter(2));
 		}
 
 		[Fact]

@@ -151,7 +151,7 @@ namespace TotalPlatformCommon.Android.Views
             selectedQuantityTextView.Text = previousQuantity;
             selectedSizeTextView.Text = ViewModel?.AvailableOptions?.FirstOrDefault(o => o.OptionNumber == previousOption)?.Name ?? string.Empty;
 
-            selectSizeButton.Text = previousOption;
+            selectSizeButton.Text = selectedSizeTextView.Text;
             selectQuantityButton.Text = previousQuantity;
             
         }

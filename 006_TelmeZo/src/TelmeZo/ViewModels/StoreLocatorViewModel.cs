@@ -140,6 +140,7 @@ namespace TelmeZo.ViewModels
             if (storeTypeIndex == 0 || storeType == null)
             {
                 FilteredStores = Stores;
+                Raise(nameof(Stores));
                 return;
             }
 
