@@ -151,12 +151,68 @@ namespace Tests
 				app.Until(() => Shown("contingency_error_textview"), "the contingency screen shows");
 				Assert.Contains("technical difficulties", app.Session.Invoke(() => ((Android.Widget.TextView)AppSession.Find("contingency_error_textview")).Text));
 				Assert.False(app.Session.Invoke(() => Shown("contingency_update_button")));
+				// No card holder with a PIN is signed in, so no card overlay.
+				Assert.False(app.Session.Invoke(() => Shown("braritra_container_drawable")));
 			}
 			finally
 			{
 				app.Session.Invoke(() => provider.RemoveForcedState());
 			}
 			app.Until(() => !Shown("contingency_error_textview"), "the contingency screen goes");
+
+			// The app starts again (the sign-outs before cleared what its splash cached) and caches the features; then Alex signs in,
+			// sets up his card's PIN (Back from the card page leads to it) and sees his card, whose details the app fetches.
+			app.Session.Invoke(() =>
+			{
+				var shell = AndroidRuntime.CurrentActivity;
+				shell.Finish();
+				shell.StartActivity(new Android.Content.Intent(Application.Context, typeof(NorviVio.Activities.SplashActivity)));
+			});
+			app.ToHome();
+			OpenSignIn();
+			SignIn("alex@shop.example", "letmein1");
+			app.Until(() => ClientSession.Current.AppCookies?.NPUI == true, "the app knows Alex holds a card");
+			app.Session.Back();
+			app.Until(() => Shown("braritra_button"), "the toolbar shows the card button");
+			app.Session.Tap("braritra_button");
+			app.Until(() => AndroidRuntime.Dialogs.Any(d => d.IsShowing) ? "" : null, "the app asks to enable the card");
+			app.Session.Dialog("positive");
+			app.Page("40012345");
+			app.Session.Back();
+			EnterPin("Create a PIN");
+			EnterPin("Confirm your PIN");
+			app.Until(() => Shown("cardNumberTextView"), "the card shows");
+			app.BackHome();
+			try
+			{
+				app.Session.Invoke(() => provider.ForceState(TelmeZo.Enumerations.ContingencyState.ApiUnavailable));
+				app.Until(() => Shown("braritra_container_drawable"), "the contingency screen shows the card overlay");
+				app.Session.Tap("braritra_container_drawable");
+				EnterPin("enter your PIN");
+				app.Until(() => Shown("cardNumberTextView") && ((Android.Widget.TextView)AppSession.Find("cardNumberTextView")).Text == "6300123412341234", "the card shows");
+			}
+			finally
+			{
+				app.Session.Invoke(() => provider.RemoveForcedState());
+			}
+			app.Until(() => !Shown("contingency_error_textview"), "the contingency screen goes");
+			// The PIN goes, for the later tests; signed out, the app forgets the card's details.
+			app.BackHome();
+			app.Session.Invoke(() =>
+			{
+				ClientSession.Current.keychainService.ClearKeychain();
+				ClientSession.Current.keychainService.BrariTraUserSignedIn = ClientSession.Current.IsPinEnabled = false;
+			});
+			SignOut();
+			Assert.DoesNotContain("CardDetails", app.Session.Invoke(() => System.Reactive.Linq.Observable.Wait(Akavache.BlobCache.UserAccount.GetAllKeys())));
+		}
+
+		/// <summary>J34's PIN pad, once its label asks: the customer taps 1, 2, 3, 4.</summary>
+		void EnterPin(string asks)
+		{
+			app.Until(() => Shown("btnOne") && ((Android.Widget.TextView)AppSession.Find("pinEntryLabel")).Text.Contains(asks), "the PIN pad asks: " + asks);
+			foreach (string button in new[] { "btnOne", "btnTwo", "btnThree", "btnFour" })
+				app.Session.Tap(button);
 		}
 
 		[Fact]

@@ -15,6 +15,8 @@ namespace Akavache
 
 		IObservable<IEnumerable<string>> GetAllKeys();
 
+		IObservable<Unit> Invalidate(string key);
+
 		IObservable<Unit> InvalidateAll();
 
 		IObservable<Unit> Flush();

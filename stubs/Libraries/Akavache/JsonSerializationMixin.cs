@@ -22,6 +22,11 @@ namespace Akavache
 			return blobCache.Get(key).Select(data => JsonConvert.DeserializeObject<T>(Encoding.UTF8.GetString(data)));
 		}
 
+		public static IObservable<Unit> InvalidateObject<T>(this IBlobCache blobCache, string key)
+		{
+			return blobCache.Invalidate(key);
+		}
+
 		/// <summary>The cached object, or else the fetched one, which is then cached with the given expiry.</summary>
 		public static IObservable<T> GetOrFetchObject<T>(this IBlobCache blobCache, string key, Func<Task<T>> fetchFunc, DateTimeOffset? absoluteExpiration = null)
 		{

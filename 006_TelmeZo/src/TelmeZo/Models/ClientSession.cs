@@ -359,7 +359,7 @@ namespace TelmeZo.Models
 
         /// <summary>
         /// Reads the card details of the signed-in account from the back end and keeps them on
-        /// the device.
+        /// the device, in the keychain and in the cache the contingency screen reads.
         /// </summary>
         public async Task GetBrariTraDetails()
         {
@@ -367,6 +367,7 @@ namespace TelmeZo.Models
             if (details != null)
             {
                 keychainService.SaveBrariTraAccountDetailsResponse(details);
+                await BlobCache.UserAccount.InsertObject("CardDetails", details);
             }
             BrariTraAccountDetails = details;
         }
@@ -381,6 +382,7 @@ namespace TelmeZo.Models
             IsLoggedIn = false;
             AppCookies = null;
             BrariTraAccountDetails = null;
+            await BlobCache.UserAccount.InvalidateObject<BrariTraAccountDetailsResponse>("CardDetails");
             PinAuthenticated = false;
             if (isBrariTra)
             {

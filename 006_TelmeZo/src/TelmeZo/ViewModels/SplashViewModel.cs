@@ -127,6 +127,8 @@ namespace TelmeZo.ViewModels
                             // These stored values are what the welvalin launch compares against.
                             await BlobCache.LocalMachine.InsertObject("appMode", currentAppMode);
                             await BlobCache.LocalMachine.InsertObject("CatalogueConfig/ContentConfig", clientSession.ContentConfig);
+                            // The contingency screen reads the card feature from here when the back end is down.
+                            await BlobCache.LocalMachine.InsertObject("BrariTra", clientSession.FeatureIncluded("BrariTra") ? "enabled" : "disabled");
 
                             // Flushes the writes to disk before initialisation is reported
                             // complete.

@@ -62,6 +62,16 @@ namespace Akavache.Sqlite3
 				return Observable.Return<IEnumerable<string>>(entries.Where(e => !IsExpired(e.Value)).Select(e => e.Key).ToList());
 		}
 
+		public IObservable<Unit> Invalidate(string key)
+		{
+			lock (gate)
+			{
+				entries.Remove(key);
+				Save();
+			}
+			return Observable.Return(Unit.Default);
+		}
+
 		public IObservable<Unit> InvalidateAll()
 		{
 			lock (gate)
