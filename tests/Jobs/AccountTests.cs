@@ -183,6 +183,8 @@ namespace Tests
 			EnterPin("Confirm your PIN");
 			app.Until(() => Shown("cardNumberTextView"), "the card shows");
 			app.BackHome();
+			// Opened again, the app's session holds no card details: the card comes from the cache.
+			app.Session.Invoke(() => ClientSession.Current.BrariTraAccountDetails = null);
 			try
 			{
 				app.Session.Invoke(() => provider.ForceState(TelmeZo.Enumerations.ContingencyState.ApiUnavailable));

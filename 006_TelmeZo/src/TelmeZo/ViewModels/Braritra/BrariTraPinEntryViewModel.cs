@@ -291,6 +291,8 @@ namespace TelmeZo.ViewModels.Braritra
                 Analytics.TrackEvent("BrariTra Login", SignInTitle, "Pin Success");
                 Username = data.Item1;
                 Password = data.Item2;
+                // Opened again, the app's session holds no card details; the cached ones show the card.
+                Models.ClientSession.Current.BrariTraAccountDetails ??= cachedRes;
                 Title = string.Empty;
                 PinSuccessMessage = SigningInMessage;
                 IsSuccessVisible = true;
