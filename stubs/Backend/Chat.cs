@@ -294,7 +294,11 @@ namespace Backend
 				reply = AdvisorAnswer(text, firstName);
 			}
 			connection.MessageCount++;
-			Push(connection, "typingStatusChange", new { isTyping = true, isOrderAwaiting = false, awaitingIndicatorFor = 0, typingUser = 2 });
+			// An advisor doesn't type to a customer who has left.
+			if (!connection.Ended)
+			{
+				Push(connection, "typingStatusChange", new { isTyping = true, isOrderAwaiting = false, awaitingIndicatorFor = 0, typingUser = 2 });
+			}
 			Push(connection, "chatsonResponse", new
 			{
 				Text = reply,
@@ -306,7 +310,10 @@ namespace Backend
 				MemberType = "Agent",
 				action
 			});
-			Push(connection, "typingStatusChange", new { isTyping = false, isOrderAwaiting = false, awaitingIndicatorFor = 0, typingUser = 2 });
+			if (!connection.Ended)
+			{
+				Push(connection, "typingStatusChange", new { isTyping = false, isOrderAwaiting = false, awaitingIndicatorFor = 0, typingUser = 2 });
+			}
 		}
 
 		/// <summary>Answers stock questions (an item number), store questions (a town) and delivery questions from the data set.</summary>

@@ -23,6 +23,7 @@ namespace Backend
 		public string LastName { get; set; }
 		public string Segment { get; set; }
 		public BrariTraDef BrariTra { get; set; }
+		public List<OrderRecord> Orders = new List<OrderRecord>();
 	}
 
 	public sealed partial class BrariTraDef
@@ -44,7 +45,9 @@ namespace Backend
 		public string LastSessionId;
 		public string NotificationEmail;
 		public List<SessionState> Sessions = new List<SessionState>();
-		public List<OrderRecord> Orders = new List<OrderRecord>();
+		public List<OrderRecord> DeviceOrders = new List<OrderRecord>();
+		// An order placed signed in is the customer's, on any device he signs in on; one placed signed out stays with the device.
+		public List<OrderRecord> Orders => Customer == null ? DeviceOrders : DeviceOrders.Concat(Customer.Orders).ToList();
 	}
 
 	public sealed partial class SessionState
@@ -533,7 +536,7 @@ namespace Backend
 						}
 					}
 					number = "A" + (++orderCounter);
-					t.Session.Visitor.Orders.Add(new OrderRecord { Number = number, Placed = DateTime.UtcNow, Total = bag.FinalOrderValue, Lines = t.Session.Bag.Select(l => $"{l.Quantity} x {FindProduct(l.ItemNumber)?.Name ?? l.CustomDescription}").ToList() });
+					(t.Session.Visitor.Customer?.Orders ?? t.Session.Visitor.DeviceOrders).Add(new OrderRecord { Number = number, Placed = DateTime.UtcNow, Total = bag.FinalOrderValue, Lines = t.Session.Bag.Select(l => $"{l.Quantity} x {FindProduct(l.ItemNumber)?.Name ?? l.CustomDescription}").ToList() });
 					t.Session.Bag.Clear();
 				}
 				var reference = t.Session.Visitor.Customer?.Email ?? t.Session.Visitor.Id;

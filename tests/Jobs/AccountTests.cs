@@ -75,6 +75,37 @@ namespace Tests
 			app.Session.Tap("action_trackorders");
 			var web = app.Page("You have no orders.");
 			Assert.Equal(app.Site + "/secure/account/MyAccount/OrderTracking", app.Session.Invoke(() => web.Url));
+
+			// Sam's order is his on a new install too; one placed signed out stays with its device.
+			string his = PlaceOrder();
+			app.BackHome();
+			SignOut();
+			string device = PlaceOrder();
+			string data = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "telmezo-tests-" + System.Guid.NewGuid().ToString("N"));
+			var start = new System.Diagnostics.ProcessStartInfo("dotnet", new[] { typeof(AppSession).Assembly.Location, "--pref", "pref_baseapiurl=" + app.ApiUrl, "--data", data, "--locale", "fr-FR" }) { RedirectStandardInput = true, RedirectStandardOutput = true };
+			using var host = System.Diagnostics.Process.Start(start);
+			host.StandardInput.Write("item countryRecyclerView 34\ntap confirmationButton\nwait 3000\ntap action_trackorders\nwait 2000\ntype email sam@shop.example\ntype password letmein2\ntap Sign in\nwait 2000\nquit\n");
+			host.StandardInput.Close();
+			string screen = host.StandardOutput.ReadToEnd();
+			host.WaitForExit();
+			System.IO.Directory.Delete(data, true);
+			Assert.Contains(his + " ", screen);
+			Assert.DoesNotContain(device + " ", screen);
+		}
+
+		/// <summary>J20's checkout: an item into the bag, the bag's Checkout and the page's Place order; gives the order's number.</summary>
+		string PlaceOrder()
+		{
+			app.BackHome();
+			app.Until(() => !(System.DateTime.Now - ClientSession.Current.LastTimeAddToBagOccured < System.TimeSpan.FromSeconds(1.1)), "a second since the last add");
+			app.Publish(new TotalPlatformCommon.Shared.Messages.AddToBagMessage("100003", "08", false, 1, null, null, TelmeZo.Enumerations.SourceContextType.ProductPage, null, null));
+			app.Until(() => AndroidRuntime.CurrentActivity.FindViewById<Android.Widget.TextView>(NorviVio.Resource.Id.fragment_bag_view_item_count)?.Text == "1", "the bag holds the item");
+			app.Session.Tap("shopping_bag");
+			app.Until(() => ((AndroidX.DrawerLayout.Widget.DrawerLayout)AppSession.Find("drawer_layout")).IsDrawerOpen((int)Android.Views.GravityFlags.End), "the bag's drawer opens");
+			app.Session.Tap("checkoutButton");
+			app.Page("Place order");
+			app.Session.Tap("Place order");
+			return System.Text.RegularExpressions.Regex.Match(app.Page(" placed, total").Data, "Order (A\\d+) placed").Groups[1].Value;
 		}
 
 		[Fact]

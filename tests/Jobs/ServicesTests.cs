@@ -159,8 +159,18 @@ namespace Tests
 			app.Until(() => Last().StartsWith("You can follow every order in My Account under Order Tracking."), "the advisor answers");
 
 			app.Session.Tap("closeButton");
-			app.Session.Dialog("positive");
-			app.Until(() => app.TopFragment is not Chat.Fragments.ChatFragment, "the chat closes");
+			app.Session.Dialog("Minimise");
+			app.Until(() => app.TopFragment is not Chat.Fragments.ChatFragment, "the chat minimises");
+			// Reopened, the chat shows as it was; ended, it closes, and the hub's answer to the end changes no list the screen still watches.
+			Drawer("Chat");
+			app.Until(() => Last().StartsWith("You can follow every order"), "the chat reopens as it was");
+			int errors = app.Session.Errors.Count;
+			app.Session.Tap("closeButton");
+			app.Session.Dialog("End Chat");
+			app.Until(() => app.TopFragment is not Chat.Fragments.ChatFragment, "the chat ends");
+			System.Threading.Thread.Sleep(1000);
+			app.Session.Settle();
+			Assert.Equal(errors, app.Session.Errors.Count);
 		}
 
 		[Fact]
