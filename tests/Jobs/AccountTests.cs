@@ -131,15 +131,7 @@ namespace Tests
 			if (app.Session.Invoke(() => ClientSession.Current.IsLoggedIn))
 				J22_the_home_sign_out_bar_signs_the_customer_out();
 			app.ToHome();
-			OpenSignIn();
-			SignIn("alex@shop.example", "letmein1");
-			app.Until(() => ClientSession.Current.AppCookies?.NPUI == true, "the app knows Alex holds a card");
-			app.Session.Back();
-			app.Until(() => Shown("braritra_button"), "the toolbar shows the card button");
-
-			app.Session.Tap("braritra_button");
-			app.Until(() => AndroidRuntime.Dialogs.Any(d => d.IsShowing) ? "" : null, "the app asks to enable the card");
-			app.Session.Dialog("positive");
+			AlexEnablesTheCard();
 			var web = app.Until(() => app.TopFragment is BrariTraWebFragment f && f.Tag == "BraritraWebViewFragment" ? f.WebView : null, "the card sign-in opens");
 
 			// The session is handed to the site's account pages; signed in there, the card web view goes on to the sign-in the message names, on the site's host.
@@ -200,14 +192,7 @@ namespace Tests
 				shell.StartActivity(new Android.Content.Intent(Application.Context, typeof(NorviVio.Activities.SplashActivity)));
 			});
 			app.ToHome();
-			OpenSignIn();
-			SignIn("alex@shop.example", "letmein1");
-			app.Until(() => ClientSession.Current.AppCookies?.NPUI == true, "the app knows Alex holds a card");
-			app.Session.Back();
-			app.Until(() => Shown("braritra_button"), "the toolbar shows the card button");
-			app.Session.Tap("braritra_button");
-			app.Until(() => AndroidRuntime.Dialogs.Any(d => d.IsShowing) ? "" : null, "the app asks to enable the card");
-			app.Session.Dialog("positive");
+			AlexEnablesTheCard();
 			app.Page("40012345");
 			app.Session.Back();
 			EnterPin("Create a PIN");
@@ -238,6 +223,19 @@ namespace Tests
 			});
 			SignOut();
 			Assert.DoesNotContain("CardDetails", app.Session.Invoke(() => System.Reactive.Linq.Observable.Wait(Akavache.BlobCache.UserAccount.GetAllKeys())));
+		}
+
+		/// <summary>J33's and J34's start: Alex, a card holder, signs in and taps the toolbar's card button, and yes to enabling the card.</summary>
+		void AlexEnablesTheCard()
+		{
+			OpenSignIn();
+			SignIn("alex@shop.example", "letmein1");
+			app.Until(() => ClientSession.Current.AppCookies?.NPUI == true, "the app knows Alex holds a card");
+			app.Session.Back();
+			app.Until(() => Shown("braritra_button"), "the toolbar shows the card button");
+			app.Session.Tap("braritra_button");
+			app.Until(() => AndroidRuntime.Dialogs.Any(d => d.IsShowing) ? "" : null, "the app asks to enable the card");
+			app.Session.Dialog("positive");
 		}
 
 		/// <summary>J34's PIN pad, once its label asks: the customer taps 1, 2, 3, 4.</summary>
