@@ -202,7 +202,8 @@ namespace Tests
 				app.Session.Tap(link);
 				app.Until(() => Text("quickshopPhoneUnknownSmaller") == null, "the row is removed");
 			}
-			Assert.Equal("98", Text("itemCodeEditText"));
+			// The number comes back through a message published off the UI thread.
+			app.Until(() => Text("itemCodeEditText") == "98", "98 is back in the box");
 
 			app.Session.Type("itemCodeEditText", "200003");
 			app.Session.Enter("itemCodeEditText");
