@@ -235,6 +235,7 @@ namespace Tests
 			app.Session.Invoke(() => menu.TapGroup(Group("Shop All Sale")));
 			app.Until(() => app.TopFragment is NorviVio.Fragments.SaleClearance.SaleClearanceStoreFrontFragment, "the sale store front shows");
 			Assert.False(app.Session.Invoke(() => app.Activity.FindViewById(NorviVio.Resource.Id.search_clearnance_filter_loading).IsShown));
+			Assert.Equal("Department", Text("department_filter_text"));
 
 			// Men with "jeans": no reduced jeans. Then that results page's own box, the store front with another keyword, and a plain Search: each asks for its own keyword.
 			Choose(1, "jeans");
@@ -274,10 +275,10 @@ namespace Tests
 				app.Until(() => app.TopFragment is NorviVio.Fragments.SaleClearance.SaleClearanceStoreFrontFragment, "the sale store front shows again");
 			}
 
-			// The department chosen in the store front's dialog and the keyword typed in its box.
+			// The department chosen in the store front's dialog (a finger on the row's words: "Department", then the chosen one) and the keyword typed in its box.
 			void Choose(int department, string keyword)
 			{
-				app.Session.Tap("department_filter_view");
+				app.Session.Tap("department_filter_text");
 				app.Until(() => Android.App.AndroidRuntime.Dialogs.Any(d => d.IsShowing), "the departments are offered");
 				app.Session.Item("dialog", department);
 				app.Session.Dialog("OK");
