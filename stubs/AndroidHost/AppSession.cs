@@ -204,11 +204,13 @@ namespace AndroidHost
 			return start >= 0 && text.GetSpans(start, start + words.Length, null).Any(s => s is Android.Text.Style.ClickableSpan && text.GetSpanStart(s) <= start && text.GetSpanEnd(s) >= start + words.Length) ? start + words.Length / 2 : -1;
 		}
 
-		// The views of a window a person sees, in screen order: shown ones, not inside a closed drawer.
+		// The views of a window a person sees, in screen order: shown ones, not inside a closed drawer, nor beneath a full-screen
+		// view (a frame holding views that fills its parent: what the parent draws before it lies under it).
 		static IEnumerable<View> Seen(View root) => root.FindAll<View>().Where(v =>
 		{
-			for (var p = v; p.Parent is View parent; p = parent)
-				if (parent is AndroidX.DrawerLayout.Widget.DrawerLayout drawers && ((p.LayoutParameters as AndroidX.DrawerLayout.Widget.DrawerLayout.LayoutParams)?.Gravity ?? 0) != 0 && !drawers.IsDrawerOpen(p))
+			for (var p = v; p.Parent is ViewGroup parent; p = parent)
+				if (parent is AndroidX.DrawerLayout.Widget.DrawerLayout drawers && ((p.LayoutParameters as AndroidX.DrawerLayout.Widget.DrawerLayout.LayoutParams)?.Gravity ?? 0) != 0 && !drawers.IsDrawerOpen(p)
+					|| Enumerable.Range(0, parent.ChildCount).Skip(parent.IndexOfChild(p) + 1).Select(parent.GetChildAt).Any(f => f is FrameLayout && f.Visibility == ViewStates.Visible && ((ViewGroup)f).ChildCount > 0 && f.LayoutParameters?.Width == ViewGroup.LayoutParams.MatchParent && f.LayoutParameters.Height == ViewGroup.LayoutParams.MatchParent))
 					return false;
 			return true;
 		});
@@ -247,7 +249,7 @@ namespace AndroidHost
 		/// <summary>Taps an item of a list (RecyclerView, ListView...) by its id name, or of the shown dialog's list ("dialog").</summary>
 		public void Item(string listIdName, int index) => Invoke(() =>
 		{
-			var list = listIdName == "dialog" ? Roots().First().FindAll<AdapterView>().First() : Find(listIdName);
+			var list = listIdName == "dialog" ? (AndroidRuntime.Dialogs.LastOrDefault(d => d.IsShowing) ?? throw new InvalidOperationException("no dialog is shown")).Window.DecorView.FindAll<AdapterView>().First() : Find(listIdName);
 			switch (list)
 			{
 				case RecyclerView recycler:

@@ -159,8 +159,9 @@ namespace Tests
 			app.Until(() => Last().StartsWith("Can I also take your email?"), "the bot asks for an email");
 			Say("ann@example.com");
 			app.Until(() => Last().StartsWith("What can we help you with today? | Where is my order? | Returns and refunds"), "the hub's chat reasons are offered");
-			app.Session.Tap("Where is my order?");
-			app.Until(() => Last().StartsWith("Hi Ann, I'm Priya from the Orders team."), "an advisor takes the chat");
+			// The finger reaches the chat's reason, not the home page's "My Account" link that the full-screen chat covers.
+			app.Session.Tap("My account");
+			app.Until(() => Last().StartsWith("Hi Ann, I'm Priya from the Accounts team. You'd like help with \"My account\""), "an advisor takes the chat");
 			Say("Order 123 has not arrived");
 			app.Until(() => Last().StartsWith("You can follow every order in My Account under Order Tracking."), "the advisor answers");
 
@@ -177,6 +178,8 @@ namespace Tests
 			System.Threading.Thread.Sleep(1000);
 			app.Session.Settle();
 			Assert.Equal(errors, app.Session.Errors.Count);
+			// With the dialog gone, a dialog's item is refused as the dialog's buttons are.
+			Assert.Equal("no dialog is shown", Assert.Throws<InvalidOperationException>(() => app.Session.Item("dialog", 1)).Message);
 		}
 
 		[Fact]
