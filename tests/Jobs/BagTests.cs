@@ -91,6 +91,63 @@ namespace Tests
 			AddWindow();
 			app.Session.Tap("MoveToBagSFLTextView");
 			app.Until(() => Bag.ItemQtyCount == 1 && Bag.SavedItems.Count == 0, "the item is back in the bag");
+
+			// After a restart over a kept bag (the pinafore, with the duvet and the lamp saved), "Move to bag" on the duvet adds it.
+			app.Session.Tap("EditSizeTextView");
+			app.Session.Tap("RemoveItemTextView");
+			app.Until(() => Bag.IsBagEmpty, "the shirt leaves the bag");
+			foreach (var (item, option) in new[] { ("300001", "02"), ("300002", "01") })
+			{
+				AddWindow();
+				app.Publish(new AddToBagMessage(item, option, false, 1, null, null, SourceContextType.ProductPage, null, null));
+				app.Until(() => Bag.BagItems?.Any(i => i.BagItem.ItemNumber.Replace("-", "") == item) == true, "the bag holds " + item);
+			}
+			for (int saved = 1; saved <= 2; saved++)
+			{
+				app.Session.Tap("EditSizeTextView");
+				app.Session.Tap("SaveForLaterTextView");
+				app.Until(() => Bag.SavedItems?.Count == saved && Bag.ItemCount == 2 - saved, "the item is saved for later");
+			}
+			AddWindow();
+			app.Publish(new AddToBagMessage("400001", "56", false, 1, null, null, SourceContextType.ProductPage, null, null));
+			app.Until(() => Bag.ItemCount == 1, "the bag holds the pinafore");
+			// Two starts on the phone's data: "Move to bag" on the duvet, then the same bag and saved list, and moving the lamp back too empties that list.
+			string data = CopyData();
+			string[] screens = new[] { "tap MoveToBagSFLTextView\nwait 3000\nscreen\n", "screen\ntap MoveToBagSFLTextView\nwait 3000\nscreen\n" }
+				.SelectMany(commands => Host(data, "wait 2000\ntap shopping_bag\nwait 2000\n" + commands + "quit\n").Split("\n> ").Where(s => s.StartsWith("screen"))).ToArray();
+			Directory.Delete(data, true);
+			foreach (string screen in screens.Take(2))
+			{
+				Assert.Contains("| 400-001 | Mustard Cord Pinafore Dress", screen);
+				Assert.Contains("| 300-001 | Grey Cotton Rich Duvet Cover Set", screen);
+				Assert.Contains("#orderTotalValueTextView \"£56.00\"", screen);
+				Assert.Contains("#fragment_bag_view_item_count \"2\"", screen);
+				Assert.Contains("Saved For Later (1 Item)", screen);
+				Assert.Single(System.Text.RegularExpressions.Regex.Matches(screen, "Move to bag \\|"));
+			}
+			Assert.Contains("| 300-002 | Brass Arc Floor Lamp", screens[2]);
+			Assert.Contains("Saved For Later (0 Items)", screens[2]);
+		}
+
+		/// <summary>A copy of the phone's data folder, for the app to start again on.</summary>
+		string CopyData()
+		{
+			string phone = Directory.GetParent(app.Session.Invoke(() => Application.Context.CacheDir.AbsolutePath)).FullName, data = phone + "-restarted";
+			foreach (var file in Directory.GetFiles(phone, "*", SearchOption.AllDirectories))
+				File.Copy(file, Directory.CreateDirectory(Path.GetDirectoryName(file.Replace(phone, data))).FullName + "/" + Path.GetFileName(file));
+			return data;
+		}
+
+		/// <summary>Starts the app again in the phone's host on that data folder, runs the commands and gives what it printed.</summary>
+		string Host(string data, string commands)
+		{
+			var start = new ProcessStartInfo("dotnet", new[] { typeof(AppSession).Assembly.Location, "--pref", "pref_baseapiurl=" + app.ApiUrl, "--data", data, "--locale", "fr-FR" }) { RedirectStandardInput = true, RedirectStandardOutput = true };
+			using var host = Process.Start(start);
+			host.StandardInput.Write(commands);
+			host.StandardInput.Close();
+			string screen = host.StandardOutput.ReadToEnd();
+			host.WaitForExit();
+			return screen;
 		}
 
 		[Fact]
@@ -127,15 +184,7 @@ namespace Tests
 			app.Until(() => AppSession.Find("notificationTitle").IsShown, "the sign-in notice shows in its notice cell");
 
 			// The app restarts: the phone's host starts it again on (a copy of) its data, and the list still holds the lamp.
-			string phone = Directory.GetParent(app.Session.Invoke(() => Application.Context.CacheDir.AbsolutePath)).FullName, data = phone + "-restarted";
-			foreach (var file in Directory.GetFiles(phone, "*", SearchOption.AllDirectories))
-				File.Copy(file, Directory.CreateDirectory(Path.GetDirectoryName(file.Replace(phone, data))).FullName + "/" + Path.GetFileName(file));
-			var start = new ProcessStartInfo("dotnet", new[] { typeof(AppSession).Assembly.Location, "--pref", "pref_baseapiurl=" + app.ApiUrl, "--data", data, "--locale", "fr-FR" }) { RedirectStandardInput = true, RedirectStandardOutput = true };
-			using var host = Process.Start(start);
-			host.StandardInput.Write("wait 1000\ntap action_Favourites\nwait 1000\nquit\n");
-			host.StandardInput.Close();
-			string screen = host.StandardOutput.ReadToEnd();
-			host.WaitForExit();
+			string data = CopyData(), screen = Host(data, "wait 1000\ntap action_Favourites\nwait 1000\nquit\n");
 			Directory.Delete(data, true);
 			Assert.Contains("| 300-002", screen.Substring(screen.IndexOf("> tap action_Favourites")));
 		}

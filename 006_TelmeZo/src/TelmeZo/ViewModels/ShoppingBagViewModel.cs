@@ -414,6 +414,7 @@ namespace TelmeZo.ViewModels
                 // The rebuild flag is reset only after the merge returns, so a failure before this
                 // point leaves it set and the welvalin cookie change merges again.
                 await _trackingService?.ResetRebuildFlag();
+                clientSession.AppCookies.RebuildShoppingBag = false;
 
                 // SavedItems is assigned before SessionBag because the SessionBag setter rebuilds
                 // the table cells from the saved items list.
