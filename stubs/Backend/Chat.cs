@@ -103,10 +103,7 @@ namespace Backend
 						}
 						return Json(Invoke(c, connection, data));
 					case "abort":
-						lock (Gate)
-						{
-							ChatConnections.Remove(connection.Id);
-						}
+						// The token stays good, as a SignalR server checks it by itself: a poll that comes after the abort gets no messages, not an error.
 						connection.Aborted = true;
 						connection.Signal.Release();
 						return Results.Ok();

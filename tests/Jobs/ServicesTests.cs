@@ -174,6 +174,15 @@ namespace Tests
 			app.Session.Tap("closeButton");
 			app.Session.Dialog("End Chat");
 			app.Until(() => app.TopFragment is not Chat.Fragments.ChatFragment, "the chat ends");
+			// Opened and ended over and over, the chat closes each time and the app runs on, though now and then the app's last poll of a chat reaches the hub after its end.
+			for (int i = 0; i < 40; i++)
+			{
+				Drawer("Chat");
+				app.Until(() => app.TopFragment is Chat.Fragments.ChatFragment, "the chat opens again");
+				app.Session.Tap("closeButton");
+				app.Session.Dialog("End Chat");
+				app.Until(() => app.TopFragment is not Chat.Fragments.ChatFragment, "the chat ends again");
+			}
 			System.Threading.Thread.Sleep(1000);
 			app.Session.Settle();
 			Assert.Equal(errors, app.Session.Errors.Count);
