@@ -313,6 +313,7 @@ namespace Tests
 			}
 			app.Publish(new HomeMessage());
 			app.Until(() => app.TopFragment is NorviVio.Fragments.Home.HomeFragment, "the home page shows");
+			app.Session.Settle();
 		}
 	}
 }

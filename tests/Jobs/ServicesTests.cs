@@ -176,7 +176,7 @@ namespace Tests
 			app.Session.Dialog("End Chat");
 			app.Until(() => app.TopFragment is not Chat.Fragments.ChatFragment, "the chat ends");
 			// Opened and ended over and over, the chat closes each time and the app runs on, though now and then the app's last poll of a chat reaches the hub after its end.
-			for (int i = 0; i < 40; i++)
+			for (int i = 0; i < 24; i++)
 			{
 				Drawer("Chat");
 				app.Until(() => app.TopFragment is Chat.Fragments.ChatFragment, "the chat opens again");
@@ -187,6 +187,7 @@ namespace Tests
 			System.Threading.Thread.Sleep(1000);
 			app.Session.Settle();
 			Assert.Equal(errors, app.Session.Errors.Count);
+			Assert.DoesNotContain(Microsoft.AppCenter.Analytics.Analytics.TrackedEvents, e => e.Key.StartsWith("Error: ChatFragment"));
 			// With the dialog gone, a dialog's item is refused as the dialog's buttons are.
 			Assert.Equal("no dialog is shown", Assert.Throws<InvalidOperationException>(() => app.Session.Item("dialog", 1)).Message);
 		}

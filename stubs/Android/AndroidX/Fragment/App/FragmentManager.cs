@@ -186,7 +186,7 @@ namespace AndroidX.Fragment.App
 		// Work is posted to the UI thread, as Android's FragmentManager does through its host's handler.
 		static void Post(Action action)
 		{
-			var context = SynchronizationContext.Current;
+			var context = Android.OS.Looper.MainLooper?.Context ?? SynchronizationContext.Current;
 			if (context == null)
 				action();
 			else
