@@ -46,6 +46,18 @@ namespace Tests
 		public string ApiUrl => app.Value.apiUrl;
 		public AppSession Session => app.Value.session;
 
+		/// <summary>Starts the app again in the phone's host, as its own process on that data folder, runs the commands and gives what it printed.</summary>
+		public string Host(string data, string commands)
+		{
+			var start = new System.Diagnostics.ProcessStartInfo("dotnet", new[] { typeof(AppSession).Assembly.Location, "--pref", "pref_baseapiurl=" + ApiUrl, "--data", data, "--locale", "fr-FR" }) { RedirectStandardInput = true, RedirectStandardOutput = true };
+			using var host = System.Diagnostics.Process.Start(start);
+			host.StandardInput.Write(commands);
+			host.StandardInput.Close();
+			string screen = host.StandardOutput.ReadToEnd();
+			host.WaitForExit();
+			return screen;
+		}
+
 		public AppFixture()
 		{
 			_ = app.Value;

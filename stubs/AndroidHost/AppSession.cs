@@ -210,7 +210,7 @@ namespace AndroidHost
 		{
 			for (var p = v; p.Parent is ViewGroup parent; p = parent)
 				if (parent is AndroidX.DrawerLayout.Widget.DrawerLayout drawers && ((p.LayoutParameters as AndroidX.DrawerLayout.Widget.DrawerLayout.LayoutParams)?.Gravity ?? 0) != 0 && !drawers.IsDrawerOpen(p)
-					|| Enumerable.Range(0, parent.ChildCount).Skip(parent.IndexOfChild(p) + 1).Select(parent.GetChildAt).Any(f => f is FrameLayout && f.Visibility == ViewStates.Visible && ((ViewGroup)f).ChildCount > 0 && f.LayoutParameters?.Width == ViewGroup.LayoutParams.MatchParent && f.LayoutParameters.Height == ViewGroup.LayoutParams.MatchParent))
+					|| Enumerable.Range(0, parent.ChildCount).Skip(parent.IndexOfChild(p) + 1).Select(parent.GetChildAt).Any(f => f is FrameLayout frame && frame.Visibility == ViewStates.Visible && frame.ChildCount > 0 && f.LayoutParameters?.Width == ViewGroup.LayoutParams.MatchParent && f.LayoutParameters.Height == ViewGroup.LayoutParams.MatchParent))
 					return false;
 			return true;
 		});
@@ -249,7 +249,7 @@ namespace AndroidHost
 		/// <summary>Taps an item of a list (RecyclerView, ListView...) by its id name, or of the shown dialog's list ("dialog").</summary>
 		public void Item(string listIdName, int index) => Invoke(() =>
 		{
-			var list = listIdName == "dialog" ? (AndroidRuntime.Dialogs.LastOrDefault(d => d.IsShowing) ?? throw new InvalidOperationException("no dialog is shown")).Window.DecorView.FindAll<AdapterView>().First() : Find(listIdName);
+			var list = listIdName == "dialog" ? ShownDialog().Window.DecorView.FindAll<AdapterView>().First() : Find(listIdName);
 			switch (list)
 			{
 				case RecyclerView recycler:
@@ -272,7 +272,7 @@ namespace AndroidHost
 		/// <summary>Presses a button of the shown dialog: positive/negative/neutral or the button's text.</summary>
 		public void Dialog(string button) => Invoke(() =>
 		{
-			var dialog = AndroidRuntime.Dialogs.LastOrDefault(d => d.IsShowing) ?? throw new InvalidOperationException("no dialog is shown");
+			var dialog = ShownDialog();
 			if (Enum.TryParse<DialogButtonType>(button, true, out var which) && dialog is AlertDialog alert && alert.GetButton(which) != null)
 			{
 				alert.GetButton(which).PerformClick();
@@ -287,6 +287,9 @@ namespace AndroidHost
 				?? throw new ArgumentException("the dialog has no button " + button);
 			pressed.PerformClick();
 		});
+
+		// The topmost shown dialog.
+		static Dialog ShownDialog() => AndroidRuntime.Dialogs.LastOrDefault(d => d.IsShowing) ?? throw new InvalidOperationException("no dialog is shown");
 
 		/// <summary>The shown view with that id name, topmost first (call on the UI thread).</summary>
 		public static View Find(string idName)

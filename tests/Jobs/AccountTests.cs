@@ -82,12 +82,7 @@ namespace Tests
 			SignOut();
 			string device = PlaceOrder();
 			string data = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "telmezo-tests-" + System.Guid.NewGuid().ToString("N"));
-			var start = new System.Diagnostics.ProcessStartInfo("dotnet", new[] { typeof(AppSession).Assembly.Location, "--pref", "pref_baseapiurl=" + app.ApiUrl, "--data", data, "--locale", "fr-FR" }) { RedirectStandardInput = true, RedirectStandardOutput = true };
-			using var host = System.Diagnostics.Process.Start(start);
-			host.StandardInput.Write("item countryRecyclerView 34\ntap confirmationButton\nwait 3000\ntap action_trackorders\nwait 2000\ntype email sam@shop.example\ntype password letmein2\ntap Sign in\nwait 2000\nquit\n");
-			host.StandardInput.Close();
-			string screen = host.StandardOutput.ReadToEnd();
-			host.WaitForExit();
+			string screen = app.Host(data, "item countryRecyclerView 34\ntap confirmationButton\nwait 3000\ntap action_trackorders\nwait 2000\ntype email sam@shop.example\ntype password letmein2\ntap Sign in\nwait 2000\nquit\n");
 			System.IO.Directory.Delete(data, true);
 			Assert.Contains(his + " ", screen);
 			Assert.DoesNotContain(device + " ", screen);

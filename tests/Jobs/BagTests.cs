@@ -1,5 +1,4 @@
 // J18, J19, J20, J23: the shopping bag, save for later, checkout and favourites.
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using Android.App;
@@ -114,7 +113,7 @@ namespace Tests
 			// Two starts on the phone's data: "Move to bag" on the duvet, then the same bag and saved list, and moving the lamp back too empties that list.
 			string data = CopyData();
 			string[] screens = new[] { "tap MoveToBagSFLTextView\nwait 3000\nscreen\n", "screen\ntap MoveToBagSFLTextView\nwait 3000\nscreen\n" }
-				.SelectMany(commands => Host(data, "wait 2000\ntap shopping_bag\nwait 2000\n" + commands + "quit\n").Split("\n> ").Where(s => s.StartsWith("screen"))).ToArray();
+				.SelectMany(commands => app.Host(data, "wait 2000\ntap shopping_bag\nwait 2000\n" + commands + "quit\n").Split("\n> ").Where(s => s.StartsWith("screen"))).ToArray();
 			Directory.Delete(data, true);
 			foreach (string screen in screens.Take(2))
 			{
@@ -136,18 +135,6 @@ namespace Tests
 			foreach (var file in Directory.GetFiles(phone, "*", SearchOption.AllDirectories))
 				File.Copy(file, Directory.CreateDirectory(Path.GetDirectoryName(file.Replace(phone, data))).FullName + "/" + Path.GetFileName(file));
 			return data;
-		}
-
-		/// <summary>Starts the app again in the phone's host on that data folder, runs the commands and gives what it printed.</summary>
-		string Host(string data, string commands)
-		{
-			var start = new ProcessStartInfo("dotnet", new[] { typeof(AppSession).Assembly.Location, "--pref", "pref_baseapiurl=" + app.ApiUrl, "--data", data, "--locale", "fr-FR" }) { RedirectStandardInput = true, RedirectStandardOutput = true };
-			using var host = Process.Start(start);
-			host.StandardInput.Write(commands);
-			host.StandardInput.Close();
-			string screen = host.StandardOutput.ReadToEnd();
-			host.WaitForExit();
-			return screen;
 		}
 
 		[Fact]
@@ -184,7 +171,7 @@ namespace Tests
 			app.Until(() => AppSession.Find("notificationTitle").IsShown, "the sign-in notice shows in its notice cell");
 
 			// The app restarts: the phone's host starts it again on (a copy of) its data, and the list still holds the lamp.
-			string data = CopyData(), screen = Host(data, "wait 1000\ntap action_Favourites\nwait 1000\nquit\n");
+			string data = CopyData(), screen = app.Host(data, "wait 1000\ntap action_Favourites\nwait 1000\nquit\n");
 			Directory.Delete(data, true);
 			Assert.Contains("| 300-002", screen.Substring(screen.IndexOf("> tap action_Favourites")));
 		}
