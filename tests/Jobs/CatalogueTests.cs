@@ -151,6 +151,13 @@ namespace Tests
 			Assert.Equal("Recent searches", Text("recent_searches_text"));
 			app.Session.Back();
 			app.Until(() => app.TopFragment is SearchResultsPhoneFragment, "the search box closes");
+
+			// The app starts again on the data of three searches: the search's first opening lists them, though they load after it opens.
+			string data = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "telmezo-tests-" + Guid.NewGuid().ToString("N"));
+			app.Host(data, "item countryRecyclerView 34\ntap confirmationButton\nwait 3000\n" + string.Concat(new[] { "dres", "shirt", "hood" }.Select(k => $"tap action_search\ntype KeywordEditText {k}\nenter KeywordEditText\nwait 2000\n")) + "quit\n");
+			string screen = app.Host(data, "tap action_search\nquit\n");
+			System.IO.Directory.Delete(data, true);
+			Assert.Matches("#recent_searches_text \"Recent searches\"\\s+ListView #searchResults\\s+\\[0\\] Hood\\s+\\[1\\] Shirt\\s+\\[2\\] Dres\\s", screen.Substring(screen.IndexOf("> tap action_search")));
 		}
 
 		[Fact]

@@ -96,12 +96,12 @@ namespace NorviVio.Fragments.KeywordSearch
         #region Init Functions
 
         /// <summary>
-        /// The recent-searches adapter is built only when the view model has a list. With a null
-        /// list, recentSearchesAdapter keeps its earlier value, and the list starts with no adapter
-        /// on a first resume.
+        /// The recent-searches adapter is built only when the view model has a list. On a first
+        /// resume the list may still be loading: the watcher builds the adapter when it comes.
         /// </summary>
         protected void SetupAdapters()
         {
+            ViewModel.WatchProperty(nameof(ViewModel.RecentSearchTerms), RecentSearchTermsChanged);
             List<RecentSearch> recentSearch = ViewModel.RecentSearchTerms;
 
             if (recentSearch != null)
@@ -246,6 +246,24 @@ namespace NorviVio.Fragments.KeywordSearch
             // marshalled to the UI thread because callers may resume off it.
             if ((ViewModel.RecentSearchTerms?.Count ?? 0) > 0)
                 Activity?.RunOnUiThread(() => searchResults.Visibility = ViewStates.Visible);
+        }
+
+        /// <summary>
+        /// Raised on the cache's thread when the recent searches have loaded, and on each save or
+        /// delete, which find the adapter already built.
+        /// </summary>
+        private void RecentSearchTermsChanged()
+        {
+            Activity?.RunOnUiThread(() =>
+            {
+                if (recentSearchesAdapter != null || !IsResumed)
+                    return;
+
+                recentSearchesAdapter = new RecentSearchesAdapter(Activity, ViewModel.RecentSearchTerms);
+                recentSearchesAdapter.ItemDelete += RecentSearchesAdapter_ItemDelete;
+                if (searchResults.Adapter == null)
+                    searchResults.Adapter = recentSearchesAdapter;
+            });
         }
 
         private bool CheckRecognitionServiceExists()
