@@ -753,9 +753,9 @@ namespace Backend
 			{
 				OptionNumber = o.OptionNumber,
 				Name = o.Name,
-				Price = Money(Catalogue.Currency.Symbol, price),
+				Price = Money("", price),
 				FormattedPrice = Money(Catalogue.Currency.Symbol, price),
-				OriginalPrice = p.WasPrice.HasValue ? Money(Catalogue.Currency.Symbol, p.WasPrice.Value) : null,
+				OriginalPrice = p.WasPrice.HasValue ? Money("", p.WasPrice.Value) : null,
 				Stock = p.ComingSoon && o.Stock == 0 ? new { Status = "ComingSoon", Text = "Coming Soon", Quantity = 0 } : new { Status = StockStatus(o.Stock), Text = StockText(o.Stock), Quantity = o.Stock }
 			};
 		}
@@ -820,6 +820,7 @@ namespace Backend
 						ItemNumber = x.Dashed,
 						RawItemNumber = x.ItemNumber,
 						ApiUrl = ItemApiUrl(api, x),
+						PriceHistory = x.PriceHistory?.Select(h => new { Date = h.Key, Price = Money("", h.Value) }).ToList(),
 						DDFulfiller = x.Personalised ? "CG" : null,
 						Url = ItemWebPath(x),
 						ImageUrl = x.Images.First(),

@@ -14,7 +14,7 @@ namespace TelmeZo.Models
         /// <summary>
         /// The price as shown, e.g. "£20.00".
         /// </summary>
-        public string FormattedPrice => Price?.Trim();
+        public string FormattedPrice => CurrentPriceformattedString();
         public OptionStock Stock { get; set; }
         public bool IsFavourite { get; set; }
 
@@ -42,7 +42,7 @@ namespace TelmeZo.Models
 
             if (showPrice && !string.IsNullOrWhiteSpace(Price))
             {
-                text += " - " + Price.Trim();
+                text += " - " + CurrentPriceformattedString();
             }
 
             if (Stock != null && !string.Equals(Stock.Status, "InStock", StringComparison.OrdinalIgnoreCase) && !string.IsNullOrWhiteSpace(Stock.Text))
@@ -61,9 +61,12 @@ namespace TelmeZo.Models
             return AvailabilityFormattedString(true);
         }
 
+        /// <summary>
+        /// The price, a bare amount as the back end sends it, with the session's currency, e.g. "£20.00".
+        /// </summary>
         public string CurrentPriceformattedString()
         {
-            return Price?.Trim() ?? string.Empty;
+            return ClientSession.Current.ContentConfig.Currency.FormattedPrice(Price?.Trim()) ?? string.Empty;
         }
 
         /// <summary>
@@ -83,7 +86,7 @@ namespace TelmeZo.Models
         /// </summary>
         public string OriginalPriceFormattedString()
         {
-            return (string.IsNullOrWhiteSpace(OriginalPrice) ? Price : OriginalPrice)?.Trim() ?? string.Empty;
+            return ClientSession.Current.ContentConfig.Currency.FormattedPrice((string.IsNullOrWhiteSpace(OriginalPrice) ? Price : OriginalPrice)?.Trim()) ?? string.Empty;
         }
 
         public class OptionStock
