@@ -157,6 +157,9 @@ namespace Tests
 		/// <summary>The shown web view once its page holds that text.</summary>
 		public Android.Webkit.WebView Page(string text) => Until(() => AndroidRuntime.CurrentActivity.Window.DecorView.FindAll<Android.Webkit.WebView>().FirstOrDefault(w => w.Data?.Contains(text) == true), "the page shows " + text);
 
+		/// <summary>The rows of the price history page (date | price), once it lists them (J10, J13).</summary>
+		public string[] PriceHistoryRows() => Until(() => AppSession.Find("PriceHistoryListView").FindAll<Android.Widget.LinearLayout>().Select(r => string.Join(" | ", r.FindAll<Android.Widget.TextView>().Select(t => t.Text))).ToArray() is { Length: > 0 } rows ? rows : null, "the price history lists its rows");
+
 		/// <summary>J2's steps on the picker: taps the named country's row, then the confirmation button.</summary>
 		public void ChooseCountry(string name)
 		{

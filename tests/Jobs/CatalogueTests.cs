@@ -40,9 +40,6 @@ namespace Tests
 		/// <summary>The tiles, once the list's header counts what it shows.</summary>
 		string[] Tiles() => app.Until(() => Shown() is { Length: > 0 } shown && Text("resultsPageTotalRecordsView")?.StartsWith(shown.Length + " ") == true ? shown : null, "the product list shows");
 
-		/// <summary>The rows of the price history page (date | price), once it lists them.</summary>
-		string[] PriceHistoryRows() => app.Until(() => AppSession.Find("PriceHistoryListView").FindAll<LinearLayout>().Select(r => string.Join(" | ", r.FindAll<TextView>().Select(t => t.Text))).ToArray() is { Length: > 0 } rows ? rows : null, "the price history lists its rows");
-
 		/// <summary>Taps a department on the bottom bar and waits for its menu (J6).</summary>
 		ExpandableListView OpenDepartment(string name)
 		{
@@ -250,7 +247,7 @@ namespace Tests
 			app.Session.Item("searchResultsRecyclerView", 0);
 			app.Until(() => Text("TitleText") == "Cotton Rich Duvet Cover Set" && Text("PriceText") == "£30" && Text("priceHistoryTextView") == "Price history", "the duvet set's page shows its price history link");
 			app.Session.Tap("Price history");
-			Assert.Equal(new[] { "2026-02-02 | £40", "2026-08-03 | £30" }, PriceHistoryRows());
+			Assert.Equal(new[] { "2026-02-02 | £40", "2026-08-03 | £30" }, app.PriceHistoryRows());
 		}
 
 		[Fact]
@@ -273,14 +270,12 @@ namespace Tests
 			Choose(1, "oxford");
 			app.Session.Enter("search_keyword_editext");
 			Assert.StartsWith("Oxford Shirt |", Tiles().Single());
-			// The reduced shirt's page: its price history link opens the page of dates and prices, whose Close goes back to the product.
+			// The reduced shirt's page: its price history link opens the page of dates and prices.
 			app.Session.Item("searchResultsRecyclerView", 0);
 			app.Until(() => Text("TitleText") == "Oxford Shirt" && Text("priceHistoryTextView") == "Price history", "the shirt's page shows its price history link");
 			app.Session.Tap("Price history");
-			Assert.Equal(new[] { "2026-03-02 | £30", "2026-07-01 | £26" }, PriceHistoryRows());
-			Assert.Equal("Price History", Text("TvPriceHistory"));
-			app.Session.Tap("CloseButton");
-			app.Until(() => Text("TvPriceHistory") == null && Text("TitleText") == "Oxford Shirt", "Close goes back to the product");
+			Assert.Equal(new[] { "2026-03-02 | £30", "2026-07-01 | £26" }, app.PriceHistoryRows());
+			app.Session.Back();
 			app.Session.Back();
 			app.Until(() => app.TopFragment is SearchResultsPhoneFragment, "the sale list shows again");
 			BackToStoreFront();

@@ -89,7 +89,7 @@ namespace Tests
 			// The reduced colour's price history: its link opens the page of dates and prices, whose Close goes back to the product.
 			app.Until(() => Text("priceHistoryTextView") == "Price history", "the price history link shows");
 			app.Session.Tap("Price history");
-			Assert.Equal(new[] { "2026-03-02 | £60", "2026-07-01 | £45" }, app.Until(() => AppSession.Find("PriceHistoryListView").FindAll<LinearLayout>().Select(r => string.Join(" | ", r.FindAll<TextView>().Select(t => t.Text))).ToArray() is { Length: > 0 } rows ? rows : null, "the price history lists its rows"));
+			Assert.Equal(new[] { "2026-03-02 | £60", "2026-07-01 | £45" }, app.PriceHistoryRows());
 			Assert.Equal("Price History", Text("TvPriceHistory"));
 			app.Session.Tap("CloseButton");
 			app.Until(() => Text("TvPriceHistory") == null && Text("priceHistoryTextView") == "Price history", "Close goes back to the product");
