@@ -97,11 +97,10 @@ namespace NorviVio.Fragments.KeywordSearch
 
         /// <summary>
         /// The recent-searches adapter is built only when the view model has a list. On a first
-        /// resume the list may still be loading: the watcher builds the adapter when it comes.
+        /// resume the list may still be loading: the watcher set on start builds the adapter when it comes.
         /// </summary>
         protected void SetupAdapters()
         {
-            ViewModel.WatchProperty(nameof(ViewModel.RecentSearchTerms), RecentSearchTermsChanged);
             List<RecentSearch> recentSearch = ViewModel.RecentSearchTerms;
 
             if (recentSearch != null)
@@ -119,6 +118,12 @@ namespace NorviVio.Fragments.KeywordSearch
         #endregion
 
         #region Overridden Methods
+
+        public override void OnStart()
+        {
+            base.OnStart();
+            ViewModel.WatchProperty(nameof(ViewModel.RecentSearchTerms), RecentSearchTermsChanged);
+        }
 
         public override void OnResume()
         {
