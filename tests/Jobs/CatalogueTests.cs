@@ -248,6 +248,21 @@ namespace Tests
 			app.Until(() => Text("TitleText") == "Cotton Rich Duvet Cover Set" && Text("PriceText") == "£30" && Text("priceHistoryTextView") == "Price history", "the duvet set's page shows its price history link");
 			app.Session.Tap("Price history");
 			Assert.Equal(new[] { "2026-02-02 | £40", "2026-08-03 | £30" }, app.PriceHistoryRows());
+			app.Session.Back();
+			Assert.Equal(new[] { "£40.00", "Size: Double" }, AddToBag(1));
+		}
+
+		/// <summary>On the open product page: chooses the size at that row, taps ADD TO BAG and reads the added-to-bag popup's price and size, then waits for the popup to close itself.</summary>
+		string[] AddToBag(int row)
+		{
+			app.Session.Tap("selectSizeButton");
+			app.Until(() => Android.App.AndroidRuntime.Dialogs.Any(d => d.IsShowing), "the size dialog shows");
+			app.Session.Item("dialog", row);
+			app.Session.Dialog("OK");
+			app.Session.Tap("addToBagButton");
+			var shown = app.Until(() => Text("overlay_price") is string price ? new[] { price, Text("overlay_text_size") } : null, "the added-to-bag popup shows");
+			app.Until(() => Text("overlay_price") == null, "the popup closes itself");
+			return shown;
 		}
 
 		[Fact]
@@ -276,6 +291,7 @@ namespace Tests
 			app.Session.Tap("Price history");
 			Assert.Equal(new[] { "2026-03-02 | £30", "2026-07-01 | £26" }, app.PriceHistoryRows());
 			app.Session.Back();
+			Assert.Equal(new[] { "£26.00", "Size: M" }, AddToBag(1));
 			app.Session.Back();
 			app.Until(() => app.TopFragment is SearchResultsPhoneFragment, "the sale list shows again");
 			BackToStoreFront();

@@ -1858,8 +1858,8 @@ namespace NorviVio.Fragments.ProductPage
             ClientSession.Current.CurrentSession.PropertyChanged -= CurrentSession_PropertyChanged;
             var itemOptionNumber = ViewModel?.ActiveOption?.OptionNumber;
             // Clearance items take the clearance item number. Other items take the raw number of
-            // the active colour.
-            var itemNumber = ViewModel?.ClearanceItemInfoItem == null ? ViewModel.ActiveCustomColor.RawItemNumber : ViewModel?.ClearanceItemInfoItem?.ItemNumber;
+            // the active colour. Both without dashes, as the bag line holds it.
+            var itemNumber = ViewModel?.ClearanceItemInfoItem == null ? ViewModel.ActiveCustomColor.RawItemNumber : ViewModel?.ClearanceItemInfoItem?.ItemNumber.RemoveDashesInItemCode();
 
             // The popover needs both numbers and the phone activity's bag view model. If any is
             // missing, nothing is shown, and the spinner and disabled buttons from
