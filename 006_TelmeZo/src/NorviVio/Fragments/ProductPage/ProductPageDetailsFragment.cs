@@ -1857,9 +1857,10 @@ namespace NorviVio.Fragments.ProductPage
             // changes while the popover is open.
             ClientSession.Current.CurrentSession.PropertyChanged -= CurrentSession_PropertyChanged;
             var itemOptionNumber = ViewModel?.ActiveOption?.OptionNumber;
-            // Clearance items take the clearance item number. Other items take the raw number of
-            // the active colour. Both without dashes, as the bag line holds it.
-            var itemNumber = ViewModel?.ClearanceItemInfoItem == null ? ViewModel.ActiveCustomColor.RawItemNumber : ViewModel?.ClearanceItemInfoItem?.ItemNumber.RemoveDashesInItemCode();
+            // Clearance items take the view model's item number, the clearance item's without
+            // dashes. Other items take the raw number of the active colour. Both are in the form
+            // the bag line holds.
+            var itemNumber = ViewModel?.ClearanceItemInfoItem == null ? ViewModel.ActiveCustomColor.RawItemNumber : ViewModel.ItemNumber;
 
             // The popover needs both numbers and the phone activity's bag view model. If any is
             // missing, nothing is shown, and the spinner and disabled buttons from
