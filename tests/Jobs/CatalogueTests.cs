@@ -252,17 +252,16 @@ namespace Tests
 			Assert.Equal(new[] { "£40.00", "Size: Double" }, AddToBag(1));
 		}
 
-		/// <summary>On the open product page: chooses the size at that row, taps ADD TO BAG and reads the added-to-bag popup's price and size, then waits for the popup to close itself.</summary>
+		/// <summary>On the open product page: chooses the size at that row, taps ADD TO BAG and reads the added-to-bag popup's price and size. An earlier test's popup closes itself first.</summary>
 		string[] AddToBag(int row)
 		{
+			app.Until(() => Text("overlay_price") == null, "an earlier added-to-bag popup closes itself");
 			app.Session.Tap("selectSizeButton");
 			app.Until(() => Android.App.AndroidRuntime.Dialogs.Any(d => d.IsShowing), "the size dialog shows");
 			app.Session.Item("dialog", row);
 			app.Session.Dialog("OK");
 			app.Session.Tap("addToBagButton");
-			var shown = app.Until(() => Text("overlay_price") is string price ? new[] { price, Text("overlay_text_size") } : null, "the added-to-bag popup shows");
-			app.Until(() => Text("overlay_price") == null, "the popup closes itself");
-			return shown;
+			return app.Until(() => Text("overlay_price") is string price ? new[] { price, Text("overlay_text_size") } : null, "the added-to-bag popup shows");
 		}
 
 		[Fact]
