@@ -67,7 +67,7 @@ namespace Tests
 			app.Session.Tap("SelectQuantityButton");
 			app.Session.Item("dialog", 1);
 			app.Session.Dialog("positive");
-			app.Until(() => Bag.ItemQtyCount == 3 && ItemRow(0).Contains("£90"), "the bag holds 2 dresses at £90 and the lamp");
+			app.Until(() => Bag.ItemQtyCount == 3 && ItemRow(0)?.Contains("£90") == true, "the bag holds 2 dresses at £90 and the lamp");
 
 			app.Session.Tap("EditSizeTextView");
 			app.Session.Tap("RemoveItemTextView");
