@@ -685,6 +685,11 @@ namespace NorviVio.Fragments.StoreLocator
 
             this.HandleCurrentLocationChanged();
             this.SetupClusterManager();
+            // A store list that came before the map gets its pins now, as UpdateAdapter waits for the map.
+            if (!ViewModel.GoogleApiConnectionFailed && this.mapView.IsLaidOut)
+            {
+                this.CreateClusterItems();
+            }
 
             this.storeTypesButton.Enabled = true;
             this.storeSortButton.Enabled = true;
@@ -861,9 +866,9 @@ namespace NorviVio.Fragments.StoreLocator
 
             this.storeLocatorResultsAdapter.storeItems = stores;
             this.storeLocatorResultsAdapter.NotifyDataSetChanged();
-            // Pins are only rebuilt when Play Services connected and the map view has been
-            // measured; otherwise only the list is refreshed and the map keeps its previous pins.
-            if(!ViewModel.GoogleApiConnectionFailed && this.mapView.IsLaidOut)
+            // Pins are only rebuilt when Play Services connected, the map is ready and its view has
+            // been measured; otherwise only the list is refreshed and the map keeps its previous pins.
+            if(!ViewModel.GoogleApiConnectionFailed && mapReady && this.mapView.IsLaidOut)
             {
                    this.SetupClusterManager();
                    this.CreateClusterItems();
