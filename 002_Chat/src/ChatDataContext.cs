@@ -467,7 +467,7 @@ namespace Chat
 
         private static void CreateTypingIndicator(TypingStatus typingStatus)
         {
-            if (typingStatus.isTyping)
+            if (typingStatus.isTyping && !Messages.Any(a => a.IsTypingIdentifier))
             {
                 BotMessage botTypingIdentifier = new BotMessage();
                 botTypingIdentifier.IsTypingIdentifier = true;
@@ -475,12 +475,14 @@ namespace Chat
                 botTypingIdentifier.Text = "Typing";
                 Messages.Add(botTypingIdentifier);
             }
-            else
+            else if (!typingStatus.isTyping)
             {
-                // Single() throws unless exactly one typing row exists. A stop event with no
-                // earlier start, or two starts in a row, will raise an exception inside the hub
-                // handler.
-                Messages.Remove(Messages.Single(a => a.IsTypingIdentifier));
+                // At most one typing row is added. A stop event removes every typing row, and
+                // does nothing when there is none.
+                foreach (var typingRow in Messages.Where(a => a.IsTypingIdentifier).ToList())
+                {
+                    Messages.Remove(typingRow);
+                }
             }
         }
 
