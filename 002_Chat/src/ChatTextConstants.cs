@@ -30,7 +30,7 @@ namespace Chat
         public const string MinimiseAlertPopUpString = "Minimise";
         public const string EndChatAlertPopUpString = "End Chat";
         public const string CancelChatAlertPopUpString = "Cancel";
-        public const string EmailRegexString = "^([\\w\\.\\-]+)@([\\w\\-]+)((\\.(\\w){2,3})+)$";
+        public const string EmailRegexString = "^([\\w\\.\\-]+)@([\\w\\-]+)((\\.(\\w){2,})+)$";
         public const string ChatReasonsMethod = "GetChatReasons";
         public const string ChatAvailable = "IsChatAvailable";
         public const string OnIsChatAvailable = "OnIsChatAvailable";
