@@ -17,7 +17,7 @@ namespace Chat.Enums
         /// Each constant holds the text used to match a status code in a response message.
         /// </summary>
         public const string Error502 = "StatusCode: 502";
-        public const string Error504 = "StatusCode: 502";
+        public const string Error504 = "StatusCode: 504";
         public const string Error400 = "StatusCode: 400";
     }
 }
