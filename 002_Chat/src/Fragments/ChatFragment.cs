@@ -295,8 +295,8 @@ namespace Chat.Fragments
         {
             if (welvalinLoadingSpinner != null)
             {
-                // Activity is not null-checked here, unlike in ShowLoadingSpinner.
-                Activity.RunOnUiThread(() =>
+                // Activity is null-checked here, as in ShowLoadingSpinner.
+                Activity?.RunOnUiThread(() =>
                 {
                     if (contentView != null)
                     {
