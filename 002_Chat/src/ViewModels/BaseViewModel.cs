@@ -104,17 +104,17 @@ namespace Chat.ViewModels
         
         public virtual Task InitAsync()
         {
-            return new Task(() => { return; });
+            return Task.Run(() => { return; });
         }
 
         public virtual Task PrepareForRecycle()
         {
-            return new Task(() => { return; });
+            return Task.Run(() => { return; });
         }
 
         public virtual Task PrepareForReUse()
         {
-            return new Task(() => { return; });
+            return Task.Run(() => { return; });
         }
 
     }
