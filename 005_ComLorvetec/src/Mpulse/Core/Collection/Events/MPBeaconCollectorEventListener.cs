@@ -92,7 +92,7 @@ namespace Com.Lorvetec.Mpulse.Core.Collection.Events {
 		/// once.
 		/// </summary>
 		static Delegate GetBeaconAdded_Lcom_lorvetec_mpulse_core_collection_events_MPBeaconCollectorEventObject_Handler () =>
-			cb_beaconAdded_Lcom_lorvetec_mpulse_core_collection_events_MPBeaconCollectorEventObject_ ??= new _JniMarshal_PP_V (n_BeaconAdded_Lcom_lorvetec_mpulse_core_collection_events_MPBeaconCollectorEventObject_);
+			cb_beaconAdded_Lcom_lorvetec_mpulse_core_collection_events_MPBeaconCollectorEventObject_ ??= new _JniMarshal_PPL_V (n_BeaconAdded_Lcom_lorvetec_mpulse_core_collection_events_MPBeaconCollectorEventObject_);
 #pragma warning restore 0169
 
 		static void n_BeaconAdded_Lcom_lorvetec_mpulse_core_collection_events_MPBeaconCollectorEventObject_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
@@ -107,7 +107,7 @@ namespace Com.Lorvetec.Mpulse.Core.Collection.Events {
 		static Delegate? cb_beaconDropped_Lcom_lorvetec_mpulse_core_collection_events_MPBeaconCollectorDropEventObject_;
 #pragma warning disable 0169
 		static Delegate GetBeaconDropped_Lcom_lorvetec_mpulse_core_collection_events_MPBeaconCollectorDropEventObject_Handler () =>
-			cb_beaconDropped_Lcom_lorvetec_mpulse_core_collection_events_MPBeaconCollectorDropEventObject_ ??= new _JniMarshal_PP_V (n_BeaconDropped_Lcom_lorvetec_mpulse_core_collection_events_MPBeaconCollectorDropEventObject_);
+			cb_beaconDropped_Lcom_lorvetec_mpulse_core_collection_events_MPBeaconCollectorDropEventObject_ ??= new _JniMarshal_PPL_V (n_BeaconDropped_Lcom_lorvetec_mpulse_core_collection_events_MPBeaconCollectorDropEventObject_);
 #pragma warning restore 0169
 
 		static void n_BeaconDropped_Lcom_lorvetec_mpulse_core_collection_events_MPBeaconCollectorDropEventObject_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
