@@ -27,6 +27,15 @@ namespace Android.Runtime
 		public bool DoNotGenerateAcw { get; set; }
 		public int ApiSince { get; set; }
 	}
+
+	public static class Extensions
+	{
+		// The peers here are managed objects, so the cast to the bound type is a plain cast.
+		public static TResult JavaCast<TResult>(this IJavaObject instance) where TResult : class, IJavaObject
+		{
+			return (TResult)instance;
+		}
+	}
 }
 
 namespace Java.Interop

@@ -22,8 +22,8 @@ namespace Com.Lorvetec.Thirdparty.Wire {
 		public int CompareTo (global::Java.Lang.Object o)
 		{
 			if ((object) this == (object) o)
-				return 1;
-			return 0;
+				return 0;
+			return CompareTo (o.JavaCast<global::Com.Lorvetec.Thirdparty.Wire.Extension> ());
 		}
 
 		// Returns the JNI class handle from the member table. The table is a static field
