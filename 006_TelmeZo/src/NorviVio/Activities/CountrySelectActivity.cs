@@ -257,7 +257,12 @@ namespace NorviVio.Activities
             {
                 // A stored preferred country skips the picker entirely, but only on cold start; a
                 // user-opened selector always shows the list even when a preference exists.
-                if (res.Result != null && !userInitiatedSelector)
+                if (res.IsFaulted)
+                {
+                    Crashes.TrackError(res.Exception);
+                }
+
+                if (!res.IsFaulted && res.Result != null && !userInitiatedSelector)
                 {
                     InitSplash(res.Result);
                 }
@@ -535,8 +540,7 @@ namespace NorviVio.Activities
                         rootConstraintLayout.ReplaceTextWithSpinner(confirmButton, WelvalinLoadingSpinnerType.White);
                     });
 
-                    // The body runs off the UI thread; exceptions here are not observed by any
-                    // caller.
+                    // The body runs off the UI thread; if it throws, the picker is built again.
                     Task.Run(async () =>
                     {
                         Country selectedCountry = viewModel?.CountriesFlatListWithHeaders?.FirstOrDefault(c => c.Selected);
@@ -574,7 +578,16 @@ namespace NorviVio.Activities
                         // InitSplash is reached whether or not the analytics events were sent;
                         // they are skipped when the name or language title is null.
                         InitSplash(selectedCountry);
-                    });
+                    }).ContinueWith(t =>
+                    {
+                        Crashes.TrackError(t.Exception);
+                        RunOnUiThread(() =>
+                        {
+                            SetContentView(Resource.Layout.CountrySelectActivity);
+                            InitUiElements();
+                            InitCountryRecyclerView();
+                        });
+                    }, TaskContinuationOptions.OnlyOnFaulted);
                     break;
                 case Resource.Id.backButtonWrapper:
                     CancelSelection();
