@@ -41,11 +41,6 @@ namespace Android.Views
 				onClickListener.OnClick(this);
 				return true;
 			}
-			if (click != null)
-			{
-				click(this, EventArgs.Empty);
-				return true;
-			}
 			return false;
 		}
 

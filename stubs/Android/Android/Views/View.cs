@@ -521,7 +521,7 @@ namespace Android.Views
 		{
 			if (!Enabled)
 				return Clickable;
-			if (e.Action == MotionEventActions.Up && (Clickable || onClickListener != null || click != null))
+			if (e.Action == MotionEventActions.Up && (Clickable || onClickListener != null))
 			{
 				PerformClick();
 				return true;
@@ -557,16 +557,28 @@ namespace Android.Views
 		IOnLongClickListener onLongClickListener;
 		IOnTouchListener onTouchListener;
 		IOnFocusChangeListener onFocusChangeListener;
-		EventHandler click;
+		WeakReference clickImplementor;
 
+		// As in Mono.Android, the Click event's handlers sit in one listener set through SetOnClickListener, so a
+		// listener set later replaces them, and the view has one click listener at a time.
 		public event EventHandler Click
 		{
-			add
+			add => Java.Interop.EventHelper.AddEventHandler<IOnClickListener, ClickImplementor>(ref clickImplementor, () => new ClickImplementor(this), SetOnClickListener, h => h.Handler += value);
+			remove => Java.Interop.EventHelper.RemoveEventHandler<IOnClickListener, ClickImplementor>(ref clickImplementor, h => h.Handler == null, l => SetOnClickListener(null), h => h.Handler -= value);
+		}
+
+		sealed class ClickImplementor : Java.Lang.Object, IOnClickListener
+		{
+			readonly View sender;
+
+			public ClickImplementor(View sender)
 			{
-				click += value;
-				Clickable = true;
+				this.sender = sender;
 			}
-			remove => click -= value;
+
+			public EventHandler Handler;
+
+			public void OnClick(View v) => Handler?.Invoke(sender, EventArgs.Empty);
 		}
 
 		public event EventHandler<LongClickEventArgs> LongClick;
@@ -575,22 +587,14 @@ namespace Android.Views
 
 		public event EventHandler<FocusChangeEventArgs> FocusChange;
 
-		public bool HasOnClickListeners => onClickListener != null || click != null;
+		public bool HasOnClickListeners => onClickListener != null;
 
 		public virtual bool PerformClick()
 		{
-			bool handled = false;
-			if (onClickListener != null)
-			{
-				onClickListener.OnClick(this);
-				handled = true;
-			}
-			if (click != null)
-			{
-				click(this, EventArgs.Empty);
-				handled = true;
-			}
-			return handled;
+			if (onClickListener == null)
+				return false;
+			onClickListener.OnClick(this);
+			return true;
 		}
 
 		public virtual bool PerformLongClick()

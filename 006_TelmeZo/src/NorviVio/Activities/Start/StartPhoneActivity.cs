@@ -738,19 +738,19 @@ namespace NorviVio.Activities.Start
 				RunOnUiThread(() =>
 				{
 					var cardFragment = new CardFragment();
-					Navigate(cardFragment, true, false, "BraritraCardFragment", true);
 					// remove the braritra pin fragment
 					if (SupportFragmentManager.BackStackEntryCount > 0)
 					{
 						var pinFrag = SupportFragmentManager.FindFragmentByTag("BraritraPinFragment");
 						if (pinFrag != null)
 						{
-							// Pops the PIN entry inclusively. Its Id is passed where the pop
-							// expects a back-stack entry id.
-							SupportFragmentManager.PopBackStackImmediate(pinFrag.Id, (int)PopBackStackFlags.Inclusive);
+							// Pops the PIN entry inclusively, found by its back-stack name,
+							// before the card is shown.
+							SupportFragmentManager.PopBackStackImmediate("BraritraPinFragment", (int)PopBackStackFlags.Inclusive);
 							pinFrag.Dispose();
 						}
 					}
+					Navigate(cardFragment, true, false, "BraritraCardFragment", true);
 					UpdateBrariTraButtonVisibility();
 					ToggleChangeBraritraPinMenuItem();
 				});
@@ -997,6 +997,8 @@ shoppingBagPhoneFragment?.ViewModel?.Dispose(true);
 			personalisedProductMessageToken?.Dispose();
 			cmsStorefrontSelectedMessageToken?.Dispose();
 			sizingGuideSelectedMessageToken?.Dispose();
+			shoppingBagCategorySelectedMessageToken?.Dispose();
+			addNotificationMessageToken?.Dispose();
 			#endregion
 		}
 
@@ -2147,7 +2149,7 @@ shoppingBagPhoneFragment?.ViewModel?.Dispose(true);
 
 			// A bag drawer still opening during rotation is closed.
 			if (drawerOpening)
-				Task.Run(() => drawerLayout.CloseDrawers());
+				drawerLayout.CloseDrawers();
 		}
 
 		private string GetFragmentTitle(Fragment fragment)
@@ -2839,6 +2841,16 @@ shoppingBagPhoneFragment?.ViewModel?.Dispose(true);
 
 		public void OnClick(View v)
 		{
+			if (v == closeBagImageView)
+			{
+				drawerLayout.CloseDrawers();
+				return;
+			}
+			if (v == BrariTraToolTipView)
+			{
+				HideBrariTraToolTip();
+				return;
+			}
 			switch (v.Id)
 			{
 				case Resource.Id.left_drawer:
