@@ -205,6 +205,9 @@ namespace TotalPlatformCommon.Android.Views
             // the size text stored on the bag item.
             selectSizeButton.Text = ViewModel?.AvailableOptions?.FirstOrDefault(x => x.OptionNumber == ViewModel?.SelectedOptionNumber)?.Name ?? ViewModel?.BagItem?.SizeDescription ?? "";
             selectQuantityButton.Text = ViewModel?.SelectedQuantity.ToString() ?? "";
+            selectSizeButton.Enabled = true;
+            selectQuantityButton.Enabled = true;
+            removeItemTextView.Enabled = true;
 
             UpdateSizeDialog();
             UpdateQuantityDialog();

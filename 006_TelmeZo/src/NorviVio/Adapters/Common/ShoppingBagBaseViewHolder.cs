@@ -166,6 +166,9 @@ namespace NorviVio.Adapters.Common
             // when options have not loaded yet.
             selectSizeButton.Text = ViewModel?.AvailableOptions?.FirstOrDefault(x => x.OptionNumber == ViewModel?.SelectedOptionNumber)?.Name ?? ViewModel?.BagItem?.SizeDescription ?? "";
             selectQuantityButton.Text = ViewModel?.SelectedQuantity.ToString() ?? "";
+            selectSizeButton.Enabled = true;
+            selectQuantityButton.Enabled = true;
+            removeItemTextView.Enabled = true;
             IsSaleClearance = viewModel?.BagItem?.IsSalePrice ?? false;
             UpdateSizeDialog();
             UpdateQuantityDialog();
