@@ -45,16 +45,16 @@ namespace NorviVio.Adapters.Favourites.Phone
         public override int ItemCount => FavouritesPageViewModel?.FavouritesCellViewItems?.Count ?? 0;        
         public override int GetItemViewType(int position)
         {
-            // Each position is its own view type, so OnCreateViewHolder can look up the item from
-            // viewType. As a result, rows are never recycled across positions.
-            return position;
+            // The cell type is the view type, so a holder is only reused for a row of the same cell type.
+            var cellType = FavouritesPageViewModel?.FavouritesCellViewItems?.ElementAtOrDefault(position)?.CellType;
+            return cellType.HasValue ? (int)cellType.Value : -1;
         }
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
-            // viewType here is a position, because GetItemViewType returns the position.
-            var item = FavouritesPageViewModel?.FavouritesCellViewItems?.ElementAtOrDefault(viewType);
-            FavouritesNotificationType? favouritesNotificationType = item?.CellType;
+            // viewType here is a cell type, because GetItemViewType returns the cell type.
+            FavouritesNotificationType? favouritesNotificationType = System.Enum.IsDefined(typeof(FavouritesNotificationType), viewType)
+                ? (FavouritesNotificationType)viewType : (FavouritesNotificationType?)null;
 
             if (favouritesNotificationType != null)
             {
