@@ -229,7 +229,7 @@ namespace NorviVio.Adapters.Favourites.Phone
         }
 
         /// <summary>
-        /// Changes nothing when no size is selected. The sold-out, in-stock and low-stock checks
+        /// Clears and hides the label when no size is selected. The sold-out, in-stock and low-stock checks
         /// each return early; any other state falls through to the option's own stock text in
         /// black.
         /// </summary>
@@ -278,6 +278,12 @@ namespace NorviVio.Adapters.Favourites.Phone
                 {
                     StockStatus.Visibility = ViewStates.Invisible;
                 }
+            }
+            else
+            {
+                StockStatus.Text = string.Empty;
+                StockStatus.SetTextColor(Color.Black);
+                StockStatus.Visibility = ViewStates.Invisible;
             }
         }
 
@@ -451,7 +457,7 @@ namespace NorviVio.Adapters.Favourites.Phone
                 
                 // Stops here when no option code is selected, for example while the picker is
                 // still open.
-                if(FavouritesItem.SelectedOptionCode() == null)
+                if(FavouritesItem.SelectedOptionCode() == null || FavouritesItem.SelectedOptionCode() == "-1")
                 {
                     return;
                 }
