@@ -43,7 +43,7 @@ namespace NorviVio.Adapters.IntelligentRecommendation
         /// <summary>
         /// Caps the count at 12: a list of 20 shows 12, a list of 5 shows 5.
         /// </summary>
-        public override int ItemCount => RecommendedItemList?.Count > 12 ? 12 : RecommendedItemList.Count;
+        public override int ItemCount => RecommendedItemList?.Count > 12 ? 12 : RecommendedItemList?.Count ?? 0;
         public SourceContextType SourceType { get; }
 
         public IntelligentRecommendationAdapter(
