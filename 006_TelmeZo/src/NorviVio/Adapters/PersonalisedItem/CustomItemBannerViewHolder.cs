@@ -15,7 +15,7 @@ namespace NorviVio.Adapters.PersonalisedItem
         public Action CloseButtonPressed { get; set; }
 
         /// <summary>
-        /// Hiding is one-way: a recycled holder never shows the close button again once removed.
+        /// The close button is shown or hidden on each bind according to hasCloseButton.
         /// </summary>
         public void SetUpNotificationCell(string notificationMessage, bool hasCloseButton = false, Action CloseAction = null)
         {
@@ -24,6 +24,10 @@ namespace NorviVio.Adapters.PersonalisedItem
             if (!hasCloseButton)
             {
                 RemoveCloseButton();
+            }
+            else
+            {
+                CloseButton.Visibility = ViewStates.Visible;
             }
 
             // Replaces any earlier action; a null action makes the close tap do nothing.
