@@ -109,6 +109,7 @@ namespace NorviVio.Adapters.ProductPage
 
         public override void DestroyItem(ViewGroup container, int position, Java.Lang.Object objectValue)
         {
+            container.RemoveView((View)objectValue);
             DestroyItemAt(position);
         }
 
@@ -119,20 +120,17 @@ namespace NorviVio.Adapters.ProductPage
         }
 
         /// <summary>
-        /// Maps the pager position back to the Items index when right-to-left, e.g. with 5 images
-        /// position 4 clears Items[0].
+        /// Finds the image view whose tag holds the destroyed page position and removes it from
+        /// Items.
         /// </summary>
         private void DestroyItemAt(int position)
         {
-            if (ClientSession.Current.Country?.SelectedLanguage?.IsRightToLeft == true)
-            {
-                position = Count - position - 1;
-            }
+            var img = Items.FirstOrDefault(x => (int)x.Tag == position);
 
-            var img = Items.ElementAtOrDefault(position);
+            if (img != null)
+                Items.Remove(img);
 
-            // Both calls are null-conditional because Items may hold fewer views than Count while
-            // pages are still being created.
+            // Both calls are null-conditional because Items may hold no view for that position.
             img?.SetImageDrawable(null);
             img?.Dispose();
         }
@@ -302,6 +300,11 @@ namespace NorviVio.Adapters.ProductPage
 
                 overlay.SetImageBitmap(bm);
 
+                imgRelLayout.AddView(overlay);
+            }
+            else if (!imgRelLayout.Equals(overlay.Parent))
+            {
+                (overlay.Parent as ViewGroup)?.RemoveView(overlay);
                 imgRelLayout.AddView(overlay);
             }
             

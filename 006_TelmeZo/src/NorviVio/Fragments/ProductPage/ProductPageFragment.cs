@@ -592,9 +592,9 @@ namespace NorviVio.Fragments.ProductPage
             // Use for WelvalinImage which needs to be in the position from where the user is swiping towards ie. Left to right, +1, Right to left, -1
             this.indexOfWelvalinImage = currentPosition + this.swipeDirection;
 
-            // ElementAtOrDefault returns null for an out-of-range index, such as the welvalin holder
-            // past either end, so the load is skipped instead of throwing.
-            this.currentImageView = this.ImagePagerAdapter.Items ?.ElementAtOrDefault(this.indexOfCurrentViewHolder);
+            // FirstOrDefault returns null when no page holds that position, such as the welvalin
+            // holder past either end, so the load is skipped instead of throwing.
+            this.currentImageView = this.ImagePagerAdapter.Items ?.FirstOrDefault(x => (int)x.Tag == this.indexOfCurrentViewHolder);
             // An image is only loaded when the view has no drawable yet. This avoids reloading an
             // image that is already showing, and fills in a neighbour before it slides into view.
             if (this.currentImageView != null && this.currentImageView.Drawable == null)
@@ -609,7 +609,7 @@ namespace NorviVio.Fragments.ProductPage
                 Glide.With(CrossCurrentActivity.Current.Activity).Load(this.ImagePagerAdapter.ImageUrls?.ElementAtOrDefault(currentPosition)).Listener(glideRequestListener).Into(this.currentImageView);
             }
 
-            this.welvalinImageView = this.ImagePagerAdapter.Items?.ElementAtOrDefault(this.indexOfWelvalinViewHolder);
+            this.welvalinImageView = this.ImagePagerAdapter.Items?.FirstOrDefault(x => (int)x.Tag == this.indexOfWelvalinViewHolder);
             if (this.welvalinImageView != null && this.welvalinImageView.Drawable == null)
             {
                 GenericGlideRequestListener glideRequestListener = new GenericGlideRequestListener
