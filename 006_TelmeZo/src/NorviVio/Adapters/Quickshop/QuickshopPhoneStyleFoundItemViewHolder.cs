@@ -220,9 +220,16 @@ namespace NorviVio.Adapters.Quickshop
             // Price always comes from the first option at bind time; the price for a chosen size
             // is set later through SetSizeButtonText.
             UpdatePriceTextView(0);
-            // Notify-me appears only for coming-soon items whose thank-you section is not already
-            // showing.
-            ToggleNotifyMe(IsComingSoonAllowed && ThanksTextView.Visibility != ViewStates.Visible ? ViewStates.Visible : ViewStates.Gone);
+            // Notify-me appears only for coming-soon items with no existing sign-up; those with one
+            // show the thank-you section.
+            if (IsComingSoonAllowed && CheckNotified?.Invoke(itemOptionInfo.ItemNumber + itemOptionInfo.SelectedOption.OptionNumber) == true)
+            {
+                SetUpThankYouMessageView();
+            }
+            else
+            {
+                ToggleNotifyMe(IsComingSoonAllowed ? ViewStates.Visible : ViewStates.Gone);
+            }
         }
 
         public void SetSizeButtonText(string sizeOptionSelected, int optionIdx)
@@ -411,6 +418,7 @@ namespace NorviVio.Adapters.Quickshop
             SelectedSizeTextView.Text = string.Empty;
 
             ToggleNotifyMe(ViewStates.Gone);
+            ToggleThankYouSection(ViewStates.Gone);
             SelectedSizeTextView.Visibility = ViewStates.Gone;
             EditItemTextView.Visibility = ViewStates.Gone;
             SelectSizeButton.Visibility = ViewStates.Visible;
