@@ -92,9 +92,9 @@ public class QuickshopPhoneStyleItemAdapter : RecyclerView.Adapter
             return;
         }
 
-        // Adds only one entry, so this list assumes rows bind in increasing order;
+        // Pads this list up to this position, so rows may bind in any order;
         // OnItemEditClicked can grow it too.
-        if(position >= editModeList.Count)
+        while(position >= editModeList.Count)
         {
             editModeList.Add(false);
         }
@@ -250,6 +250,17 @@ public class QuickshopPhoneStyleItemAdapter : RecyclerView.Adapter
         // The code is published for a retry before the row is removed, since the item cannot be
         // read after removal.
         NotifyItemCodeTryAgain(itemInfo.StyleName);
+
+        if(sizeOptionSelectedString.Count > position)
+        {
+            sizeOptionSelectedString.RemoveAt(position);
+        }
+
+        if(editModeList.Count > position)
+        {
+            editModeList.RemoveAt(position);
+        }
+
         quickshopViewModel.RemoveFromItemOptionsAt(position, false);
         NotifyDataSetChanged();
     }
