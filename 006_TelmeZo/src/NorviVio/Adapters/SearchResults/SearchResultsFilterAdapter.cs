@@ -297,6 +297,11 @@ namespace NorviVio.Adapters.SearchResults
                     // filter should not be shown.
                     DisableSwitchUIIfNeeded(!ViewModel.ShouldShowFilter(ViewModel.SearchFilters.ElementAtOrDefault(groupPosition)), newInSwitch, filterListItemHeaderName);
 					newInSwitch.Touch += async (sender, e) => {
+						e.Handled = false;
+						if (e.Event.Action != MotionEventActions.Up)
+						{
+							return;
+						}
 						isLoading = true;
 						DisableButtons();
                         await ViewModel.FilterSelected(ViewModel.GetApiUrlForFilterOption(newInOption));
