@@ -153,6 +153,7 @@ namespace NorviVio.Adapters.SizingGuide
                         SizingGuideViewModel.sizeGuideElementList.Elements.ElementAtOrDefault(position).Switches.ElementAtOrDefault(itemNumber).Selected = true;
 
                     SetSelectedButton(switchButton);
+                    SetButtonBackground(switchButton, itemNumber, switchItem);
                 }
             }
 
@@ -239,9 +240,6 @@ namespace NorviVio.Adapters.SizingGuide
         private void UpdateSwitchButtonUI()
         {
             int ItemNumber = 0;
-            // This replaces SwitchButtons with an empty list, so after any selection change
-            // ResetSwitchUI has no buttons to clear.
-            SwitchButtons = new List<Button>();
             for (int i = 0; i < ToggleMeasurementsContainer.ChildCount; i++)
             {
 
