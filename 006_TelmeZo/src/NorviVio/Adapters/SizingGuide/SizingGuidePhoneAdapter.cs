@@ -99,12 +99,12 @@ namespace NorviVio.Adapters.SizingGuide
                         });
 
                 case SizingGuideElementType.SizingGuideTableElement:
-                    // Relies on the controls element having been created before this one; switches
-                    // is not checked for null before Count is read.
+                    // Relies on the controls element having been created before this one; when
+                    // switches is null, no switch is read.
                     var switches = SizingGuideViewModel?.sizeGuideElementList?.Elements?.ElementAtOrDefault(SwitchDataElement)?.Switches;
                     // When more than one switch is selected, the last one wins; when none is,
                     // SelectedSwitch keeps its earlier value.
-                    for (int count = 0; count < switches.Count; count++)
+                    for (int count = 0; count < (switches?.Count ?? 0); count++)
                     {
                         if(SizingGuideViewModel.sizeGuideElementList.Elements.ElementAtOrDefault(SwitchDataElement).Switches.ElementAtOrDefault(count).Selected)
                         {
