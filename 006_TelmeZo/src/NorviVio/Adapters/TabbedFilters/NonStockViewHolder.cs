@@ -89,8 +89,8 @@ namespace NorviVio.Adapters.TabbedFilters
                     {
                         // A missing or unparsable from/to Name leaves the value at 0, and
                         // FirstOrDefault yields null when no such option exists.
-                        _ = int.TryParse(categoryData.FilterOptions.FirstOrDefault(x => x.Value?.ToLower() == "from").Name, out int priceFilterFromValue);
-                        _ = int.TryParse(categoryData.FilterOptions.FirstOrDefault(x => x.Value?.ToLower() == "to").Name, out int priceFilterToValue);
+                        _ = int.TryParse(categoryData.FilterOptions.FirstOrDefault(x => x.Value?.ToLower() == "from")?.Name, out int priceFilterFromValue);
+                        _ = int.TryParse(categoryData.FilterOptions.FirstOrDefault(x => x.Value?.ToLower() == "to")?.Name, out int priceFilterToValue);
                         // If the session, config or currency is null, each side concatenates as
                         // empty, leaving just " - ".
                         SelectedOptionsTextView.Text = ClientSession.Current?.ContentConfig?.Currency?.FormattedPrice(SearchFilterViewModel.PriceFilterShedPenceRoundDown(priceFilterFromValue))
