@@ -156,10 +156,7 @@ namespace NorviVio.Adapters.VerticalSpreads
 
             // Each holder caches its size and mode, so every row is rebound to apply the new
             // width, height and orientation.
-            for (int i = 0; i < ItemCount; i++)
-            {
-                NotifyItemChanged(i);
-            }
+            NotifyDataSetChanged();
         }
 
         private bool IsFooterItem(int position)
