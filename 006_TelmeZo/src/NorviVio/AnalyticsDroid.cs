@@ -1101,10 +1101,9 @@ namespace NorviVio
 
                 ProcessUserPropertiesIfPresent(key, value.ToString());
 
-                // value.HasValues is true only for tokens with children, so plain string, number
-                // and boolean values never reach the cases below and the returned bundle ends up
-                // without them.
-                if (value.HasValues)
+                // value.HasValues is true only for tokens with children, so only plain string,
+                // number and boolean values (and empty containers) reach the cases below.
+                if (!value.HasValues)
                 {
                     switch (value.Type)
                     {
