@@ -41,12 +41,12 @@ namespace NorviVio {
 				gta_event.Add("hitType", hitType);
 			}
 			// The category becomes the key and the action its value. If eventLabel equals
-			// eventCategory or "hitType", the later Add throws ArgumentException.
+			// eventCategory or "hitType", the label entry is skipped.
 			if(IsValidDictonaryItem(eventCategory, eventAction)) {
 				gta_event.Add(eventCategory, eventAction);
 			}
 
-			if(IsValidDictonaryItem(eventLabel, eventValue)) {
+			if(IsValidDictonaryItem(eventLabel, eventValue) && !gta_event.ContainsKey(eventLabel)) {
 				gta_event.Add(eventLabel, eventValue);
 			}
 
