@@ -42,7 +42,7 @@ namespace NorviVio
         {
             itemPosition = position;
             string imageSizeCode = style?.Media?.ValidImageTypes[1] ?? string.Empty;
-            string imagePath = style?.Media?.MediaItems?.First(m => m.Type == "image")?.FileName ?? string.Empty;
+            string imagePath = style?.Media?.MediaItems?.FirstOrDefault(m => m.Type == "image")?.FileName ?? string.Empty;
             // Example: base "img", size code "200" and path "/a.jpg" give "img/200/a.jpg". With
             // all three empty the result is just "/".
             string imageUrl = $"{style?.Media?.ImageBaseUrl}/{imageSizeCode}{imagePath}";
