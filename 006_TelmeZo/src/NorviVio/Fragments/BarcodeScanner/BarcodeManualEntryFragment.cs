@@ -160,9 +160,9 @@ namespace NorviVio.Fragments.BarcodeScanner
         private async void BarcodeNumberEditText_EditorAction(object sender, TextView.EditorActionEventArgs e)
         {
             e.Handled = false;
-            // e.Event can be null for an IME action. When ActionId is not Search, the right-hand
-            // operand dereferences it.
-            if (e.ActionId == Android.Views.InputMethods.ImeAction.Search || e.Event.KeyCode == Keycode.Enter)
+            // e.Event can be null for an IME action, so its key code is read only when it is
+            // present.
+            if (e.ActionId == Android.Views.InputMethods.ImeAction.Search || e.Event?.KeyCode == Keycode.Enter)
             {
                 KeyEvent keyEvent = e.Event;
                 // Only the key-down event is acted on, so a single Enter press does not submit
