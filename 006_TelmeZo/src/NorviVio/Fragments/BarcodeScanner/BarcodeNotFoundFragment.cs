@@ -39,8 +39,8 @@ namespace NorviVio.Fragments.BarcodeScanner
             var view = base.OnCreateView(inflater, container, savedInstanceState);
             searchTextView = view.FindViewById<Platform.Controls.TextViewWithCustomFont>(Resource.Id.manual_search_text_view);
             rescanTextView = view.FindViewById<Platform.Controls.TextViewWithCustomFont>(Resource.Id.rescan_text_view);
-            // Cast is null when hosted by another activity; OnResume and OnPause check for that,
-            // but the rescan click does not.
+            // Cast is null when hosted by another activity; OnResume, OnPause and the rescan click
+            // check for that.
             startPhoneActivity = Activity as StartPhoneActivity;
             startPhoneActivity?.ToggleToolbarScrolling(true);
             
@@ -91,7 +91,7 @@ namespace NorviVio.Fragments.BarcodeScanner
         private void RescanTextView_Click (object sender, EventArgs e)
         {
             // Returning to the scanner changes the back stack, so it is posted to the UI thread.
-            startPhoneActivity.RunOnUiThread(startPhoneActivity.PopBackToBarcodeFragment);
+            startPhoneActivity?.RunOnUiThread(startPhoneActivity.PopBackToBarcodeFragment);
         }
     }
 
