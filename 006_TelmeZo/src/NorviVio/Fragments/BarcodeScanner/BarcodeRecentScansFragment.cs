@@ -96,6 +96,11 @@ namespace NorviVio.Fragments.BarcodeScanner
             // a failed load just leaves the spinner and current views in place.
             await TaskRunner.RunSafe(task);
 
+            if (Activity == null)
+            {
+                return;
+            }
+
             if (task.IsCompleted && !task.IsFaulted)
             {
                 dataLoaded = true;
