@@ -197,7 +197,7 @@ namespace NorviVio.Fragments.BarcodeScanner
 
             // OnStop removes both views. A restart without a new OnCreateView adds them back in
             // the same order: surface first, then overlay.
-            if (frame.ChildCount == 0)
+            if (frame.ChildCount == 0 && scanner != null)
             {
                 var childLayoutParams = GetChildLayoutParams();
                 frame.AddView(scanner as View, childLayoutParams);
@@ -285,13 +285,12 @@ namespace NorviVio.Fragments.BarcodeScanner
 
         private void TryToStartScanner()
         {
-            var permissionsGranted = false;
+            var permissionsGranted = true;
 
             foreach (var permission in RequiredPermissions)
             {
-                // Each pass overwrites the flag, so the result reflects only the last entry in
-                // RequiredPermissions.
-                permissionsGranted = PlatformChecks.IsPermissionGranted(Context, permission);
+                // The flag stays true only if every entry in RequiredPermissions is granted.
+                permissionsGranted = permissionsGranted && PlatformChecks.IsPermissionGranted(Context, permission);
             }
 
             if (permissionsGranted)
