@@ -46,6 +46,9 @@ namespace NorviVio.Fragments
             // result is used without a null check, so the provider must return a BitmapImage.
             var closeButtonImage = IoCContainer.Current.Resolve<ISvgProvider>().GetSvgImage("CloseIcon", 18, 18) as BitmapImage;
             CloseImageButton?.SetImageBitmap(closeButtonImage.Bitmap);
+            CloseImageButton?.SetOnClickListener(this);
+
+            ParentAc = Activity as AppCompatActivity;
 
             return view;
         }
@@ -54,8 +57,8 @@ namespace NorviVio.Fragments
         {
             base.OnResume();
 
-            // ParentAc is only set on resume, so every setter that posts through
-            // ParentAc?.RunOnUiThread does nothing if called before the first OnResume.
+            // ParentAc is set during view creation and refreshed on resume, so every setter that
+            // posts through ParentAc?.RunOnUiThread works once the view exists.
             ParentAc = Activity as AppCompatActivity;
         }
 
@@ -163,9 +166,6 @@ namespace NorviVio.Fragments
 
         }
 
-        /// <summary>
-        /// Throws if tapped before OnResume has set ParentAc.
-        /// </summary>
         protected virtual void LeftToolBarIcon_Click()
         {
             this.ParentAc.OnBackPressed();
