@@ -262,16 +262,19 @@ namespace NorviVio.Fragments
         /// </summary>
         public virtual void OnError(Error p0, string p1)
         {
+            inQueue = false;
             OnQueuePassed().ConfigureAwait(false);
         }
 
         public virtual void OnQueueDisabled()
         {
+            inQueue = false;
             OnQueuePassed().ConfigureAwait(false);
         }
 
         public virtual void OnSyriLorUnavailable()
         {
+            inQueue = false;
             OnQueuePassed().ConfigureAwait(false);
         }
 
