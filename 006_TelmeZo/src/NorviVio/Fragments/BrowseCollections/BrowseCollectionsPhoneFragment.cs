@@ -69,24 +69,23 @@ namespace NorviVio.Fragments.BrowseCollections
 				ViewModel.NavigationContext.Departments.Where(d=>
 					!ClientSession.Current.CollectionExcluded(d.Name)).Select(
 					d=>d.Name).ToArray<string>();
-			// CurrentPage is read here without the null check above, so this throws when
-			// CurrentPage is null.
+			// When CurrentPage is null, the first department is preselected, as chosen above.
 			departmentDialogueBuilder.SetSingleChoiceItems(departmentItems,
-				ViewModel.CurrentPage.DepartmentIndex,
+				ViewModel.CurrentPage!=null?ViewModel.CurrentPage.DepartmentIndex:0,
 				(sender,args)=>
 				{
 				});
 			collectionItems=selectedDepartment.Collections.Select(c=>c.Name).ToArray();
 			// A CollectionIndex of -1 means no collection, so the first one is preselected.
 			collectionsDialogueBuilder.SetSingleChoiceItems(collectionItems,
-				ViewModel.CurrentPage.CollectionIndex!=-1?
+				ViewModel.CurrentPage!=null&&ViewModel.CurrentPage.CollectionIndex!=-1?
 				ViewModel.CurrentPage.CollectionIndex:0,
 				(sender,args)=>
 				{
 				});
 			departmentsButton.Text=selectedDepartment.Name;
 			collectionsButton.Text=
-				collectionItems[ViewModel.CurrentPage.CollectionIndex!=-1?
+				collectionItems[ViewModel.CurrentPage!=null&&ViewModel.CurrentPage.CollectionIndex!=-1?
 				ViewModel.CurrentPage.CollectionIndex:0];
 
 			// Spread items must be built for the department before UpdateStories looks them up by
