@@ -206,7 +206,7 @@ namespace NorviVio.Fragments.CMSStorefront
             cmsStorefrontWebView.Settings.SetAppCacheEnabled(true);
             cmsStorefrontWebView.Settings.LoadsImagesAutomatically = true;
             cmsStorefrontWebView.Settings.AllowContentAccess = true;
-            cmsStorefrontWebView.Settings.MixedContentMode = MixedContentHandling.AlwaysAllow;
+            cmsStorefrontWebView.Settings.MixedContentMode = MixedContentHandling.NeverAllow;
             cmsStorefrontWebView.SaveEnabled = true;
             cmsStorefrontWebView.SetWebViewClient(webViewClient);
             cmsStorefrontWebView.SetWebChromeClient(webChromeClient);

@@ -724,7 +724,7 @@ namespace NorviVio.Fragments.Home
             cmsWebView.Settings.SetAppCacheEnabled(true);
             cmsWebView.Settings.LoadsImagesAutomatically = true;
             cmsWebView.Settings.AllowContentAccess = true;
-            cmsWebView.Settings.MixedContentMode = MixedContentHandling.AlwaysAllow;
+            cmsWebView.Settings.MixedContentMode = MixedContentHandling.NeverAllow;
             cmsWebView.SaveEnabled = true;
             cmsWebView.SetWebViewClient(customWebViewClient);
             cmsWebView.SetWebChromeClient(customChromeClient);
