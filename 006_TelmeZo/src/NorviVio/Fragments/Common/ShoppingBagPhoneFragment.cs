@@ -526,6 +526,7 @@ namespace NorviVio.Fragments.Common
                 if (CategoryListView != null)
                 {
                     CategoryListView.Adapter = arrayAdapter;
+                    CategoryListView.ItemClick -= Category_ItemClick;
                     CategoryListView.ItemClick += Category_ItemClick;
                     CategoryListView.Invalidate();
                 }
@@ -649,9 +650,11 @@ namespace NorviVio.Fragments.Common
         {
             try
             {
-                // In removal, the popup and the row removal are posted first, before the server
-                // call completes. The bag is then set up again and the rows rebuilt from the view
+                // In removal, the server call completes first, and only then are the popup and
+                // the row removal posted. The bag is then set up again and the rows rebuilt from the view
                 // model.
+                await ViewModel.RemoveFromSavedForLater(savedItem, NotificationMessageAction.Remove);
+
                 Activity.RunOnUiThread(() =>
                 {
                     InfoPopupTitle.Text = Resources.GetString(Resource.String.Removed);
@@ -659,8 +662,6 @@ namespace NorviVio.Fragments.Common
                     PopupAnimationHelper.PopupAnimation(AnimationValues, InfoPopupLayout, AnimationDuration, 0);
                     shoppingBagPhoneItemAdapter.NotifyItemRemoved(position.Value);
                 });
-
-                await ViewModel.RemoveFromSavedForLater(savedItem, NotificationMessageAction.Remove);
 
                 InitShoppingBag(true);
                 ViewModel.BuildTableViewItems();
