@@ -82,8 +82,9 @@ namespace NorviVio.Fragments.Help
 
         private void LoadData()
         {
-            // The list is replaced, not cleared, so rows from an earlier load stay in the layout
-            // while only the new rows answer clicks.
+            // Rows from an earlier load are removed from the layout before the list is replaced.
+            lstHelpTopics.RemoveAllViews();
+            selectedGroupIndex = null;
             topicViews = new List<View>();
             if (ViewModel.HelpTopics != null)
             {
@@ -96,9 +97,9 @@ namespace NorviVio.Fragments.Help
                     topicTextView.Text = helpTopic.Name;
                     arrowImage.SetImageBitmap(image.Bitmap);
                     topicViews.Add(welvalinTopicView);
-                    // This subscribes on top of the one added in OnResume, so a topic loaded
-                    // before resuming can get two handlers and run the toggle twice.
-                    welvalinTopicView.Click += topicView_Click;
+                    // Subscribed here only while resumed; otherwise OnResume adds the handler.
+                    if (IsResumed)
+                        welvalinTopicView.Click += topicView_Click;
                     lstHelpTopics.AddView(welvalinTopicView);
                 }
 
