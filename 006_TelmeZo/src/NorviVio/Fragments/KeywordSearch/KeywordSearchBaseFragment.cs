@@ -398,6 +398,7 @@ namespace NorviVio.Fragments.KeywordSearch
                 // the term when others react.
                 await ViewModel.SaveRecentSearch(keyword);
                 UpdateRecentSearchesAdapter();
+                Activity?.RunOnUiThread(() => searchResults.Visibility = ViewStates.Gone);
 
                 // Not awaited. The publish runs fire-and-forget, and errors from it are not
                 // observed here.
