@@ -146,8 +146,9 @@ namespace NorviVio.Fragments.KeywordSearch
                 try
                 {
                     var intent = new Intent(RecognizerIntent.ActionRecognizeSpeech);
-                    // Passes the culture name as the language model extra.
-                    intent.PutExtra(RecognizerIntent.ExtraLanguageModel, CultureInfo.CurrentCulture.Name);
+                    // Uses the free-form language model and passes the culture name as the language extra.
+                    intent.PutExtra(RecognizerIntent.ExtraLanguageModel, RecognizerIntent.LanguageModelFreeForm);
+                    intent.PutExtra(RecognizerIntent.ExtraLanguage, CultureInfo.CurrentCulture.Name);
                     StartActivityForResult(intent, SpeechToTextRequestCode);
                 }
                 catch
