@@ -70,6 +70,7 @@ namespace NorviVio.Fragments.PersonalisedItem
             // The info banner is shown only when editing measurements.
             bannerGroup.Visibility = ViewModel.CustomisedItemEditType == CustomisedItemEditType.Measurement ? ViewStates.Visible : ViewStates.Gone;
             this.personalisedItemWebView = view.FindViewById<Android.Webkit.WebView>(Resource.Id.personalised_item_product_web_view);
+            this.addedListener = false;
             this.viewHider = view.FindViewById<View>(Resource.Id.view_hider);
 
             this.personalisedItemWebViewClient = new PersonalisedItemWebViewClient(this);
@@ -280,9 +281,10 @@ namespace NorviVio.Fragments.PersonalisedItem
             //sleep for 1 second so the popover displays after webview has completed processing.
             await Task.Delay(1000);
 
-            if (!string.IsNullOrEmpty(itemNumber))
+            var activity = this.Activity;
+            if (!string.IsNullOrEmpty(itemNumber) && activity != null)
             {
-                ((Android.App.Activity)this.Activity).RunOnUiThread(() =>
+                ((Android.App.Activity)activity).RunOnUiThread(() =>
                 {
                     var viewModel = IoCContainer.Current.Resolve<TelmeZo.ViewModels.ShoppingBagViewModel>();
                     if (viewModel != null)
