@@ -84,6 +84,7 @@ namespace NorviVio.Fragments.ProductPage
         /// </summary>
         public override void OnConfigurationChanged(Android.Content.Res.Configuration newConfig)
         {
+            if (productShotURLs == null) return;
             LandscapeChanges();
         }
 
