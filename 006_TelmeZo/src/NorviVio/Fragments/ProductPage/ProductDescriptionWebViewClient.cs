@@ -23,12 +23,13 @@ namespace NorviVio.Fragments.ProductPage
             
             if (url != null)
             {
-                // PDFs are loaded through the viewer, and returning false also lets the WebView
-                // load the original URL.
-                if (url.Path.EndsWith("pdf") == true)
+                // PDFs are loaded through the viewer, and returning true keeps the WebView
+                // from loading the original URL.
+                if (url.Path?.EndsWith("pdf") == true)
                 {
                     view.Settings.AllowUniversalAccessFromFileURLs = true;
                     view.LoadUrl(googleViewer + url);
+                    return true;
                 }
 
                 // The URL is passed on as a message, and the page still loads because false is
