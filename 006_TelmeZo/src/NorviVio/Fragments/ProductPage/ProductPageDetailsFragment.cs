@@ -1040,7 +1040,6 @@ namespace NorviVio.Fragments.ProductPage
                 if (ViewModel.ActiveOption?.Name == item.Name)
                 {
                     sizeChipTextButton.SetSelectedAppearance(true);
-                    selectSizeButton = sizeChipTextButton;
                     previousSelectedSizeChipButton = sizeChipTextButton;
                 }
             }
@@ -1166,9 +1165,9 @@ namespace NorviVio.Fragments.ProductPage
                 trackData.Add("pdp_stock_status", ViewModel.ActiveOption?.Stock?.Status ?? string.Empty);
                 _analyticsProvider.SendEventToFirebase("pdp", trackData);
 
-                // If the size can be bought, the method returns here. Only the failure paths reach
-                // the pending add-to-bag check below.
-                if (SetAddToBagVisibilityForStock(ViewModel.ActiveOption))
+                // If the size cannot be bought, the method returns here. Only a buyable size or a
+                // failed selection reaches the pending add-to-bag check below.
+                if (!SetAddToBagVisibilityForStock(ViewModel.ActiveOption))
                 {
                     return;
                 }
@@ -1177,7 +1176,7 @@ namespace NorviVio.Fragments.ProductPage
             {
                 Analytics.TrackEvent("Product Page", "Select ", "select-size-failed");
             }
-            // This runs when no valid size was selected or the chosen size is sold out.
+            // This runs when no valid size was selected or the chosen size can be bought.
             // AddToBagButton_Click re-checks the state and may show the size prompt again.
             if (AddToBagSelected)
             {
@@ -1759,7 +1758,7 @@ namespace NorviVio.Fragments.ProductPage
         /// <summary>
         /// Add to bag is enabled only when the option has a stock status that does not contain
         /// "SoldOut". A null option, null stock or null status all give false, so the button is
-        /// disabled. The result is returned so SelectSize can stop early when the item can be
+        /// disabled. The result is returned so SelectSize can stop early when the item cannot be
         /// bought.
         /// </summary>
         private bool SetAddToBagVisibilityForStock(ItemInfoOption selectedOption)
@@ -1969,12 +1968,12 @@ namespace NorviVio.Fragments.ProductPage
                     MessageHub.Current.PublishAsync(new LaunchPersonalisationPortalMessage()
                     {
                         ItemNumber = ViewModel.ClearanceItemInfoItem != null ? ViewModel.ClearanceItemInfoItem.ItemNumber : ViewModel.ActiveCustomColor?.ItemNumber ?? ViewModel.LeadStyle.Target,
-                        OptionNumber = ViewModel.ActiveOption.OptionNumber,
+                        OptionNumber = ViewModel.ActiveOption?.OptionNumber,
                         Chain = ViewModel.LeadStyle.Chain,
                         IsPersonalised = ViewModel.LeadStyle.Personalisation,
                         PersonalisedGiftTheme = ViewModel.LeadStyle.PersonalisedGiftTheme,
                         DDFulfiller = ViewModel.ActiveCustomColor?.DDFulfiller,
-                        ItemPrice = ViewModel.ActiveOption.Price,
+                        ItemPrice = ViewModel.ActiveOption?.Price,
                         ItemDescription = ViewModel.LeadStyle.Name,
                         FulfilmentType = ViewModel.LeadStyle.FulfilmentType
                     });
