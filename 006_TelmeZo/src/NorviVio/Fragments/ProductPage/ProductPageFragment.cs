@@ -196,7 +196,7 @@ namespace NorviVio.Fragments.ProductPage
 
             // If our configuration has changed, save our image pager position and reset our adapter.
             // The image will be correctly scaled to our current configuration.
-            if (ConfigurationChanged == true)
+            if (ConfigurationChanged == true || (this.ImagePager.Adapter == null && this.ImagePagerAdapter != null))
             {
                 // The adapter is rebuilt so images are scaled for the new orientation, keeping the
                 // saved logical position.
@@ -231,9 +231,6 @@ namespace NorviVio.Fragments.ProductPage
                 RemoveBannerView();
             }
             Unsubscribe();
-            // Clearing the indicators makes PageScrolled return early until BuildPagerIndicators
-            // runs again.
-            this.Indicators = null;
             base.OnPause();
         }
 
@@ -658,8 +655,7 @@ namespace NorviVio.Fragments.ProductPage
             layoutParams.SetMargins(8, 0, 8, 0);
 
             int currentImageCountInPager = this.ImagePagerAdapter.Count;
-            // No dots are shown for zero or one image, and Indicators keeps its old value, which
-            // OnPause sets to null.
+            // No dots are shown for zero or one image, and Indicators keeps its old value.
             if (currentImageCountInPager > 1)
             {
                 this.ImagePagerIndicator.Visibility = ViewStates.Visible;
