@@ -123,6 +123,7 @@ namespace NorviVio.Fragments.Quickshop
             HidePrimaryNavigation = true;
             // Watchers are set up on every start, each time the fragment becomes visible.
             InitWatchers();
+            startPhoneActivity = this.Activity as Activities.Start.StartPhoneActivity;
             startPhoneActivity?.ToggleToolbarScrolling(true);
             // Resolved here because OnStop uses it to send the matching close event.
             _analytics = IoCContainer.Current.Resolve<IAnalyticsService>();
