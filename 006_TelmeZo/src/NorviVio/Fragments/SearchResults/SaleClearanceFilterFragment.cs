@@ -870,7 +870,7 @@ namespace NorviVio.Fragments.SearchResults
             SetClearButtonState();
             // GetResults is whichever delegate OnCreateView assigned (tablet, phone or embedded),
             // and GetResultsTablet runs afterwards in every case.
-            ViewModel.GetResults(ViewModel.CurrentApiUrl, true, SearchType.Sale);
+            ViewModel.GetResults(ViewModel.CurrentApiUrl, true, ViewModel.SearchType);
             
             GetResultsTablet(apiUrl);
         }
