@@ -24,6 +24,10 @@ namespace NorviVio.Fragments.SearchResults
         private ResizableImageView image;
         private Platform.Controls.SearchResultView parentSearchResultView;
 
+        public SearchResultImageFragment()
+        {
+        }
+
         public SearchResultImageFragment(int position, string imageUrl, TargetOrientation imageOrientation, Platform.Controls.SearchResultView parentSearchResultView)
         {
             this.position = position;
@@ -56,7 +60,7 @@ namespace NorviVio.Fragments.SearchResults
 
         private void OnClick(object sender, EventArgs e)
         {
-            parentSearchResultView.SelectItem();
+            parentSearchResultView?.SelectItem();
         }
     }
 }
