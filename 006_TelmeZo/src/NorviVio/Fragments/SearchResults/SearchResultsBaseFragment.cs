@@ -322,7 +322,7 @@ namespace NorviVio.Fragments.SearchResults
             // The quick filter tray is moved back to its rest position together with the list.
             // Otherwise it could stay half scrolled off while the list is back at the top.
             layoutManager.ScrollToPosition(0);
-            quickFiltersLinearLayout.TranslationY = 0;
+            if (quickFiltersLinearLayout != null) quickFiltersLinearLayout.TranslationY = 0;
         }
 
         private void SetQuickLinksRecyclerAdapter()
@@ -339,10 +339,10 @@ namespace NorviVio.Fragments.SearchResults
 
                 // A quick filter tap resets the banner position and clears the current results
                 // before starting a new search. The filter button is updated when that task
-                // finishes, whichever thread it finishes on.
+                // finishes, on the UI thread.
                 quickLinksContainer.TranslationY = 0;
                 ViewModel.ClearResults();
-                ViewModel.GetResultsAsync(url, false, SearchType.Keyword, SourceContextType.QuickFilter).ContinueWith(arg => UpdateFilterOptionButton()).ConfigureAwait(false);
+                ViewModel.GetResultsAsync(url, false, SearchType.Keyword, SourceContextType.QuickFilter).ContinueWith(arg => Activity?.RunOnUiThread(() => UpdateFilterOptionButton())).ConfigureAwait(false);
             };
 
             // InitialKeyword wins over HeaderSearchTerm when both are set.
@@ -468,7 +468,7 @@ namespace NorviVio.Fragments.SearchResults
         {
             base.OnConfigurationChanged(newConfig);
 
-            quickFilterTrayOnScrollListener.TrayUpdate(searchResultsRecyclerView);
+            quickFilterTrayOnScrollListener?.TrayUpdate(searchResultsRecyclerView);
 
             if (Resources.Configuration.Orientation == Orientation.Landscape)
             {
@@ -727,11 +727,11 @@ namespace NorviVio.Fragments.SearchResults
                     // have at least one banner quick filter, and have the SearchBanners feature
                     // on.
                     if (((ViewModel?.Search?.SearchResults?.BannerContent?.QuickFilters?.Count > 0) == true) && ClientSession.Current.FeatureIncluded("SearchBanners") 
-                        && ViewModel.SearchType == SearchType.Keyword && ViewModel.SearchType.IsSaleClearance() == false)
+                        && ViewModel.SearchType == SearchType.Keyword && ViewModel.SearchType.IsSaleClearance() == false && quickLinksIsInView)
                     {
                         SetQuickLinksFeatureVisibilty(true);
                     }
-                    else
+                    else if (quickLinksIsInView)
                     {
                         SetQuickLinksFeatureVisibilty(false);
                     }
@@ -809,7 +809,7 @@ namespace NorviVio.Fragments.SearchResults
 
                     // In SBC mode the count is the number of items in the first result group, for
                     // example "24 Items". Otherwise the header count from the view model is used.
-                    recordCount.Text = isSBC ? ViewModel.SearchResults[0]?.items?.Count().ToString() + " Items" : ViewModel?.HeaderRecordCount;
+                    recordCount.Text = isSBC ? ViewModel.SearchResults?.FirstOrDefault()?.items?.Count().ToString() + " Items" : ViewModel?.HeaderRecordCount;
 
                     sortByChoiceArray = ViewModel?.SearchConfig?.SearchResultsSortBy
                         ?.Select(x => x.DisplayName)
