@@ -47,14 +47,27 @@ namespace NorviVio.Fragments.SearchResults
             // ViewModel is read here in the constructor, so the base class must have created it by
             // this point.
             ViewModel.IsModal = isModal;
+            var args = new Bundle();
+            args.PutBoolean("isModal", isModal);
+            Arguments = args;
         }
 
         public SearchResultsFilterFragment()
-        { }
+        {
+            pixelDIPConverter = IoCContainer.Current.Resolve<IPixelDIPConverterProvider>();
+        }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             var view = base.OnCreateView(inflater, container, savedInstanceState);
+            if (context == null)
+            {
+                context = Activity;
+            }
+            if (Arguments != null)
+            {
+                ViewModel.IsModal = Arguments.GetBoolean("isModal");
+            }
 
             // Touches are consumed so they do not reach the results view underneath.
             view.Touch += (sender, touchEventArgs) =>
