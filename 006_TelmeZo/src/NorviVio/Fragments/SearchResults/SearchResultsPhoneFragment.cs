@@ -106,13 +106,6 @@ namespace NorviVio.Fragments.SearchResults
                 AddBackToTopScrollBehaviour(container);
             }
 
-            // This subscribes on every OnCreateView but OnStop unsubscribes only the latest token,
-            // so each view creation has to be matched by a stop.
-            if (ClientSession.Current.FeatureEnabled("Favourites"))
-            {
-                updateShoppingListMessageToken = MessageHub.Current.Subscribe<ShoppingListUpdatedMessage>(ShoppingListUpdatedFromFLP);
-            }
-
             // The results of GetSvgImage are cast to BitmapImage; any other type makes the cast
             // null and the Bitmap access throws.
             BitmapDrawable searchIconDrawable = new BitmapDrawable(Resources, (IoCContainer.Current.Resolve<ISvgProvider>().GetSvgImage("SearchIconGrey", 18, 18) as BitmapImage).Bitmap);
@@ -126,8 +119,11 @@ namespace NorviVio.Fragments.SearchResults
             searchKeywordSearchIcon.SetImageDrawable(searchIconDrawable);
             searchKeywordClearTextIcon.SetImageDrawable(clearIconDrawable);
 
-            // These handlers are attached on every OnCreateView, even when the cached view is
-            // reused, and nothing here detaches them.
+            // These handlers are detached before being attached, so a reused cached view keeps
+            // exactly one of each.
+            searchKeywordEditText.TextChanged -= KeywordEditText_Changed;
+            searchKeywordEditText.EditorAction -= KeywordEditText_EditorAction;
+            searchKeywordClearTextIcon.Click -= KeywordClearTextIcon_Click;
             searchKeywordEditText.TextChanged += KeywordEditText_Changed;
             searchKeywordEditText.EditorAction += KeywordEditText_EditorAction;
             searchKeywordClearTextIcon.Click += KeywordClearTextIcon_Click;
@@ -222,6 +218,12 @@ namespace NorviVio.Fragments.SearchResults
         public override void OnStart()
         {
             base.OnStart();
+
+            // Subscribed on every start and unsubscribed on every stop.
+            if (ClientSession.Current.FeatureEnabled("Favourites"))
+            {
+                updateShoppingListMessageToken = MessageHub.Current.Subscribe<ShoppingListUpdatedMessage>(ShoppingListUpdatedFromFLP);
+            }
         }
 
         /// <summary>
@@ -235,6 +237,7 @@ namespace NorviVio.Fragments.SearchResults
             if (updateShoppingListMessageToken != null)
             {
                 MessageHub.Current.Unsubscribe<ShoppingListUpdatedMessage>(updateShoppingListMessageToken);
+                updateShoppingListMessageToken = null;
             }
         }
 
