@@ -99,14 +99,15 @@ namespace NorviVio.Fragments.SizingGuide
         }
 
         /// <summary>
-        /// Handlers are added and removed in pairs so that repeated true calls stack; the same
-        /// state sent twice adds BackBtn_Click twice.
+        /// Handlers are added and removed in pairs; the same state sent twice still leaves
+        /// BackBtn_Click subscribed only once.
         /// </summary>
         public void UpdateBack(bool state)
         {
             if (state)
             {
                 BackBtn.Visibility = ViewStates.Visible;
+                BackBtn.Click -= BackBtn_Click;
                 BackBtn.Click += BackBtn_Click;
             }
             else
