@@ -85,8 +85,8 @@ namespace NorviVio.Fragments.SofaBedChairs
 
         public void UpdateUI()
         {
-            // First() throws on an empty PrimaryImagery list. The ?. only covers a null list.
-            var sofaFabricImage = SBCDataContext.Current.Content.PrimaryImagery?.First()?.Image ?? "";
+            // FirstOrDefault() gives null on an empty PrimaryImagery list. The ?. covers a null list.
+            var sofaFabricImage = SBCDataContext.Current.Content.PrimaryImagery?.FirstOrDefault()?.Image ?? "";
             Glide.With(Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity)
             .Load(sofaFabricImage)
             .Into(SofaImageViewAsync);
