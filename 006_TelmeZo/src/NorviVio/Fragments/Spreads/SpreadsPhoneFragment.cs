@@ -537,10 +537,13 @@ namespace NorviVio.Fragments.Spreads
                     else
                     {
                         // A CollectionIndex of -1, meaning department level, maps to the first
-                        // collection. This assumes _collectionsList is not empty here.
+                        // collection. The button text is left as is when _collectionsList is empty.
                         int collectionsListSelectedIndex = Math.Max(0, ViewModel.SpreadsViewModel.CurrentPage.CollectionIndex);
                         SetCollectionDialogSelectedIndex(collectionsListSelectedIndex);
-                        _collectionsButton.Text = _collectionsList[collectionsListSelectedIndex];
+                        if (_collectionsList.Count > 0)
+                        {
+                            _collectionsButton.Text = _collectionsList[collectionsListSelectedIndex];
+                        }
                     }
                 });
             }
@@ -958,8 +961,13 @@ namespace NorviVio.Fragments.Spreads
             }
 
             string rotationDirection = (Resources.Configuration.Orientation == Android.Content.Res.Orientation.Landscape) ? "Rotated to Landscape" : "Rotated to Portrait";
-            // Analytics uses CurrentPage indices directly, so they must be valid whenever the
-            // device rotates.
+            // Analytics uses CurrentPage indices directly, so it is skipped while no department
+            // is current.
+            if (ViewModel.SpreadsViewModel.CurrentPage.DepartmentIndex < 0)
+            {
+                ShowHideViewItems();
+                return;
+            }
             var selectedDepartment = ViewModel.SpreadsViewModel.Navigation.Departments[ViewModel.SpreadsViewModel.CurrentPage.DepartmentIndex];
             var selectedCollection = (ViewModel.SpreadsViewModel.CurrentPage.CollectionIndex >= 0) ? selectedDepartment.Collections[ViewModel.SpreadsViewModel.CurrentPage.CollectionIndex] : null;
             var selectedStory = selectedCollection?.Stories[ViewModel.SpreadsViewModel.CurrentPage.StoryIndex];
