@@ -479,6 +479,12 @@ namespace NorviVio.Fragments.StoreLocator
         {
             this.searchEditText.EditorAction -= SearchEditText_EditorAction;
             this.searchEditText.TextChanged -= this.SearchEditText_TextChanged;
+            this.storeLocatorResultsAdapter.ItemClick -= this.StoreLocatorListItemClick;
+            this.storeSortButton.Click -= StoreSortButton_Click;
+            this.storeTypesButton.Click -= StoreTypesButton_Click;
+            this.removeImageButton.Click -= this.RemoveImageButton_Click;
+            this.locateMeImageButton.Click -= this.LocateMeImageButton_Click;
+            this.locateMeContainer.Click -= this.LocateMeImageButton_Click;
 
             base.OnPause();
             this.mapView.OnPause();
@@ -789,7 +795,7 @@ namespace NorviVio.Fragments.StoreLocator
             {
                 return;
             }
-            else if (this.ViewModel.Stores == null && this.ViewModel.SearchStores == null)
+            else if (this.clusterManager == null || (this.ViewModel.Stores == null && this.ViewModel.SearchStores == null))
             {
                 return;
             }

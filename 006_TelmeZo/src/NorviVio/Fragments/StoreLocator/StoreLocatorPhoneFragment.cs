@@ -65,7 +65,7 @@ namespace NorviVio.Fragments.StoreLocator
             // Disable toolbar scrolling when on store locator
             (Activity as StartPhoneActivity)?.ToggleToolbarScrolling(true);
 
-            // Click handlers are added in OnResume and removed in OnStop. The two steps must stay
+            // Click handlers are added in OnResume and removed in OnPause. The two steps must stay
             // paired, or repeated resumes would fire the handler more than once per click.
             mapModeImageButton.Click += StoreModeImageButton_Click;
             listModeImageButton.Click += StoreModeImageButton_Click;
@@ -100,13 +100,19 @@ namespace NorviVio.Fragments.StoreLocator
             }
         }
 
+        public override void OnPause()
+        {
+            base.OnPause();
+
+            mapModeImageButton.Click -= StoreModeImageButton_Click;
+            listModeImageButton.Click -= StoreModeImageButton_Click;
+        }
+
         public override void OnStop()
         {
             base.OnStop();
 
             (Activity as StartPhoneActivity)?.ToggleToolbarScrolling(false);
-            mapModeImageButton.Click -= StoreModeImageButton_Click;
-            listModeImageButton.Click -= StoreModeImageButton_Click;
         }
         
         public override void OnStart()
