@@ -12,6 +12,7 @@ using TelmeZo;
 using TelmeZo.Models;
 using TelmeZo.ViewModels;
 using System;
+using System.Globalization;
 using Location = Android.Locations.Location;
 
 namespace NorviVio.Fragments.StoreLocator
@@ -80,11 +81,11 @@ namespace NorviVio.Fragments.StoreLocator
             // coordinates. The maps app then chooses the start point.
             if(currentLocation == null)
             {
-                uri = Android.Net.Uri.Parse(String.Format("geo:0,0?q={0},{1}",  ViewModel.SelectedStore.Details.Latitude,  ViewModel.SelectedStore.Details.Longitude));
+                uri = Android.Net.Uri.Parse(String.Format(CultureInfo.InvariantCulture, "geo:0,0?q={0},{1}",  ViewModel.SelectedStore.Details.Latitude,  ViewModel.SelectedStore.Details.Longitude));
             }
             else
             {
-                uri = Android.Net.Uri.Parse(String.Format("geo:{0},{1}?q={2},{3}", currentLocation.Latitude, currentLocation.Longitude, ViewModel.SelectedStore.Details.Latitude, ViewModel.SelectedStore.Details.Longitude));
+                uri = Android.Net.Uri.Parse(String.Format(CultureInfo.InvariantCulture, "geo:{0},{1}?q={2},{3}", currentLocation.Latitude, currentLocation.Longitude, ViewModel.SelectedStore.Details.Latitude, ViewModel.SelectedStore.Details.Longitude));
             }
 
             var intent = new Intent(Intent.ActionView, uri);
