@@ -442,7 +442,7 @@ namespace NorviVio.Fragments.VerticalSpreads
             // unchanged.
             if (ViewModel.SpreadsViewModel.CurrentPage.DepartmentIndex != newIndex || forceReload)
             {
-                ViewModel.SpreadsViewModel.CurrentPage.DepartmentIndex = index;
+                ViewModel.SpreadsViewModel.CurrentPage.DepartmentIndex = newIndex;
 
                 var department = GetAvailableDepartmentFromDepartmentIndex(ViewModel.SpreadsViewModel.CurrentPage.DepartmentIndex);
                 departmentButton.Text = department.Name.ToLower().ToTitleCase();
