@@ -205,6 +205,11 @@ namespace NorviVio.Fragments.Web
 
             // Taken again on each resume; it is null if the host is not a StartPhoneActivity.
             ParentAc = Activity as StartPhoneActivity;
+            if (DeviceDetail.Current.Client.AppMode != AppMode.Tablet)
+            {
+                ContainerView.ViewTreeObserver.GlobalLayout -= TreeObserver_GlobalLayout;
+                ContainerView.ViewTreeObserver.GlobalLayout += TreeObserver_GlobalLayout;
+            }
             // Cleared on each resume so the web client can act on reader detection again.
             customWebViewClient.ReaderCalled = false;
             CloseButton.Click += CloseButton_Click;
