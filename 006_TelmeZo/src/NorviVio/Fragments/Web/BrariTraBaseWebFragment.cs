@@ -229,6 +229,11 @@ namespace NorviVio.Fragments.Web
 			brariTraWebViewClient.ReaderCalled = false;
 			RightToolBarTextView.SetOnClickListener(this);
 			CloseImageButton.SetOnClickListener(this);
+			if (DeviceDetail.Current.Client.AppMode != TelmeZo.Infrastructure.AppMode.Phone)
+			{
+				ContainerView.ViewTreeObserver.GlobalLayout -= TreeObserver_GlobalLayout;
+				ContainerView.ViewTreeObserver.GlobalLayout += TreeObserver_GlobalLayout;
+			}
 			if(TitleText == "My Account")
 			{
 				Analytics.TrackScreenName(TitleText);
