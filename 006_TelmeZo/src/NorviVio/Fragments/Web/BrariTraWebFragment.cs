@@ -53,9 +53,19 @@ namespace NorviVio.Fragments.Web
 				{
 					initialised = true;
 				
-					// Blocks on the task result, so a failed transfer throws here instead of
-					// yielding null.
-					WebViewViewModel.redirectData = WebViewViewModel.TransferSessionRequest().Result;
+					LoadRedirect();
+
+					async void LoadRedirect()
+					{
+					// Awaits the task result; a failed transfer yields null.
+					try
+					{
+						WebViewViewModel.redirectData = await WebViewViewModel.TransferSessionRequest();
+					}
+					catch (Exception)
+					{
+						WebViewViewModel.redirectData = null;
+					}
 					baseUrl = WebViewViewModel.redirectData?.RedirectUri?.Host;
 					scheme = WebViewViewModel.redirectData?.RedirectUri?.Scheme;
 				
@@ -86,6 +96,7 @@ namespace NorviVio.Fragments.Web
 						}
 					
 						WebView.LoadUrl(WebViewViewModel.redirectData.RedirectUri.AbsoluteUri, headers);
+					}
 					}
 				}		
 			}
