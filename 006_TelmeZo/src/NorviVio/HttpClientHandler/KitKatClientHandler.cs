@@ -25,8 +25,7 @@ namespace NorviVio.HttpClientHandler
 
                 // send the original request for a response
                 var sendTask = base.SendAsync(request, cancellationToken);
-                sendTask.Wait();
-                var response = sendTask.Result;
+                var response = sendTask.GetAwaiter().GetResult();
 
                 // With no cookie support, no container or no Set-Cookie header, the response is
                 // returned unchanged.
