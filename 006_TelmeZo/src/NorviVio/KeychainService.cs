@@ -281,7 +281,7 @@ namespace NorviVio {
 			while(aliasesEnum != null && aliasesEnum.HasMoreElements) {
 				var aliasObject = aliasesEnum.WelvalinElement();
 				string aliasString = aliasObject?.ToString();
-				if(aliasString?.EndsWith(pinEnding, System.StringComparison.Ordinal) == true) {
+				if(aliasString?.EndsWith(pinEnding, System.StringComparison.Ordinal) == true && !aliasString.EndsWith($"-{pinEnding}", System.StringComparison.Ordinal)) {
 					var entry = ks.GetEntry(aliasString, prot) as KeyStore.SecretKeyEntry;
 					if(entry != null) {
 						byte[] bytes = entry.SecretKey.GetEncoded();
@@ -388,7 +388,7 @@ namespace NorviVio {
 		/// <returns>The braritra settings.</returns>
 		public BrariTraAccountDetailsResponse GetBrariTraAccountDetailsResponse() {
 			var task = FindBrariTraAccountDetailsForServiceAsync();
-			BrariTraAccountDetailsResponse accountDetails = task?.Result?.Where(a => string.IsNullOrEmpty(a.CardNumber)).FirstOrDefault();
+			BrariTraAccountDetailsResponse accountDetails = task?.Result?.Where(a => !string.IsNullOrEmpty(a.CardNumber)).FirstOrDefault();
 
 
 			if(accountDetails != null) {
