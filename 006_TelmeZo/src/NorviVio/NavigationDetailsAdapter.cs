@@ -396,7 +396,7 @@ namespace NorviVio
 		{
 			// The icon is picked only when a new view is inflated; a recycled collection-text-link
 			// view keeps the icon from its earlier link, and only the text is refreshed.
-			if(convertView == null || convertView.Tag.ToString() != "collection-text-link")
+			if(convertView == null || convertView.Tag?.ToString() != "collection-text-link")
 			{
 				// attempt to find existing link, if not found - inflate new one
 				convertView = inflator.Inflate(Resource.Layout.item_secondary_navigation_collection_text_link, parent, false);
@@ -440,8 +440,8 @@ namespace NorviVio
 
 		private View GetCollectionImageLinkView(string linkText, string imageUrl, ViewGroup parent, View convertView)
 		{
-			// The image load and touch hookup happen only on inflate; a reused view shows the
-			// image it already holds, not imageUrl.
+			// The touch hookup happens only on inflate; the image is loaded from imageUrl on
+			// every bind, so a reused view shows the current link's image.
 			if (convertView == null || (convertView?.Tag?.ToString() != "collection-image-link" || convertView.Tag == null))
 			{
 				// attempt to find existing link, if not found - inflate new one
@@ -469,18 +469,19 @@ namespace NorviVio
 
 				}
 
-				// The success and failure callbacks are empty, so a failed load leaves the image
-				// blank without any other handling.
-				GenericGlideRequestListener glideRequest = new GenericGlideRequestListener();
-				glideRequest.SuccesAction = new Action(() => {
-				});
-				glideRequest.FailedAction = new Action(() => {
-				});
-
-				Glide.With(Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity).Load(imageUrl)
-						.Listener(glideRequest)
-						.Into(ivImage);
 			}
+
+			// The success and failure callbacks are empty, so a failed load leaves the image
+			// blank without any other handling.
+			GenericGlideRequestListener glideRequest = new GenericGlideRequestListener();
+			glideRequest.SuccesAction = new Action(() => {
+			});
+			glideRequest.FailedAction = new Action(() => {
+			});
+
+			Glide.With(Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity).Load(imageUrl)
+					.Listener(glideRequest)
+					.Into(convertView.FindViewById<ResizableImageView>(Resource.Id.ivImage));
 
 			return convertView;
 		}
