@@ -384,6 +384,8 @@ namespace NorviVio.Platform.Controls
         public void LoadItem(SearchViewModel searchViewModel, int searchPos)
         {
             this.searchViewModel = searchViewModel;
+            selectedSearchItem = null;
+            selectedItemPosition = 0;
 
             FrameLayout.LayoutParams relativeLayoutParams = new FrameLayout.LayoutParams(
                 ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
