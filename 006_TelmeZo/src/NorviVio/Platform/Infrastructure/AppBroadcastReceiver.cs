@@ -27,7 +27,7 @@ namespace NorviVio.Platform.Infrastructure
                 if (statementFile != null)
                 {
                     Intent statementIntent = new Intent(Intent.ActionView);
-                    statementIntent.SetFlags(ActivityFlags.NoHistory);
+                    statementIntent.SetFlags(ActivityFlags.NoHistory | ActivityFlags.GrantReadUriPermission);
                     // The authority must match the FileProvider declared for this package, or
                     // GetUriForFile throws.
                     var URI = FileProvider.GetUriForFile(Application.Context, Application.Context.PackageName + ".fileprovider", statementFile);
