@@ -66,11 +66,16 @@ namespace NorviVio.Platform.Infrastructure
         }
 
         /// <summary>
-        /// Not an override, so it runs only when called directly, not when the ad closes.
+        /// Not an override; OnAdClosed calls it when the ad closes, and it may also be called directly.
         /// </summary>
         public void onAdClosed()
         {
             onAdClosedAction?.Invoke();
+        }
+
+        public override void OnAdClosed()
+        {
+            onAdClosed();
         }
     }
 }
