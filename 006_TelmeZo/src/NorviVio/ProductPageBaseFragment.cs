@@ -170,11 +170,10 @@ namespace NorviVio
 
                         for (var i = 0; i < count; i++)
                         {
-                            productPageDetailsFragment = new ProductPageDetailsFragment(i == 0)
-                            {
-                                SubStyleSelectedCallback = UpdateActiveSubStyle,
-                                ColourSelectedCallback = UpdateActiveColour
-                            };
+                            var setFragment = new ProductPageDetailsFragment(i == 0);
+                            setFragment.SubStyleSelectedCallback = (subStyle, colour) => { productPageDetailsFragment = setFragment; UpdateActiveSubStyle(subStyle, colour); };
+                            setFragment.ColourSelectedCallback = colour => { productPageDetailsFragment = setFragment; UpdateActiveColour(colour); };
+                            productPageDetailsFragment = setFragment;
 
                             // Each fragment is initialised with its own item number, dashed for
                             // display and raw for search.
