@@ -74,6 +74,7 @@ namespace NorviVio.Providers
 
         void ShowReviewPage(IDictionary<string, string> navData)
         {
+            navData ??= new Dictionary<string, string>();
             // The review page is not a navigation-bar tab, so no tab should stay highlighted. This
             // needs Init or UpdateNavigationBarReference to have set the reference.
             _navigationBarFragment.ClearSelection();
@@ -84,9 +85,9 @@ namespace NorviVio.Providers
             vm.Init(navData);
             fragment.ViewModel = vm;
 
-            // navData must contain the product description key. A null dictionary or a missing key
-            // throws here, after the view model has already been initialised.
-            fragment.ProductDescription = navData[ProductReviewViewModel.ProductDescNavKey];
+            // A missing product description key leaves the description null.
+            navData.TryGetValue(ProductReviewViewModel.ProductDescNavKey, out var productDescription);
+            fragment.ProductDescription = productDescription;
             // The page is added to the back stack, so back returns to the product that opened it.
             Navigate(fragment, true);
         }
