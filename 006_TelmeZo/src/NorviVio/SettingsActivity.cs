@@ -3,6 +3,7 @@ using System.Reactive.Linq;
 using System.Text;
 using Android.App;
 using Android.Content;
+using Android.Content.PM;
 using Android.OS;
 using Android.Preferences;
 using Akavache;
@@ -47,6 +48,7 @@ namespace NorviVio
 
         public override void OnCreate(Bundle savedInstanceState){
             base.OnCreate(savedInstanceState);
+            buildIsTestOrDebug = (Application.Context.ApplicationInfo.Flags & ApplicationInfoFlags.Debuggable) != 0;
             if (buildIsTestOrDebug) {
                 AddPreferencesFromResource(Resource.Xml.developer_preferences);
             } else {

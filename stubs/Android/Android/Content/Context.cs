@@ -41,6 +41,8 @@ namespace Android.Content
 
 		public virtual PackageManager PackageManager => PackageManager.Instance;
 
+		public virtual ApplicationInfo ApplicationInfo => PackageManager.GetApplicationInfo(PackageName, 0);
+
 		public virtual Resources.Theme Theme => Resources.NewTheme();
 
 		public virtual Java.IO.File FilesDir => Dir(Path.Combine(AndroidRuntime.DataDirectory, "files"));

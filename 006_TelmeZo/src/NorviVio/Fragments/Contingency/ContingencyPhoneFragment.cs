@@ -63,6 +63,7 @@ namespace NorviVio.Fragments.Contingency
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            _buildIsTestOrDebug = (Application.Context.ApplicationInfo.Flags & ApplicationInfoFlags.Debuggable) != 0;
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)

@@ -157,6 +157,15 @@ namespace Android.Content.PM
 		public string PackageName { get; set; }
 
 		public Android.OS.Bundle MetaData { get; set; }
+
+		// The app is installed as a release build: not debuggable.
+		public ApplicationInfoFlags Flags { get; set; }
+	}
+
+	[Flags]
+	public enum ApplicationInfoFlags
+	{
+		Debuggable = 2,
 	}
 
 	public partial class PackageInfo : Java.Lang.Object
