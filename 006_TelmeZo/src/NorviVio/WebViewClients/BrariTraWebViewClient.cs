@@ -47,6 +47,11 @@ namespace NorviVio.WebViewClients
         private bool hasPromptedForReview = false;
 
         /// <summary>
+        /// Set while the transfer API page is being loaded again, so that load is not repeated.
+        /// </summary>
+        private bool transferPageReloaded = false;
+
+        /// <summary>
         /// A page to open once the post-login page is reached. It is set to null once it has been
         /// used, and while it is set titles and the spinner are held back.
         /// </summary>
@@ -86,7 +91,15 @@ namespace NorviVio.WebViewClients
             // it. Titles, buttons and history stay as they were.
             if (url.ToLower().Contains("secure/accounts/transfer/api"))
             {
-                view.LoadUrl(url);
+                if (!transferPageReloaded)
+                {
+                    transferPageReloaded = true;
+                    view.LoadUrl(url);
+                }
+                else
+                {
+                    transferPageReloaded = false;
+                }
                 return;
             }
             CheckForPageException();
@@ -397,6 +410,7 @@ namespace NorviVio.WebViewClients
             {
                 view.LoadUrl(TargetUrl);
                 TargetUrl = null;
+                return true;
             }
 
             // Captures the typed credentials from the form before the page navigates away. Each
