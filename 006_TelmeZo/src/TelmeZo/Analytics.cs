@@ -206,20 +206,26 @@ namespace TelmeZo
                 }
 
                 // Tags the event only if the final URL contains "ord=". The values sent are the
-                // pattern strings themselves, not the captured ids.
+                // ids captured from the final URL.
                 if (System.Text.RegularExpressions.Regex.IsMatch(responseFromServer, FirebaseAnalytics.OnScreenAdertisement.OSAOrdRegex))
                 {
                     Analytics.TagEvent(FirebaseAnalytics.OnScreenAdertisement.OSAEventName,
                                          FirebaseAnalytics.OnScreenAdertisement.OSAParameterName,
                                          new Dictionary<string, string> {
-                                           {"OSAAdvertID", FirebaseAnalytics.OnScreenAdertisement.OSAOrdRegex},
-                                           {"OSACreative", FirebaseAnalytics.OnScreenAdertisement.OSACreativeIdRegex}
+                                           {"OSAAdvertID", CaptureOSAValue(responseFromServer, FirebaseAnalytics.OnScreenAdertisement.OSAOrdRegex)},
+                                           {"OSACreative", CaptureOSAValue(responseFromServer, FirebaseAnalytics.OnScreenAdertisement.OSACreativeIdRegex)}
                                             });
                 }
             }
             catch (Exception)
             {
             }
+        }
+
+        private static string CaptureOSAValue(string input, string pattern)
+        {
+            var groups = System.Text.RegularExpressions.Regex.Match(input, pattern).Groups;
+            return groups[groups.Count - 1].Value;
         }
         #endregion
 

@@ -190,7 +190,7 @@ namespace TelmeZo
             /// <summary>
             /// Captures the first run of digits between slashes.
             /// </summary>
-            public const string OSACreativeIdRegex = "/(\\d*)/";
+            public const string OSACreativeIdRegex = "/(\\d+)/";
         }
 
         public class Toolbar
