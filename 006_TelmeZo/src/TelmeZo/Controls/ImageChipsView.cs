@@ -98,9 +98,8 @@ namespace TelmeZo.Controls
         protected override void LayoutChildren(double x, double y, double width, double height)
         {
             LayoutChildIntoBoundingRegion(_backgroundBox, new Rectangle(x, y, width, height));
-            // Throws when Images is null; it relies on the layout pass not running while the
-            // measured size is zero.
-            var imageCount = Math.Min(MaxImageCount, Images.Count);
+            // A null Images places no images.
+            var imageCount = Math.Min(MaxImageCount, Images?.Count ?? 0);
             var xPos = x + ChipPadding;
             const double offset = ChipImageSize + ChipImageSpacing;
             for (var i = 0; i < imageCount; i++)
