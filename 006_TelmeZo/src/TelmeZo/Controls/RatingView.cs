@@ -20,6 +20,8 @@ namespace TelmeZo.Controls
                 _images.Add(image);
                 Children.Add(image);
             }
+
+            Update();
         }
 
         public double? Value
