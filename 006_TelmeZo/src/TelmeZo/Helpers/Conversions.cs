@@ -23,13 +23,13 @@ namespace TelmeZo.Helpers
 		public static float GetDipsFromPixelFloat(float pixels)
 		{
 			var pixelScreenDensity = DeviceDetail.Current.Device.Screen.PixelDensity;
-			return pixels / pixelScreenDensity + 0.5f;
+			return pixels / pixelScreenDensity;
 		}
 
 		public static float GetPixelFromDipsFloat(float dips)
 		{
 			var pixelScreenDensity = DeviceDetail.Current.Device.Screen.PixelDensity;
-			return dips * pixelScreenDensity + 0.5f;
+			return dips * pixelScreenDensity;
 		}
 	}
 }

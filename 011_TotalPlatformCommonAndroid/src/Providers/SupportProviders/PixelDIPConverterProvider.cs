@@ -35,13 +35,9 @@ namespace TotalPlatformCommon.Android.Providers.SupportProviders
 
         public int GetPixelFromDips(float dips) => (int) AddHalfPoint(dips * GetScale());
 
-        /// <summary>
-        /// The float variants still carry the added half, so 10 dips at density 2.0 return 20.5,
-        /// not 20.
-        /// </summary>
-        public float GetDipsFromPixelFloat(float pixels) => AddHalfPoint(pixels / GetScale());
+        public float GetDipsFromPixelFloat(float pixels) => pixels / GetScale();
 
-        public float GetPixelFromDipsFloat(float dips) => AddHalfPoint(dips * GetScale());
+        public float GetPixelFromDipsFloat(float dips) => dips * GetScale();
 
         // Add or Subtract 1/2 depending on the sign of the number
         // This allows rounding later to exceed a value by 0.5 (effectively rounding to the nearest whole number where .5 will round up)
