@@ -56,8 +56,8 @@ namespace TelmeZo.Helpers
 								// match ItemOptionInfo.Options.
 								Sizes.Add(option?.AvailabilityFormattedString(false));
                             });
-                            AvailableOptionsLoading = false;
                         }
+                        AvailableOptionsLoading = false;
                         // The spinner is hidden whether or not the request succeeded.
                         MessageHub.Current.PublishAsync(new DisplayLoadingSpinnerMessage(false));
                     }));
