@@ -55,7 +55,10 @@ namespace TelmeZo.Helpers
             {
                 // Only removes the instructions when they follow a "<br/>". A plain occurrence
                 // stays in the description.
-                description = description.Replace($"<br/>{washingInstructions}", "");
+                if (!string.IsNullOrEmpty(washingInstructions))
+                {
+                    description = description.Replace($"<br/>{washingInstructions}", "");
+                }
             }
             else
             {
