@@ -127,6 +127,7 @@ namespace TelmeZo.Helpers
                     return null;
                 var memoryStream = new MemoryStream();
                 img.SaveAsPng(memoryStream);
+                memoryStream.Position = 0;
                 return memoryStream;
             }, token);
         }
