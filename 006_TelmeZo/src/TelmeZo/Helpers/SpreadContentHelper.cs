@@ -105,7 +105,7 @@ namespace TelmeZo.Helpers
 			async Task StartWelvalinJob()
 			{
 				_jobQueue.TryDequeue(out _currentJob);
-				if (_currentJob != null && _jobQueue.Count > 0)
+				if (_currentJob != null)
 				{
 					_contentUrls.Enqueue(_currentJob?.ContentUrl);
 					// A running worker reads the shared queue, so it picks up this URL without a
@@ -119,6 +119,7 @@ namespace TelmeZo.Helpers
 					_imageLoadTaskBag.Add(_currentJob.TaskID);
 
 					Action<string> complete = _currentJob?.OnComplete;
+					complete?.Invoke(_currentJob.ContentUrl);
 					_currentJob = null;
 					await StartWelvalinJob();
 				}
