@@ -13,16 +13,16 @@ namespace TelmeZo
             {
                 Content = iContent
             };
-            // If the send is cancelled or times out, this default response (status 200, no
-            // content) is returned instead of an exception.
+            // If the send is cancelled or times out, the exception is passed on to the
+            // caller.
             HttpResponseMessage response = new HttpResponseMessage();
             try
             {
                 response = await client.SendAsync(request);
             }
-            catch (TaskCanceledException e)
+            catch (TaskCanceledException)
             {
-                return response;
+                throw;
             }
             return response;
         }
