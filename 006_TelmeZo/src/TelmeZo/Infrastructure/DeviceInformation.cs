@@ -23,9 +23,7 @@ namespace TelmeZo.Infrastructure
         /// </summary>
         private List<DisplayMetricsDensity> lowResScreens = new List<DisplayMetricsDensity>
         {
-            DisplayMetricsDensity.Low, // 120
-            DisplayMetricsDensity.High, // 240
-            DisplayMetricsDensity.Xhigh // 320
+            DisplayMetricsDensity.Low // 120
         };
 
         public string DeviceModel => Build.Model;
