@@ -37,7 +37,7 @@ namespace TelmeZo.Infrastructure
                 return null;
 
             long? speed = null;
-            using (var client = new HttpClient(httpMessageHandler))
+            using (var client = new HttpClient(httpMessageHandler, false))
             {
                 using (var requestMesssage = new HttpRequestMessage(HttpMethod.Get, url))
                 {
