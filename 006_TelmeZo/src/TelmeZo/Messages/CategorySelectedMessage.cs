@@ -21,13 +21,14 @@ namespace TelmeZo.Messages
     public bool FromBranch { get; private set; }
 
     /// <summary>
-    /// The url argument is accepted but not stored, so Url stays null. DepartmentCategory and
-    /// SelectedCategory also stay null.
+    /// The url argument is stored in Url. DepartmentCategory and
+    /// SelectedCategory stay null.
     /// </summary>
     public CategorySelectedMessage(string apiUrl, string url = null, 
       SearchType searchType = SearchType.Category, bool fromBranch = false)
     {
       ApiUrl = apiUrl;
+      Url = url;
       SearchType = searchType;
       FromBranch = fromBranch;
     }
