@@ -152,7 +152,7 @@ namespace TelmeZo.Models.ImageSearch
         public void GenerateCutOuts()
         {
             CutOuts = new List<CoordinateRectangle>();
-            CutOuts.Add(new CoordinateRectangle(new CoordinatePoint(CropAreaCoords.Origin.X + 30, CropAreaCoords.Origin.Y), CropAreaCoords.Origin.X + CropAreaCoords.CoordinateWidth - 30, CropAreaCoords.CoordinateHeight));
+            CutOuts.Add(new CoordinateRectangle(new CoordinatePoint(CropAreaCoords.Origin.X + 30, CropAreaCoords.Origin.Y), CropAreaCoords.CoordinateWidth - 30, CropAreaCoords.CoordinateHeight));
             CutOuts.Add(new CoordinateRectangle(new CoordinatePoint(CropAreaCoords.Origin.X, CropAreaCoords.Origin.Y + 30), CropAreaCoords.CoordinateWidth, CropAreaCoords.CoordinateHeight - 30));
         }
 
@@ -243,7 +243,12 @@ namespace TelmeZo.Models.ImageSearch
                 {
                     CropAreaCoords.CoordinateHeight = Math.Abs(CropAreaCoords.CoordinateHeight);
                     CropAreaCoords.CoordinateWidth = Math.Abs(CropAreaCoords.CoordinateWidth);
-                    return IsDrawable() ? false : true;
+                    if (IsDrawable())
+                    {
+                        CollisionRect = new CoordinateRectangle(new CoordinatePoint(SecondPoint.X, SecondPoint.Y), CropAreaCoords.CoordinateWidth, CropAreaCoords.CoordinateHeight);
+                        return false;
+                    }
+                    return true;
                 }
                 return true;
             }
