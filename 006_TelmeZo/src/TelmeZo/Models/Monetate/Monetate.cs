@@ -180,16 +180,14 @@ namespace TelmeZo.Models.Monetate
             customerId = string.IsNullOrEmpty(clientSession?.AppCookies?.RPId) ? clientSession.CurrentSession.VisitorId : clientSession.AppCookies.RPId;
 
             // Reads the cached monetateId. A missing key or a read error becomes "", which leaves
-            // monetateId null. The callback may run after the constructor returns.
-            BlobCache.LocalMachine.GetObject<string>("monetateId")
+            // monetateId null. The read completes before the constructor returns.
+            var cachedMonetateId = BlobCache.LocalMachine.GetObject<string>("monetateId")
                                     .Catch(Observable.Return(""))
-                                    .Subscribe(res =>
-                                    {
-                                        if (!res.IsNullOrEmpty())
-                                        {
-                                            this.monetateId = res;
-                                        }
-                                    });
+                                    .Wait();
+            if (!cachedMonetateId.IsNullOrEmpty())
+            {
+                this.monetateId = cachedMonetateId;
+            }
 
 
             // The caller's array is copied, and the decision request is placed at index 0 ahead of
