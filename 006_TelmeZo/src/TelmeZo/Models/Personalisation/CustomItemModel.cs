@@ -71,8 +71,8 @@ namespace TelmeZo.Models.Personalisation
                         Summary = new List<CustomItemField>();
 
                         // A field is created on a "name" line, filled on a later "value" line and
-                        // dropped on "}". It is added each time it has both a name and a value, so
-                        // a second value line in the same block adds it again.
+                        // dropped on "}". It is added once it has both a name and a value, and is
+                        // then dropped.
                         foreach (var rawValue in summaryArray)
                         {
                             if (rawValue.Contains("name"))
@@ -92,6 +92,7 @@ namespace TelmeZo.Models.Personalisation
                                 if (!string.IsNullOrEmpty(summaryField?.Field))
                                 {
                                     Summary.Add(summaryField);
+                                    summaryField = null;
                                 }
                             }
                         }
