@@ -67,7 +67,7 @@ namespace TelmeZo.Models
 
             // A null result counts as success, gives LoadedNotFound, and is still tracked as a
             // successful lookup.
-            if (itemTask.IsCompleted && !itemTask.IsFaulted)
+            if (itemTask.IsCompleted && !itemTask.IsFaulted && !itemTask.IsCanceled)
             {
                 ItemInfo = itemTask.Result?.ItemOptionInfo;
                 Containerstate = ItemInfo != null ? TabletQuickShopContainerState.LoadedFound : TabletQuickShopContainerState.LoadedNotFound;

@@ -209,7 +209,7 @@ namespace TelmeZo.ViewModels
                 // task completed without fault, so a failed lookup leaves itemContent null and is
                 // reported as a failed lookup.
                 await TaskRunner.RunSafe(itemLookUpTask);
-                if (itemLookUpTask.IsCompleted && !itemLookUpTask.IsFaulted)
+                if (itemLookUpTask.IsCompleted && !itemLookUpTask.IsFaulted && !itemLookUpTask.IsCanceled)
                 {
                     itemContent = itemLookUpTask.Result;
                 }
@@ -220,7 +220,7 @@ namespace TelmeZo.ViewModels
                 {
                     var itemTask = catalogueService.GetItemOptionsFromItemCodeAsync(itemCode);
                     await TaskRunner.RunSafe(itemTask);
-                    if (itemTask.IsCompleted && !itemTask.IsFaulted)
+                    if (itemTask.IsCompleted && !itemTask.IsFaulted && !itemTask.IsCanceled)
                     {
                         MatchingItemOptionInfo = itemTask.Result?.ItemOptionInfo;
                         QuickShop.Currency = itemTask.Result?.Currency;
