@@ -89,9 +89,10 @@ namespace TelmeZo
                 SetSearchPixelTrackingURL(pixelTrackData);
                 StorePreviousPixel(pixelTrackData, trackSpecificDataURL);
                 // Fire-and-forget. The caller is not blocked, and send errors are logged inside
-                // the task. This passes the field value as read when the lambda runs, so a later
-                // Track call can replace it first.
-                Task.Run(async () => { await SendSearchPixelTrackURLAsync(this.trackingURL); });
+                // the task. This passes the field value as read before the task is queued, so a
+                // later Track call cannot replace it first.
+                var urlToSend = this.trackingURL;
+                Task.Run(async () => { await SendSearchPixelTrackURLAsync(urlToSend); });
             }
             else
             {
