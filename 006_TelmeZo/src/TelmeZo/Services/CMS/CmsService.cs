@@ -196,7 +196,7 @@ namespace TelmeZo.Services.CMS
             // The value is filled in only when there is an id and a first name; otherwise a cookie
             // with an empty value is still added.
             string cookieData = !string.IsNullOrEmpty(manualAudienceSegmentID) && !string.IsNullOrEmpty(_clientSession.AppCookies.FirstName) 
-                ? "MASId=" + manualAudienceSegmentID.ToUpper() 
+                ? manualAudienceSegmentID.ToUpper() 
                 : string.Empty;
 
             (_httpMessageHandler as HttpClientHandler)?.CookieContainer?.Add(cmsEndpoint, new Cookie("MASId", cookieData));
