@@ -63,7 +63,11 @@ namespace TelmeZo.ViewModels.AZBrands
         {
             // Find returns null if no category is active, for example when no "all" category was
             // present.
-            var bannerSelected = AZBrandsContent.BrandCategory.Find(bc => bc.IsActive).CategoryBanner.ElementAtOrDefault(index);
+            var bannerSelected = AZBrandsContent.BrandCategory.Find(bc => bc.IsActive)?.CategoryBanner.ElementAtOrDefault(index);
+            if (bannerSelected == null)
+            {
+                return;
+            }
 
             MessageHub.Current.PublishAsync(new CategorySelectedMessage(bannerSelected.Url, bannerSelected.Url, null, SearchType.Category));
         }
