@@ -120,11 +120,11 @@ namespace TelmeZo.ViewModels
 
                 // This runs once per collection, so every collection's list starts with the same
                 // storefront entry and divider.
-                if(StoreFrontRequired)
+                if(StoreFrontRequired && spreadItems.Any(si => (si.Type == ItemType.Storefront)))
                 {
                     
-                    // If no Storefront item is present, storefrontItem is null and the welvalin lines
-                    // throw.
+                    // If no Storefront item is present, this block is skipped, so the welvalin lines
+                    // never see a null storefrontItem.
                     SpreadCarouselItem storefrontItem = spreadItems.Where(si => (si.Type == ItemType.Storefront)).FirstOrDefault();
                     storefrontTuple = new Tuple<SpreadCarouselItem, SpreadCarouselItem, SpreadCarouselItem>(storefrontItem, null, null);
                     itemsUITuples.Add(storefrontTuple);
