@@ -105,7 +105,7 @@ namespace TelmeZo.ViewModels
                 }
                 catch (Exception)
                 {
-                    leadContent = null;
+                    continue;
                 }
 
                 if (leadContent != null)
@@ -138,7 +138,7 @@ namespace TelmeZo.ViewModels
                 }
                 else
                 {
-                    // A failed or empty lookup also removes every favourite with that lead item
+                    // An empty lookup also removes every favourite with that lead item
                     // code.
                     foreach (var f in Favourites.Where(f => f.LeadItemCode == leadItemCodes[x]).ToArray())
                     {
@@ -321,11 +321,11 @@ namespace TelmeZo.ViewModels
         {
             var favourite = Favourites.Where(f => f.ItemCode == itemCode);
 
-            if (fit == null)
+            if (fit != null)
             {
                 favourite = favourite.Where(f => f.Fit == fit);
             }
-            else if (colorName == null)
+            if (colorName != null)
             {
                 favourite = favourite.Where(f => f.CustomColorName == colorName);
             }
