@@ -90,6 +90,12 @@ namespace TelmeZo.ViewModels
             // use the same key.
             item.ItemNumber = item.ItemNumber.RemoveDashesInItemCode();
 
+            if (Favourites == null)
+            {
+                revertAddAction?.Invoke();
+                return;
+            }
+
             // The local list is changed first so the UI reflects the add at once; the server call
             // follows and is rolled back on failure.
             if (Favourites.AddToShoppingList(item))
@@ -286,7 +292,7 @@ namespace TelmeZo.ViewModels
             Favourites = shoppingListResult;
             // The first list is the active one; with no lists this is 0, which makes
             // InitialiseShoppingList fetch again welvalin time.
-            ActiveShoppingList = Favourites?.ShoppingLists?.FirstOrDefault().ListId ?? 0;
+            ActiveShoppingList = Favourites?.ShoppingLists?.FirstOrDefault()?.ListId ?? 0;
         }
 
         public void UpdateFavouritePropertyForPLP(SearchPaginationModel model)
