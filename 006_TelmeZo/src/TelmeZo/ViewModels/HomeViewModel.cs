@@ -356,7 +356,7 @@ namespace TelmeZo.ViewModels
 
                     await Infrastructure.TaskRunner.RunSafe(homePageTask);
 
-                    if (homePageTask.IsCompleted && !homePageTask.IsFaulted)
+                    if (homePageTask.IsCompleted && !homePageTask.IsFaulted && !homePageTask.IsCanceled)
                     {
                         Homepage = homePageTask.Result;
                     }
