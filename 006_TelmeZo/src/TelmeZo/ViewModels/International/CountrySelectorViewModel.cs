@@ -65,15 +65,16 @@ namespace TelmeZo.ViewModels.International
             {
                 if (country.Languages?.Count() == 1)
                 {
-                    // A single-language country always uses its language code, while others fall
-                    // back to a language title from GetCurrentLanguageTitle.
+                    // A single-language country always uses its language code, while others use
+                    // the code of the selected or default language.
                     return country?.Languages?.ElementAtOrDefault(0)?.LanguageCode?.ToLower();
                 }
             }
 
             #endregion maintains state of selected language.
 
-            return GetCurrentLanguageTitle(country);
+            return (country?.Languages?.FirstOrDefault(l => l.IsSelected) ?? country?.Languages?.FirstOrDefault(l => l.IsDefault))
+                ?.LanguageCode?.ToLower();
         }
 
         public string GetCurrentLanguageTitle(Country country)
