@@ -113,9 +113,9 @@ namespace TelmeZo.ViewModels
 	        
 	        // Matching ignores case, so "Shoes" replaces an earlier "shoes" instead of adding a
 	        // second entry.
-	        var sameSearch = RecentSearchTerms.FirstOrDefault(x => x.SearchTerm.ToUpper() == searchTerm.ToUpper());
+	        var recentSearchList = RecentSearchTerms ?? new List<RecentSearch>();
 
-	        var recentSearchList = RecentSearchTerms;
+	        var sameSearch = recentSearchList.FirstOrDefault(x => x.SearchTerm.ToUpper() == searchTerm.ToUpper());
 	        if (sameSearch != null)
 	        {
 		        recentSearchList.Remove(sameSearch);
@@ -257,8 +257,8 @@ namespace TelmeZo.ViewModels
 				// The result keeps everything after the first "homeware" and then puts the prefix
 				// back, so ".../homeware/x" becomes "homeware/x". If the URL has no "homeware",
 				// the result is null.
-				var splitString = recommendedItem.Url.ToLower().Split("homeware");
-		        result = splitString.ElementAtOrDefault(1);
+				var index = recommendedItem.Url.IndexOf("homeware", StringComparison.OrdinalIgnoreCase);
+		        result = index < 0 ? null : recommendedItem.Url.Substring(index + "homeware".Length);
 	        }
 
 	        if (result.IsNullOrEmpty())
