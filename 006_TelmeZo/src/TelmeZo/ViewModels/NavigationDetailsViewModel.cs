@@ -355,9 +355,9 @@ namespace TelmeZo.ViewModels
             if (landingPage == null)
                 return string.Empty;
 
-            // Content and Storefront are dereferenced without null checks; only an empty
-            // StorefrontContent gives an empty string.
-            return landingPage.Content.Storefront.StorefrontContent.FirstOrDefault()?.Img ?? string.Empty;
+            // A missing Content, Storefront or StorefrontContent, or an empty StorefrontContent,
+            // gives an empty string.
+            return landingPage.Content?.Storefront?.StorefrontContent?.FirstOrDefault()?.Img ?? string.Empty;
         }
 
         public Homepage GetDepartmentLandingPage(string deptUrl)
