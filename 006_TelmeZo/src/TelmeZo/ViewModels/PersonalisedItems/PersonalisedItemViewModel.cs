@@ -307,9 +307,9 @@ namespace TelmeZo.ViewModels.PersonalisedItems
         {
             string itemId = PersonalisedItem?.ItemNumber.RemoveDashesInItemCode();
 
-            // The order-service address is switched from https to http, then every "&" becomes
+            // The order-service address is used as is, then every "&" becomes
             // "%26" so the whole URL can sit inside the gateway URL as one parameter.
-            return (((ClientSession)clientSession).orderService.BaseAddress.ToString().Replace("https", "http")
+            return (((ClientSession)clientSession).orderService.BaseAddress.ToString()
                     + clientSession.CurrentSession.VisitorId + "/" + clientSession.CurrentSession.SessionId + "/UpdatePersonalisedItem"
                     + "?itemid=" + itemId + "&articletarget=" + itemId + "&option=" + PersonalisedItem.OptionNumber
                         + "&chain=" + PersonalisedItem.Chain
