@@ -128,7 +128,7 @@ namespace TelmeZo.ViewModels
                     {
                         if (shot?.Styles != null)
                         {
-                            isCustomisedItem = shot?.Styles?.Where(s => s.Personalisation == "Y" && s.Personalisation != null).ToString();
+                            isCustomisedItem = shot?.Styles?.Any(s => s.Personalisation == "Y" && s.Personalisation != null).ToString();
 
                         }
                     }
@@ -137,7 +137,7 @@ namespace TelmeZo.ViewModels
                     // Bind ItemNumber and itemcolour changes
                     await ProcessContentAsync();
                 }
-                else if (productPageTask?.Result == null || productPageTask?.Result?.RequestFailed == true)
+                else if (productPageTask.IsFaulted || productPageTask?.Result == null || productPageTask?.Result?.RequestFailed == true)
                 {
                     // NoContentFound is raised and the failure is logged to both App Center and
                     // Firebase under the current ItemNumber.
@@ -166,7 +166,7 @@ namespace TelmeZo.ViewModels
                     {
                         if (shot?.Styles != null)
                         {
-                            isCustomisedItem =  shot?.Styles?.Where(s => s.Personalisation == "Y" && s.Personalisation != null).ToString();
+                            isCustomisedItem =  shot?.Styles?.Any(s => s.Personalisation == "Y" && s.Personalisation != null).ToString();
 
                         }
                     }
@@ -174,7 +174,7 @@ namespace TelmeZo.ViewModels
 
                     await ProcessContentAsync();
                 }
-                else if (itemContentTask?.Result == null || itemContentTask?.Result?.RequestFailed == true)
+                else if (itemContentTask.IsFaulted || itemContentTask?.Result == null || itemContentTask?.Result?.RequestFailed == true)
                 {
                     NoContentFound = true;
                     _appCenterLoggingProvider.TrackEvent("Product Page", ItemNumber, null, "Content Issue", "", "");
@@ -522,7 +522,7 @@ namespace TelmeZo.ViewModels
                         }
                     }
                 }
-                else if (itemContentTask?.Result == null || itemContentTask?.Result?.RequestFailed == true)
+                else if (itemContentTask.IsFaulted || itemContentTask?.Result == null || itemContentTask?.Result?.RequestFailed == true)
                 {
                     NoContentFound = true;
                     _appCenterLoggingProvider.TrackEvent("Product Page", ItemNumber, null, "Content Issue", "", "");
