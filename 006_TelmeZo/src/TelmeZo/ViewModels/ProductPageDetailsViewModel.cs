@@ -303,7 +303,7 @@ namespace TelmeZo.ViewModels
 
             var reviewTask = IoCContainer.Current.Resolve<ICatalogueService>().GetReview(ItemNumber, "date");
             await TaskRunner.RunSafe(reviewTask);
-            if (reviewTask.IsCompleted && !reviewTask.IsFaulted && reviewTask.Result != null)
+            if (reviewTask.IsCompleted && !reviewTask.IsFaulted && !reviewTask.IsCanceled && reviewTask.Result != null)
             {
                 ReviewResponse = reviewTask.Result;
             }

@@ -87,7 +87,7 @@ namespace TelmeZo.ViewModels
 
                 // A faulted or cancelled request leaves RevResponse and the list as they were
                 // instead of clearing them.
-                if (ReviewResponseTask.IsCompleted && !ReviewResponseTask.IsFaulted)
+                if (ReviewResponseTask.IsCompleted && !ReviewResponseTask.IsFaulted && !ReviewResponseTask.IsCanceled)
                 {
                     RevResponse = ReviewResponseTask.Result;
                 }
