@@ -408,11 +408,13 @@ namespace TelmeZo.ViewModels
 
                     var style = shot?.Styles?.FirstOrDefault();
 
-                    // Enumerating a null SubStyle throws, so this expects the style and its
-                    // sub-styles to be present.
-                    foreach (var subStyle in style?.SubStyle)
+                    // A missing style or sub-style list adds no fits.
+                    if (style?.SubStyle != null)
                     {
-                        subStyles.Add(new QBSubStyleSearchItem(subStyle, style.Name, style.FormattedCost, style.Colour));
+                        foreach (var subStyle in style.SubStyle)
+                        {
+                            subStyles.Add(new QBSubStyleSearchItem(subStyle, style.Name, style.FormattedCost, style.Colour));
+                        }
                     }
                     
                     // Style-with items exclude the style whose Target equals the dashed form of
@@ -428,7 +430,7 @@ namespace TelmeZo.ViewModels
                         Delegate.LoadFitsComplete(subStyles.Count());
                     }
                 }
-                else if (content.RequestFailed)
+                else if (content == null || content.RequestFailed)
                 {
                     NoContentFound = true;
                 }
