@@ -190,10 +190,11 @@ namespace TelmeZo.ViewModels
             // becomes an empty string rather than throwing.
             itemCode = itemCode?.Replace("-", string.Empty) ?? string.Empty;
 
-            // No lookup is made once ten found items are listed; only the MaximumReached change
-            // notification is raised, so the view can react.
+            // No lookup is made once ten found items are listed; the match is cleared and the
+            // MaximumReached change notification is raised, so the view can react.
             if (MaximumReached)
             {
+                QuickShop.MatchingItemOptionInfo = null;
                 Raise("MaximumReached");
                 return;
             }
@@ -215,7 +216,7 @@ namespace TelmeZo.ViewModels
                 }
 
                 // Content found but not marked "Y" goes on to the option lookup; content marked
-                // "Y" (custom made) is refused below without touching MatchingItemOptionInfo.
+                // "Y" (custom made) is refused below and clears MatchingItemOptionInfo.
                 if (itemContent != null && itemContent.Style?.Personalisation != "Y")
                 {
                     var itemTask = catalogueService.GetItemOptionsFromItemCodeAsync(itemCode);
@@ -238,6 +239,7 @@ namespace TelmeZo.ViewModels
                     // This property is never reset to false in this class, so once set it stays
                     // set for later lookups.
                     IsPersonalisedItem = true;
+                    QuickShop.MatchingItemOptionInfo = null;
                     Analytics.TrackEvent("Quickshop", "Item Lookup", "quickshop-product-lookup-personalised-item");
                 }
                 else
@@ -255,8 +257,8 @@ namespace TelmeZo.ViewModels
             if (itemCode != ErrorProductCode)
             {
                 await GetContentFromItemCodeAsync(itemCode);
-                // MatchingItemOptionInfo keeps its previous value when the lookup was a
-                // personalised item, so a stale match from an earlier code can be inserted here.
+                // MatchingItemOptionInfo is null when the lookup failed, was refused or the limit
+                // was reached, so nothing is inserted then.
                 if (MatchingItemOptionInfo != null)
                 {
                     // Insert throws if position is greater than the current count.
@@ -348,7 +350,7 @@ namespace TelmeZo.ViewModels
             {
                 // Add all valid items to list
                 var bagItems = AllItemOptions
-                                    .Where(o => !o.SelectedOption.Stock.Status.Contains("ComingSoon"))
+                                    .Where(o => o.ItemNumber != ErrorProductCode && !o.SelectedOption.Stock.Status.Contains("ComingSoon"))
                                     .Select(o => new BagItem
                                     {
                                         ItemNumber = o.ItemNumber,
