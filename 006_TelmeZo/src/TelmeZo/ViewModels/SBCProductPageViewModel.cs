@@ -49,9 +49,9 @@ namespace TelmeZo.ViewModels {
                     // filename. For example, Image ".../sofa.jpg" with filename "sofa" becomes
                     // ".../sofa_Zoom.jpg". Replace changes every occurrence of the filename in the
                     // path.
-                    return item.ImagePath == "{lifestyle}" ? item.Image.Replace(item.ImageFilename, item.ImageFilename + "_Zoom") : item.ImageZoom;
+                    return item.ImagePath == lifestyle ? item.Image.Replace(item.ImageFilename, item.ImageFilename + "_Zoom") : item.ImageZoom;
                 case ValidImageType.Thumb:
-                    return item.ImagePath == "{lifestyle}" ? item.Image.Replace(item.ImageFilename, item.ImageFilename + "_Thumb") : item.ImageThumb;
+                    return item.ImagePath == lifestyle ? item.Image.Replace(item.ImageFilename, item.ImageFilename + "_Thumb") : item.ImageThumb;
                 default:
                     return item.Image;
             }
