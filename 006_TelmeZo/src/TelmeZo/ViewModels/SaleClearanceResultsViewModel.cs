@@ -151,11 +151,14 @@ namespace TelmeZo.ViewModels
 							break;
 					}
 
-					await task.RunSafe();
+					if (task != null)
+					{
+						await task.RunSafe();
+					}
 
 					// A failed or empty response replaces SearchResults with an empty list but
 					// leaves ClearanceItemInfoItems and LastRequestedPageIndex as they were.
-					if (task.IsCompleted && !task.IsFaulted && task?.Result != null)
+					if (task != null && task.IsCompleted && !task.IsFaulted && task?.Result != null)
 					{
 						Search = task?.Result.Search;
 						Currency = task?.Result.Currency;
@@ -225,7 +228,7 @@ namespace TelmeZo.ViewModels
 
 								foreach (SearchItem item in Search.SearchResults.Items)
 								{
-									item.SearchType = this.SearchConfig.SearchType;
+									item.SearchType = this.SearchType;
 									ClearanceItemInfoItems.Add(CreateClearanceItemInfoItemFromSearchItem(item));
 								}
 
