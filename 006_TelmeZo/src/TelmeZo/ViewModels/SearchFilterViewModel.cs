@@ -317,7 +317,7 @@ namespace TelmeZo.ViewModels
                         // default sort skip the second request. Any other sort re-queries using
                         // that sort's URL from the new config so the results keep the user's
                         // order.
-                        if (_linkedSearchResultsViewModel.CurrentSortByIdx != null && _linkedSearchResultsViewModel.CurrentSortByIdx != CheckIdx)
+                        if (_linkedSearchResultsViewModel?.CurrentSortByIdx != null && _linkedSearchResultsViewModel.CurrentSortByIdx != CheckIdx)
                         {
                             //If we're arrived via filters with a different sort selected we need to pull new results and update update results viewmodel - so filter and respect sort order
                             apiUrl = CleanFiltersPagingApiUrl(search.SearchConfig.SearchResultsSortBy.ElementAtOrDefault((int)_linkedSearchResultsViewModel.CurrentSortByIdx)?.ApiUrl);
