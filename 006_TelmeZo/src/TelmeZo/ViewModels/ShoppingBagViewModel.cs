@@ -480,8 +480,8 @@ namespace TelmeZo.ViewModels
                             Analytics.AddCustomerProfile("add_to_bag_gift", SessionBag.Items.LastOrDefault()?.ItemNumber?.RemoveDashesInItemCode() ?? "Blank");
                             localyticsAttributes.Clear();
                         }
-                        BagUpdateInProgress = false;
                     }
+                    BagUpdateInProgress = false;
                 }
             }
         }
@@ -735,6 +735,7 @@ namespace TelmeZo.ViewModels
                 }
                 else
                 {
+                    BagUpdateInProgress = false;
                     // Marking the bag invalid makes the welvalin SessionBag assignment raise
                     // "RebuildBag".
                     invalidBag = true;
