@@ -84,7 +84,7 @@ namespace TelmeZo.ViewModels.ShoppingListViewModels
 
             // Invalid items do not count toward the limit: with 12 items, 3 invalid and a limit of
             // 10, 9 < 10 and no notice is shown.
-            if (favouritesViewModel.CheckFavouritesHasExceeded() && ((favouritesListCount - NumberOfInvalidItems) >= favouritesViewModel.MaximumLimit()))
+            if (favouritesViewModel.CheckFavouritesHasExceeded() && (favouritesListCount >= favouritesViewModel.MaximumLimit()))
             {
                 NotificationCells.Add(FavouritesNotificationType.ExceededNotification);
                 // The flag lives on the shared data context, so the exceeded event is tracked at
@@ -164,7 +164,7 @@ namespace TelmeZo.ViewModels.ShoppingListViewModels
             NumberOfInvalidItems = invalidItems?.Count ?? 0;
             
             // Assigns only when the contents differ, so an unchanged list raises no update.
-            if (FavouriteItems == null || !FavouriteItems.SequenceEqual(validItems))
+            if (FavouriteItems == null || validItems == null || !FavouriteItems.SequenceEqual(validItems))
             {
                 FavouriteItems = validItems;
             }
