@@ -68,7 +68,14 @@ namespace TelmeZo.ViewModels
                 var activeCollectionIds = await _experimentalFeatureService.GetActiveCollectionsAsync();
                 var applicationConfigTask = catalogueService.GetApplicationConfigurationAsync();
                 var contentConfigTask = catalogueService.GetContentConfigurationAsync(deviceType, activeCollectionIds);
-                await Task.WhenAll(applicationConfigTask, contentConfigTask);
+                try
+                {
+                    await Task.WhenAll(applicationConfigTask, contentConfigTask);
+                }
+                catch (Exception)
+                {
+                    // A failed request is examined through the task states below.
+                }
                 // A missing application configuration forces ApiUnavailable, and the content
                 // configuration is not examined.
                 if (!applicationConfigTask.IsCompleted || applicationConfigTask.IsFaulted || applicationConfigTask.Result == null)
