@@ -26,6 +26,7 @@ namespace TelmeZo.ViewModels
             {
                 selectedStore = value;
                 RaiseAndUpdate(ref selectedStore, value);
+                Days = CreateStoreOpeningData();
             }
         }
 
@@ -34,8 +35,8 @@ namespace TelmeZo.ViewModels
 
         public StoreLocatorStoreViewModel()
         {
-			// SelectedStore is still null here, so Days always starts as an empty list and is not
-			// rebuilt when a store is loaded later.
+			// SelectedStore is still null here, so Days starts as an empty list and is
+			// rebuilt whenever a store is set later.
 			Days = CreateStoreOpeningData();
 		}
 
