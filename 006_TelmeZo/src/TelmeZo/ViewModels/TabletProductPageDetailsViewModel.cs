@@ -270,7 +270,7 @@ namespace TelmeZo.ViewModels
 
 				if (Styles != null)
 				{
-					ProductPrice = Styles.Where(x => x.Target.Equals(originalLeadProduct.AddDashesInItemCode(), StringComparison.OrdinalIgnoreCase)).FirstOrDefault().FormattedCost;
+					ProductPrice = Styles.Where(x => x.Target.Equals(originalLeadProduct?.AddDashesInItemCode(), StringComparison.OrdinalIgnoreCase)).FirstOrDefault()?.FormattedCost ?? ActiveCustomColor?.FormattedCost ?? LeadStyle?.FormattedCost;
 				}
 				else
 				{
@@ -345,7 +345,7 @@ namespace TelmeZo.ViewModels
 
 		public void UpdateActiveOptions()
 		{
-			ActiveOptions = ItemSizes[SelectedCustomColour?.RawItemNumber ?? ItemNumber];
+			ItemSizes.TryGetValue(SelectedCustomColour?.RawItemNumber ?? ItemNumber, out ActiveOptions);
 		}
 
 		public void UpdateColourSwatchUrl()
@@ -363,7 +363,7 @@ namespace TelmeZo.ViewModels
 			{
 				// An entry is added only when its key is missing, so repeated calls keep the first
 				// list loaded for that item number.
-				if (!ItemSizes.Keys.Contains(SelectedCustomColour.RawItemNumber))
+				if (SelectedCustomColour != null && !ItemSizes.Keys.Contains(SelectedCustomColour.RawItemNumber))
 				{
 					ItemSizes.Add(SelectedCustomColour.RawItemNumber, SelectedCustomColour.Options.Select(x => new ItemInfoOption(x)).ToList());
 				}
@@ -441,7 +441,10 @@ namespace TelmeZo.ViewModels
 			}
 
 
-			ActiveOptions = ItemSizes[SelectedCustomColour?.RawItemNumber ?? ItemNumber];
+			if (ActiveOptions == null)
+			{
+				ItemSizes.TryGetValue(SelectedCustomColour?.RawItemNumber ?? ItemNumber, out ActiveOptions);
+			}
 		}
 
 		public void SetAvailableSizes()
@@ -464,7 +467,10 @@ namespace TelmeZo.ViewModels
 				HideSizePicker = true;
 			}
 
-			ActiveOptions = ItemSizes[SelectedCustomColour?.RawItemNumber ?? ItemNumber];
+			if (ActiveOptions == null)
+			{
+				ItemSizes.TryGetValue(SelectedCustomColour?.RawItemNumber ?? ItemNumber, out ActiveOptions);
+			}
 
 
 			// Prices are trimmed before the distinct count, so "10 " and "10" count as one price.
@@ -489,7 +495,7 @@ namespace TelmeZo.ViewModels
 			{
 				return ActiveSubStyle.Fit;
 			}
-			else if (ProductFits.ElementAt(0) != String.Empty)
+			else if (ProductFits != null && ProductFits.Length > 0 && ProductFits.ElementAt(0) != String.Empty)
 			{
 				return ProductFits.First();
 			}
