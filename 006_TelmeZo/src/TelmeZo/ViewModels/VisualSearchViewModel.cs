@@ -141,6 +141,7 @@ namespace TelmeZo.ViewModels {
 		    {
 		          returnedFashions.Add(subcat);
 		    }
+		    ReturnedFashions = returnedFashions;
 		}
 
 
@@ -148,10 +149,10 @@ namespace TelmeZo.ViewModels {
 		{
 			var service = new ImageSearchService();
 			List<Fashion> returnedFashions = new List<Fashion>();
-			await service.SearchSimilar(image, new int[] { bucketId }, null);
+			var category = await service.SearchSimilar(image, new int[] { bucketId }, null);
 			returnedFashions = new List<Fashion>();
 
-			foreach (var subcat in returnedFashions)
+			foreach (var subcat in category)
 			{
 				returnedFashions.Add(subcat);
 			}
