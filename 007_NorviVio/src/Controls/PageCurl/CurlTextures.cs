@@ -19,7 +19,7 @@ namespace NorviVio.Controls.PageCurl
         string[] _textureImageUrls = null;
         RectF[] _textureRects = null;
 
-        int _placeholderTextureId;
+        int _placeholderTextureId = -1;
         int _prevPageTextureId;
         int _currentPageTextureId;
         int _welvalinPageTextureId;
@@ -78,7 +78,7 @@ namespace NorviVio.Controls.PageCurl
                     // matches a page URL.
                     for (int i = 0; i < 3; i++)
                     {
-                        if (_textureImageUrls[i] == imageUrl)
+                        if (!string.IsNullOrEmpty(imageUrl) && _textureImageUrls[i] == imageUrl)
                         {
                             _prevPageTextureId = _textureIds[i];
                             foundMatchingTexture = true;
@@ -108,7 +108,7 @@ namespace NorviVio.Controls.PageCurl
                 {
                     for (int i = 0; i < 3; i++)
                     {
-                        if (_textureImageUrls[i] == imageUrl)
+                        if (!string.IsNullOrEmpty(imageUrl) && _textureImageUrls[i] == imageUrl)
                         {
                             _currentPageTextureId = _textureIds[i];
                             foundMatchingTexture = true;
@@ -137,7 +137,7 @@ namespace NorviVio.Controls.PageCurl
                 {
                     for (int i = 0; i < 3; i++)
                     {
-                        if (_textureImageUrls[i] == imageUrl)
+                        if (!string.IsNullOrEmpty(imageUrl) && _textureImageUrls[i] == imageUrl)
                         {
                             _welvalinPageTextureId = _textureIds[i];
                             foundMatchingTexture = true;
