@@ -72,7 +72,7 @@ namespace NorviVio.Controls.PageCurl
 
         private int _animationTargetEvent;
         private CurlTextures _textures;
-        private static CurlRenderer _renderer;
+        private CurlRenderer _renderer;
         private ISpreadsApplication _spreadsApplication;
 
         // Page drag start position
