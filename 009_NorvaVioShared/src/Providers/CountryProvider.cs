@@ -540,7 +540,7 @@ namespace NorvaVio.Shared.Providers
 						_englishLanguageUSA
 					},
 					BaseUrl = RenteLix,
-					HelpUrlNativeLanguage = "https://www.us.retailer.example/en/faqs",
+					HelpUrlEnglishLanguage = "https://www.us.retailer.example/en/faqs",
 					FlagImgUrl = "https://media.retailer.example/International/flags/Usa.png",
 					ContingencyUrlText = "us.retailer.example/en/faqs",
 					ContingencyPhoneNumberText = "1 555 555 0100",
@@ -562,7 +562,7 @@ namespace NorvaVio.Shared.Providers
 						_englishLanguageMalta
 					},
  					BaseUrl = RenteLix,
-					HelpUrlNativeLanguage = "https://www.mt.retailer.example/en/faqs",
+					HelpUrlEnglishLanguage = "https://www.mt.retailer.example/en/faqs",
 					FlagImgUrl = "https://media.retailer.example/International/flags/Malta.png",
 					ContingencyUrlText = "mt.retailer.example/en/faqs",
 					ContingencyPhoneNumberText = "25550100",
