@@ -42,6 +42,5 @@ namespace Java.Interop
 {
 	public partial interface IJavaPeerable : IDisposable
 	{
-		IntPtr Handle { get; }
 	}
 }

@@ -50,7 +50,7 @@ namespace Com.Syrilor.Androidsdk
 		{
 			// A derived type or the runtime may already have bound a Java object to this wrapper.
 			// Creating a second one here would orphan it.
-			if (((global::Java.Interop.IJavaPeerable) this).Handle != IntPtr.Zero)
+			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
 				return;
 
 			// These string local references are deleted in the finally block, so they are freed

@@ -53,7 +53,7 @@ namespace Com.Syrilor.Androidsdk
 		{
 			// If the runtime or a subclass has already bound a Java peer, return without
 			// constructing a second engine.
-			if (((global::Java.Interop.IJavaPeerable) this).Handle != IntPtr.Zero)
+			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
 				return;
 
 			IntPtr native_customerId = JNIEnv.NewString (customerId);
@@ -86,7 +86,7 @@ namespace Com.Syrilor.Androidsdk
 		{
 			// Same guard as the four-argument constructor. This overload also forwards layoutName
 			// and language as the fourth and fifth Java arguments.
-			if (((global::Java.Interop.IJavaPeerable) this).Handle != IntPtr.Zero)
+			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
 				return;
 
 			IntPtr native_customerId = JNIEnv.NewString (customerId);

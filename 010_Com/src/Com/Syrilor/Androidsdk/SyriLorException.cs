@@ -45,7 +45,7 @@ namespace Com.Syrilor.Androidsdk
 		public unsafe SyriLorException (string message) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// Skips creation when a Java peer is already bound.
-			if (((global::Java.Interop.IJavaPeerable) this).Handle != IntPtr.Zero)
+			if (((global::Java.Lang.Throwable) this).Handle != IntPtr.Zero)
 				return;
 
 			// The message becomes a temporary local reference and is deleted in finally, even if
