@@ -46,7 +46,7 @@ namespace Com.Syrilor.Androidsdk
 		public unsafe QueuePassedInfo (string syriLorToken) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// A peer is created only when none is bound yet.
-			if (((global::Java.Interop.IJavaPeerable) this).Handle != IntPtr.Zero)
+			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
 				return;
 
 			// The token string is a temporary local reference. The finally block frees it after
