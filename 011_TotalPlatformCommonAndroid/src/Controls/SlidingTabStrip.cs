@@ -119,7 +119,7 @@ namespace TotalPlatformCommon.Android.Controls
                             (1.0f - selectionOffset) * right);
                 }
 
-                selectedIndicatorPaint.Color = Color.Teal;
+                selectedIndicatorPaint.Color = new Color(color);
                 canvas.DrawRect(left, height - selectedIndicatorThickness,
                         right, height, selectedIndicatorPaint);
             }
