@@ -70,7 +70,7 @@ namespace TotalPlatformCommon.Android.Providers
         protected override void OnElementPropertyChanged(PropertyChangedEventArgs args) 
         {
             // Is the style Id changed, re-apply the style.
-            if (args.PropertyName == "PropertyName")
+            if (args.PropertyName == TotalPlatform.StyleIdProperty.PropertyName)
             {
                 UpdateStyle();
             }
