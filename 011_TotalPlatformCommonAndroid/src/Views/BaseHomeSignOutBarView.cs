@@ -28,6 +28,8 @@ namespace TotalPlatformCommon.Android.Views
 		protected LinearLayout homeSignoutLinkParentContainer;
 
 		private ButtonControlStyle accountTextStyle = null;
+		private bool sessionSubscribed;
+		private bool resubscribeOnAttach;
         protected IClientSession clientSession;
         protected ISvgProvider svgProvider;
         protected IAndroidLabelStyleApplicator labelApplicator;
@@ -54,6 +56,7 @@ namespace TotalPlatformCommon.Android.Views
             // Subscribes on every Initialize call with no matching unsubscribe, so repeated calls
             // run refreshes repeatedly.
             clientSession.PropertyChanged += ClientSession_PropertyChanged;
+            sessionSubscribed = true;
 
 			labelApplicator.ApplyStyle(homeSignoutUsersNameTextView, "MyAccountLabel");
 			// Must be set before any UpdateSignOutContainer call, which reads its text case.
@@ -92,6 +95,29 @@ namespace TotalPlatformCommon.Android.Views
                 // are attached.
                 homeSignoutLinkParentContainer.Visibility = ViewStates.Gone;
             }
+        }
+
+        protected override void OnAttachedToWindow()
+        {
+            base.OnAttachedToWindow();
+            if (resubscribeOnAttach)
+            {
+                resubscribeOnAttach = false;
+                clientSession.PropertyChanged += ClientSession_PropertyChanged;
+                sessionSubscribed = true;
+                SetSignoutOutAreaAndUsernameAsync();
+            }
+        }
+
+        protected override void OnDetachedFromWindow()
+        {
+            if (sessionSubscribed)
+            {
+                clientSession.PropertyChanged -= ClientSession_PropertyChanged;
+                sessionSubscribed = false;
+                resubscribeOnAttach = true;
+            }
+            base.OnDetachedFromWindow();
         }
 
         private void ClientSession_PropertyChanged(object sender, PropertyChangedEventArgs e)
