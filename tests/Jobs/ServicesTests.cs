@@ -162,8 +162,13 @@ namespace Tests
 			// The finger reaches the chat's reason, not the home page's "My Account" link that the full-screen chat covers.
 			app.Session.Tap("My account");
 			app.Until(() => Last().StartsWith("Hi Ann, I'm Priya from the Accounts team. You'd like help with \"My account\""), "an advisor takes the chat");
+			// The advisor starts typing before the customer writes, so the hub tells of typing twice in a row: one bubble shows, and goes with the answer.
+			var hub = Backend.Program.ChatConnections.Values.Single(c => c.FullName == "Ann Smith" && !c.Ended);
+			typeof(Backend.Program).GetMethod("Push", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, new object[] { hub, "typingStatusChange", new { isTyping = true, isOrderAwaiting = false, awaitingIndicatorFor = 0, typingUser = 2 } });
+			app.Until(() => Last().StartsWith("Typing | "), "the advisor types");
 			Say("Order 123 has not arrived");
 			app.Until(() => Last().StartsWith("You can follow every order in My Account under Order Tracking."), "the advisor answers");
+			app.Until(() => !Rows("chatRecyclerView").Any(r => r.StartsWith("Typing | ")), "the typing bubble goes");
 
 			app.Session.Tap("closeButton");
 			app.Session.Dialog("Minimise");
