@@ -173,6 +173,12 @@ namespace Tests
 			app.Session.Tap("closeButton");
 			app.Session.Dialog("Minimise");
 			app.Until(() => app.TopFragment is not Chat.Fragments.ChatFragment, "the chat minimises");
+			// The minimised chat's connection drops and comes back, as SignalR tells on its own thread.
+			System.Threading.Tasks.Task.Run(() =>
+			{
+				Chat.ChatDataContext.ChatStatusUpdate?.Invoke(new Microsoft.AspNet.SignalR.Client.StateChange(Microsoft.AspNet.SignalR.Client.ConnectionState.Connected, Microsoft.AspNet.SignalR.Client.ConnectionState.Reconnecting));
+				Chat.ChatDataContext.ChatStatusUpdate?.Invoke(new Microsoft.AspNet.SignalR.Client.StateChange(Microsoft.AspNet.SignalR.Client.ConnectionState.Reconnecting, Microsoft.AspNet.SignalR.Client.ConnectionState.Connected));
+			}).Wait();
 			// Reopened, the chat shows as it was; ended, it closes, and the hub's answer to the end changes no list the screen still watches.
 			Drawer("Chat");
 			app.Until(() => Last().StartsWith("You can follow every order"), "the chat reopens as it was");
