@@ -75,6 +75,10 @@ namespace Tests
 			app.Session.Tap("EditSizeTextView");
 			app.Session.Tap("RemoveItemTextView");
 			app.Until(() => Bag.IsBagEmpty && AppSessionShows("emptyBagLinearLayout"), "the bag shows empty");
+
+			// The bag's close button closes the drawer.
+			app.Session.Tap("close_image");
+			app.Until(() => !((AndroidX.DrawerLayout.Widget.DrawerLayout)AppSession.Find("drawer_layout")).IsDrawerOpen((int)GravityFlags.End), "the bag's close button closes the drawer");
 		}
 
 		[Fact]
