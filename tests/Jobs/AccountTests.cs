@@ -193,6 +193,8 @@ namespace Tests
 			EnterPin("Create a PIN");
 			EnterPin("Confirm your PIN");
 			app.Until(() => Shown("cardNumberTextView"), "the card shows");
+			// The card's details, kept on the device beside Alex's sign-in, are not taken for an account.
+			Assert.Equal("alex@shop.example", KeptEmail());
 			app.BackHome();
 			// Opened again, the app's session holds no card details: the card comes from the cache.
 			app.Session.Invoke(() => ClientSession.Current.BrariTraAccountDetails = null);
