@@ -214,6 +214,22 @@ namespace Tests
 			// The number comes back through a message published off the UI thread.
 			app.Until(() => Text("itemCodeEditText") == "98", "98 is back in the box");
 
+			// The thank-you of a coming-soon item's notify-me stays with it: the row that takes its place when it is removed shows none.
+			app.Session.Type("itemCodeEditText", "400003");
+			app.Session.Enter("itemCodeEditText");
+			app.Until(() => Text("quickshopPhoneSingleStyleItemTextView") == "Dinosaur Wellies (Blue)", "the coming-soon item is found");
+			app.Session.Type("quickshopPhoneNotifyOutOfStockEmailEditText", "jo@example.com");
+			app.Session.Tap("quickshopPhoneNotifyMeButton");
+			app.Until(() => Text("quickshopPhoneNotifyOutOfStockThanksTextView")?.StartsWith("Thank you") == true, "the thank-you shows");
+			app.Session.Type("itemCodeEditText", "200003");
+			app.Session.Enter("itemCodeEditText");
+			app.Until(() => Text("addToBagTextView") == "2 items", "the jeans are found");
+			app.Session.Tap("quickshopPhoneSingleRemoveItemTextView");
+			app.Until(() => Text("addToBagTextView") == "1 item" && Text("quickshopPhoneSingleStyleItemTextView") == "Straight Fit Jeans (Indigo)", "the wellies are removed");
+			Assert.Null(Text("quickshopPhoneNotifyOutOfStockThanksTextView"));
+			app.Session.Tap("quickshopPhoneSingleRemoveItemTextView");
+			app.Until(() => Text("quickshopPhoneSingleStyleItemTextView") == null, "the jeans are removed");
+
 			app.Session.Type("itemCodeEditText", "200003");
 			app.Session.Enter("itemCodeEditText");
 			app.Until(() => Text("quickshopPhoneSingleStyleItemTextView") == "Straight Fit Jeans (Indigo)", "the item is found");
