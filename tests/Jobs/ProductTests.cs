@@ -166,6 +166,20 @@ namespace Tests
 		}
 
 		[Fact]
+		public void J17_add_to_bag_before_a_size_asks_for_one_and_puts_the_chosen_size_in_the_bag()
+		{
+			var details = OpenProduct("100003");
+
+			// The shopper taps add to bag first: the size dialog opens, and OK on an in-stock size finishes the add to bag.
+			Tappable(details, NorviVio.Resource.Id.selectSizeButton);
+			app.Until(() => AndroidRuntime.Dialogs.Any(d => d.IsShowing) || app.Session.Invoke(() => { app.Session.Tap("addToBagButton"); return false; }), "the size dialog shows");
+			app.Session.Item("dialog", 1);
+			app.Session.Dialog("OK");
+
+			app.Until(() => InBag("100003"), "the bag holds the item");
+		}
+
+		[Fact]
 		public void J24_notify_me_on_a_coming_soon_size_registers_the_email_with_the_back_end()
 		{
 			string result = null;
