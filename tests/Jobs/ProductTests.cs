@@ -271,6 +271,10 @@ namespace Tests
 			var cells = app.Until(() => AppSession.Find("recyclerview").FindAll<TextView>().Select(t => t.Text).ToList() is var l && l.Contains("87") ? l : null, "the table shows the measures");
 			Assert.Contains("Women's clothing", cells);
 			Assert.Contains("Measure around your natural waistline.", string.Join("\n", cells));
+			// Inches, then cm again: only the chosen switch shows as selected.
+			app.Session.Tap("IN");
+			app.Session.Tap("CM");
+			Assert.Equal(new[] { "CM" }, app.Session.Invoke(() => AppSession.Find("recyclerview").FindAll<Button>().Where(b => b.Selected).Select(b => b.Text).ToArray()));
 		}
 
 		[Fact]
