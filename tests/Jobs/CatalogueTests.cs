@@ -112,6 +112,26 @@ namespace Tests
 		}
 
 		[Fact]
+		public void J7_a_tile_swiped_to_another_colour_opens_the_product_it_shows_after_a_sort()
+		{
+			app.Publish(new CategorySelectedMessage(app.ApiUrl + "/catalogue/v3/gb/en-gb/category/women", "/shop/women", null, SearchType.Category));
+			Assert.Equal(5, Tiles().Length);
+			// Each tile of a product in two colours has its picture swiped, as a finger does, to the second colour.
+			app.Session.Invoke(() => app.View("searchResultsRecyclerView").FindAll<AndroidX.ViewPager.Widget.ViewPager>().Where(p => p.Adapter.Count == 3).ToList().ForEach(p => p.SetCurrentItem(2, true)));
+
+			app.Session.Tap("searchResultsToolbarSort");
+			app.Session.Settle();
+			app.Session.Item("dialog", 1);
+			app.Session.Dialog("OK");
+			app.Until(() => Shown().FirstOrDefault()?.StartsWith("Ribbed Crew Neck") == true, "the list is sorted by price, lowest first");
+			// The white tee's tile opens the white tee.
+			int white = app.Session.Invoke(() => ((SearchResultsPhoneFragment)app.TopFragment).ViewModel.SearchResults[0].items.FindIndex(i => i.ItemNumber == "100-003"));
+			app.Session.Item("searchResultsRecyclerView", white);
+			app.Until(() => Text("TitleText") == "Ribbed Crew Neck T-Shirt", "the tee's page shows");
+			Assert.Equal("100-003", Text("ItemNumberText"));
+		}
+
+		[Fact]
 		public void J7_an_unknown_category_shows_the_no_results_message()
 		{
 			app.Publish(new CategorySelectedMessage(app.ApiUrl + "/catalogue/v3/gb/en-gb/category/no-such-category", "/shop/no-such-category", null, SearchType.Category));
