@@ -142,6 +142,14 @@ namespace Tests
 			app.Session.Tap("Contact Us");
 			app.Until(() => Rows("lstHelpSections").FirstOrDefault()?.StartsWith("Call us") == true ? "" : null, "Contact Us opens");
 			Assert.Equal("Email us | help@shop.example", Rows("lstHelpSections")[1]);
+
+			// Back from Favourites the topics are laid out again; a tap on another topic opens it once.
+			app.Session.Tap("action_Favourites");
+			app.Session.Settle();
+			app.Session.Back();
+			app.Until(() => Rows("lstHelpSections").Length > 0 ? "" : null, "the help topics show again");
+			app.Session.Tap("FAQs");
+			app.Until(() => Rows("lstHelpSections").FirstOrDefault()?.StartsWith("How much is delivery?") == true ? "" : null, "FAQs opens");
 		}
 
 		[Fact]
