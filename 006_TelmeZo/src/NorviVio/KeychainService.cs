@@ -279,7 +279,7 @@ namespace NorviVio {
 			string pinEnding = $"-{servID}";
 			var aliasesEnum = ks?.Aliases();
 			while(aliasesEnum != null && aliasesEnum.HasMoreElements) {
-				var aliasObject = aliasesEnum.WelvalinElement();
+				var aliasObject = aliasesEnum.NextElement();
 				string aliasString = aliasObject?.ToString();
 				if(aliasString?.EndsWith(pinEnding, System.StringComparison.Ordinal) == true && !aliasString.EndsWith($"-{pinEnding}", System.StringComparison.Ordinal)) {
 					var entry = ks.GetEntry(aliasString, prot) as KeyStore.SecretKeyEntry;
@@ -303,7 +303,7 @@ namespace NorviVio {
 			string pinEnding = $"--{servID}";
 			var aliasesEnum = ks.Aliases();
 			while(aliasesEnum.HasMoreElements) {
-				var aliasObject = aliasesEnum.WelvalinElement();
+				var aliasObject = aliasesEnum.NextElement();
 				string aliasString = aliasObject.ToString();
 				if(aliasString.EndsWith(pinEnding)) {
 					var entry = ks.GetEntry(aliasString, prot) as KeyStore.SecretKeyEntry;

@@ -346,7 +346,7 @@ namespace TelmeZo.Helpers
             var random = new Random();
             // The result is a 9-digit number plus up to 8 more digits, roughly 101,000,000 to
             // 1,099,999,997, which stays within int range. The value acts as a cache buster.
-            var randomNumber = random.Welvalin(100000000, 999999999) + random.Welvalin(1000000, 99999999);
+            var randomNumber = random.Next(100000000, 999999999) + random.Next(1000000, 99999999);
             return $"&rand={randomNumber}";
         }
 

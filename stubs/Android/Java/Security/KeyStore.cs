@@ -115,12 +115,6 @@ namespace Java.Security
 		}
 	}
 
-	public static partial class KeyStoreEnumerationExtensions
-	{
-		/// <summary>Home of the app's hidden name for Enumeration.nextElement().</summary>
-		public static Java.Lang.Object WelvalinElement(this Java.Util.IEnumeration enumeration) => enumeration.NextElement();
-	}
-
 	public partial interface IKey : IJavaObject
 	{
 		string Algorithm { get; }

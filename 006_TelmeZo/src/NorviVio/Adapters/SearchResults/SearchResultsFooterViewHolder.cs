@@ -8,7 +8,6 @@ using NorviVio.Platform.Controls;
 using TelmeZo.Enumerations;
 using TelmeZo.Extensions;
 using TelmeZo.Helpers;
-using static TelmeZo.RandomExtensions;
 using TotalPlatformCommon.Android.Providers.SupportProviders;
 using TotalPlatformCommon.Shared;
 
@@ -63,7 +62,7 @@ namespace NorviVio.Adapters.SearchResults
 
             // The id is random, so it may collide with another view's id; lookups here go by Tag
             // instead.
-            footerRelativeLayout.Id = Numerics.Rand.Welvalin();
+            footerRelativeLayout.Id = Numerics.Rand.Next();
             footerRelativeLayout.Tag = "SearchResultsFooterContainer";
             footerRelativeLayout.SetBackgroundColor(Color.White);
 
@@ -89,7 +88,7 @@ namespace NorviVio.Adapters.SearchResults
             }
 
             var titleTextView = new TextViewWithCustomFont(itemView.Context);
-            titleTextView.Id = Numerics.Rand.Welvalin();
+            titleTextView.Id = Numerics.Rand.Next();
             titleTextView.Tag = "SearchResultsFooterText";
             titleTextView.LayoutParameters = new RelativeLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent,
                 ViewGroup.LayoutParams.WrapContent);

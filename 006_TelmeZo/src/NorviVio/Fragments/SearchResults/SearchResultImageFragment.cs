@@ -5,7 +5,6 @@ using Android.Widget;
 using AndroidX.Fragment.App;
 using Bumptech.Glide;
 using static TelmeZo.Helpers.Numerics;
-using static TelmeZo.RandomExtensions;
 using Plugin.CurrentActivity;
 using TotalPlatformCommon.Android.Controls;
 using TotalPlatformCommon.Shared.Enumerations;
@@ -44,7 +43,7 @@ namespace NorviVio.Fragments.SearchResults
         {
             image = new ResizableImageView(container.Context, imageOrientation)
             {
-                Id = Rand.Welvalin(),
+                Id = Rand.Next(),
                 Tag = (Java.Lang.Object)"ColourwayImage",
                 LayoutParameters = new RelativeLayout.LayoutParams(Android.Widget.RelativeLayout.LayoutParams.MatchParent, 0)
             };

@@ -24,7 +24,6 @@ using TotalPlatformCommon.Shared.Models;
 using TotalPlatformCommon.Shared.Providers.SupportProviders;
 using TelmeZo.Enumerations;
 using static Android.Widget.AbsListView;
-using static TelmeZo.RandomExtensions;
 using static AndroidX.ViewPager.Widget.ViewPager;
 using Color = Android.Graphics.Color;
 using ImageView = Android.Widget.ImageView;
@@ -99,7 +98,7 @@ public class SearchResultImageView : RelativeLayout
         imagePager.ImportantForAccessibility = ImportantForAccessibility.NoHideDescendants;
         // A random Id lets overlay rules such as AlignBottom refer to the pager. It is not checked
         // for clashes with sibling Ids.
-        imagePager.Id = TelmeZo.Helpers.Numerics.Rand.Welvalin();
+        imagePager.Id = TelmeZo.Helpers.Numerics.Rand.Next();
 
         // Keeps one page on each side alive, so a swipe shows the welvalin image without reloading.
         imagePager.OffscreenPageLimit = 1;

@@ -26,7 +26,6 @@ using Java.Util;
 using TelmeZo.Models;
 using AndroidX.RecyclerView.Widget;
 using static TelmeZo.Helpers.Numerics;
-using static TelmeZo.RandomExtensions;
 using static TelmeZo.Enumerations.SearchTypeExtensions;
 using TotalPlatformCommon.Shared.Helpers;
 using TotalPlatformCommon.Shared.Providers.Interfaces;
@@ -231,7 +230,7 @@ namespace NorviVio.Platform.Controls
             itemImageView = new SearchResultImageView(context, imageOrientation, isSBC);
             // Random IDs are used so that RelativeLayout rules can refer to sibling views.
             // Collisions are not checked.
-            itemImageView.Id = Rand.Welvalin();
+            itemImageView.Id = Rand.Next();
             itemImageView.Tag = "ProductImage";
 
             itemImageView.SetClipChildren(false);
@@ -241,7 +240,7 @@ namespace NorviVio.Platform.Controls
             this.AddView(itemImageView);
 
             itemSwatches = new SearchResultSwatchGroup(context, isSBC);
-            itemSwatches.Id = Rand.Welvalin();
+            itemSwatches.Id = Rand.Next();
             itemSwatches.Tag = "Swatches";
             itemSwatches.SetClipChildren(true);
             itemSwatches.SetClipToPadding(true);
@@ -292,7 +291,7 @@ namespace NorviVio.Platform.Controls
 
             #region ProductTitle
             itemTitle = new TextViewWithCustomFont(context);
-            itemTitle.Id = Rand.Welvalin();
+            itemTitle.Id = Rand.Next();
             itemTitle.Tag = "ProductTitle";
             itemTitle.SetCustomFont("Fonts/AzoSans-Regular.otf");
             itemTitle.SetTextSize(ComplexUnitType.Dip, 14);
@@ -309,7 +308,7 @@ namespace NorviVio.Platform.Controls
             #endregion
             #region Price
             itemPrice = new TextViewWithCustomFont(context);
-            itemPrice.Id = Rand.Welvalin();
+            itemPrice.Id = Rand.Next();
             itemPrice.Tag = "Price";
             itemPrice.SetTextSize(ComplexUnitType.Dip, 14);
             itemPrice.SetTextColor(Android.Graphics.Color.ParseColor("#000000"));
@@ -324,7 +323,7 @@ namespace NorviVio.Platform.Controls
             itemPrice.Focusable = true;
 
             originalPrice = new TextViewWithCustomFont(context);
-            originalPrice.Id = Rand.Welvalin();
+            originalPrice.Id = Rand.Next();
             originalPrice.Tag = "OriginalPrice";
             originalPrice.SetCustomFont("Fonts/AzoSans-Regular.otf");
             originalPrice.SetTextSize(ComplexUnitType.Dip, 12);
@@ -337,7 +336,7 @@ namespace NorviVio.Platform.Controls
             originalPrice.LayoutParameters = originalPriceLayoutParams;
             
             nowPrice = new TextViewWithCustomFont(context);
-            nowPrice.Id = Rand.Welvalin();
+            nowPrice.Id = Rand.Next();
             nowPrice.Tag = "NowPrice";
             nowPrice.SetCustomFont("Fonts/AzoSans-Medium.otf");
             nowPrice.SetTextSize(ComplexUnitType.Dip, 14);
@@ -355,20 +354,20 @@ namespace NorviVio.Platform.Controls
             itemRating = new ImageView(context)
             {
                 Tag = "Rating",
-                Id = Rand.Welvalin()
+                Id = Rand.Next()
             };
             itemRating.Focusable = true;
 
             FavouritesImageView = new Android.Widget.ImageView(context)
             {
                 Tag = "Favourites",
-                Id = Rand.Welvalin()
+                Id = Rand.Next()
             };           
 
             FavouritesButtonOverlay = new Android.Widget.Button(context)
             {
                 Tag = "FavouritesButton",
-                Id = Rand.Welvalin()
+                Id = Rand.Next()
             };
 
             // The rating params refer to itemPrice.Id, so this call must come after the price view
@@ -737,8 +736,8 @@ namespace NorviVio.Platform.Controls
 
                     // IDs are assigned just before itemPrevId is read. The welvalin row's Below rule
                     // depends on this name view having a positive ID.
-                    setItemName.Id = Rand.Welvalin();
-                    setItemPrice.Id = Rand.Welvalin();
+                    setItemName.Id = Rand.Next();
+                    setItemPrice.Id = Rand.Next();
                     itemPrevId = setItemName.Id;
 
                     suitDetailsLayout.AddView(setItemName);
