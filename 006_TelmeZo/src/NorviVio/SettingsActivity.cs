@@ -34,7 +34,7 @@ namespace NorviVio
         protected override void OnCreate(Bundle savedInstanceState){
             base.OnCreate(savedInstanceState);
             FragmentManager.BeginTransaction()
-                           .Replace(16908290, new SettingsFragment()).Commit();
+                           .Replace(Android.Resource.Id.Content, new SettingsFragment()).Commit();
         }
     }
 
