@@ -3,9 +3,9 @@ namespace Xamarin.Essentials
 {
 	public static partial class ColorExtensions
 	{
-		public static Android.Graphics.Color ToPlatformColor(this System.Drawing.Color color)
+		public static global::Android.Graphics.Color ToPlatformColor(this System.Drawing.Color color)
 		{
-			return new Android.Graphics.Color(color.R, color.G, color.B, color.A);
+			return new global::Android.Graphics.Color(color.R, color.G, color.B, color.A);
 		}
 	}
 }

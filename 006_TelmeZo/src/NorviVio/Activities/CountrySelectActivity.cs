@@ -14,7 +14,7 @@ using Android.Widget;
 using AndroidX.AppCompat.App;
 using AndroidX.ConstraintLayout.Widget;
 using AndroidX.RecyclerView.Widget;
-using Zalralix.Android.Net;
+using Xamarin.Android.Net;
 using Java.Util;
 using Microsoft.AppCenter.Crashes;
 using NorviVio.Activities;

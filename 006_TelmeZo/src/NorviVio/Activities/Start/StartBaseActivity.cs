@@ -11,7 +11,7 @@ using TelmeZo.Models;
 using TelmeZo.ViewModels;
 using Plugin.CurrentActivity;
 using TotalPlatformCommon.Shared;
-using Zalralix.Android.Net;
+using Xamarin.Android.Net;
 using TelmeZo.Services;
 using TinyMessenger;
 using TotalPlatformCommon.Shared.Messages;

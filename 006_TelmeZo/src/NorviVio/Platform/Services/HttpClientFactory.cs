@@ -1,5 +1,5 @@
 using System.Net.Http;
-using Zalralix.Android.Net;
+using Xamarin.Android.Net;
 using NorviVio.HttpClientHandler;
 using TelmeZo.Services;
 using TotalPlatformCommon.Shared;

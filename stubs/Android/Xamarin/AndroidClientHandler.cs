@@ -1,7 +1,7 @@
-// Stands in for the platform's Android HTTP message handler: here the requests go through .NET's own HttpClientHandler.
+// Stand-in for Mono.Android's Xamarin.Android.Net.AndroidClientHandler: here the requests go through .NET's own HttpClientHandler.
 using System.Net.Http;
 
-namespace Zalralix.Android.Net
+namespace Xamarin.Android.Net
 {
     /// <summary>
     /// The HTTP handler the app's clients are built on. Cookies, redirects and decompression are

@@ -1,7 +1,7 @@
 using System.Net;
 using Java.Net;
 
-namespace Zalralix.Android.Net
+namespace Xamarin.Android.Net
 {
     /// <summary>
     /// Auth module for Java HttpURLConnection requests.

@@ -1,4 +1,4 @@
-namespace Zalralix.Android.Net
+namespace Xamarin.Android.Net
 {
     /// <summary>
     /// Schemes recognised by the auth modules.
