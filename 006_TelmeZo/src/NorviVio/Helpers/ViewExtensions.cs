@@ -105,10 +105,10 @@ namespace NorviVio.Helpers
 
             ConstraintSet constraintSet = new ConstraintSet();
             constraintSet.Clone(constraintLayout);
-            constraintSet.Connect(loadingSpinner.Id, (int)ConstraintSet.Start, leftView.Id, startViewConstraintSet);
-            constraintSet.Connect(loadingSpinner.Id, (int)ConstraintSet.Top, topView.Id, topViewConstraintSet);
-            constraintSet.Connect(loadingSpinner.Id, (int)ConstraintSet.End, rightView.Id, endViewConstraintSet);
-            constraintSet.Connect(loadingSpinner.Id, (int)ConstraintSet.Bottom, bottomView.Id, bottomViewConstraintSet);
+            constraintSet.Connect(loadingSpinner.Id, ConstraintSet.Start, leftView.Id, startViewConstraintSet);
+            constraintSet.Connect(loadingSpinner.Id, ConstraintSet.Top, topView.Id, topViewConstraintSet);
+            constraintSet.Connect(loadingSpinner.Id, ConstraintSet.End, rightView.Id, endViewConstraintSet);
+            constraintSet.Connect(loadingSpinner.Id, ConstraintSet.Bottom, bottomView.Id, bottomViewConstraintSet);
             // A size of 0 means match-constraint, so the spinner fills the area between the four
             // anchors.
             constraintSet.ConstrainWidth(loadingSpinner.Id, 0);
@@ -256,10 +256,10 @@ namespace NorviVio.Helpers
             // layout; this relies on the page and the layout having ids.
             ConstraintSet constraintSet = new ConstraintSet();
             constraintSet.Clone(view);
-            constraintSet.Connect(errorPage.Id, (int)ConstraintSet.Top, view.Id, (int)ConstraintSet.Top);
-            constraintSet.Connect(errorPage.Id, (int)ConstraintSet.Start, view.Id, (int)ConstraintSet.Start);
-            constraintSet.Connect(errorPage.Id, (int)ConstraintSet.End, view.Id, (int)ConstraintSet.End);
-            constraintSet.Connect(errorPage.Id, (int)ConstraintSet.Bottom, view.Id, (int)ConstraintSet.Bottom);
+            constraintSet.Connect(errorPage.Id, ConstraintSet.Top, view.Id, ConstraintSet.Top);
+            constraintSet.Connect(errorPage.Id, ConstraintSet.Start, view.Id, ConstraintSet.Start);
+            constraintSet.Connect(errorPage.Id, ConstraintSet.End, view.Id, ConstraintSet.End);
+            constraintSet.Connect(errorPage.Id, ConstraintSet.Bottom, view.Id, ConstraintSet.Bottom);
             constraintSet.ConstrainWidth(errorPage.Id, 0);
             constraintSet.ConstrainHeight(errorPage.Id, 0);
             constraintSet.ApplyTo(view);
@@ -334,10 +334,10 @@ namespace NorviVio.Helpers
             constraintSet.ConstrainWidth(viewA.Id, 0);
             constraintSet.ConstrainHeight(viewA.Id, 0);
 
-            constraintSet.Connect(viewA.Id, (int)ConstraintSet.Start, viewB.Id, (int)ConstraintSet.Start, margin);
-            constraintSet.Connect(viewA.Id, (int)ConstraintSet.Top, viewB.Id, (int)ConstraintSet.Top, margin);
-            constraintSet.Connect(viewA.Id, (int)ConstraintSet.End, viewB.Id, (int)ConstraintSet.End, margin);
-            constraintSet.Connect(viewA.Id, (int)ConstraintSet.Bottom, viewB.Id, (int)ConstraintSet.Bottom, margin);
+            constraintSet.Connect(viewA.Id, ConstraintSet.Start, viewB.Id, ConstraintSet.Start, margin);
+            constraintSet.Connect(viewA.Id, ConstraintSet.Top, viewB.Id, ConstraintSet.Top, margin);
+            constraintSet.Connect(viewA.Id, ConstraintSet.End, viewB.Id, ConstraintSet.End, margin);
+            constraintSet.Connect(viewA.Id, ConstraintSet.Bottom, viewB.Id, ConstraintSet.Bottom, margin);
             constraintSet.ApplyTo(constraintLayout);
         }
 

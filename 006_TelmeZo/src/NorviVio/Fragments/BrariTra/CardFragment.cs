@@ -275,13 +275,13 @@ namespace NorviVio.Fragments.BrariTra
                 {
                     rootCardConstrainLayout.AddWelvalinLoadingSpinnerWithCustomConstrains(
                         rootCardConstrainLayout,
-                        (int)ConstraintSet.Start,
+                        ConstraintSet.Start,
                         logoImageView,
-                        (int)ConstraintSet.Bottom,
+                        ConstraintSet.Bottom,
                         rootCardConstrainLayout,
-                        (int)ConstraintSet.End,
+                        ConstraintSet.End,
                         availableCreditTextView,
-                        (int)ConstraintSet.Top,
+                        ConstraintSet.Top,
                         WelvalinLoadingSpinnerType.Default,
                         false,
                         0f,
@@ -311,19 +311,19 @@ namespace NorviVio.Fragments.BrariTra
             // when the set is applied.
             constraintSet.Clone(rootCardConstrainLayout);
 
-            constraintSet.Connect(cardConstraintLayout.Id, (int)ConstraintSet.Start, rootCardConstrainLayout.Id, (int)ConstraintSet.Start, converter.GetPixelFromDips(16));
-            constraintSet.Connect(cardConstraintLayout.Id, (int)ConstraintSet.End, rootCardConstrainLayout.Id, (int)ConstraintSet.End, converter.GetPixelFromDips(16));
-            constraintSet.Clear(cardConstraintLayout.Id, (int)ConstraintSet.Bottom);
+            constraintSet.Connect(cardConstraintLayout.Id, ConstraintSet.Start, rootCardConstrainLayout.Id, ConstraintSet.Start, converter.GetPixelFromDips(16));
+            constraintSet.Connect(cardConstraintLayout.Id, ConstraintSet.End, rootCardConstrainLayout.Id, ConstraintSet.End, converter.GetPixelFromDips(16));
+            constraintSet.Clear(cardConstraintLayout.Id, ConstraintSet.Bottom);
 
-            constraintSet.Connect(logoImageView.Id, (int)ConstraintSet.Top, rootCardConstrainLayout.Id, (int)ConstraintSet.Top, 0);
+            constraintSet.Connect(logoImageView.Id, ConstraintSet.Top, rootCardConstrainLayout.Id, ConstraintSet.Top, 0);
             constraintSet.ConstrainHeight(logoImageView.Id, converter.GetPixelFromDips(60));
             // A width of 0 is match-constraint, so the logo spans whatever its start and end are
             // tied to.
             constraintSet.ConstrainWidth(logoImageView.Id, 0);
 
-            constraintSet.Clear(closeButtonContainer.Id, (int)ConstraintSet.End);
-            constraintSet.Connect(closeButtonContainer.Id, (int)ConstraintSet.Start, rootCardConstrainLayout.Id, (int)ConstraintSet.Start);
-            constraintSet.Connect(closeButtonContainer.Id, (int)ConstraintSet.Bottom, logoImageView.Id, (int)ConstraintSet.Bottom, converter.GetPixelFromDips(16));
+            constraintSet.Clear(closeButtonContainer.Id, ConstraintSet.End);
+            constraintSet.Connect(closeButtonContainer.Id, ConstraintSet.Start, rootCardConstrainLayout.Id, ConstraintSet.Start);
+            constraintSet.Connect(closeButtonContainer.Id, ConstraintSet.Bottom, logoImageView.Id, ConstraintSet.Bottom, converter.GetPixelFromDips(16));
 
             constraintSet.ApplyTo(rootCardConstrainLayout);
 
