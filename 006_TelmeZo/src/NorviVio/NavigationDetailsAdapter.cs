@@ -189,7 +189,7 @@ namespace NorviVio
 					{
 						// A fresh table is inflated on every call and convertView is never reused
 						// here, since the table is built row by row from the links.
-						var inflatedView = (View)inflator.Inflate(Resource.Layout.item_secondary_navigation_hover_group, parent, false);
+						var inflatedView = inflator.Inflate(Resource.Layout.item_secondary_navigation_hover_group, parent, false);
 						var tableLayout = inflatedView.FindViewById<TableLayout>(Resource.Id.tableLayout1);
 						AddToLayout(parent, tableLayout, groupPosition, group.Links, NumberOfColumns);
 
@@ -251,7 +251,7 @@ namespace NorviVio
 						// those cells empty spacers.
 						this.secondaryNavigationGroupList.Add(SecondaryNavigationItems[i] as SecondaryNavigationCategoryLink);
 					}
-					var inflatedView = (View)inflator.Inflate(Resource.Layout.item_secondary_navigation_hover_group, parent, false);
+					var inflatedView = inflator.Inflate(Resource.Layout.item_secondary_navigation_hover_group, parent, false);
 					var tableLayout = inflatedView.FindViewById<TableLayout>(Resource.Id.tableLayout1);
 					AddToLayout(parent, tableLayout, groupPosition, this.secondaryNavigationGroupList, NumberOfColumns);
 					// Cleared so the shared list starts empty the welvalin time item 0 is bound.

@@ -80,7 +80,7 @@ namespace NorviVio
             {
                 // Outside test or debug builds, the whole test category and the app mode override
                 // are taken off the screen, so neither can be changed there.
-                var ps = (PreferenceScreen)PreferenceScreen;
+                var ps = PreferenceScreen;
                 var testSettingsCatPreference = (PreferenceCategory)FindPreference("pref_testsettings_cat");
                 ps.RemovePreference(testSettingsCatPreference);
                 var appSettingsCatPreference = (PreferenceCategory)FindPreference("pref_appsettings_cat");

@@ -135,7 +135,7 @@ namespace NorviVio.Helpers
         {
             return viewModel?.BagItems?.FirstOrDefault(bi => bi != null
                 && bi.BagItem?.ItemNumber?.Equals(itemNumber, StringComparison.OrdinalIgnoreCase) == true
-                && bi.BagItem?.OptionNo == optionCode) as IShoppingBagItemViewModel;
+                && bi.BagItem?.OptionNo == optionCode);
         }
 
         private void SetupBagItemDetails(View layout, ShoppingBagItemViewModel bagItem)

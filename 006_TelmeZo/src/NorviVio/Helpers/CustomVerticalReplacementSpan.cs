@@ -19,7 +19,7 @@ namespace NorviVio.Helpers
         {
             // The baseline is three quarters of top plus the font size; for example top 0 and size
             // 40 draws at 30.
-            canvas.DrawText(text, start, end, x, ((top + (float)fontSize)) * 0.75f, paint);
+            canvas.DrawText(text, start, end, x, ((top + fontSize)) * 0.75f, paint);
         }
 
         public override int GetSize(Paint paint, ICharSequence text, int start, int end, Paint.FontMetricsInt fm)

@@ -13,7 +13,7 @@ namespace TelmeZo.Infrastructure
         {
             get
             {
-                return (IDeviceDetail)IoCContainer.Current.Resolve<IDeviceDetail>();
+                return IoCContainer.Current.Resolve<IDeviceDetail>();
             }
         }
         public string DetailType => "W";

@@ -12,7 +12,7 @@ namespace TelmeZo.Infrastructure
         {
             get
             {
-                return (ITinyMessengerHub)IoCContainer.Current.Resolve<ITinyMessengerHub>();
+                return IoCContainer.Current.Resolve<ITinyMessengerHub>();
             }
         }
     }

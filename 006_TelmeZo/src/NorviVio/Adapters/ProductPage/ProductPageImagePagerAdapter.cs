@@ -76,7 +76,7 @@ namespace NorviVio.Adapters.ProductPage
         {
             ImageUrls = imgUrls ?? new List<string>();
             this.context = context;
-            Inflater = (LayoutInflater)LayoutInflater.FromContext(context);
+            Inflater = LayoutInflater.FromContext(context);
             deviceOrientation = orientation;
             this.logos = logos;
             this.isSBC = isSBC;
@@ -94,7 +94,7 @@ namespace NorviVio.Adapters.ProductPage
 				ImageUrls.Add(itemImagery.Image);
 			}
 			this.context = context;
-			Inflater = (LayoutInflater)LayoutInflater.FromContext(context);
+			Inflater = LayoutInflater.FromContext(context);
 			deviceOrientation = orientation;
 			this.isSBC = isSBC;
 		}

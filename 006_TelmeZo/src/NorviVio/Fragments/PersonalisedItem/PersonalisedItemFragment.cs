@@ -116,7 +116,7 @@ namespace NorviVio.Fragments.PersonalisedItem
                     {
                         // ParseResult turns the picker intent into the Uri array the page's file
                         // input expects.
-                        results = FileChooserParams.ParseResult((int)resultCode, data);
+                        results = FileChooserParams.ParseResult(resultCode, data);
                     }
                 }
             }

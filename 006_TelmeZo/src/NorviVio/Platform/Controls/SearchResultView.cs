@@ -847,7 +847,7 @@ namespace NorviVio.Platform.Controls
             itemRating.LayoutParameters = itemRatingLayoutParams;
             // The Y rotation comes from a resource so that the stars can be mirrored for
             // right-to-left layouts.
-            itemRating.RotationY = (int)context.Resources.GetInteger(Resource.Integer.RTL_Rotation);
+            itemRating.RotationY = context.Resources.GetInteger(Resource.Integer.RTL_Rotation);
         }
 
         void SetupFavouritesUIView()

@@ -309,7 +309,7 @@ namespace TelmeZo.ViewModels.PersonalisedItems
 
             // The order-service address is used as is, then every "&" becomes
             // "%26" so the whole URL can sit inside the gateway URL as one parameter.
-            return (((ClientSession)clientSession).orderService.BaseAddress.ToString()
+            return (clientSession.orderService.BaseAddress.ToString()
                     + clientSession.CurrentSession.VisitorId + "/" + clientSession.CurrentSession.SessionId + "/UpdatePersonalisedItem"
                     + "?itemid=" + itemId + "&articletarget=" + itemId + "&option=" + PersonalisedItem.OptionNumber
                         + "&chain=" + PersonalisedItem.Chain
