@@ -77,8 +77,7 @@ namespace Chat.Helpers
         /// </summary>
         public static string StringHtmlRemoval(string value)
         {
-            var noHTML = Regex.Replace(value, @"<[^>]*>", string.Empty);
-            return noHTML;
+            return Regex.Replace(value, @"<[^>]*>", string.Empty);
         }
     }
 }

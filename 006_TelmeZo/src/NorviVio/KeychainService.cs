@@ -451,8 +451,7 @@ namespace NorviVio {
 		/// Uses the application context, not the one passed to Create.
 		/// </summary>
 		private ISharedPreferences GetSharedPreferencesManager() {
-			var settings = Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(Android.App.Application.Context);
-			return settings;
+			return Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(Android.App.Application.Context);
 		}
 
 		/// <summary>

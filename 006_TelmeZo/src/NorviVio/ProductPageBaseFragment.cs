@@ -93,8 +93,7 @@ namespace NorviVio
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            var contentView = base.OnCreateView(inflater, container, savedInstanceState);
-            return contentView;
+            return base.OnCreateView(inflater, container, savedInstanceState);
         }
         public override void OnResume()
         {

@@ -280,10 +280,8 @@ namespace NorviVio.Activities
 
 		private Dictionary<string, string> GetBranchMetaDataProperties(BranchUniversalObject buo)
 		{
-			var properties = 
-			 buo?.metadata?.GetCustomMetadata() ??
+			return buo?.metadata?.GetCustomMetadata() ??
 			 new Dictionary<string, string>();
-			return properties;
 		}
 
 		public void SessionRequestError(BranchError error)

@@ -80,8 +80,7 @@ namespace TotalPlatformCommon.Android.Providers.SupportProviders
 
             // Draw it
             graphic.Draw(canvas);
-            var image = canvas.GetImage();
-            return image;
+            return canvas.GetImage();
         }
     }
 }

@@ -58,8 +58,7 @@ namespace NorviVio.Adapters.SearchCategories
 
             var itemView = LayoutInflater.From(parent.Context).Inflate(layout, parent, false);
 
-            var viewholder = new SearchCategoriesViewHolder(itemView, itemViewType, OnCategoryLinkClicked);
-            return viewholder;
+            return new SearchCategoriesViewHolder(itemView, itemViewType, OnCategoryLinkClicked);
         }
 
         private void OnCategoryLinkClicked(Category category)
