@@ -53,7 +53,7 @@ namespace Chat
                 // container.
                 NotificationviewContainer = new MinimisedNotificationView(context);
                 // -1, -1 is MatchParent for both width and height.
-                NotificationviewContainer.LayoutParameters = new ViewGroup.LayoutParams(-1, -1);
+                NotificationviewContainer.LayoutParameters = new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
                 NotificationviewContainer.startChatAction += tapCallback;
                 minimisedView.AddView(NotificationviewContainer);
                 MinimisedChatWindowView = NotificationviewContainer;

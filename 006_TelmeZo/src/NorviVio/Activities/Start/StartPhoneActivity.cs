@@ -635,7 +635,7 @@ namespace NorviVio.Activities.Start
 			{
 				if ((int)Build.VERSION.SdkInt >= 16)
 				{
-					Window.DecorView.SystemUiVisibility = (StatusBarVisibility)0;
+					Window.DecorView.SystemUiVisibility = StatusBarVisibility.Visible;
 					Window.ClearFlags(WindowManagerFlags.Fullscreen);
 				}
 				primaryNavFrame.Visibility = ViewStates.Visible;

@@ -166,7 +166,7 @@ namespace NorviVio.Fragments.KeywordSearch
         {
             // -1 is Activity.RESULT_OK. Cancelled speech results are dropped, and other request
             // codes go to the base.
-            if (requestCode == SpeechToTextRequestCode && resultCode == -1)
+            if (requestCode == SpeechToTextRequestCode && resultCode == (int)Android.App.Result.Ok)
             {
                 var textValues = data.GetStringArrayListExtra(RecognizerIntent.ExtraResults)?.ToList();
                 // Takes the top recognizer result, or an empty string when none is returned.

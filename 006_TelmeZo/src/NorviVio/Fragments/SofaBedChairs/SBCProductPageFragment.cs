@@ -659,7 +659,7 @@ namespace NorviVio.Fragments.SofaBedChairs
                         oTransition.SetDuration(Resources.GetInteger(Resource.Integer.startpage_flavor_background_anim_duration));
                         TransitionManager.BeginDelayedTransition(FurtherInfoPaneListView, oTransition);
                         var pixelConverter = TotalPlatformCommon.Shared.IoCContainer.Current.Resolve<IPixelDIPConverterProvider>();
-                        InformationConstraintLayout.LayoutParameters = new ConstraintLayout.LayoutParams(-1, pixelConverter.GetPixelFromDips(54));
+                        InformationConstraintLayout.LayoutParameters = new ConstraintLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, pixelConverter.GetPixelFromDips(54));
                         SizeAndDescriptionVisible = false;
                     }
                     else
@@ -667,7 +667,7 @@ namespace NorviVio.Fragments.SofaBedChairs
                         ChevronImageView.Animate().Rotation(-180).SetDuration(Resources.GetInteger(Resource.Integer.startpage_flavor_background_anim_duration_fast)).Start();
                         oTransition.SetDuration(Resources.GetInteger(Resource.Integer.startpage_flavor_background_anim_duration_fast));
                         TransitionManager.BeginDelayedTransition(InformationConstraintLayout, oTransition);
-                        InformationConstraintLayout.LayoutParameters = new ConstraintLayout.LayoutParams(-1, -2);
+                        InformationConstraintLayout.LayoutParameters = new ConstraintLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
                         SizeAndDescriptionVisible = true;
 
                         //SAE-545
