@@ -122,17 +122,17 @@ namespace NorviVio
 		{
 			// With more than one column each group has a single child row, a table that lays out
 			// every link, so the division below only applies to the one-column case.
-			var xx = SecondaryNavigationItems[groupPosition] as SecondaryNavigationCategoryLinkGroup;
+			var linkGroup = SecondaryNavigationItems[groupPosition] as SecondaryNavigationCategoryLinkGroup;
 
 			if (NumberOfColumns > 1)
 				return 1;
 
-			if (xx == null)
+			if (linkGroup == null)
 				return 0;
 
 			// With one column this is the full link count; with N columns it would round down,
 			// e.g. 7 links over 2 columns gives 3.
-			return xx.Links.Count / NumberOfColumns;
+			return linkGroup.Links.Count / NumberOfColumns;
 		}
 
 		public override View GetChildView(int groupPosition, int childPosition, bool isLastChild, View convertView, ViewGroup parent)

@@ -115,8 +115,8 @@ namespace NorviVio.Activities
 
 				var config = IoCContainer.Current.Resolve<IConfigurationProvider>();
 
-				var total = (AnalyticsDroid)IoCContainer.Current.Resolve<IAnalyticsService>();
-				total?.Initialise(this, config.GAClientId);
+				var analytics = (AnalyticsDroid)IoCContainer.Current.Resolve<IAnalyticsService>();
+				analytics?.Initialise(this, config.GAClientId);
 				var cid = TelmeZo.Analytics.GetAnalyticsProperty("&cid");
 				Branch.GetInstance().SetRequestMetadata("$google_analytics_client_id", cid);
 

@@ -80,8 +80,8 @@ namespace NorviVio.Fragments
                 switch (backButtonState)
                 {
                     case BackButtonState.Back:
-                        var backImageOrange = IoCContainer.Current.Resolve<ISvgProvider>().GetSvgImage("BackIconWhite", 18, 18) as BitmapImage;
-                        CloseImageButton.SetImageBitmap(backImageOrange.Bitmap);
+                        var backImageWhite = IoCContainer.Current.Resolve<ISvgProvider>().GetSvgImage("BackIconWhite", 18, 18) as BitmapImage;
+                        CloseImageButton.SetImageBitmap(backImageWhite.Bitmap);
                         CloseImageButton.Visibility = ViewStates.Visible;
                         CloseImageButton.SetOnClickListener(this);
                         break;

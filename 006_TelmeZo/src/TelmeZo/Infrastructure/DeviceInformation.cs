@@ -55,8 +55,8 @@ namespace TelmeZo.Infrastructure
             {
                 var display = CrossCurrentActivity.Current.Activity.WindowManager.DefaultDisplay;
 
-                var sizeOnToside = new Point();
-                display.GetRealSize(sizeOnToside); ;
+                var realSize = new Point();
+                display.GetRealSize(realSize); ;
 
                 var metrics = new DisplayMetrics();
                 display.GetRealMetrics(metrics);
