@@ -122,17 +122,17 @@ namespace NorviVio
 		{
 			// With more than one column each group has a single child row, a table that lays out
 			// every link, so the division below only applies to the one-column case.
-			var xx = SecondaryNavigationItems[groupPosition] as SecondaryNavigationCategoryLinkGroup;
+			var linkGroup = SecondaryNavigationItems[groupPosition] as SecondaryNavigationCategoryLinkGroup;
 
 			if (NumberOfColumns > 1)
 				return 1;
 
-			if (xx == null)
+			if (linkGroup == null)
 				return 0;
 
 			// With one column this is the full link count; with N columns it would round down,
 			// e.g. 7 links over 2 columns gives 3.
-			return xx.Links.Count / NumberOfColumns;
+			return linkGroup.Links.Count / NumberOfColumns;
 		}
 
 		public override View GetChildView(int groupPosition, int childPosition, bool isLastChild, View convertView, ViewGroup parent)
@@ -189,7 +189,7 @@ namespace NorviVio
 					{
 						// A fresh table is inflated on every call and convertView is never reused
 						// here, since the table is built row by row from the links.
-						var inflatedView = (View)inflator.Inflate(Resource.Layout.item_secondary_navigation_hover_group, parent, false);
+						var inflatedView = inflator.Inflate(Resource.Layout.item_secondary_navigation_hover_group, parent, false);
 						var tableLayout = inflatedView.FindViewById<TableLayout>(Resource.Id.tableLayout1);
 						AddToLayout(parent, tableLayout, groupPosition, group.Links, NumberOfColumns);
 
@@ -251,7 +251,7 @@ namespace NorviVio
 						// those cells empty spacers.
 						this.secondaryNavigationGroupList.Add(SecondaryNavigationItems[i] as SecondaryNavigationCategoryLink);
 					}
-					var inflatedView = (View)inflator.Inflate(Resource.Layout.item_secondary_navigation_hover_group, parent, false);
+					var inflatedView = inflator.Inflate(Resource.Layout.item_secondary_navigation_hover_group, parent, false);
 					var tableLayout = inflatedView.FindViewById<TableLayout>(Resource.Id.tableLayout1);
 					AddToLayout(parent, tableLayout, groupPosition, this.secondaryNavigationGroupList, NumberOfColumns);
 					// Cleared so the shared list starts empty the welvalin time item 0 is bound.
