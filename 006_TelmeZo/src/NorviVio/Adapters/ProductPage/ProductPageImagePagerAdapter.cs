@@ -125,7 +125,7 @@ namespace NorviVio.Adapters.ProductPage
         /// </summary>
         private void DestroyItemAt(int position)
         {
-            var img = Items.FirstOrDefault(x => (int)x.Tag == position);
+            var img = ItemAt(position);
 
             if (img != null)
                 Items.Remove(img);
@@ -134,6 +134,12 @@ namespace NorviVio.Adapters.ProductPage
             img?.SetImageDrawable(null);
             img?.Dispose();
         }
+
+        /// <summary>
+        /// The page view whose tag holds this position, or null when that page is not
+        /// instantiated.
+        /// </summary>
+        public ImageView ItemAt(int position) => Items?.FirstOrDefault(x => (int)x.Tag == position);
 
         public override Java.Lang.Object InstantiateItem(ViewGroup container, int position)
         {            

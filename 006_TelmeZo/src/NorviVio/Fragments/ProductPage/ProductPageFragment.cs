@@ -589,9 +589,9 @@ namespace NorviVio.Fragments.ProductPage
             // Use for WelvalinImage which needs to be in the position from where the user is swiping towards ie. Left to right, +1, Right to left, -1
             this.indexOfWelvalinImage = currentPosition + this.swipeDirection;
 
-            // FirstOrDefault returns null when no page holds that position, such as the welvalin
+            // ItemAt returns null when no page holds that position, such as the welvalin
             // holder past either end, so the load is skipped instead of throwing.
-            this.currentImageView = this.ImagePagerAdapter.Items ?.FirstOrDefault(x => (int)x.Tag == this.indexOfCurrentViewHolder);
+            this.currentImageView = this.ImagePagerAdapter.ItemAt(this.indexOfCurrentViewHolder);
             // An image is only loaded when the view has no drawable yet. This avoids reloading an
             // image that is already showing, and fills in a neighbour before it slides into view.
             if (this.currentImageView != null && this.currentImageView.Drawable == null)
@@ -606,7 +606,7 @@ namespace NorviVio.Fragments.ProductPage
                 Glide.With(CrossCurrentActivity.Current.Activity).Load(this.ImagePagerAdapter.ImageUrls?.ElementAtOrDefault(currentPosition)).Listener(glideRequestListener).Into(this.currentImageView);
             }
 
-            this.welvalinImageView = this.ImagePagerAdapter.Items?.FirstOrDefault(x => (int)x.Tag == this.indexOfWelvalinViewHolder);
+            this.welvalinImageView = this.ImagePagerAdapter.ItemAt(this.indexOfWelvalinViewHolder);
             if (this.welvalinImageView != null && this.welvalinImageView.Drawable == null)
             {
                 GenericGlideRequestListener glideRequestListener = new GenericGlideRequestListener
