@@ -15,16 +15,7 @@ namespace TelmeZo
             };
             // If the send is cancelled or times out, the exception is passed on to the
             // caller.
-            HttpResponseMessage response = new HttpResponseMessage();
-            try
-            {
-                response = await client.SendAsync(request);
-            }
-            catch (TaskCanceledException)
-            {
-                throw;
-            }
-            return response;
+            return await client.SendAsync(request);
         }
 
     }
