@@ -443,7 +443,7 @@ namespace TelmeZo.ViewModels
 
 			if (ActiveOptions == null)
 			{
-				ItemSizes.TryGetValue(SelectedCustomColour?.RawItemNumber ?? ItemNumber, out ActiveOptions);
+				UpdateActiveOptions();
 			}
 		}
 
@@ -469,7 +469,7 @@ namespace TelmeZo.ViewModels
 
 			if (ActiveOptions == null)
 			{
-				ItemSizes.TryGetValue(SelectedCustomColour?.RawItemNumber ?? ItemNumber, out ActiveOptions);
+				UpdateActiveOptions();
 			}
 
 
