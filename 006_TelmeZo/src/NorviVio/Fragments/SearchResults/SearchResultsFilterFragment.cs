@@ -88,6 +88,7 @@ namespace NorviVio.Fragments.SearchResults
             itemCountText = view.FindViewById<TextViewWithCustomFont>(Resource.Id.searchFilterItemCount);
             clearAllBtn = view.FindViewById<TextViewWithCustomFont>(Resource.Id.searchFilterClearFilters);
             modalHeaderTextView = view.FindViewById<TextViewWithCustomFont>(Resource.Id.searchFilterModalHeaderText);
+            closeButton = view.FindViewById<ImageView>(Resource.Id.CloseButton);
             modalHeaderTextView.Translate();
             clearAllBtn.Translate();
             cancelButton.Translate();
