@@ -352,6 +352,26 @@ namespace Tests
 		}
 
 		[Fact]
+		public void J10_on_a_tablet_the_sale_store_front_shows_its_filter_panel()
+		{
+			// The tablet's panel has the store front's image (its hotspots pick a department).
+			var client = TelmeZo.Infrastructure.DeviceDetail.Current.Client;
+			int errors = app.Session.Errors.Count;
+			client.AppMode = TelmeZo.Infrastructure.AppMode.Tablet;
+			try
+			{
+				var menu = OpenDepartment("SALE");
+				app.Session.Invoke(() => menu.TapGroup(Group("Shop All Sale")));
+				app.Until(() => app.TopFragment is NorviVio.Fragments.SaleClearance.SaleClearanceStoreFrontFragment && app.Activity.FindViewById(NorviVio.Resource.Id.store_front_image_view) != null, "the sale store front shows its filters");
+			}
+			finally
+			{
+				client.AppMode = TelmeZo.Infrastructure.AppMode.Phone;
+			}
+			Assert.Equal(errors, app.Session.Errors.Count);
+		}
+
+		[Fact]
 		public void J11_a_storefront_of_the_menu_shows_its_CMS_page()
 		{
 			var menu = OpenDepartment("WOMEN");

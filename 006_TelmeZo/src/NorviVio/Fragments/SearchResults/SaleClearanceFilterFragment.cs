@@ -222,6 +222,7 @@ namespace NorviVio.Fragments.SearchResults
                 clearAllButtonTablet.Click += ClearBtn_Click;
 
                 storeFrontImageLayout = view.FindViewById<RelativeLayout>(Resource.Id.main_store_front_layout);
+                storeFrontImageView = view.FindViewById<ResizableImageView>(Resource.Id.store_front_image_view);
                 storeFrontImageView.Touch += StoreFrontImageView_Touch;
 
                 saleClearanceFilterLoadingView = view.FindViewById<WelvalinLoadingSpinnerView>(Resource.Id.search_clearnance_filter_loading);
