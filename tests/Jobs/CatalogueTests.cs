@@ -352,6 +352,22 @@ namespace Tests
 		}
 
 		[Fact]
+		public void J10_a_sale_search_from_the_filter_panel_asks_for_the_chosen_category()
+		{
+			// The panel as a store front without the menu's departments opens it: the search address is built from every choice.
+			var filter = app.Session.Invoke(() => TotalPlatformCommon.Shared.IoCContainer.Current.Resolve<TelmeZo.ViewModels.SaleClearanceFilterViewModel>());
+			string asked = null;
+			filter.GetResults = (apiUrl, excludeFilters, searchType) => asked = apiUrl;
+			filter.LoadData(SearchType.Sale).Wait();
+			filter.SelectDepartment(filter.Departments.FindIndex(d => d.Name == "Women")).Wait();
+			filter.SelectCategory(0).Wait();
+			filter.KeywordTerm = "linen";
+			filter.ApplySelection();
+
+			Assert.Contains("Keyword=linen&Filters=cat-Women_sub-" + filter.SelectedCategory.Name, asked);
+		}
+
+		[Fact]
 		public void J10_on_a_tablet_the_sale_store_front_shows_its_filter_panel()
 		{
 			// The tablet's panel has the store front's image (its hotspots pick a department).

@@ -505,7 +505,9 @@ namespace TelmeZo.ViewModels {
 			// Results are requested only when there is a keyword. A department-only search changes
 			// the address and summary but fires nothing.
 			if (GetResults != null && !keywordTerm.IsNullOrEmpty ()) {
-				if (selectedDepartment != null && !departmentApiUrl.IsNullOrEmpty ()) {
+				if (!NewSale) {
+					GetResults (CurrentApiUrl, true, SearchType);
+				} else if (selectedDepartment != null && !departmentApiUrl.IsNullOrEmpty ()) {
 					GetResults (departmentApiUrl, true, SearchType);
 				} else {
 					GetResults (GenerateNonDepartmentSearch (), true, SearchType);
