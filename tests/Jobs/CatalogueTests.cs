@@ -189,6 +189,11 @@ namespace Tests
 			app.Session.Enter("KeywordEditText");
 
 			app.Until(() => app.TopFragment is SearchResultsPhoneFragment && app.Activity.FindViewById(NorviVio.Resource.Id.noResultsText)?.IsShown == true, "the no-results message shows");
+
+			// A no-results answer that gives no page total is taken as no results too.
+			var viewModel = ((SearchResultsPhoneFragment)app.TopFragment).ViewModel;
+			app.Session.Invoke(() => viewModel.UpdateFromLoadedSearch(new TelmeZo.Models.Search { SearchConfig = new TelmeZo.Models.SearchSearchConfiguration { TotalResults = "0" }, SearchResults = new TelmeZo.Models.SearchSearchResults() }));
+			Assert.Equal(SearchStatus.LoadedNoResults, viewModel.Status);
 		}
 
 		[Fact]

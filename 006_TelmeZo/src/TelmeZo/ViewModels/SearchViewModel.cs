@@ -878,9 +878,10 @@ namespace TelmeZo.ViewModels
                 totalPages = 1;
             }
 
-            // One empty pagination model is created per page, and only the first is filled here.
+            // One empty pagination model is created per page, and only the first is filled here,
+            // so there is always one, even for no results without a page total (totalPages 0).
             // LoadMoreItems later fills the first model whose loaded flag is still false.
-            for (var i = 0; i < totalPages; i++)
+            for (var i = 0; i < Math.Max(totalPages, 1); i++)
             {
                 searchResults.Add(new SearchPaginationModel());
             }
