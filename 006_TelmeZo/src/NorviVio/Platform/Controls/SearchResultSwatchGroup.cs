@@ -60,7 +60,7 @@ namespace NorviVio.Platform.Controls
             ClearSwatches();
 
             var spanSize = Resources.GetInteger(Resource.Integer.Search_SpanSize);
-            var page = isSBC ? Resources.GetInteger(Resource.Integer.ShopByColour_Search_SpanSize) : searchPos / spanSize;
+            var page = isSBC ? Resources.GetInteger(Resource.Integer.SBCSearchPos) : searchPos / spanSize;
             var position = searchPos - (page * spanSize);
             var searchItem = searchViewModel?.SearchResults?.ElementAtOrDefault(page)?.items?.ElementAtOrDefault(position);
 

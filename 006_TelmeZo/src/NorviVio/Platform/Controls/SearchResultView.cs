@@ -474,9 +474,9 @@ namespace NorviVio.Platform.Controls
 
             // The flat adapter position is split into a page of results and an index within that
             // page. The page size comes from the Search_SpanSize resource. For example, with a
-            // span of 24, position 50 gives page 2 and index 2. In shop-by-colour mode the page is
-            // the ShopByColour_Search_SpanSize resource value itself rather than a quotient.
-            page = isSBC ? this.Resources.GetInteger(Resource.Integer.ShopByColour_Search_SpanSize) : (int)Math.Floor(((double)searchPos /
+            // span of 24, position 50 gives page 2 and index 2. In shop-by-colour mode every tile
+            // reads the fixed SBCSearchPos page, as SearchResultImageView does.
+            page = isSBC ? this.Resources.GetInteger(Resource.Integer.SBCSearchPos) : (int)Math.Floor(((double)searchPos /
                (double)this.Resources.GetInteger(Resource.Integer.Search_SpanSize)));
 
             position = searchPos - (page * this.Resources.GetInteger(Resource.Integer.Search_SpanSize));
