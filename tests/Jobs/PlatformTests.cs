@@ -138,6 +138,15 @@ namespace Tests
 		}
 
 		[Fact]
+		public void J39_a_category_page_whose_address_ends_in_a_one_word_category_gives_the_pixel_the_whole_word()
+		{
+			app.BackHome();
+			Backend.Program.PixelCategory = null;
+			app.Publish(new TelmeZo.Messages.CategorySelectedMessage(app.ApiUrl + "/catalogue/v3/gb/en-gb/category/women-dresses", "/shop/category-dresses", new TotalPlatformCommon.Shared.Models.Department { Url = "/women" }, TelmeZo.Enumerations.SearchType.Category));
+			app.Until(() => Backend.Program.PixelCategory == "home|women|dresses", "the category pixel names the whole category");
+		}
+
+		[Fact]
 		public void J39_the_home_page_view_reaches_the_search_pixel()
 		{
 			// Back home from a page that sends no pixel (the pages left on the stack send theirs again as it empties).

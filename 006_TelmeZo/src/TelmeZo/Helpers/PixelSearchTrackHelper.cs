@@ -425,9 +425,8 @@ namespace TelmeZo.Helpers
             string categoryName = "home";
             if (catURLIndex >= 0)
             {
-                // Drops the last character of the selection, which is expected to be a trailing
-                // '/'.
-                selectedCategory = selectedCategory?.Substring(catURLIndex, selectedCategory.Length - catURLIndex - 1);
+                // Takes the selection after the marker, to its end (the URL's slashes are trimmed).
+                selectedCategory = selectedCategory?.Substring(catURLIndex);
                 // Takes the text before the first '-' of the first segment. Example:
                 // "shirts-formal/" gives "shirts", producing "home|<department>|shirts".
                 var catName = selectedCategory?.Split('/')?.FirstOrDefault()?.Split("-")?.FirstOrDefault() ?? string.Empty;
