@@ -9,7 +9,7 @@ using TotalPlatformCommon.Shared.Models;
 namespace NorviVio.Adapters.SearchCategories
 {
     /// <summary>
-    /// A single category row. Only Item rows respond to taps, and Header rows use the medium font.
+    /// A single category row. Only Link rows respond to taps, and Header rows use the medium font.
     /// </summary>
     public class SearchCategoriesViewHolder : RecyclerView.ViewHolder
     {
@@ -47,7 +47,7 @@ namespace NorviVio.Adapters.SearchCategories
         {
             // The view type is fixed when the holder is created, so taps still follow the type the
             // row was built for.
-            if (_viewItemType == NavigationItemType.Item)
+            if (_viewItemType == NavigationItemType.Link)
             {
                 _onCategoryLinkClicked(_category);
             }
