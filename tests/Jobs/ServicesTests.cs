@@ -83,6 +83,25 @@ namespace Tests
 		}
 
 		[Fact]
+		public void J26_an_unknown_item_number_reads_as_not_found_also_through_the_fallback_address_with_no_language_chosen()
+		{
+			// A language other than "en-gb" gives the catalogue a fallback address, which asks again after the 404.
+			var handler = TotalPlatformCommon.Shared.IoCContainer.Current.Resolve<TelmeZo.Services.Interfaces.IApiRequestHandler>();
+			handler.Initialize(app.ApiUrl + "/catalogue/v3/gb/fr-fr/", TelmeZo.Configuration.BuildConfiguration.ConfigAPIKey, app.ApiUrl + "/catalogue/v3/gb/en-gb/");
+			var country = TelmeZo.Models.ClientSession.Current.Country;
+			var language = country.SelectedLanguage;
+			country.SelectedLanguage = null;
+			try
+			{
+				Assert.Null(handler.GetAsync<object>("item/999999").Result);
+			}
+			finally
+			{
+				country.SelectedLanguage = language;
+			}
+		}
+
+		[Fact]
 		public void J27_the_store_list_is_sorted_by_distance_from_the_device_and_a_store_opens_its_details()
 		{
 			AndroidRuntime.GrantedPermissions.Add("android.permission.ACCESS_FINE_LOCATION");

@@ -331,11 +331,11 @@ namespace TelmeZo.Services
             {
                 if (altClient != null)
                 {
-                    // The language code is used as plain text in the replace, so a null code (no
-                    // session, country or language) throws here, and a code that also appears
-                    // elsewhere in the URI is replaced there too.
+                    // The language code is used as plain text in the replace, so a code that also
+                    // appears elsewhere in the URI is replaced there too. With no session, country
+                    // or language the code is taken as "en-gb", leaving the URI as it is.
                     useAltClientResponseMessage = await SendRequestAsync(requestType,
-                        requestUri.Replace(ClientSession.Current?.Country?.SelectedLanguage?.LanguageCode, "en-gb"), jsonRequest,
+                        requestUri.Replace(ClientSession.Current?.Country?.SelectedLanguage?.LanguageCode ?? "en-gb", "en-gb"), jsonRequest,
                         followRedirect, byteArray, lorvetecInclude, false, true);
                 }
 
