@@ -314,10 +314,9 @@ namespace TelmeZo.Services
         {
             if (preProcessTasks != null)
             {
-                // This blocks the calling thread until every task finishes, before any await.
-                // Tasks built by BuildPreProcessTasks wrap an async lambda, so waiting on them
-                // only waits for the lambda to start, not for the cookie update to finish.
-                Task.WaitAll(preProcessTasks.ToArray());
+                // Every task finishes before the request is sent. Awaited rather than blocked on,
+                // so a caller on the UI thread does not hang on a cookie update that needs it.
+                await Task.WhenAll(preProcessTasks).ConfigureAwait(false);
             }
 
             T result = default;
@@ -460,7 +459,7 @@ namespace TelmeZo.Services
             List<Task> newTaskList = new List<Task>();
 
             //Always add the update cookies to the preprocess so we always pause until it is returned
-            newTaskList.Add(Task.Factory.StartNew(async () => { await clientSession.UpdateApplicationCookies(useGeolocator: false); } ));
+            newTaskList.Add(Task.Factory.StartNew(async () => { await clientSession.UpdateApplicationCookies(useGeolocator: false); } ).Unwrap());
             
             if (tasks != null)
             {
