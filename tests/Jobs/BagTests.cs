@@ -82,6 +82,25 @@ namespace Tests
 		}
 
 		[Fact]
+		public void J18_a_bag_request_is_sent_only_once_the_session_cookies_it_waits_for_are_read()
+		{
+			// What the bag's requests do (withSessionData): the cookie read BuildPreProcessTasks starts, then the request.
+			app.ToHome();
+			var handler = TotalPlatformCommon.Shared.IoCContainer.Current.Resolve<TelmeZo.Services.Interfaces.IApiRequestHandler>();
+			handler.Initialize(app.ApiUrl + "/", TelmeZo.Configuration.BuildConfiguration.ConfigAPIKey, null);
+			// The app reads the cookies from the back end at most once a second.
+			app.Until(() => !(System.DateTime.Now - ClientSession.Current.LastTimeApplicationCookiesUpdated < System.TimeSpan.FromSeconds(1.1)), "a second since the last cookie read");
+			System.Threading.Tasks.Task<object> request;
+			lock (Backend.Program.Gate)
+			{
+				// The back end answers the cookie read only when the gate is released.
+				request = handler.GetAsync<object>("cdn/translations.json", preProcessTasks: handler.BuildPreProcessTasks());
+				Assert.False(request.Wait(1000));
+			}
+			Assert.NotNull(request.Result);
+		}
+
+		[Fact]
 		public void J19_an_item_saved_for_later_leaves_the_bag_and_moves_back()
 		{
 			AddAndOpenBag("200001", "02");

@@ -112,7 +112,7 @@ namespace TelmeZo.Services
 
         public async Task<T> GetAsync<T>(string requestUri, Func<JToken, JToken> filter = null, Action<HttpResponseHeaders, HttpStatusCode> requireHeadersAction = null, bool followRedirect = false, List<Task> preProcessTasks = null, bool lorvetecInclude = false) where T : class
         {
-            return await SendAsync<T>(RequestType.Get, requestUri, filter, requireHeadersAction, null, followRedirect, null, null, lorvetecInclude).ConfigureAwait(false);
+            return await SendAsync<T>(RequestType.Get, requestUri, filter, requireHeadersAction, null, followRedirect, null, preProcessTasks, lorvetecInclude).ConfigureAwait(false);
         }
 
         #endregion GetMethods
