@@ -112,7 +112,7 @@ namespace TelmeZo.Services
 
         public async Task<T> GetAsync<T>(string requestUri, Func<JToken, JToken> filter = null, Action<HttpResponseHeaders, HttpStatusCode> requireHeadersAction = null, bool followRedirect = false, List<Task> preProcessTasks = null, bool lorvetecInclude = false) where T : class
         {
-            return await SendAsync<T>(RequestType.Get, requestUri, filter, requireHeadersAction, null, followRedirect, null, null, lorvetecInclude).ConfigureAwait(false);
+            return await SendAsync<T>(RequestType.Get, requestUri, filter, requireHeadersAction, null, followRedirect, null, preProcessTasks, lorvetecInclude).ConfigureAwait(false);
         }
 
         #endregion GetMethods
@@ -314,10 +314,9 @@ namespace TelmeZo.Services
         {
             if (preProcessTasks != null)
             {
-                // This blocks the calling thread until every task finishes, before any await.
-                // Tasks built by BuildPreProcessTasks wrap an async lambda, so waiting on them
-                // only waits for the lambda to start, not for the cookie update to finish.
-                Task.WaitAll(preProcessTasks.ToArray());
+                // Every task finishes before the request is sent. Awaited rather than blocked on,
+                // so a caller on the UI thread does not hang on a cookie update that needs it.
+                await Task.WhenAll(preProcessTasks).ConfigureAwait(false);
             }
 
             T result = default;
@@ -331,11 +330,11 @@ namespace TelmeZo.Services
             {
                 if (altClient != null)
                 {
-                    // The language code is used as plain text in the replace, so a null code (no
-                    // session, country or language) throws here, and a code that also appears
-                    // elsewhere in the URI is replaced there too.
+                    // The language code is used as plain text in the replace, so a code that also
+                    // appears elsewhere in the URI is replaced there too. With no session, country
+                    // or language the code is taken as "en-gb", leaving the URI as it is.
                     useAltClientResponseMessage = await SendRequestAsync(requestType,
-                        requestUri.Replace(ClientSession.Current?.Country?.SelectedLanguage?.LanguageCode, "en-gb"), jsonRequest,
+                        requestUri.Replace(ClientSession.Current?.Country?.SelectedLanguage?.LanguageCode ?? "en-gb", "en-gb"), jsonRequest,
                         followRedirect, byteArray, lorvetecInclude, false, true);
                 }
 
@@ -460,7 +459,7 @@ namespace TelmeZo.Services
             List<Task> newTaskList = new List<Task>();
 
             //Always add the update cookies to the preprocess so we always pause until it is returned
-            newTaskList.Add(Task.Factory.StartNew(async () => { await clientSession.UpdateApplicationCookies(useGeolocator: false); } ));
+            newTaskList.Add(Task.Factory.StartNew(async () => { await clientSession.UpdateApplicationCookies(useGeolocator: false); } ).Unwrap());
             
             if (tasks != null)
             {
