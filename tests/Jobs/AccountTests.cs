@@ -88,6 +88,21 @@ namespace Tests
 			Assert.DoesNotContain(device + " ", screen);
 		}
 
+		[Fact]
+		public void J21_back_from_my_account_after_signing_in_shows_the_screen_it_was_opened_from()
+		{
+			app.BackHome();
+			if (app.Session.Invoke(() => ClientSession.Current.IsLoggedIn))
+				SignOut();
+			app.Session.Item("navigation_bar_recycler_view", 1);
+			app.Until(() => app.TopFragment is NorviVio.Fragments.Common.NavigationDetailsFragment, "the Men menu shows");
+			OpenSignIn();
+			SignIn("sam@shop.example", "letmein2");
+			app.Page("Sam Patel");
+			app.Session.Back();
+			app.Until(() => app.TopFragment is NorviVio.Fragments.Common.NavigationDetailsFragment, "Back shows the Men menu again");
+		}
+
 		/// <summary>J20's checkout: an item into the bag, the bag's Checkout and the page's Place order; gives the order's number.</summary>
 		string PlaceOrder()
 		{

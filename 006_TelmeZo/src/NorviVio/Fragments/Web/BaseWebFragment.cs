@@ -263,12 +263,12 @@ namespace NorviVio.Fragments.Web
 
         private void LeftBtn_Click(object sender, EventArgs e)
         {
-            // On a post-login page it closes first, and then goes on to the back-or-close logic
-            // below.
+            // On a post-login page it closes at once, without the back-or-close logic below.
             if (ViewModel.IsPostLoginPage(WebView.Url))
             {
                 WebView.ClearHistory();
                 CloseCallback();
+                return;
             }
 
             // Goes back inside the page until the workflow is done or there is no history left,
