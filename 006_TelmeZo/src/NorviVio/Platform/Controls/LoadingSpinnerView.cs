@@ -18,10 +18,10 @@ namespace NorviVio.Platform.Controls
     {
         private Android.Views.View welvalinLoadingRing;
         private ImageView welvalinLogoInitial;
-        private int loadingSpinnerViewId;
-        private int welvalinLoadingRingId;
-        private int welvalinLogoImageViewId;
-        private string welvalinIconInitialOnlyImageName;
+        private int loadingSpinnerViewId = Resource.Layout.welvalin_loading_spinner;
+        private int welvalinLoadingRingId = Resource.Id.WelvalinLoadingSpinnerRingView;
+        private int welvalinLogoImageViewId = Resource.Id.WelvalinLoadingSpinnerImageView;
+        private string welvalinIconInitialOnlyImageName = "WelvalinIcon";
 
         public LoadingSpinnerView(Context context) : base(context)
         {
@@ -59,8 +59,8 @@ namespace NorviVio.Platform.Controls
         /// </summary>
         private void Initialize(Context context)
         {
-            // The layout and view ids come from fields that no constructor assigns, so they keep
-            // their default values when this runs.
+            // The layout and view ids come from the fields' initialisers, which run before the
+            // base constructor, so they are set when this runs.
             var view = LayoutInflater.From(context)
                                      .Inflate(loadingSpinnerViewId, this);
 
