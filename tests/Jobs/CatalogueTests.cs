@@ -204,6 +204,8 @@ namespace Tests
 			Assert.Contains("Harlow 3 Seater Sofa | £799", Tiles());
 			Assert.DoesNotContain(Tiles(), t => t.StartsWith("Linen Blend"));
 			Assert.Equal("Welvalin Home", Text("categoryNameText"));
+			app.Session.Back();
+			app.Until(() => app.TopFragment is AZBrandsFragment && Text("toolbar_title") == "A-Z Brands", "back on the A-Z page, its title shows again");
 		}
 
 		[Fact]

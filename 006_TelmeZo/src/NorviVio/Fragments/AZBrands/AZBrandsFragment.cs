@@ -41,9 +41,6 @@ namespace NorviVio.Fragments.AZBrands
 
             HidePrimaryNavigation = true;
             parentActivity = Activity as StartPhoneActivity;
-            // The title is added here and removed in OnPause, so each pause and later create pairs
-            // one add with one remove.
-            parentActivity?.AddToolbarTitleText(Title);
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Android.OS.Bundle savedInstanceState)
@@ -74,6 +71,9 @@ namespace NorviVio.Fragments.AZBrands
                 LoadViews();
             }
 
+            // The title is added here and removed in OnPause, so each resume and pause pair one
+            // add with one remove.
+            parentActivity?.AddToolbarTitleText(Title);
             base.OnResume();
         }
 
