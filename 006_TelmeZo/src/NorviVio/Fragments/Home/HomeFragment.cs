@@ -577,6 +577,7 @@ namespace NorviVio.Fragments.Home
                             // The landscape map uses a different reference value from the portrait
                             // one; keep each value paired with its own Map.
                             imageMapCoordsRelativeTo = 1136;
+                            rootRelativeLayout.RemoveWelvalinLoadingSpinner();
                         },
                         FailedAction = delegate
                         {
