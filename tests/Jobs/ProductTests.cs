@@ -307,6 +307,12 @@ namespace Tests
 			app.Until(() => app.TopFragment is NorviVio.Fragments.SofaBedChairs.SBCFurtherInfoFragment f && f.View.FindAll<TextView>().Any(t => t.Text == "3 Seater"), "the delivery page shows");
 			app.Session.Back();
 			app.Until(() => app.TopFragment == sbc, "the sofa page shows again");
+			// The fabric's page, as a swatch asks for it; Android loads the animations it comes in with.
+			app.Publish(new TelmeZo.Messages.SBCFabricInformationMessage());
+			var fabric = app.Until(() => app.TopFragment as NorviVio.Fragments.SofaBedChairs.SBCFabricInfoFragment, "the fabric page shows");
+			app.Session.Invoke(() => new[] { fabric.AnimationResource, fabric.ExitAnimationResource }.Select(id => Android.Views.Animations.AnimationUtils.LoadAnimation(fabric.Activity, id)).ToList());
+			app.Session.Back();
+			app.Until(() => app.TopFragment == sbc, "the sofa page shows again");
 			Tap(sbc, NorviVio.Resource.Id.sbc_product_page_addToBagTextView);
 
 			app.Until(() => InBag("300003"), "the bag holds the sofa");

@@ -36,10 +36,8 @@ namespace NorviVio.Fragments.SofaBedChairs
         public SBCFabricInfoFragment()
         {
             HidePrimaryNavigation = true;
-            // Raw resource ids are used as stand-alone numbers, so they are only valid for this
-            // build's generated resources.
-            AnimationResource = 2130772006;
-            ExitAnimationResource = 2130772007;
+            AnimationResource = Resource.Animation.slidedown;
+            ExitAnimationResource = Resource.Animation.slideup;
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
