@@ -215,9 +215,9 @@ namespace TotalPlatformCommon.Android.Views
         {
             base.QuantityOKPrompt_Click(sender,dialogClickEventArgs);
             
-            // Saves the shown quantity before overwriting it with the new one, so a later revert
-            // can restore it.
-            previousQuantity = selectedQuantityTextView.Text;
+            // The chosen quantity becomes the revert target for TurnOffEditModeAndRevertChanges,
+            // as the chosen option does.
+            previousQuantity = ViewModel.SelectedQuantity.ToString();
             selectedQuantityTextView.Text = ViewModel.SelectedQuantity.ToString();
             await FinishEditing();
         }

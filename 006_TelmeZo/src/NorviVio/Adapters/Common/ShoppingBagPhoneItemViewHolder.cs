@@ -147,10 +147,9 @@ namespace NorviVio.Adapters.Common
 
         protected override async void QuantityOKPrompt_Click(object sender, DialogClickEventArgs dialogClickEventArgs)
         {
-            // Label text is captured before it is overwritten, so it holds the quantity shown
-            // before this choice.
+            // The chosen quantity becomes the revert target, as the chosen option does.
             base.QuantityOKPrompt_Click(sender, dialogClickEventArgs);
-            previousQuantity = selectedQuantityTextView.Text;
+            previousQuantity = ViewModel.SelectedQuantity.ToString();
             selectedQuantityTextView.Text = ViewModel.SelectedQuantity.ToString();
 
             await FinishEditing();
