@@ -352,7 +352,7 @@ namespace NorviVio.Adapters.Common
             selectedSizeTextView.Text = ViewModel?.AvailableOptions?.FirstOrDefault(o => o.OptionNumber == previousOption)?.Name ?? string.Empty;
 
 
-            selectSizeButton.Text = previousOption;
+            selectSizeButton.Text = selectedSizeTextView.Text;
             selectQuantityButton.Text = previousQuantity;
         }
 
