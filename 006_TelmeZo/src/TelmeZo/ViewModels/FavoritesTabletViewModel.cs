@@ -132,7 +132,7 @@ namespace TelmeZo.ViewModels
                         // Favourites whose content has no styles are dropped from the list.
                         foreach (var f in Favourites.Where(f => f.LeadItemCode == leadItemCodes[x]).ToArray())
                         {
-                            Favourites.Remove(f);
+                            RunOnUIThread(() => Favourites.Remove(f));
                         }
                     }
                 }
@@ -142,13 +142,14 @@ namespace TelmeZo.ViewModels
                     // code.
                     foreach (var f in Favourites.Where(f => f.LeadItemCode == leadItemCodes[x]).ToArray())
                     {
-                        Favourites.Remove(f);
+                        RunOnUIThread(() => Favourites.Remove(f));
                     }
                 }
             }
 
-            // Runs even when nothing changed; throws if no callback has been set.
-            FavouriteSelectedCallback(AdapterItemFunctions.Initialize);
+            // Runs even when nothing changed, on the UI thread after the removals posted above;
+            // does nothing if no callback has been set.
+            RunOnUIThread(() => FavouriteSelectedCallback?.Invoke(AdapterItemFunctions.Initialize));
         }
 
         static IImage favoritesPlaceHolder;
