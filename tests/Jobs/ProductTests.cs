@@ -327,6 +327,13 @@ namespace Tests
 		}
 
 		[Fact]
+		public void J30_a_script_strings_ref_line_gives_the_print_job_reference_by_its_value()
+		{
+			var item = new TelmeZo.Models.Personalisation.CustomItemModel("sku = \"300004\";\nref = \"PJ-1\";\nquantity = 1;");
+			Assert.Equal("PJ-1", item.PrintJobRef);
+		}
+
+		[Fact]
 		public void J30_the_portal_finish_puts_the_personalised_item_in_the_bag()
 		{
 			OpenProduct("300004");

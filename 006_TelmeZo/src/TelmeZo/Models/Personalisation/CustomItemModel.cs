@@ -31,8 +31,7 @@ namespace TelmeZo.Models.Personalisation
 
             var splitJavaScripArray = new List<string>(javaScriptDataString.Split('\n'));
 
-            // The whole "ref =" line is stored as it stands, not just its value.
-            PrintJobRef = splitJavaScripArray.FirstOrDefault(s => s.Contains("ref ="));
+            PrintJobRef = ResolveValue(splitJavaScripArray.FirstOrDefault(s => s.Contains("ref =")));
 
             ItemId = ResolveValue(splitJavaScripArray.FirstOrDefault(s => s.Contains("sku")));
             // A failed parse of the quantity overwrites this 1 with 0, as does a missing quantity
