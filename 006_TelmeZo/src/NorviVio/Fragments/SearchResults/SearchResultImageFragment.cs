@@ -57,17 +57,6 @@ namespace NorviVio.Fragments.SearchResults
             return image;
         }
 
-        /// <summary>
-        /// The retained instance outlives its activity (on a rotation, say), so the views of that
-        /// activity are let go when it is detached from it, rather than kept and tapped.
-        /// </summary>
-        public override void OnDetach()
-        {
-            base.OnDetach();
-            parentSearchResultView = null;
-            image = null;
-        }
-
         private void OnClick(object sender, EventArgs e)
         {
             parentSearchResultView?.SelectItem();
