@@ -89,18 +89,21 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J21_back_from_my_account_after_signing_in_shows_the_screen_it_was_opened_from()
+		public void J21_back_from_my_account_after_signing_in_shows_the_results_it_was_opened_from()
 		{
 			app.BackHome();
 			if (app.Session.Invoke(() => ClientSession.Current.IsLoggedIn))
 				SignOut();
-			app.Session.Item("navigation_bar_recycler_view", 1);
-			app.Until(() => app.TopFragment is NorviVio.Fragments.Common.NavigationDetailsFragment, "the Men menu shows");
+			app.Session.Tap("action_search");
+			app.Until(() => app.Activity.FindViewById(NorviVio.Resource.Id.KeywordEditText)?.IsShown == true, "the search box shows");
+			app.Session.Type("KeywordEditText", "lamp");
+			app.Session.Enter("KeywordEditText");
+			app.Until(() => app.TopFragment is NorviVio.Fragments.SearchResults.SearchResultsPhoneFragment, "the results show");
 			OpenSignIn();
 			SignIn("sam@shop.example", "letmein2");
 			app.Page("Sam Patel");
 			app.Session.Back();
-			app.Until(() => app.TopFragment is NorviVio.Fragments.Common.NavigationDetailsFragment, "Back shows the Men menu again");
+			app.Until(() => app.TopFragment is NorviVio.Fragments.SearchResults.SearchResultsPhoneFragment, "Back shows the results again");
 		}
 
 		/// <summary>J20's checkout: an item into the bag, the bag's Checkout and the page's Place order; gives the order's number.</summary>
