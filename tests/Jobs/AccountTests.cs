@@ -94,16 +94,22 @@ namespace Tests
 			app.BackHome();
 			if (app.Session.Invoke(() => ClientSession.Current.IsLoggedIn))
 				SignOut();
-			app.Session.Tap("action_search");
-			app.Until(() => app.Activity.FindViewById(NorviVio.Resource.Id.KeywordEditText)?.IsShown == true, "the search box shows");
-			app.Session.Type("KeywordEditText", "lamp");
-			app.Session.Enter("KeywordEditText");
+			SearchLamp();
 			app.Until(() => app.TopFragment is NorviVio.Fragments.SearchResults.SearchResultsPhoneFragment, "the results show");
 			OpenSignIn();
 			SignIn("sam@shop.example", "letmein2");
 			app.Page("Sam Patel");
 			app.Session.Back();
 			app.Until(() => app.TopFragment is NorviVio.Fragments.SearchResults.SearchResultsPhoneFragment, "Back shows the results again");
+		}
+
+		/// <summary>The toolbar's search, for "lamp": the results page opens over the screen shown.</summary>
+		void SearchLamp()
+		{
+			app.Session.Tap("action_search");
+			app.Until(() => app.Activity.FindViewById(NorviVio.Resource.Id.KeywordEditText)?.IsShown == true, "the search box shows");
+			app.Session.Type("KeywordEditText", "lamp");
+			app.Session.Enter("KeywordEditText");
 		}
 
 		/// <summary>J20's checkout: an item into the bag, the bag's Checkout and the page's Place order; gives the order's number.</summary>
@@ -266,10 +272,7 @@ namespace Tests
 		{
 			app.ToHome();
 			// Opened over a results page, which Done's restart does not draw again.
-			app.Session.Tap("action_search");
-			app.Until(() => app.Activity.FindViewById(NorviVio.Resource.Id.KeywordEditText)?.IsShown == true, "the search box shows");
-			app.Session.Type("KeywordEditText", "lamp");
-			app.Session.Enter("KeywordEditText");
+			SearchLamp();
 			app.Until(() => (app.Activity.FindViewById(NorviVio.Resource.Id.resultsPageTotalRecordsView) as Android.Widget.TextView)?.Text == "1 item", "the results show");
 			app.Session.Item("drawer_listview", 15);
 			app.Until(() => AndroidRuntime.CurrentActivity is NorviVio.SettingsActivity, "the settings screen shows");
